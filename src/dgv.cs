@@ -1,0 +1,297 @@
+using System;
+using System.Windows.Forms;
+namespace ValtaTra
+{
+    class dgv
+    {
+        /// <summary>
+        /// Grid where Enter moves to the next cell and wraps to the next row, and Backspace on an
+        /// empty cell or at the caret start moves back a cell, a row or a control.
+        /// </summary>
+        public class DataGridViewEnter : DataGridView
+        {
+            protected override bool ProcessDialogKey(Keys keyData)
+            {
+                // Masking off modifiers makes Shift+Enter and Ctrl+Backspace take the same paths
+                // as the plain keys.
+                Keys key = (keyData & Keys.KeyCode);
+                if (key == Keys.Return)
+                {
+                    return ProcessRightKey(keyData);
+                }
+                else if (key == Keys.Back)
+                {
+                    // The full type name is compared, so a cell type derived from the text box
+                    // cell does not match and always moves back, just like read-only and non-text
+                    // cells.
+                    if (this.CurrentCell.OwningColumn.CellType.ToString() == "System.Windows.Forms.DataGridViewTextBoxCell" && !this.CurrentCell.ReadOnly)
+                    {
+                        if ((this.CurrentCell.Value == null) || (this.CurrentCell.Value.ToString() == ""))
+                        {
+                            this.EndEdit();
+                            return ProcessLeftKey(keyData);
+                        }
+                        else
+                        {
+                            // BeginEdit(true) selects the whole text when the cell was not yet
+                            // being edited, so the selection test below then moves back instead of
+                            // deleting.
+                            this.BeginEdit(true);
+                            System.Windows.Forms.DataGridViewTextBoxEditingControl control = (System.Windows.Forms.DataGridViewTextBoxEditingControl)this.EditingControl;
+                            DataGridViewTextBoxEditingControl controlForTextBoxCell = control;
+
+                            if (controlForTextBoxCell != null)
+                            {
+                                // Any selection, an empty editor or the caret at position 0 means
+                                // there is nothing to the left to delete, so the edit is committed
+                                // and focus moves back.
+                                if ((controlForTextBoxCell.SelectionLength > 0) || (controlForTextBoxCell.Text.Length == 0) || (controlForTextBoxCell.SelectionStart == 0))
+                                {
+                                    this.EndEdit();
+                                    return ProcessLeftKey(keyData);
+                                }
+                            }
+                            string cellValue = this.CurrentCell.Value.ToString();
+                            int textLenght = cellValue.Length;
+                            if (controlForTextBoxCell != null)
+                            {
+                                if (textLenght > 0)
+                                {
+                                }
+                                else
+                                {
+                                    this.EndEdit();
+                                    return ProcessLeftKey(keyData);
+                                }
+                            }
+                            else
+                            { return ProcessLeftKey(keyData); }
+                        }
+                    }
+                    else
+                    {
+                        this.EndEdit();
+                        return ProcessLeftKey(keyData);
+                    }
+                }
+                // When the caret has text to its left, the key goes on to the editor and deletes
+                // one character.
+                return base.ProcessDialogKey(keyData);
+            }
+            public bool ProcessRightKey(Keys keyData)
+            {
+                try
+                {
+                    Keys key = (keyData & Keys.KeyCode);
+                    if (key == Keys.Return)
+                    {
+                        int a = this.CurrentCell.ColumnIndex;
+                        // Hidden trailing columns count as part of the row end. With 10 columns
+                        // and column 9 hidden, column 8 becomes 9; with 8 and 9 hidden, column 7
+                        // becomes 9.
+                        if (!Columns[Columns.Count - 1].Visible && a == Columns[Columns.Count - 1].Index - 1)
+                        {
+                            a++;
+                        }
+                        if (a == Columns.Count - 3 && !Columns[Columns.Count - 2].Visible && !Columns[Columns.Count - 1].Visible)
+                        {
+                            a += 2;
+                        }
+                        // Enter at the end of the last row commits, appends a row through the
+                        // BindingSource and starts it at column 0. Any other DataSource type
+                        // throws and is handled by the catch.
+                        if (a == this.ColumnCount - 1 && this.CurrentCell.RowIndex == this.RowCount - 1)
+                        {
+                            this.EndEdit();
+                            if (this.DataSource != null)
+                            {
+                                ((BindingSource)this.DataSource).AddNew();
+                                this.CurrentCell = this.Rows[this.RowCount - 1].Cells[0];
+                            }
+                            return true;
+                        }
+                        else
+                        {
+                            if (a == Columns.Count - 1)
+                            {
+                                // Hidden rows are skipped, but the search stops at the last row.
+                                int n = this.CurrentCell.RowIndex + 1;
+                                while (!Rows[n].Visible)
+                                {
+                                    if (n < this.RowCount - 1)
+                                    {
+                                        n++;
+                                    }
+                                    else
+                                    {
+                                        break;
+                                    }
+                                }
+                                if (n < RowCount)
+                                {
+                                    int m = 0;
+                                    // Frozen columns are skipped as well as hidden ones, so the
+                                    // wrap lands on the first editable-looking column.
+                                    while (!Rows[n].Cells[m].Visible || Columns[m].Frozen)
+                                    {
+                                        m++;
+                                    }
+                                    this.CurrentCell = this.Rows[n].Cells[m];
+                                    return true;
+                                }
+
+                            }
+
+                            return base.ProcessRightKey(keyData);
+                        }
+                    }
+                }
+
+                catch { }
+                return base.ProcessRightKey(keyData);
+            }
+
+            public bool ProcessLeftKey(Keys keyData)
+            {
+                try
+                {
+                    Keys key = (keyData & Keys.KeyCode);
+                    if (key == Keys.Back)
+                    {
+
+
+                        // The cell counts as first in its row when it is column 0 or only hidden
+                        // or frozen columns lie before it. Only layouts within the first four
+                        // columns are covered here.
+                        if (this.CurrentCell.ColumnIndex == 0 || (this.CurrentCell.ColumnIndex == 1 && this.Columns[0].Visible == true && this.Columns[0].Frozen == true) || (this.CurrentCell.ColumnIndex == 2 && this.Columns[0].Visible == false && this.Columns[1].Visible == false) || (this.CurrentCell.ColumnIndex == 2 && this.Columns[1].Visible == false && this.Columns[0].Frozen == true) || (this.CurrentCell.ColumnIndex == 3 && this.Columns[0].Visible == false && this.Columns[1].Visible == false && this.Columns[2].Frozen == true) || (this.CurrentCell.ColumnIndex == 2 && this.Columns[0].Visible == false && this.Columns[1].Frozen == true))
+                        {
+                            if (this.CurrentCell.RowIndex > 0)
+                            {
+                                int i = this.CurrentCell.RowIndex - 1;
+                                // The search upward stops at row 0, so visibility is checked again
+                                // below.
+                                while (!Rows[i].Visible)
+                                {
+                                    if (i >= 1)
+                                    {
+                                        i--;
+                                    }
+                                    else
+                                    {
+                                        break;
+                                    }
+                                }
+                                if (i >= 0 && Rows[i].Visible)
+                                {
+                                    // Only the last three columns are tried as the wrap target in
+                                    // the previous row.
+                                    if (Rows[i].Cells[ColumnCount - 1].Visible == true)
+                                    {
+                                        this.CurrentCell = this.Rows[i].Cells[ColumnCount - 1];
+                                        return true;
+                                    }
+                                    else if (Rows[i].Cells[ColumnCount - 2].Visible == true)
+                                    {
+                                        this.CurrentCell = this.Rows[i].Cells[ColumnCount - 2];
+                                        return true;
+                                    }
+                                    else if (Rows[i].Cells[ColumnCount - 3].Visible == true)
+                                    {
+                                        this.CurrentCell = this.Rows[i].Cells[ColumnCount - 3];
+                                        return true;
+                                    }
+                                    else DravitroMessage.Show("invisible");
+                                }
+                                else
+                                {
+                                    if (this.TabIndex > 0)
+                                    {
+                                        // Shift+Tab moves focus to the previous control. At
+                                        // TabIndex 0 the key is simply consumed.
+                                        SendKeys.Send("+{Tab}");
+                                    }
+                                    else { return true; }
+                                }
+                            }
+                            else
+                            {
+                                if (this.TabIndex > 0)
+                                {
+                                    SendKeys.Send("+{Tab}");
+                                }
+                                else { return true; }
+                            }
+                        }
+                        else
+                        {
+                            if (this.CurrentCell.ColumnIndex != 0)
+                            {
+                                int f = 0;
+                                for (int h = 0; h < this.CurrentCell.ColumnIndex; h++)
+                                {
+                                    // f only grows across the leading run of hidden or frozen
+                                    // columns. Example: column 0 frozen, 1 hidden, current 2 gives
+                                    // f = 2, so the cell is first in its row.
+                                    if (!Columns[f].Visible || Columns[f].Frozen)
+                                    {
+                                        f++;
+                                    }
+                                }
+                                if (Convert.ToInt32(this.CurrentCell.ColumnIndex - f) == 0)
+                                {
+                                    if (this.CurrentCell.RowIndex > 0)
+                                    {
+                                        // This path steps to the row directly above without
+                                        // skipping hidden rows.
+                                        if (Rows[this.CurrentCell.RowIndex - 1].Cells[ColumnCount - 1].Visible == true)
+                                        {
+                                            this.CurrentCell = this.Rows[this.CurrentCell.RowIndex - 1].Cells[ColumnCount - 1];
+                                            return true;
+                                        }
+                                        else if (Rows[this.CurrentCell.RowIndex - 1].Cells[ColumnCount - 2].Visible == true)
+                                        {
+                                            this.CurrentCell = this.Rows[this.CurrentCell.RowIndex - 1].Cells[ColumnCount - 2];
+                                            return true;
+                                        }
+                                        else DravitroMessage.Show("invisible");
+                                    }
+                                    else
+                                    {
+                                        if (this.TabIndex > 0)
+                                        {
+                                            SendKeys.Send("+{Tab}");
+                                        }
+                                        else { return true; }
+                                    }
+                                }
+                            }
+                        }
+                        return base.ProcessLeftKey(keyData);
+                    }
+                }
+                catch (Exception) { }
+                return base.ProcessLeftKey(keyData);
+            }
+
+            /// <summary>
+            /// With no editor open, Enter and Backspace go straight to navigation. Here Backspace
+            /// never checks the cell contents.
+            /// </summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.Return)
+                {
+                    return ProcessRightKey(e.KeyData);
+                }
+                else if (e.KeyCode == Keys.Back)
+                {
+                    return ProcessLeftKey(e.KeyData);
+                }
+                else return base.ProcessDataGridViewKey(e);
+            }
+
+
+        }
+
+    }
+}
