@@ -1639,7 +1639,7 @@ namespace ValtaTra
             else
             {
                 frmorder.MdiParent = this;
-                frm.CallThisFormFromMDI(false);
+                frmorder.CallThisFormFromMDI(false);
                 if (frmorder.WindowState == FormWindowState.Minimized)
                 {
                     frmorder.WindowState = FormWindowState.Normal;
@@ -1672,7 +1672,7 @@ namespace ValtaTra
             else
             {
                 frmorder.MdiParent = this;
-                frm.CallThisFormFromMDI(true);
+                frmorder.CallThisFormFromMDI(true);
                 if (frmorder.WindowState == FormWindowState.Minimized)
                 {
                     frmorder.WindowState = FormWindowState.Normal;
