@@ -8,7 +8,6 @@ using System.IO;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Drawing;
-using dgv;
 
 namespace ValtaTra
 {

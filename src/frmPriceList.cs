@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using dgv;
 using System.Data.SqlClient;
 using System.Management;
 using System.Data.OleDb;

@@ -1,4 +1,3 @@
-using dgv;
 
 namespace ValtaTra
 {

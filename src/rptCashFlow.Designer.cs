@@ -1,4 +1,3 @@
-using dgv;
 using System;
 namespace ValtaTra
 {
