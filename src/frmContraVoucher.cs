@@ -8,6 +8,7 @@ using System.IO;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Drawing;
+using static ValtaTra.dgv;
 
 namespace ValtaTra
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
+using static ValtaTra.dgv;
 using System.Data.SqlClient;
 using System.Management;
 using System.Data.OleDb;

@@ -1,3 +1,4 @@
+using static ValtaTra.dgv;
 
 namespace ValtaTra
 {

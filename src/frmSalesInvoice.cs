@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.Data;
+using static ValtaTra.dgv;
 
 
 namespace ValtaTra

@@ -1,3 +1,4 @@
+using static ValtaTra.dgv;
 using System;
 namespace ValtaTra
 {
