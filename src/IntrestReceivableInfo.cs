@@ -1,0 +1,100 @@
+using System;
+
+namespace ValtaTra
+{
+    /// <summary>
+    /// Plain holder for one intrest receivable row; no property checks or converts its value.
+    /// </summary>
+    internal class IntrestReceivableInfo
+    {
+        //Initialisation
+        private string _receivableId;
+        private string _voucherNo;
+        private string _receivableNo;
+        private DateTime _date;
+        private bool _optional;
+        private string _ledgerId;
+        private string _paidTo;
+        private string _narration;
+        private string _branchId;
+        private string _userId;
+        private string _suffixPrefixId;
+        private DateTime _extraDate;
+        private string _extra1;
+        private string _extra2;
+
+        #region Properties
+
+        public string ReceivableId
+        {
+            get { return _receivableId; }
+            set { _receivableId = value; }
+        }
+        public string VoucherNo
+        {
+            get { return _voucherNo; }
+            set { _voucherNo = value; }
+        }
+        public string ReceivableNo
+        {
+            get { return _receivableNo; }
+            set { _receivableNo = value; }
+        }
+        public DateTime Date
+        {
+            get { return _date; }
+            set { _date = value; }
+        }
+        public bool Optional
+        {
+            get { return _optional; }
+            set { _optional = value; }
+        }
+        public string LedgerId
+        {
+            get { return _ledgerId; }
+            set { _ledgerId = value; }
+        }
+        public string PaidTo
+        {
+            get { return _paidTo; }
+            set { _paidTo = value; }
+        }
+        public string Narration
+        {
+            get { return _narration; }
+            set { _narration = value; }
+        }
+        public string BranchId
+        {
+            get { return _branchId; }
+            set { _branchId = value; }
+        }
+        public string UserId
+        {
+            get { return _userId; }
+            set { _userId = value; }
+        }
+        public string SuffixPrefixId
+        {
+            get { return _suffixPrefixId; }
+            set { _suffixPrefixId = value; }
+        }
+        public DateTime ExtraDate
+        {
+            get { return _extraDate; }
+            set { _extraDate = value; }
+        }
+        public string Extra1
+        {
+            get { return _extra1; }
+            set { _extra1 = value; }
+        }
+        public string Extra2
+        {
+            get { return _extra2; }
+            set { _extra2 = value; }
+        }
+        #endregion
+    }
+}
