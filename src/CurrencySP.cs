@@ -1,0 +1,48 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace ValtaTra
+{
+    /// <summary>
+    /// Currencies. Each method runs one stored procedure and shows any error.
+    /// </summary>
+    class CurrencySP : DBConnection
+    {
+        public CurrencyInfo CurrencyView(string strCurrencyId)
+        {
+            CurrencyInfo currencyinfo = new CurrencyInfo();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("CurrencyView", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter prmCurrencyId = new SqlParameter();
+                prmCurrencyId = sqlcmd.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                prmCurrencyId.Value = strCurrencyId;
+
+                // Column order: currencySymbol, noOfDecimalPlace.
+                SqlDataReader sdr = sqlcmd.ExecuteReader();
+                while (sdr.Read())
+                {
+                    currencyinfo.CurrencySymbol = sdr[0].ToString();
+                    currencyinfo.NoOfDecimalPlace = int.Parse(sdr[1].ToString());
+                }
+                sdr.Close();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return currencyinfo;
+        }
+    }
+}
