@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Data;
-using dgv;
+using static ValtaTra.dgv;
 
 
 namespace ValtaTra

@@ -1,4 +1,4 @@
-using dgv;
+using static ValtaTra.dgv;
 using System;
 namespace ValtaTra
 {
