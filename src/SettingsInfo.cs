@@ -3,7 +3,9 @@ using System;
 namespace ValtaTra
 {
     /// <summary>
-    /// Settings of one branch. The fields that forms read through the class itself (SettingsInfo._messageBox and the like) are static, so the values last loaded hold for the whole program.
+    /// Settings of one branch. The fields that forms read through the class itself
+    /// (SettingsInfo._messageBox and the like) are static, so the values last loaded hold for the
+    /// whole program.
     /// </summary>
     internal class SettingsInfo
     {

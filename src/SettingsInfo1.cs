@@ -3,7 +3,8 @@ using System;
 namespace ValtaTra
 {
     /// <summary>
-    /// Settings of one branch, filled by SettingsViewByBranchId; unlike SettingsInfo it keeps every value in the instance.
+    /// Settings of one branch, filled by SettingsViewByBranchId; unlike SettingsInfo it keeps
+    /// every value in the instance.
     /// </summary>
     internal class SettingsInfo1
     {
