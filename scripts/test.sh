@@ -20,7 +20,7 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 
 LOG=$(mktemp)
-dotnet test tests/ValtaTra.Tests.csproj --no-build -nologo 2>&1 | tee "$LOG"
+timeout 1800 dotnet test tests/ValtaTra.Tests.csproj --no-build -nologo 2>&1 | tee "$LOG"
 rc=${PIPESTATUS[0]}
 passed=$(grep -oP 'Passed:\s+\K\d+' "$LOG" | tail -1)
 failed=$(grep -oP 'Failed:\s+\K\d+' "$LOG" | tail -1)
