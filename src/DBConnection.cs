@@ -29,10 +29,10 @@ namespace ValtaTra
            if (PublicVariables._companyId != null)
            {
                
-               // For company id 7 this gives StartupPath\Data\7\DBValtaTra.mdf, attached by SQL
-               // Server Express as a user instance.
+               // For company id 7 this gives StartupPath\Data\7\DBValtaTra.mdf; the connection string
+               // (App.config, ConnectionString) carries it to the SQL Server stand-in.
                String strConnection = Application.StartupPath + @"\Data\" + PublicVariables._companyId + @"\DBValtaTra.mdf;";
-               sqlcon = new SqlConnection("Data Source=.\\SQLEXPRESS;AttachDbFilename=" + strConnection + ";Integrated Security=True;Connect Timeout=120;User Instance=True");
+               sqlcon = new SqlConnection(string.Format(System.Configuration.ConfigurationManager.AppSettings["ConnectionString"], strConnection));
 
              
            }          

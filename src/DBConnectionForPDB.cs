@@ -22,7 +22,7 @@ namespace ValtaTra
             {
                 string strDataPath = Application.StartupPath + @"\Data\" + PublicVariables._companyId + @"\DBValtaTra.mdf;";
                 // Create a new instance for SqlConnection
-               sqlcon = new SqlConnection(@"Data Source=.\SQLEXPRESS;AttachDbFilename=" + strDataPath + ";Integrated Security=True;Connect Timeout=120;User Instance=True"); 
+               sqlcon = new SqlConnection(string.Format(System.Configuration.ConfigurationManager.AppSettings["ConnectionString"], strDataPath)); 
             }
         }
     }
