@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// The data classes against the SQL Server stand-in and MariaDB (scripts/db.sh start), company 1,
+    /// branch 1. Messages the classes show with DravitroMessage are read and closed by a timer.
+    /// </summary>
+    public class StandInTests
+    {
+        public StandInTests()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+        }
+
+        /// <summary>Runs the action and gives the texts of the DravitroMessage boxes it showed.</summary>
+        static List<string> Messages(Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        texts.Add(box.Controls["lblText"].Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        class Connection : DBConnection
+        {
+            public SqlConnection Sql { get { return sqlcon; } }
+        }
+
+        [Fact]
+        public void PricingLevelAddViewEditDelete()
+        {
+            var sp = new PricingLevelSP();
+            string name = "Wholesale " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string id = null;
+            PricingLevelInfo view = null, edited = null;
+            DataTable all = null, afterDelete = null;
+            var shown = Messages(() =>
+            {
+                id = sp.PricingLevelAdd(new PricingLevelInfo { PricingLevelName = name, Narration = "Café ñ", BranchId = "1", Extra1 = "", Extra2 = "" });
+                all = sp.PricingLevelViewAll();
+                view = sp.PricingLevelView(id);
+                sp.PricingLevelEdit(new PricingLevelInfo { PricingLevelId = id, PricingLevelName = name + " B", Narration = "n2", BranchId = "1", Extra1 = "", Extra2 = "" });
+                edited = sp.PricingLevelView(id);
+                sp.PricingLevelDelete(id);
+                afterDelete = sp.PricingLevelViewAll();
+            });
+            Assert.Empty(shown);
+            Assert.True(int.Parse(id) > 0);
+            Assert.Contains(all.Rows.Cast<DataRow>(), r => r["Pricing Level Id"].ToString() == id && r["Pricing Level Name"].ToString() == name);
+            Assert.Equal(name, view.PricingLevelName);
+            Assert.Equal("Café ñ", view.Narration);
+            Assert.Equal("1", view.BranchId);
+            Assert.Equal(name + " B", edited.PricingLevelName);
+            Assert.Equal("n2", edited.Narration);
+            Assert.DoesNotContain(afterDelete.Rows.Cast<DataRow>(), r => r["Pricing Level Id"].ToString() == id);
+        }
+
+        [Fact]
+        public void FailingProcedureMessageReachesTheCatch()
+        {
+            var sp = new PricingLevelSP();
+            string id = "x";
+            var shown = Messages(() =>
+                id = sp.PricingLevelAdd(new PricingLevelInfo { PricingLevelName = new string('a', 300), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" }));
+            Assert.Equal("", id);
+            Assert.Single(shown);
+            Assert.Contains("Data too long", shown[0]);
+        }
+
+        [Fact]
+        public void ProcedureWithTwoResultSetsFillsTwoTables()
+        {
+            var con = new Connection().Sql;
+            con.Open();
+            try
+            {
+                new SqlCommand("DROP PROCEDURE IF EXISTS zzStandInTwoResults", con).ExecuteNonQuery();
+                new SqlCommand("CREATE PROCEDURE zzStandInTwoResults(p_branchId INT) BEGIN " +
+                    "SELECT branchId, branchName, mainBranch FROM tbl_Branch WHERE branchId = p_branchId; " +
+                    "SELECT CAST(12.50 AS DECIMAL(18,2)) AS amount, startDate FROM tbl_Branch WHERE branchId = p_branchId; END", con).ExecuteNonQuery();
+                var da = new SqlDataAdapter("zzStandInTwoResults", con);
+                da.SelectCommand.CommandType = CommandType.StoredProcedure;
+                da.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar).Value = "1";
+                var ds = new DataSet();
+                da.Fill(ds);
+                Assert.Equal(2, ds.Tables.Count);
+                Assert.Equal(typeof(int), ds.Tables[0].Columns["branchId"].DataType);
+                Assert.Equal(typeof(bool), ds.Tables[0].Columns["mainBranch"].DataType);
+                Assert.Equal(12.50m, ds.Tables[1].Rows[0]["amount"]);
+                Assert.IsType<DateTime>(ds.Tables[1].Rows[0]["startDate"]);
+            }
+            finally
+            {
+                new SqlCommand("DROP PROCEDURE IF EXISTS zzStandInTwoResults", con).ExecuteNonQuery();
+                con.Close();
+            }
+        }
+    }
+}
