@@ -8,9 +8,22 @@ namespace ValtaTra
     internal class CompanyPathInfo
     {
         //Initialisation
+        private string _companyId;
+        private string _companyName;
         private bool _branchEnabled;
 
         #region Properties
+
+        public string CompanyId
+        {
+            get { return _companyId; }
+            set { _companyId = value; }
+        }
+        public string CompanyName
+        {
+            get { return _companyName; }
+            set { _companyName = value; }
+        }
 
         public bool BranchEnabled
         {

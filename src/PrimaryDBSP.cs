@@ -26,11 +26,13 @@ namespace ValtaTra
                 prmCompanyId = sqlcmd.Parameters.Add("@companyId", SqlDbType.VarChar);
                 prmCompanyId.Value = strCompanyId;
 
-                // Column order: branchEnabled.
+                // Column order: companyId, companyName, companyPath, branchEnabled.
                 SqlDataReader sdr = sqlcmd.ExecuteReader();
                 while (sdr.Read())
                 {
-                    companypathinfo.BranchEnabled = bool.Parse(sdr[0].ToString());
+                    companypathinfo.CompanyId = sdr[0].ToString();
+                    companypathinfo.CompanyName = sdr[1].ToString();
+                    companypathinfo.BranchEnabled = bool.Parse(sdr[3].ToString());
                 }
                 sdr.Close();
             }
@@ -84,6 +86,71 @@ namespace ValtaTra
                 SqlParameter prmCompanyId = new SqlParameter();
                 prmCompanyId = sqlcmd.Parameters.Add("@companyId", SqlDbType.VarChar);
                 prmCompanyId.Value = strCompanyId;
+
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        /// <summary>
+        /// Records a new company and returns its id ("" when the call fails).
+        /// </summary>
+        public string CompanyPathAdd(CompanyPathInfo companypathinfo)
+        {
+            string companyId = "";
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("CompanyPathAdd", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter sqlparam = new SqlParameter();
+                sqlparam = sqlcmd.Parameters.Add("@companyName", SqlDbType.VarChar);
+                sqlparam.Value = companypathinfo.CompanyName;
+                sqlparam = sqlcmd.Parameters.Add("@branchEnabled", SqlDbType.Bit);
+                sqlparam.Value = companypathinfo.BranchEnabled;
+
+                companyId = sqlcmd.ExecuteScalar().ToString();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return companyId;
+        }
+
+        public void CompanyPathEdit(CompanyPathInfo companypathinfo)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("CompanyPathEdit", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter sqlparam = new SqlParameter();
+                sqlparam = sqlcmd.Parameters.Add("@companyId", SqlDbType.VarChar);
+                sqlparam.Value = companypathinfo.CompanyId;
+                sqlparam = sqlcmd.Parameters.Add("@companyName", SqlDbType.VarChar);
+                sqlparam.Value = companypathinfo.CompanyName;
+                sqlparam = sqlcmd.Parameters.Add("@branchEnabled", SqlDbType.Bit);
+                sqlparam.Value = companypathinfo.BranchEnabled;
 
                 sqlcmd.ExecuteNonQuery();
             }

@@ -202,7 +202,7 @@ namespace ValtaTra
                 while (dr.Read())
                 {
                     // Columns are read by position, so the procedure's result set must keep this
-                    // order, 0 to 8.
+                    // order, 0 to 9.
                     suffixprefixinfo.SuffixPrefixId = dr[0].ToString();
                     suffixprefixinfo.BranchId = dr[1].ToString();
                     suffixprefixinfo.Suffix = dr[2].ToString();
@@ -216,7 +216,7 @@ namespace ValtaTra
                     suffixprefixinfo.ExtraDate = DateTime.Parse(dr[6].ToString());
                     suffixprefixinfo.Extra1 = dr[7].ToString();
                     suffixprefixinfo.Extra2 = dr[8].ToString();
-                    suffixprefixinfo.YearId = dr[8].ToString();
+                    suffixprefixinfo.YearId = dr[9].ToString();
                 }
                 dr.Close();
             }

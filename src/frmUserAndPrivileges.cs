@@ -99,16 +99,18 @@ namespace ValtaTra
             txtPassword.Text = userInfo.Password;
             FillMenuGrid();
             DataTable dtbl = privilegeSp.PrivilegeViewAllByUserID(userId, PublicVariables._branchId);
+            PrivilegeDetailsSP privilegeDetailsSp = new PrivilegeDetailsSP();
             foreach (DataRow dr in dtbl.Rows)
             {
                 foreach (DataGridViewRow row in dgvPrivilege.Rows)
                 {
                     if (row.Cells["formName"].Value.ToString() == dr["formName"].ToString())
                     {
+                        PrivilegeDetailsInfo privilegeDetailsInfo = privilegeDetailsSp.PrivilegeDetailsViewByprivilegeId(dr["privilegeId"].ToString());
                         row.Cells["select"].Value = true;
-                        row.Cells["addBit"].Value = dr["addBit"].ToString() == "True";
-                        row.Cells["editBit"].Value = dr["editBit"].ToString() == "True";
-                        row.Cells["deleteBit"].Value = dr["deleteBit"].ToString() == "True";
+                        row.Cells["addBit"].Value = privilegeDetailsInfo.AddBit;
+                        row.Cells["editBit"].Value = privilegeDetailsInfo.EditBit;
+                        row.Cells["deleteBit"].Value = privilegeDetailsInfo.DeleteBit;
                     }
                 }
             }
