@@ -114,5 +114,33 @@ namespace ValtaTra.Tests
                 con.Close();
             }
         }
+        [Fact]
+        public void StartReadsSettingsBranchYearAndQuickLaunch()
+        {
+            SettingsInfo settings = null;
+            BranchInfo branch = null, moved = null;
+            DataTable years = null, quickLaunch = null, privileges = null;
+            var shown = Messages(() =>
+            {
+                settings = new SettingsSP().SettingsViewByBranchId1("1");
+                years = new FinancialYearSP().FinancialYearViewAll();
+                var branchSp = new BranchSP();
+                branch = branchSp.BranchView("1");
+                branchSp.BranchEditCurrentDate(new DateTime(2026, 5, 2).ToString());
+                moved = branchSp.BranchView("1");
+                branchSp.BranchEditCurrentDate(DateTime.Parse(branch.Extra1).ToString());
+                quickLaunch = new QuickLaunchSP().QuickLaunchViewAll();
+                privileges = new PrivilegeSP().PrivilegeViewAllByUserID("2", "1");
+            });
+            Assert.Empty(shown);
+            Assert.Equal("1", settings.SettingsId);
+            Assert.True(settings.Tax);
+            Assert.Equal(0, years.Columns.IndexOf("yearId"));
+            Assert.Equal("72", branch.CurrencyId);
+            Assert.True(branch.MainBranch);
+            Assert.Equal(new DateTime(2026, 5, 2), DateTime.Parse(moved.Extra1));
+            bool.Parse(quickLaunch.Rows[0].ItemArray[0].ToString());
+            Assert.True(privileges.Columns.Contains("formName"));
+        }
     }
 }
