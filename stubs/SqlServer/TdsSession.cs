@@ -15,6 +15,7 @@ sealed class TdsSession
     readonly Settings settings;
     NetworkStream stream;
     MySqlConnection db;
+    volatile MySqlCommand current; // the command running now, for ATTENTION
     string database;
     int packetSize = 4096;
     byte packetId;
@@ -26,10 +27,26 @@ sealed class TdsSession
 
     public void Run()
     {
+        // A reader thread takes requests off the socket, so that an ATTENTION (cancel) that arrives while a
+        // procedure runs can stop it at once; the requests themselves are answered in order on this thread.
+        var requests = new System.Collections.Concurrent.BlockingCollection<(int Type, byte[] Msg)>();
         try
         {
             stream = client.GetStream();
-            while (ReadMessage(out int type, out byte[] msg))
+            new Thread(() =>
+            {
+                try
+                {
+                    while (ReadMessage(out int type, out byte[] msg))
+                    {
+                        if (type == 0x06) try { current?.Cancel(); } catch { }
+                        requests.Add((type, msg));
+                    }
+                }
+                catch (Exception) { }
+                requests.CompleteAdding();
+            }) { IsBackground = true }.Start();
+            foreach (var (type, msg) in requests.GetConsumingEnumerable())
             {
                 switch (type)
                 {
@@ -285,7 +302,14 @@ sealed class TdsSession
     }
 
     /// <summary>Sends every result set of the command (COLMETADATA, ROWs, DONE) and gives its rows affected.</summary>
-    static long RunCommand(MySqlCommand cmd, TdsWriter w, int doneToken)
+    long RunCommand(MySqlCommand cmd, TdsWriter w, int doneToken)
+    {
+        current = cmd;
+        try { return Results(cmd, w, doneToken); }
+        finally { current = null; }
+    }
+
+    static long Results(MySqlCommand cmd, TdsWriter w, int doneToken)
     {
         using var reader = cmd.ExecuteReader();
         do
