@@ -9,7 +9,9 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 ROOT=$(pwd)
 RUN="$ROOT/.run"
-DB_PORT=${VT_DB_PORT:-3306}
+# MariaDB's port: VT_DB_PORT, else the one our running MariaDB uses, else 3306 or (when another program holds
+# it) the next free one; only the stand-in connects to it.
+DB_PORT=${VT_DB_PORT:-$(cat "$RUN/mariadb.port" 2>/dev/null || echo 3306)}
 TDS_PORT=${VT_TDS_PORT:-1433}
 DATA="$RUN/mariadb"
 COMPANY_DB=valtatra_1
@@ -23,8 +25,13 @@ server_bin() { for b in mariadbd mysqld /usr/sbin/mariadbd /usr/sbin/mysqld; do 
 
 start_db() {
     if alive "$RUN/mariadb.pid" && "${SQL[@]}" -e "SELECT 1" >/dev/null 2>&1; then return 0; fi
-    if port_open "$DB_PORT"; then echo "db.sh: port $DB_PORT is taken by another program; set VT_DB_PORT" >&2; return 1; fi
+    if port_open "$DB_PORT"; then
+        [ -n "${VT_DB_PORT:-}" ] && { echo "db.sh: port $DB_PORT is taken by another program" >&2; return 1; }
+        for p in $(seq 3316 3399); do port_open "$p" || { DB_PORT=$p; break; }; done
+        SQL=(mariadb --no-defaults --protocol=tcp -h127.0.0.1 -P"$DB_PORT" -uroot)
+    fi
     mkdir -p "$RUN"
+    echo "$DB_PORT" >"$RUN/mariadb.port"
     if [ ! -d "$DATA/mysql" ]; then
         echo "db.sh: new MariaDB data folder $DATA"
         mariadb-install-db --no-defaults --user="$(id -un)" --datadir="$DATA" \
@@ -91,6 +98,7 @@ case "${1:-}" in
     stop)
         stop_pid "$RUN/standin.pid"
         stop_pid "$RUN/mariadb.pid"
+        rm -f "$RUN/mariadb.port"
         ;;
     load)
         start_db || exit 1
