@@ -269,11 +269,26 @@ BEGIN
     ORDER BY quickLaunchId LIMIT 1;
 END$$
 
+-- PrimaryDBSP.CompanyPathView reads column 0 as BranchEnabled.
 DROP PROCEDURE IF EXISTS CompanyPathView$$
 CREATE PROCEDURE CompanyPathView(p_companyId VARCHAR(50))
 BEGIN
-    SELECT companyId, companyName, companyPath, branchEnabled, extraDate, extra1, extra2
+    SELECT branchEnabled, companyId, companyName, companyPath, extraDate, extra1, extra2
     FROM tbl_CompanyPath WHERE companyId = p_companyId;
+END$$
+
+-- DisableMenuItems: Select Company is enabled when any company is on record.
+DROP PROCEDURE IF EXISTS CompanyPathViewAll$$
+CREATE PROCEDURE CompanyPathViewAll()
+BEGIN
+    SELECT companyId, companyName, companyPath, branchEnabled, extraDate, extra1, extra2
+    FROM tbl_CompanyPath ORDER BY companyId;
+END$$
+
+DROP PROCEDURE IF EXISTS CompanyPathDelete$$
+CREATE PROCEDURE CompanyPathDelete(p_companyId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_CompanyPath WHERE companyId = p_companyId;
 END$$
 
 DELIMITER ;
