@@ -29,7 +29,7 @@ sealed class TdsSession
     {
         // A reader thread takes requests off the socket, so that an ATTENTION (cancel) that arrives while a
         // procedure runs can stop it at once; the requests themselves are answered in order on this thread.
-        var requests = new System.Collections.Concurrent.BlockingCollection<(int Type, byte[] Msg)>();
+        var requests = new System.Collections.Concurrent.BlockingCollection<(int Type, byte[] Msg, bool Reset)>();
         try
         {
             stream = client.GetStream();
@@ -37,17 +37,19 @@ sealed class TdsSession
             {
                 try
                 {
-                    while (ReadMessage(out int type, out byte[] msg))
+                    while (ReadMessage(out int type, out byte[] msg, out bool reset))
                     {
                         if (type == 0x06) try { current?.Cancel(); } catch { }
-                        requests.Add((type, msg));
+                        requests.Add((type, msg, reset));
                     }
                 }
                 catch (Exception) { }
                 requests.CompleteAdding();
             }) { IsBackground = true }.Start();
-            foreach (var (type, msg) in requests.GetConsumingEnumerable())
+            foreach (var (type, msg, reset) in requests.GetConsumingEnumerable())
             {
+                // A pooled connection taken again: the MariaDB session forgets its variables and temporary tables.
+                if (reset && db != null && db.State == System.Data.ConnectionState.Open) db.ResetConnectionAsync().GetAwaiter().GetResult();
                 switch (type)
                 {
                     case 0x12: PreLogin(); break;
@@ -67,15 +69,16 @@ sealed class TdsSession
     }
 
     // ---- packets ----
-    bool ReadMessage(out int type, out byte[] msg)
+    bool ReadMessage(out int type, out byte[] msg, out bool reset)
     {
-        type = 0; msg = null;
+        type = 0; msg = null; reset = false;
         var body = new MemoryStream();
         var header = new byte[8];
         while (true)
         {
             if (!ReadExactly(header)) return false;
             type = header[0];
+            reset |= (header[1] & 0x18) != 0; // RESETCONNECTION / RESETCONNECTIONSKIPTRAN
             int length = (header[2] << 8) | header[3];
             var data = new byte[length - 8];
             if (!ReadExactly(data)) return false;
