@@ -29,7 +29,7 @@ sealed class TdsSession
     {
         // A reader thread takes requests off the socket, so that an ATTENTION (cancel) that arrives while a
         // procedure runs can stop it at once; the requests themselves are answered in order on this thread.
-        var requests = new System.Collections.Concurrent.BlockingCollection<(int Type, byte[] Msg, bool Reset)>();
+        var requests = new BlockingCollection<(int Type, byte[] Msg, bool Reset)>();
         try
         {
             stream = client.GetStream();
@@ -49,7 +49,8 @@ sealed class TdsSession
             foreach (var (type, msg, reset) in requests.GetConsumingEnumerable())
             {
                 // A pooled connection taken again: the MariaDB session forgets its variables and temporary tables.
-                if (reset && db != null && db.State == System.Data.ConnectionState.Open) db.ResetConnectionAsync().GetAwaiter().GetResult();
+                if (reset && db != null)
+                    try { db.ResetConnectionAsync().GetAwaiter().GetResult(); } catch { db.Dispose(); db = null; }
                 switch (type)
                 {
                     case 0x12: PreLogin(); break;
