@@ -78,13 +78,6 @@ INSERT IGNORE INTO tbl_QuickLaunchItems (launchItemsId, itemName, image, status,
 DELIMITER $$
 
 -- ---------------------------------------------------------------- company paths (PrimaryDBSP)
-DROP PROCEDURE IF EXISTS CompanyPathViewAll$$
-CREATE PROCEDURE CompanyPathViewAll()
-BEGIN
-    SELECT companyId, companyName, companyPath, branchEnabled, extraDate, extra1, extra2
-    FROM tbl_CompanyPath ORDER BY companyId;
-END$$
-
 -- A new company gets the next id; its data file follows the program's Data\<companyId>\ layout.
 DROP PROCEDURE IF EXISTS CompanyPathAdd$$
 CREATE PROCEDURE CompanyPathAdd(p_companyName VARCHAR(200), p_branchEnabled BIT(1))
@@ -101,12 +94,6 @@ CREATE PROCEDURE CompanyPathEdit(p_companyId VARCHAR(50), p_companyName VARCHAR(
 BEGIN
     UPDATE tbl_CompanyPath SET companyName = p_companyName, branchEnabled = IFNULL(p_branchEnabled, b'0')
     WHERE companyId = p_companyId;
-END$$
-
-DROP PROCEDURE IF EXISTS CompanyPathDelete$$
-CREATE PROCEDURE CompanyPathDelete(p_companyId VARCHAR(50))
-BEGIN
-    DELETE FROM tbl_CompanyPath WHERE companyId = p_companyId;
 END$$
 
 -- ---------------------------------------------------------------- branches (BranchSP)

@@ -26,13 +26,13 @@ namespace ValtaTra
                 prmCompanyId = sqlcmd.Parameters.Add("@companyId", SqlDbType.VarChar);
                 prmCompanyId.Value = strCompanyId;
 
-                // Column order: companyId, companyName, companyPath, branchEnabled.
+                // Column order: branchEnabled, companyId, companyName.
                 SqlDataReader sdr = sqlcmd.ExecuteReader();
                 while (sdr.Read())
                 {
-                    companypathinfo.CompanyId = sdr[0].ToString();
-                    companypathinfo.CompanyName = sdr[1].ToString();
-                    companypathinfo.BranchEnabled = bool.Parse(sdr[3].ToString());
+                    companypathinfo.BranchEnabled = bool.Parse(sdr[0].ToString());
+                    companypathinfo.CompanyId = sdr[1].ToString();
+                    companypathinfo.CompanyName = sdr[2].ToString();
                 }
                 sdr.Close();
             }
