@@ -49,7 +49,7 @@ namespace ValtaTra
                             btnItem.Image = Image.FromStream(new MemoryStream(image));
                         }
                     }
-                    btnItem.Enabled = menuItem != null && menuItem.Enabled && menuItem.Visible;
+                    btnItem.Enabled = menuItem != null && menuItem.Enabled && menuItem.Available;
                     btnItem.Click += new EventHandler(btnItem_Click);
                     pnlItems.Controls.Add(btnItem);
                     top += 42;

@@ -5995,8 +5995,15 @@ namespace ValtaTra
         private void contentsToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             // The help file is opened with hh.exe and must sit beside the executable under this
-            // exact name.
-            System.Diagnostics.Process.Start("hh.exe", Application.StartupPath + "\\AccountSuit-HTML Help.chm");
+            // exact name. Without hh.exe the error is shown, as Add Printer does.
+            try
+            {
+                System.Diagnostics.Process.Start("hh.exe", Application.StartupPath + "\\AccountSuit-HTML Help.chm");
+            }
+            catch (Exception Ex)
+            {
+                DravitroMessage.Show(Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
         }
     }
 }
