@@ -520,10 +520,13 @@ BEGIN
 END$$
 
 -- By date: the reminders running on that date; otherwise those whose text starts with startText.
+-- frmReminder's register keeps its two designer columns (reminderId, remindAbout) and adds the unbound
+-- ones after them; it hides every column but index 3, so the text comes back under another name as the
+-- second unbound column.
 DROP PROCEDURE IF EXISTS ReminderViewAllByCondition$$
 CREATE PROCEDURE ReminderViewAllByCondition(p_startText VARCHAR(1000), p_branchId VARCHAR(50), p_date DATETIME, p_isByDate BIT(1))
 BEGIN
-    SELECT reminderId, remindAbout, formDate, toDate FROM tbl_Reminder
+    SELECT reminderId, formDate, remindAbout AS `Remind About`, toDate, branchId, extra1, extra2 FROM tbl_Reminder
     WHERE branchId = p_branchId
       AND ((p_isByDate = 1 AND DATE(p_date) BETWEEN formDate AND toDate)
         OR (COALESCE(p_isByDate + 0, 0) = 0 AND remindAbout LIKE CONCAT(IFNULL(p_startText, ''), '%')))

@@ -143,7 +143,7 @@ namespace ValtaTra
             // 
             // reminder
             // 
-            this.reminder.DataPropertyName = "remindAbout";
+            this.reminder.DataPropertyName = "Remind About";
             this.reminder.HeaderText = "Reminder";
             this.reminder.Name = "reminder";
             this.reminder.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
