@@ -255,5 +255,70 @@ namespace ValtaTra.Tests
             Assert.Equal("1", info.CompanyId);
             Assert.Single(dtbl.Select("companyId = 1"));
         }
+
+        [Fact]
+        public void NewBranchTakesTheMainBranchSettingsAndTheMainBranchStays()
+        {
+            Session();
+            BranchSP branchSp = new BranchSP();
+            string strName = "P1Branch " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string strBranchId = "";
+            List<string> shown = Answering(DialogResult.OK, () =>
+            {
+                BranchInfo info = new BranchInfo();
+                info.BranchId = "";
+                info.CurrencyId = "72";
+                info.BranchName = strName;
+                info.Address = info.PhoneNo = info.Fax = info.Mobile = info.Email = info.Web = "";
+                info.TinNo = info.CstNo = info.PanNo = info.Extra2 = "";
+                info.StartDate = new DateTime(2026, 4, 1);
+                info.MainBranch = false;
+                strBranchId = branchSp.BranchAdd(info);
+                try
+                {
+                    Assert.True(branchSp.CheckExistanceOfBranchName(strName, false));
+                    Assert.Equal(new SettingsSP().SettingsViewByBranchId1("1").Tax, new SettingsSP().SettingsViewByBranchId1(strBranchId).Tax);
+                    Assert.Equal(strName, branchSp.BranchView(strBranchId).BranchName);
+                }
+                finally
+                {
+                    branchSp.BranchDelete(strBranchId);
+                }
+                Assert.False(branchSp.CheckExistanceOfBranchName(strName, false));
+                branchSp.BranchDelete("1");
+                Assert.True(branchSp.BranchView("1").MainBranch);
+            });
+            Assert.NotEqual("", strBranchId);
+            Assert.Empty(shown);
+        }
+
+        [Fact]
+        public void SavedReminderShowsInTheRegistersVisibleColumn()
+        {
+            Session();
+            string strText = "P1Reminder " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (frmReminder frm = new frmReminder())
+            {
+                frm.Show();
+                Find<TextBox>(frm, "txtNarration").Text = strText;
+                List<string> shown = Answering(DialogResult.Yes, () => Find<Button>(frm, "btnSave").PerformClick());
+                Assert.DoesNotContain(shown, m => m.StartsWith("R"));
+                Find<CheckBox>(frm, "cbxAll").Checked = true;
+                DataGridView dgv = Find<DataGridView>(frm, "dgvRegister");
+                string strId = "";
+                foreach (DataGridViewRow row in dgv.Rows)
+                {
+                    foreach (DataGridViewColumn column in dgv.Columns)
+                    {
+                        if (column.Visible && strText.Equals(row.Cells[column.Index].Value))
+                        {
+                            strId = row.Cells[0].Value.ToString();
+                        }
+                    }
+                }
+                Answering(DialogResult.OK, () => new ReminderSP().ReminderDelete(strId));
+                Assert.NotEqual("", strId);
+            }
+        }
     }
 }
