@@ -320,5 +320,46 @@ namespace ValtaTra.Tests
                 Assert.NotEqual("", strId);
             }
         }
+
+        [Fact]
+        public void PasswordChangesOnlyWithTheOldPasswordAndAMatchingConfirmation()
+        {
+            Session();
+            UserSP userSp = new UserSP();
+            string strName = "p1pw" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string strId = "";
+            Answering(DialogResult.OK, () =>
+            {
+                UserInfo info = new UserInfo();
+                info.UserName = strName;
+                info.Password = "old";
+                info.Extra1 = "";
+                info.Extra2 = "";
+                strId = userSp.UserAdd(info);
+            });
+            PublicVariables._currentUserId = strId;
+            try
+            {
+                using (frmChangePassword frm = new frmChangePassword())
+                {
+                    frm.Show();
+                    Find<TextBox>(frm, "txtOldPassword").Text = "wrong";
+                    Assert.Equal(new[] { "Old password is incorrect" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                    Find<TextBox>(frm, "txtOldPassword").Text = "old";
+                    Find<TextBox>(frm, "txtNewPassword").Text = "new";
+                    Find<TextBox>(frm, "txtConfirmPassword").Text = "neW";
+                    Assert.Equal(new[] { "Passwords do not match" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                    Find<TextBox>(frm, "txtConfirmPassword").Text = "new";
+                    Assert.Equal(new[] { "Password changed successfully" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                }
+                Assert.Equal(strId, userSp.UserCheckLogin(strName, "new"));
+                Assert.Equal("", userSp.UserCheckLogin(strName, "old"));
+            }
+            finally
+            {
+                PublicVariables._currentUserId = "1";
+                Answering(DialogResult.OK, () => userSp.UserDelete(strId));
+            }
+        }
     }
 }
