@@ -40,6 +40,17 @@ namespace ValtaTra
         LedgerPostingSP SPLedgerPosting = new LedgerPostingSP();
         PurchaseOrderDetails1SP SPPurchaseOrderDetails1 = new PurchaseOrderDetails1SP();
         PurchaseDetails2SP SPPurchaseDetails2 = new PurchaseDetails2SP();
+        MultiColumnComboBox mcmbObj;
+        frmPurchaseReturnRegister objfrmPurchaseReturnRegister;
+        rptPurchaseReturn objrptPurchaseReturn;
+        frmVoucherSearch objVoucherSearch;
+        rptProfitAndLossDetails objrptDetailed;
+        rptCashFlow objrptcashflow;
+        rptTaxReport objTaxReport;
+        rptDayBook objrptDayBook;
+        DataTable dtblGdnAndBthDetails;
+        DataTable dtblAdditionalCost;
+        string strCrdPeriod;
         int inKeyPrsCou = 0;
         int inArrOfRemoveIndex = 0;
         int inCurrentRowIndex = 0;
