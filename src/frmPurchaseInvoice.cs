@@ -4795,14 +4795,14 @@ namespace ValtaTra
         if (!isFromOther && dtblCount.Rows.Count >= 30)
         {
           isProceed = false;
-          global::DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+          DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
         }
         if (isProceed)
         {
           // A closed year must be reopened before saving. Answering No abandons the save.
           if (PublicVariables._closed)
           {
-            if (global::DravitroMessage.Show("Selected financial year has been closed. Do you want to open it?", "Account Suit-Demo", global::DravitroMessage.Buttons.YesNo, global::DravitroMessage.Icons.Information) == global::DravitroMessage.Result.Yes)
+            if (DravitroMessage.Show("Selected financial year has been closed. Do you want to open it?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Information) == DravitroMessage.Result.Yes)
             {
               FinancialYearSP objFinancialYearSP = new FinancialYearSP();
               objFinancialYearSP.FinancialYearchangeStatus(false);
@@ -4821,7 +4821,7 @@ namespace ValtaTra
               {
                 // An empty strPurchaseInvoiceIdToEdit means a new invoice. It selects both the
                 // prompt wording and the privilege checked, Add or Edit.
-                if (global::DravitroMessage.Show("Do you want to "+ (strPurchaseInvoiceIdToEdit == "" ? "save" : "update") + "?", "Account Suit-Demo", global::DravitroMessage.Buttons.YesNo, global::DravitroMessage.Icons.Question, global::DravitroMessage.DefaultButton.Button1) == global::DravitroMessage.Result.Yes)
+                if (DravitroMessage.Show("Do you want to "+ (strPurchaseInvoiceIdToEdit == "" ? "save" : "update") + "?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question, DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
                 {
                   if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Purchase Invoice", strPurchaseInvoiceIdToEdit == "" ? "Add" : "Edit"))
                   {
@@ -4843,7 +4843,7 @@ namespace ValtaTra
                   }
                   else
                   {
-                    global::DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+                    DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                   }
                 }
               }
@@ -4866,7 +4866,7 @@ namespace ValtaTra
                 }
                 else
                 {
-                  global::DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+                  DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
               }
             }
@@ -4875,7 +4875,7 @@ namespace ValtaTra
       }
       catch (Exception Ex)
       {
-        global::DravitroMessage.Show("PI41:" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI41:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
     #endregion
@@ -4893,7 +4893,7 @@ namespace ValtaTra
         // Same reopen prompt as saving. Deleting has no invoice-count limit.
         if (PublicVariables._closed)
         {
-          if (global::DravitroMessage.Show("Selected financial year has been closed. Do you want to open it?", "Account Suit-Demo", global::DravitroMessage.Buttons.YesNo, global::DravitroMessage.Icons.Information) == global::DravitroMessage.Result.Yes)
+          if (DravitroMessage.Show("Selected financial year has been closed. Do you want to open it?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Information) == DravitroMessage.Result.Yes)
           {
             FinancialYearSP objFinancialYearSP = new FinancialYearSP();
             objFinancialYearSP.FinancialYearchangeStatus(false);
@@ -4906,7 +4906,7 @@ namespace ValtaTra
         {
           if (SettingsInfo._messageBox)
           {
-            if (global::DravitroMessage.Show("Do you want to delete?", "Account Suit-Demo", global::DravitroMessage.Buttons.YesNo, global::DravitroMessage.Icons.Question, global::DravitroMessage.DefaultButton.Button1) == global::DravitroMessage.Result.Yes)
+            if (DravitroMessage.Show("Do you want to delete?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question, DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
             {
               if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Purchase Invoice", "Delete"))
               {
@@ -4914,7 +4914,7 @@ namespace ValtaTra
               }
               else
               {
-                global::DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+                DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
               }
             }
           }
@@ -4926,14 +4926,14 @@ namespace ValtaTra
             }
             else
             {
-              global::DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+              DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
           }
         }
       }
       catch (Exception Ex)
       {
-        global::DravitroMessage.Show("PI42:" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI42:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
     #endregion
@@ -4987,13 +4987,13 @@ namespace ValtaTra
         }
         else
         {
-          global::DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+          DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
         }
       }
       catch (Exception Ex)
       {
         this.Enabled = true;
-        global::DravitroMessage.Show("PI43" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI43" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
     #endregion
@@ -5340,7 +5340,7 @@ namespace ValtaTra
       }
       catch (Exception Ex)
       {
-        global::DravitroMessage.Show("PI44:" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI44:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
 
@@ -5487,7 +5487,7 @@ namespace ValtaTra
       }
       catch (Exception Ex)
       {
-        global::DravitroMessage.Show("PI45:" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI45:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
 
@@ -5522,7 +5522,7 @@ namespace ValtaTra
       }
       catch (Exception Ex)
       {
-        global::DravitroMessage.Show("PI46:" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI46:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
 
@@ -5548,7 +5548,7 @@ namespace ValtaTra
       }
       catch (Exception Ex)
       {
-        global::DravitroMessage.Show("PI47:" + Ex.Message, "Account Suit-Demo", global::DravitroMessage.Buttons.OK, global::DravitroMessage.Icons.Information);
+        DravitroMessage.Show("PI47:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
       }
     }
     #endregion
