@@ -86,3 +86,604 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------------
+-- Purchase order (PurchaseOrderMasterInfo, PurchaseOrderDetails1Info). Columns in the order the
+-- View procedures are read by index.
+CREATE TABLE IF NOT EXISTS tbl_PurchaseOrderMaster (
+  orderMasterId INT AUTO_INCREMENT PRIMARY KEY,
+  voucherNo VARCHAR(50) NULL,
+  orderNo VARCHAR(50) NULL,
+  userId VARCHAR(50) NULL,
+  branchId VARCHAR(50) NULL,
+  suffixPrefixId VARCHAR(50) NULL,
+  date DATETIME NULL,
+  dueDate DATETIME NULL,
+  optional TINYINT(1) NOT NULL DEFAULT 0,
+  cancelled TINYINT(1) NOT NULL DEFAULT 0,
+  ledgerId VARCHAR(50) NULL,
+  narration VARCHAR(500) NULL,
+  currecyConversionId VARCHAR(50) NULL,
+  totalAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  yearId VARCHAR(50) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tbl_PurchaseOrderDetails1 (
+  orderDetails1Id INT AUTO_INCREMENT PRIMARY KEY,
+  orderMasterId VARCHAR(50) NULL,
+  productCode VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  KEY ix_pod1_master (orderMasterId)
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Material receipt (MaterialReceiptMasterInfo, MaterialReceiptDetails1Info, ...Details2Info).
+CREATE TABLE IF NOT EXISTS tbl_MaterialReceiptMaster (
+  receiptMasterId INT AUTO_INCREMENT PRIMARY KEY,
+  voucherNo VARCHAR(50) NULL,
+  receieptNo VARCHAR(50) NULL,
+  date DATETIME NULL,
+  ledgerId VARCHAR(50) NULL,
+  orderMasterId VARCHAR(50) NULL,
+  optional TINYINT(1) NOT NULL DEFAULT 0,
+  narration VARCHAR(500) NULL,
+  currecyConversionId VARCHAR(50) NULL,
+  totalAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  userId VARCHAR(50) NULL,
+  branchId VARCHAR(50) NULL,
+  suffixPrefixId VARCHAR(50) NULL,
+  lrNo VARCHAR(100) NULL,
+  transportCompany VARCHAR(250) NULL,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  yearId VARCHAR(50) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tbl_MaterialReceiptDetails1 (
+  receiptDetails1Id INT AUTO_INCREMENT PRIMARY KEY,
+  receiptMasterId VARCHAR(50) NULL,
+  productCode VARCHAR(50) NULL,
+  orderDetails1Id VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  KEY ix_mrd1_master (receiptMasterId)
+);
+
+CREATE TABLE IF NOT EXISTS tbl_MaterialReceiptDetails2 (
+  receiptDetails2Id INT AUTO_INCREMENT PRIMARY KEY,
+  receiptDetails1Id VARCHAR(50) NULL,
+  batchId VARCHAR(50) NULL,
+  godownId VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  branchId VARCHAR(50) NULL,
+  KEY ix_mrd2_d1 (receiptDetails1Id)
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Rejection out (RejectionOutMasterInfo, RejectionOutDetails1Info, ...Details2Info): goods of a
+-- material receipt sent back.
+CREATE TABLE IF NOT EXISTS tbl_RejectionOutMaster (
+  rejectionOutMasterId INT AUTO_INCREMENT PRIMARY KEY,
+  voucherNo VARCHAR(50) NULL,
+  rejectionOutNo VARCHAR(50) NULL,
+  receiptMasterId VARCHAR(50) NULL,
+  date DATETIME NULL,
+  ledgerId VARCHAR(50) NULL,
+  optional TINYINT(1) NOT NULL DEFAULT 0,
+  narration VARCHAR(500) NULL,
+  currecyConversionId VARCHAR(50) NULL,
+  totalAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  userId VARCHAR(50) NULL,
+  branchId VARCHAR(50) NULL,
+  suffixPrefixId VARCHAR(50) NULL,
+  lrNo VARCHAR(100) NULL,
+  transportCompany VARCHAR(250) NULL,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  yearId VARCHAR(50) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tbl_RejectionOutDetails1 (
+  rejectionOutDetails1Id INT AUTO_INCREMENT PRIMARY KEY,
+  rejectionOutMasterId VARCHAR(50) NULL,
+  receiptDetails1Id VARCHAR(50) NULL,
+  productCode VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  KEY ix_rod1_master (rejectionOutMasterId)
+);
+
+CREATE TABLE IF NOT EXISTS tbl_RejectionOutDetails2 (
+  rejectionOutDetails2Id INT AUTO_INCREMENT PRIMARY KEY,
+  rejectionOutDetails1Id VARCHAR(50) NULL,
+  receiptDetails2Id VARCHAR(50) NULL,
+  batchId VARCHAR(50) NULL,
+  godownId VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  branchId VARCHAR(50) NULL,
+  KEY ix_rod2_d1 (rejectionOutDetails1Id)
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Purchase invoice (PurchaseMasterInfo, PurchaseDetails1Info, PurchaseDetails2Info).
+CREATE TABLE IF NOT EXISTS tbl_PurchaseMaster (
+  purchaseMasterId INT AUTO_INCREMENT PRIMARY KEY,
+  voucherNo VARCHAR(50) NULL,
+  invoiceNo VARCHAR(50) NULL,
+  vendorInvoiceNo VARCHAR(100) NULL,
+  date DATETIME NULL,
+  invoiceDate DATETIME NULL,
+  creditPeriod INT NOT NULL DEFAULT 0,
+  ledgerId VARCHAR(50) NULL,
+  purchaseAccount VARCHAR(50) NULL,
+  receiptMasterId VARCHAR(50) NULL,
+  orderMasterId VARCHAR(50) NULL,
+  optional TINYINT(1) NOT NULL DEFAULT 0,
+  narration VARCHAR(500) NULL,
+  currecyConversionId VARCHAR(50) NULL,
+  taxType VARCHAR(50) NULL,
+  taxId1 VARCHAR(50) NULL,
+  taxId2 VARCHAR(50) NULL,
+  taxAmount1 DECIMAL(18,5) NOT NULL DEFAULT 0,
+  taxAmount2 DECIMAL(18,5) NOT NULL DEFAULT 0,
+  additionalCost DECIMAL(18,5) NOT NULL DEFAULT 0,
+  totalTax DECIMAL(18,5) NOT NULL DEFAULT 0,
+  billDiscount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  totalAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  userId VARCHAR(50) NULL,
+  branchId VARCHAR(50) NULL,
+  suffixPrefixId VARCHAR(50) NULL,
+  lrNo VARCHAR(100) NULL,
+  transportCompany VARCHAR(250) NULL,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  yearId VARCHAR(50) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tbl_PurchaseDetails1 (
+  purchaseDetails1Id INT AUTO_INCREMENT PRIMARY KEY,
+  purchaseMasterId VARCHAR(50) NULL,
+  receiptDetails1Id VARCHAR(50) NULL,
+  orderDetails1Id VARCHAR(50) NULL,
+  productCode VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  discountPercentage DECIMAL(18,5) NOT NULL DEFAULT 0,
+  taxId VARCHAR(50) NULL,
+  taxType VARCHAR(50) NULL,
+  taxAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  grossAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  netAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  KEY ix_pd1_master (purchaseMasterId)
+);
+
+CREATE TABLE IF NOT EXISTS tbl_PurchaseDetails2 (
+  purchaseDetails2Id INT AUTO_INCREMENT PRIMARY KEY,
+  purchaseDetails1Id VARCHAR(50) NULL,
+  receiptDetails2Id VARCHAR(50) NULL,
+  batchId VARCHAR(50) NULL,
+  godownId VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  discountPercentage DECIMAL(18,5) NOT NULL DEFAULT 0,
+  netAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  branchId VARCHAR(50) NULL,
+  KEY ix_pd2_d1 (purchaseDetails1Id)
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Purchase return (PurchaseReturnMasterInfo, PurchaseReturnDetails1Info, ...Details2Info).
+CREATE TABLE IF NOT EXISTS tbl_PurchaseReturnMaster (
+  returnMasterId INT AUTO_INCREMENT PRIMARY KEY,
+  voucherNo VARCHAR(50) NULL,
+  returnNo VARCHAR(50) NULL,
+  purchaseMasterId VARCHAR(50) NULL,
+  ledgerId VARCHAR(50) NULL,
+  purchaseAccount VARCHAR(50) NULL,
+  optional TINYINT(1) NOT NULL DEFAULT 0,
+  narration VARCHAR(500) NULL,
+  currecyConversionId VARCHAR(50) NULL,
+  taxType VARCHAR(50) NULL,
+  taxId1 VARCHAR(50) NULL,
+  taxId2 VARCHAR(50) NULL,
+  taxAmount1 DECIMAL(18,5) NOT NULL DEFAULT 0,
+  taxAmount2 DECIMAL(18,5) NOT NULL DEFAULT 0,
+  totalTax DECIMAL(18,5) NOT NULL DEFAULT 0,
+  additionalCost DECIMAL(18,5) NOT NULL DEFAULT 0,
+  billDiscount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  totalAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  userId VARCHAR(50) NULL,
+  branchId VARCHAR(50) NULL,
+  suffixPrefixId VARCHAR(50) NULL,
+  lrNo VARCHAR(100) NULL,
+  transportCompany VARCHAR(250) NULL,
+  date DATETIME NULL,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  yearId VARCHAR(50) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tbl_PurchaseReturnDetails1 (
+  returnDetails1Id INT AUTO_INCREMENT PRIMARY KEY,
+  returnMasterId VARCHAR(50) NULL,
+  purchaseDetails1Id VARCHAR(50) NULL,
+  productCode VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  discountPercentage DECIMAL(18,5) NOT NULL DEFAULT 0,
+  taxId VARCHAR(50) NULL,
+  taxType VARCHAR(50) NULL,
+  taxAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  grossAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  netAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  KEY ix_prd1_master (returnMasterId)
+);
+
+CREATE TABLE IF NOT EXISTS tbl_PurchaseReturnDetails2 (
+  returnDetails2Id INT AUTO_INCREMENT PRIMARY KEY,
+  returnDetails1Id VARCHAR(50) NULL,
+  purchaseDetails2Id VARCHAR(50) NULL,
+  batchId VARCHAR(50) NULL,
+  godownId VARCHAR(50) NULL,
+  qty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  freeQty DECIMAL(18,5) NOT NULL DEFAULT 0,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  unitId VARCHAR(50) NULL,
+  discountPercentage DECIMAL(18,5) NOT NULL DEFAULT 0,
+  netAmount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  amount DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  branchId VARCHAR(50) NULL,
+  KEY ix_prd2_d1 (returnDetails1Id)
+);
+
+DELIMITER $$
+
+-- ---------------------------------------------------------------------------------------------
+-- Purchase order procedures. An order line is used by receipt lines (orderDetails1Id) and by
+-- invoice lines made against the order (orderDetails1Id); what is left is ordered minus used.
+
+-- Adds an order; the number shown on the form is kept unless the branch already has it, then the
+-- next free one is taken. Returns the new id and the number stored.
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterAdd$$
+CREATE PROCEDURE PurchaseOrderMasterAdd(
+  IN p_orderNo VARCHAR(50), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_date DATETIME,
+  IN p_dueDate DATETIME, IN p_optional TINYINT(1), IN p_cancelled TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50), IN p_totalAmount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_yearId VARCHAR(50))
+BEGIN
+  DECLARE v_no VARCHAR(50) DEFAULT IFNULL(p_orderNo, '');
+  IF v_no = '' OR EXISTS (SELECT 1 FROM tbl_PurchaseOrderMaster WHERE orderNo = v_no AND branchId = p_branchId) THEN
+    SELECT CAST(IFNULL(MAX(orderMasterId), 0) + 1 AS CHAR) INTO v_no FROM tbl_PurchaseOrderMaster;
+  END IF;
+  INSERT INTO tbl_PurchaseOrderMaster (voucherNo, orderNo, userId, branchId, suffixPrefixId, date, dueDate,
+    optional, cancelled, ledgerId, narration, currecyConversionId, totalAmount, extra1, extra2, yearId)
+  VALUES (v_no, v_no, p_userId, p_branchId, '', p_date, p_dueDate, IFNULL(p_optional, 0), IFNULL(p_cancelled, 0),
+    p_ledgerId, p_narration, p_currecyConversionId, IFNULL(p_totalAmount, 0), p_extra1, p_extra2, p_yearId);
+  SELECT LAST_INSERT_ID() AS orderMasterId, v_no AS orderNo;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterEdit$$
+CREATE PROCEDURE PurchaseOrderMasterEdit(
+  IN p_orderMasterId VARCHAR(50), IN p_orderNo VARCHAR(50), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50),
+  IN p_date DATETIME, IN p_dueDate DATETIME, IN p_optional TINYINT(1), IN p_cancelled TINYINT(1),
+  IN p_ledgerId VARCHAR(50), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50),
+  IN p_totalAmount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_PurchaseOrderMaster SET orderNo = p_orderNo, userId = p_userId, branchId = p_branchId,
+    date = p_date, dueDate = p_dueDate, optional = IFNULL(p_optional, 0), cancelled = IFNULL(p_cancelled, 0),
+    ledgerId = p_ledgerId, narration = p_narration, currecyConversionId = p_currecyConversionId,
+    totalAmount = IFNULL(p_totalAmount, 0), extra1 = p_extra1, extra2 = p_extra2
+  WHERE orderMasterId = p_orderMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterViewAll$$
+CREATE PROCEDURE PurchaseOrderMasterViewAll()
+BEGIN
+  SELECT orderMasterId, voucherNo, orderNo, userId, branchId, suffixPrefixId, date, dueDate, optional, cancelled,
+    ledgerId, narration, currecyConversionId, totalAmount, extraDate, extra1, extra2
+  FROM tbl_PurchaseOrderMaster ORDER BY orderMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterView$$
+CREATE PROCEDURE PurchaseOrderMasterView(IN p_orderMasterId VARCHAR(50))
+BEGIN
+  SELECT orderMasterId, voucherNo, orderNo, userId, branchId, suffixPrefixId, date, dueDate, optional, cancelled,
+    ledgerId, narration, currecyConversionId, totalAmount, extraDate, extra1, extra2
+  FROM tbl_PurchaseOrderMaster WHERE orderMasterId = p_orderMasterId;
+END$$
+
+-- The 17 master columns, then currencyId (read by position 17) and Refer ('y' when a receipt or
+-- invoice used any of its lines).
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterViewByOrderMasterId$$
+CREATE PROCEDURE PurchaseOrderMasterViewByOrderMasterId(IN p_orderMasterId VARCHAR(50))
+BEGIN
+  SELECT m.orderMasterId, m.voucherNo, m.orderNo, m.userId, m.branchId, m.suffixPrefixId, m.date, m.dueDate,
+    m.optional, m.cancelled, m.ledgerId, m.narration, m.currecyConversionId, m.totalAmount, m.extraDate,
+    m.extra1, m.extra2, cc.currencyId,
+    IF(EXISTS (SELECT 1 FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = m.orderMasterId
+        AND (EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id)
+          OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id))), 'y', 'n') AS Refer
+  FROM tbl_PurchaseOrderMaster m
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE m.orderMasterId = p_orderMasterId;
+END$$
+
+-- 'True' when the order and its lines were deleted; 'False' when a receipt or invoice uses it.
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterDelete$$
+CREATE PROCEDURE PurchaseOrderMasterDelete(IN p_orderMasterId VARCHAR(50))
+BEGIN
+  IF EXISTS (SELECT 1 FROM tbl_MaterialReceiptMaster WHERE orderMasterId = p_orderMasterId)
+     OR EXISTS (SELECT 1 FROM tbl_PurchaseMaster WHERE orderMasterId = p_orderMasterId)
+     OR EXISTS (SELECT 1 FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = p_orderMasterId
+        AND (EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id)
+          OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id))) THEN
+    SELECT 'False' AS result;
+  ELSE
+    DELETE FROM tbl_PurchaseOrderDetails1 WHERE orderMasterId = p_orderMasterId;
+    DELETE FROM tbl_PurchaseOrderMaster WHERE orderMasterId = p_orderMasterId;
+    SELECT 'True' AS result;
+  END IF;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderMasterMax$$
+CREATE PROCEDURE PurchaseOrderMasterMax()
+BEGIN
+  SELECT IFNULL(MAX(orderMasterId), 0) FROM tbl_PurchaseOrderMaster;
+END$$
+
+-- The register: orders of the period (and party, when one is given). Condition "Due On" keeps
+-- the open orders due on or before dueOn, "Cancelled" the cancelled ones, anything else all.
+DROP PROCEDURE IF EXISTS PurchaseOrderRegisterFill$$
+CREATE PROCEDURE PurchaseOrderRegisterFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_condition VARCHAR(50),
+  IN p_dueOn DATETIME, IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.orderMasterId, m.voucherNo, m.orderNo, m.date, m.dueDate, m.ledgerId, l.ledgerName,
+    IF(m.cancelled = 1, 'Cancelled', 'Open') AS status, m.narration, m.totalAmount
+  FROM tbl_PurchaseOrderMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+    AND (IFNULL(p_condition, '') <> 'Due On' OR (m.cancelled = 0 AND DATE(m.dueDate) <= DATE(p_dueOn)))
+    AND (IFNULL(p_condition, '') <> 'Cancelled' OR m.cancelled = 1)
+  ORDER BY m.date, m.orderMasterId;
+END$$
+
+-- Orders of the party that a receipt can still take from: open, not cancelled, with something
+-- left after the other receipts and invoices (the receipt being edited is left out), plus the
+-- order the receipt being edited already uses.
+DROP PROCEDURE IF EXISTS GetOrderNoCorrespondingtoLedgerAndBranch$$
+CREATE PROCEDURE GetOrderNoCorrespondingtoLedgerAndBranch(
+  IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT m.orderMasterId, m.orderNo
+  FROM tbl_PurchaseOrderMaster m
+  WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (m.orderMasterId IN (SELECT orderMasterId FROM tbl_MaterialReceiptMaster WHERE receiptMasterId = p_receiptMasterId)
+      OR (m.cancelled = 0 AND EXISTS (SELECT 1 FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = m.orderMasterId
+        AND d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id
+              AND r.receiptMasterId <> IFNULL(p_receiptMasterId, '')), 0)
+            - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id), 0) > 0)))
+  ORDER BY m.orderMasterId;
+END$$
+
+-- The same for an invoice made against an order (the invoice being edited is left out).
+DROP PROCEDURE IF EXISTS GetOrderNoCorrespondingtoLedgerAndBranchByNotInCurrPI$$
+CREATE PROCEDURE GetOrderNoCorrespondingtoLedgerAndBranchByNotInCurrPI(
+  IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT m.orderMasterId, m.orderNo
+  FROM tbl_PurchaseOrderMaster m
+  WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (m.orderMasterId IN (SELECT orderMasterId FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId)
+      OR (m.cancelled = 0 AND EXISTS (SELECT 1 FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = m.orderMasterId
+        AND d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id), 0)
+            - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id
+              AND p.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0) > 0)))
+  ORDER BY m.orderMasterId;
+END$$
+
+-- Every order of the party in the branch, for the report filters.
+DROP PROCEDURE IF EXISTS GetOrderNoCorrespondingtoLedgerAndBranchForRpt$$
+CREATE PROCEDURE GetOrderNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.orderMasterId, m.orderNo
+  FROM tbl_PurchaseOrderMaster m
+  WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+  ORDER BY m.orderMasterId;
+END$$
+
+-- The purchase order report: the register's rows in one currency and branch.
+DROP PROCEDURE IF EXISTS PurchaseOrderReportFill$$
+CREATE PROCEDURE PurchaseOrderReportFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_condition VARCHAR(50),
+  IN p_dueOn DATETIME, IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.orderMasterId, m.orderNo AS `Order No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+    DATE_FORMAT(m.dueDate, '%d-%b-%Y') AS `Due Date`, l.ledgerName AS `Cash/Party`,
+    IF(m.cancelled = 1, 'Cancelled', 'Open') AS `Status`, m.narration AS `Narration`,
+    ROUND(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1), 2) AS `Amount`
+  FROM tbl_PurchaseOrderMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+    AND (IFNULL(p_currencyId, '') IN ('', 'All', '0') OR cc.currencyId = p_currencyId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+    AND (IFNULL(p_condition, '') <> 'Due On' OR (m.cancelled = 0 AND DATE(m.dueDate) <= DATE(p_dueOn)))
+    AND (IFNULL(p_condition, '') <> 'Cancelled' OR m.cancelled = 1)
+  ORDER BY m.date, m.orderMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1Add$$
+CREATE PROCEDURE PurchaseOrderDetails1Add(
+  IN p_orderMasterId VARCHAR(50), IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5),
+  IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  INSERT INTO tbl_PurchaseOrderDetails1 (orderMasterId, productCode, qty, freeQty, rate, unitId, amount, extra1, extra2)
+  VALUES (p_orderMasterId, p_productCode, IFNULL(p_qty, 0), IFNULL(p_freeQty, 0), IFNULL(p_rate, 0), p_unitId,
+    IFNULL(p_amount, 0), p_extra1, p_extra2);
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1Edit$$
+CREATE PROCEDURE PurchaseOrderDetails1Edit(
+  IN p_orderDetails1Id VARCHAR(50), IN p_orderMasterId VARCHAR(50), IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5),
+  IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_PurchaseOrderDetails1 SET orderMasterId = p_orderMasterId, productCode = p_productCode,
+    qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0), rate = IFNULL(p_rate, 0), unitId = p_unitId,
+    amount = IFNULL(p_amount, 0), extra1 = p_extra1, extra2 = p_extra2
+  WHERE orderDetails1Id = p_orderDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1ViewAll$$
+CREATE PROCEDURE PurchaseOrderDetails1ViewAll()
+BEGIN
+  SELECT * FROM tbl_PurchaseOrderDetails1 ORDER BY orderDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1View$$
+CREATE PROCEDURE PurchaseOrderDetails1View(IN p_orderDetails1Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_PurchaseOrderDetails1 WHERE orderDetails1Id = p_orderDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1Delete$$
+CREATE PROCEDURE PurchaseOrderDetails1Delete(IN p_orderDetails1Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseOrderDetails1 WHERE orderDetails1Id = p_orderDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1Max$$
+CREATE PROCEDURE PurchaseOrderDetails1Max()
+BEGIN
+  SELECT IFNULL(MAX(orderDetails1Id), 0) FROM tbl_PurchaseOrderDetails1;
+END$$
+
+-- The order's lines with Refer 'y' for those a receipt or invoice used.
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1ViewByOrderMasterId$$
+CREATE PROCEDURE PurchaseOrderDetails1ViewByOrderMasterId(IN p_orderMasterId VARCHAR(50))
+BEGIN
+  SELECT d.orderDetails1Id, d.orderMasterId, d.productCode, d.qty, d.freeQty, d.rate, d.unitId, d.amount,
+    d.extraDate, d.extra1, d.extra2,
+    IF(EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id)
+      OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id), 'y', 'n') AS Refer
+  FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = p_orderMasterId ORDER BY d.orderDetails1Id;
+END$$
+
+-- The order's lines with what is left for the receipt p_receiptMasterId (other receipts and the
+-- invoices against the order count as used); read by position: 0 id, 2 product, 3 qty, 4 free,
+-- 5 rate, 6 unit, 7 amount.
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1ViewByOrderMasterIdWithRemaining$$
+CREATE PROCEDURE PurchaseOrderDetails1ViewByOrderMasterIdWithRemaining(IN p_orderMasterId VARCHAR(50), IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT x.orderDetails1Id, x.orderMasterId, x.productCode, x.qty, x.freeQty, x.rate, x.unitId,
+    ROUND(x.qty * x.rate, 5) AS amount, x.extraDate, x.extra1, x.extra2
+  FROM (SELECT d.orderDetails1Id, d.orderMasterId, d.productCode,
+      d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id
+            AND r.receiptMasterId <> IFNULL(p_receiptMasterId, '')), 0)
+        - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id), 0) AS qty,
+      GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id
+            AND r.receiptMasterId <> IFNULL(p_receiptMasterId, '')), 0)
+        - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id), 0), 0) AS freeQty,
+      d.rate, d.unitId, d.extraDate, d.extra1, d.extra2
+    FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = p_orderMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.orderDetails1Id;
+END$$
+
+-- The same for the invoice p_purchaseMasterId. The C# name, PurchaseOrderDetails1ViewByOrderMasterIdWithRemainingByNotInCurrPI,
+-- is longer than the 64 characters MariaDB allows; the stand-in calls it by its first 64.
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1ViewByOrderMasterIdWithRemainingByNotInCurr$$
+CREATE PROCEDURE PurchaseOrderDetails1ViewByOrderMasterIdWithRemainingByNotInCurr(IN p_orderMasterId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT x.orderDetails1Id, x.orderMasterId, x.productCode, x.qty, x.freeQty, x.rate, x.unitId,
+    ROUND(x.qty * x.rate, 5) AS amount, x.extraDate, x.extra1, x.extra2
+  FROM (SELECT d.orderDetails1Id, d.orderMasterId, d.productCode,
+      d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id), 0)
+        - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id
+            AND p.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0) AS qty,
+      GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_MaterialReceiptDetails1 r WHERE r.orderDetails1Id = d.orderDetails1Id), 0)
+        - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails1 p WHERE p.orderDetails1Id = d.orderDetails1Id
+            AND p.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0), 0) AS freeQty,
+      d.rate, d.unitId, d.extraDate, d.extra1, d.extra2
+    FROM tbl_PurchaseOrderDetails1 d WHERE d.orderMasterId = p_orderMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.orderDetails1Id;
+END$$
+
+-- 'True' when a receipt or invoice used the line.
+DROP PROCEDURE IF EXISTS PurchaseOrderDetails1ReferenceCheck$$
+CREATE PROCEDURE PurchaseOrderDetails1ReferenceCheck(IN p_orderDetails1Id VARCHAR(50))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 WHERE orderDetails1Id = p_orderDetails1Id)
+    OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 WHERE orderDetails1Id = p_orderDetails1Id), 'True', 'False') AS result;
+END$$
+
+DELIMITER ;
