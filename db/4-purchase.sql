@@ -687,3 +687,478 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+DELIMITER $$
+
+-- ---------------------------------------------------------------------------------------------
+-- Material receipt procedures. A receipt line is used by rejection-out lines (receiptDetails1Id)
+-- and by invoice lines made against the receipt (receiptDetails1Id); its go-down/batch rows
+-- likewise by receiptDetails2Id.
+
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterAdd$$
+CREATE PROCEDURE MaterialReceiptMasterAdd(
+  IN p_receieptNo VARCHAR(50), IN p_date DATETIME, IN p_ledgerId VARCHAR(50), IN p_orderMasterId VARCHAR(50),
+  IN p_optional TINYINT(1), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50),
+  IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_lrNo VARCHAR(100),
+  IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_yearId VARCHAR(50))
+BEGIN
+  DECLARE v_no VARCHAR(50) DEFAULT IFNULL(p_receieptNo, '');
+  IF v_no = '' OR EXISTS (SELECT 1 FROM tbl_MaterialReceiptMaster WHERE receieptNo = v_no AND branchId = p_branchId) THEN
+    SELECT CAST(IFNULL(MAX(receiptMasterId), 0) + 1 AS CHAR) INTO v_no FROM tbl_MaterialReceiptMaster;
+  END IF;
+  INSERT INTO tbl_MaterialReceiptMaster (voucherNo, receieptNo, date, ledgerId, orderMasterId, optional, narration,
+    currecyConversionId, totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, extra1, extra2, yearId)
+  VALUES (v_no, v_no, p_date, p_ledgerId, IFNULL(p_orderMasterId, ''), IFNULL(p_optional, 0), p_narration,
+    p_currecyConversionId, IFNULL(p_totalAmount, 0), p_userId, p_branchId, '', p_lrNo, p_TransportCompany, p_extra1, p_extra2, p_yearId);
+  SELECT LAST_INSERT_ID() AS receiptMasterId, v_no AS receieptNo;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterEdit$$
+CREATE PROCEDURE MaterialReceiptMasterEdit(
+  IN p_receiptMasterId VARCHAR(50), IN p_receieptNo VARCHAR(50), IN p_date DATETIME, IN p_ledgerId VARCHAR(50),
+  IN p_orderMasterId VARCHAR(50), IN p_optional TINYINT(1), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50),
+  IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_lrNo VARCHAR(100),
+  IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_MaterialReceiptMaster SET receieptNo = p_receieptNo, date = p_date, ledgerId = p_ledgerId,
+    orderMasterId = IFNULL(p_orderMasterId, ''), optional = IFNULL(p_optional, 0), narration = p_narration,
+    currecyConversionId = p_currecyConversionId, totalAmount = IFNULL(p_totalAmount, 0), userId = p_userId,
+    branchId = p_branchId, lrNo = p_lrNo, transportCompany = p_TransportCompany, extra1 = p_extra1, extra2 = p_extra2
+  WHERE receiptMasterId = p_receiptMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterViewAll$$
+CREATE PROCEDURE MaterialReceiptMasterViewAll()
+BEGIN
+  SELECT receiptMasterId, voucherNo, receieptNo, date, ledgerId, orderMasterId, optional, narration, currecyConversionId,
+    totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, extraDate, extra1, extra2
+  FROM tbl_MaterialReceiptMaster ORDER BY receiptMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterView$$
+CREATE PROCEDURE MaterialReceiptMasterView(IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT receiptMasterId, voucherNo, receieptNo, date, ledgerId, orderMasterId, optional, narration, currecyConversionId,
+    totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, extraDate, extra1, extra2
+  FROM tbl_MaterialReceiptMaster WHERE receiptMasterId = p_receiptMasterId;
+END$$
+
+-- The receipt for the form: date as dd-MMM-yyyy, its currency, and Refer 'y' when a rejection
+-- out or invoice used any of its lines.
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterViewByReceiptMasterId$$
+CREATE PROCEDURE MaterialReceiptMasterViewByReceiptMasterId(IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.voucherNo, m.receieptNo, DATE_FORMAT(m.date, '%d-%b-%Y') AS date, m.ledgerId,
+    m.orderMasterId, m.optional, m.narration, m.currecyConversionId, m.totalAmount, m.userId, m.branchId,
+    m.suffixPrefixId, m.lrNo, m.transportCompany, m.extraDate, m.extra1, m.extra2, cc.currencyId,
+    IF(EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptMasterId = m.receiptMasterId
+        AND (EXISTS (SELECT 1 FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id)
+          OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id))), 'y', 'n') AS Refer
+  FROM tbl_MaterialReceiptMaster m
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE m.receiptMasterId = p_receiptMasterId;
+END$$
+
+-- 'True' when the receipt and its lines were deleted; 'False' when a rejection out or invoice
+-- uses it.
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterDelete$$
+CREATE PROCEDURE MaterialReceiptMasterDelete(IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  IF EXISTS (SELECT 1 FROM tbl_RejectionOutMaster WHERE receiptMasterId = p_receiptMasterId)
+     OR EXISTS (SELECT 1 FROM tbl_PurchaseMaster WHERE receiptMasterId = p_receiptMasterId)
+     OR EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptMasterId = p_receiptMasterId
+        AND (EXISTS (SELECT 1 FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id)
+          OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id))) THEN
+    SELECT 'False' AS result;
+  ELSE
+    DELETE FROM tbl_MaterialReceiptDetails2 WHERE receiptDetails1Id IN
+      (SELECT receiptDetails1Id FROM tbl_MaterialReceiptDetails1 WHERE receiptMasterId = p_receiptMasterId);
+    DELETE FROM tbl_MaterialReceiptDetails1 WHERE receiptMasterId = p_receiptMasterId;
+    DELETE FROM tbl_MaterialReceiptMaster WHERE receiptMasterId = p_receiptMasterId;
+    SELECT 'True' AS result;
+  END IF;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptMasterMax$$
+CREATE PROCEDURE MaterialReceiptMasterMax()
+BEGIN
+  SELECT IFNULL(MAX(receiptMasterId), 0) FROM tbl_MaterialReceiptMaster;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptRegisterFill$$
+CREATE PROCEDURE MaterialReceiptRegisterFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId AS materialReceiptMasterId, m.voucherNo, m.receieptNo, m.date, m.ledgerId, l.ledgerName,
+    IFNULL(o.orderNo, '') AS orderNo, m.narration, m.totalAmount
+  FROM tbl_MaterialReceiptMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_PurchaseOrderMaster o ON o.orderMasterId = m.orderMasterId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+  ORDER BY m.date, m.receiptMasterId;
+END$$
+
+-- Receipt report. Condition "Against Order" keeps receipts of an order (of p_orderId when one is
+-- given), "Not Against Order" the others.
+DROP PROCEDURE IF EXISTS MaterialReceiptReportFill$$
+CREATE PROCEDURE MaterialReceiptReportFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_condition VARCHAR(50), IN p_orderId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.receieptNo AS `Receipt No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+    l.ledgerName AS `Cash/Party`, IFNULL(o.orderNo, '') AS `Order No`, m.narration AS `Narration`,
+    ROUND(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1), 2) AS `Amount`
+  FROM tbl_MaterialReceiptMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_PurchaseOrderMaster o ON o.orderMasterId = m.orderMasterId
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+    AND (IFNULL(p_currencyId, '') IN ('', 'All', '0') OR cc.currencyId = p_currencyId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+    AND (IFNULL(p_orderId, '') IN ('', 'All', '0') OR m.orderMasterId = p_orderId)
+    AND (IFNULL(p_condition, '') <> 'Against Order' OR IFNULL(m.orderMasterId, '') NOT IN ('', 'NA'))
+    AND (IFNULL(p_condition, '') <> 'Not Against Order' OR IFNULL(m.orderMasterId, '') IN ('', 'NA'))
+  ORDER BY m.date, m.receiptMasterId;
+END$$
+
+-- Receipts of the party that a rejection out can still take from (the rejection out being edited
+-- left out), and the receipt it already uses.
+DROP PROCEDURE IF EXISTS GetMaterialReceiptNoCorrespondingtoLedgerAndBranch$$
+CREATE PROCEDURE GetMaterialReceiptNoCorrespondingtoLedgerAndBranch(
+  IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.receieptNo
+  FROM tbl_MaterialReceiptMaster m
+  WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (m.receiptMasterId IN (SELECT receiptMasterId FROM tbl_RejectionOutMaster WHERE rejectionOutMasterId = p_rejectionOutMasterId)
+      OR EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptMasterId = m.receiptMasterId
+        AND d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id
+              AND r.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+            - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id), 0) > 0))
+  ORDER BY m.receiptMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS GetMaterialReceiptNoCorrespondingtoLedgerAndBranchByNotInCurrPI$$
+CREATE PROCEDURE GetMaterialReceiptNoCorrespondingtoLedgerAndBranchByNotInCurrPI(
+  IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.receieptNo
+  FROM tbl_MaterialReceiptMaster m
+  WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (m.receiptMasterId IN (SELECT receiptMasterId FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId)
+      OR EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptMasterId = m.receiptMasterId
+        AND d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id), 0)
+            - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id
+              AND p.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0) > 0))
+  ORDER BY m.receiptMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS GetMaterialReceiptNoCorrespondingtoLedgerAndBranchForRpt$$
+CREATE PROCEDURE GetMaterialReceiptNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.receieptNo
+  FROM tbl_MaterialReceiptMaster m
+  WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+  ORDER BY m.receiptMasterId;
+END$$
+
+-- Returns the new line's id.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1Add$$
+CREATE PROCEDURE MaterialReceiptDetails1Add(
+  IN p_receiptMasterId VARCHAR(50), IN p_productCode VARCHAR(50), IN p_orderDetails1Id VARCHAR(50), IN p_qty DECIMAL(18,5),
+  IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  INSERT INTO tbl_MaterialReceiptDetails1 (receiptMasterId, productCode, orderDetails1Id, qty, freeQty, rate, unitId, amount, extra1, extra2)
+  VALUES (p_receiptMasterId, p_productCode, IFNULL(p_orderDetails1Id, ''), IFNULL(p_qty, 0), IFNULL(p_freeQty, 0),
+    IFNULL(p_rate, 0), p_unitId, IFNULL(p_amount, 0), p_extra1, p_extra2);
+  SELECT LAST_INSERT_ID();
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1Edit$$
+CREATE PROCEDURE MaterialReceiptDetails1Edit(
+  IN p_receiptDetails1Id VARCHAR(50), IN p_receiptMasterId VARCHAR(50), IN p_productCode VARCHAR(50),
+  IN p_orderDetails1Id VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5),
+  IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_MaterialReceiptDetails1 SET receiptMasterId = p_receiptMasterId, productCode = p_productCode,
+    orderDetails1Id = IFNULL(p_orderDetails1Id, ''), qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0),
+    rate = IFNULL(p_rate, 0), unitId = p_unitId, amount = IFNULL(p_amount, 0), extra1 = p_extra1, extra2 = p_extra2
+  WHERE receiptDetails1Id = p_receiptDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1ViewAll$$
+CREATE PROCEDURE MaterialReceiptDetails1ViewAll()
+BEGIN
+  SELECT * FROM tbl_MaterialReceiptDetails1 ORDER BY receiptDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1View$$
+CREATE PROCEDURE MaterialReceiptDetails1View(IN p_receiptDetails1Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_MaterialReceiptDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id;
+END$$
+
+-- Also removes the line's go-down/batch rows.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1Delete$$
+CREATE PROCEDURE MaterialReceiptDetails1Delete(IN p_receiptDetails1Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_MaterialReceiptDetails2 WHERE receiptDetails1Id = p_receiptDetails1Id;
+  DELETE FROM tbl_MaterialReceiptDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1Max$$
+CREATE PROCEDURE MaterialReceiptDetails1Max()
+BEGIN
+  SELECT IFNULL(MAX(receiptDetails1Id), 0) FROM tbl_MaterialReceiptDetails1;
+END$$
+
+-- The receipt's lines for the form; batch 'y' when a line was split over batches or go-downs,
+-- Refer 'y' when a rejection out or invoice used it.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1ViewByReceiptMasterId$$
+CREATE PROCEDURE MaterialReceiptDetails1ViewByReceiptMasterId(IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT d.receiptDetails1Id, d.receiptMasterId, d.productCode, d.orderDetails1Id, d.qty, d.freeQty, d.rate,
+    d.unitId, d.amount, d.extraDate, d.extra1, d.extra2,
+    IF((SELECT COUNT(*) FROM tbl_MaterialReceiptDetails2 x WHERE x.receiptDetails1Id = d.receiptDetails1Id) > 1
+      OR EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails2 x WHERE x.receiptDetails1Id = d.receiptDetails1Id
+        AND (x.batchId <> '1' OR x.godownId <> 'Primary Location')), 'y', '') AS batch,
+    IF(EXISTS (SELECT 1 FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id)
+      OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id), 'y', 'n') AS Refer
+  FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptMasterId = p_receiptMasterId ORDER BY d.receiptDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1ReferenceCheck$$
+CREATE PROCEDURE MaterialReceiptDetails1ReferenceCheck(IN p_receiptDetails1Id VARCHAR(50))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_RejectionOutDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id)
+    OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id), 'True', 'False') AS result;
+END$$
+
+-- Quantity and free quantity of the line already used by rejection outs and invoices (a receipt
+-- line cannot be cut below them).
+DROP PROCEDURE IF EXISTS MaterialReceiptUsedQtyGetByreceiptDetails1Id$$
+CREATE PROCEDURE MaterialReceiptUsedQtyGetByreceiptDetails1Id(IN p_receiptDetails1Id VARCHAR(50))
+BEGIN
+  SELECT IFNULL((SELECT SUM(qty) FROM tbl_RejectionOutDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id), 0)
+       + IFNULL((SELECT SUM(qty) FROM tbl_PurchaseDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id), 0) AS usedQty,
+         IFNULL((SELECT SUM(freeQty) FROM tbl_RejectionOutDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id), 0)
+       + IFNULL((SELECT SUM(freeQty) FROM tbl_PurchaseDetails1 WHERE receiptDetails1Id = p_receiptDetails1Id), 0) AS usedFreeQty;
+END$$
+
+-- The receipt's lines with what is left (read by position: 0 id, 2 product, 3 qty, 4 free,
+-- 5 rate, 6 unit, 7 amount). Called for a rejection out (p_rejectionOutMasterId) and, under its
+-- 64-character MariaDB name, for an invoice
+-- (MaterialReceiptDetails1ViewByMaterialReceiptMasterIdWithRemainingByNotInCurrPI,
+-- p_purchaseMasterId); the voucher being edited is left out of what is used.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1ViewByMaterialReceiptMasterIdWithRemainin$$
+CREATE PROCEDURE MaterialReceiptDetails1ViewByMaterialReceiptMasterIdWithRemainin(
+  IN p_receiptMasterId VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT x.receiptDetails1Id, x.receiptMasterId, x.productCode, x.qty, x.freeQty, x.rate, x.unitId,
+    ROUND(x.qty * x.rate, 5) AS amount, x.orderDetails1Id
+  FROM (SELECT d.receiptDetails1Id, d.receiptMasterId, d.productCode, d.orderDetails1Id, d.rate, d.unitId,
+      d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id
+            AND r.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+        - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id
+            AND p.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0) AS qty,
+      GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id
+            AND r.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+        - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id
+            AND p.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0), 0) AS freeQty
+    FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptMasterId = p_receiptMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.receiptDetails1Id;
+END$$
+
+-- One receipt line with what is left for the rejection out p_rejectionOutMasterId, in the
+-- MaterialReceiptDetails1Info order. C# name: MaterialReceiptDetails1ViewByMaterialReceiptDetails1IdWithRemaining.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails1ViewByMaterialReceiptDetails1IdWithRemain$$
+CREATE PROCEDURE MaterialReceiptDetails1ViewByMaterialReceiptDetails1IdWithRemain(
+  IN p_receiptDetails1Id VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT d.receiptDetails1Id, d.receiptMasterId, d.productCode, d.orderDetails1Id,
+    d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id
+          AND r.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+      - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id), 0) AS qty,
+    GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_RejectionOutDetails1 r WHERE r.receiptDetails1Id = d.receiptDetails1Id
+          AND r.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+      - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails1 p WHERE p.receiptDetails1Id = d.receiptDetails1Id), 0), 0) AS freeQty,
+    d.rate, d.unitId, d.amount, d.extraDate, d.extra1, d.extra2
+  FROM tbl_MaterialReceiptDetails1 d WHERE d.receiptDetails1Id = p_receiptDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2Add$$
+CREATE PROCEDURE MaterialReceiptDetails2Add(
+  IN p_receiptDetails1Id VARCHAR(50), IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50), IN p_qty DECIMAL(18,5),
+  IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_branchId VARCHAR(50))
+BEGIN
+  INSERT INTO tbl_MaterialReceiptDetails2 (receiptDetails1Id, batchId, godownId, qty, freeQty, rate, unitId, amount, extra1, extra2, branchId)
+  VALUES (p_receiptDetails1Id, p_batchId, p_godownId, IFNULL(p_qty, 0), IFNULL(p_freeQty, 0), IFNULL(p_rate, 0), p_unitId,
+    IFNULL(p_amount, 0), p_extra1, p_extra2, p_branchId);
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2Edit$$
+CREATE PROCEDURE MaterialReceiptDetails2Edit(
+  IN p_receiptDetails2Id VARCHAR(50), IN p_receiptDetails1Id VARCHAR(50), IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50),
+  IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50),
+  IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_branchId VARCHAR(50))
+BEGIN
+  UPDATE tbl_MaterialReceiptDetails2 SET receiptDetails1Id = p_receiptDetails1Id, batchId = p_batchId, godownId = p_godownId,
+    qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0), rate = IFNULL(p_rate, 0), unitId = p_unitId,
+    amount = IFNULL(p_amount, 0), extra1 = p_extra1, extra2 = p_extra2, branchId = p_branchId
+  WHERE receiptDetails2Id = p_receiptDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewAll$$
+CREATE PROCEDURE MaterialReceiptDetails2ViewAll()
+BEGIN
+  SELECT * FROM tbl_MaterialReceiptDetails2 ORDER BY receiptDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2View$$
+CREATE PROCEDURE MaterialReceiptDetails2View(IN p_receiptDetails2Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_MaterialReceiptDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2Delete$$
+CREATE PROCEDURE MaterialReceiptDetails2Delete(IN p_receiptDetails2Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_MaterialReceiptDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2Max$$
+CREATE PROCEDURE MaterialReceiptDetails2Max()
+BEGIN
+  SELECT IFNULL(MAX(receiptDetails2Id), 0) FROM tbl_MaterialReceiptDetails2;
+END$$
+
+-- The receipt's go-down/batch rows in the form's table layout (prdCode, id, godown, batch, mfd,
+-- expd, qty, freeQty, unitPerQty, rate, unitPerRate); batch is the batch's name.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewByReceiptMasterId$$
+CREATE PROCEDURE MaterialReceiptDetails2ViewByReceiptMasterId(IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, d2.godownId AS godown,
+    IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
+    d2.unitId AS unitPerRate
+  FROM tbl_MaterialReceiptDetails2 d2
+  JOIN tbl_MaterialReceiptDetails1 d1 ON d1.receiptDetails1Id = d2.receiptDetails1Id
+  LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+  WHERE d1.receiptMasterId = p_receiptMasterId ORDER BY d2.receiptDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ReferenceCheck$$
+CREATE PROCEDURE MaterialReceiptDetails2ReferenceCheck(IN p_receiptDetails2Id VARCHAR(50))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_RejectionOutDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id)
+    OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id), 'True', 'False') AS result;
+END$$
+
+DROP PROCEDURE IF EXISTS MaterialReceiptUsedQtyGetByreceiptDetails2Id$$
+CREATE PROCEDURE MaterialReceiptUsedQtyGetByreceiptDetails2Id(IN p_receiptDetails2Id VARCHAR(50))
+BEGIN
+  SELECT IFNULL((SELECT SUM(qty) FROM tbl_RejectionOutDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id), 0)
+       + IFNULL((SELECT SUM(qty) FROM tbl_PurchaseDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id), 0) AS usedQty,
+         IFNULL((SELECT SUM(freeQty) FROM tbl_RejectionOutDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id), 0)
+       + IFNULL((SELECT SUM(freeQty) FROM tbl_PurchaseDetails2 WHERE receiptDetails2Id = p_receiptDetails2Id), 0) AS usedFreeQty;
+END$$
+
+-- The receipt's go-down/batch rows with what is left for the rejection out p_rejectionOutMasterId,
+-- in the rejection out's table layout; id is the receipt row's id. C# name:
+-- MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWithRemaining.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWithRemainin$$
+CREATE PROCEDURE MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWithRemainin(
+  IN p_receiptMasterId VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate, x.unitPerRate
+  FROM (SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, d2.godownId AS godown,
+      IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+      IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
+      d2.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails2 r JOIN tbl_RejectionOutDetails1 r1
+            ON r1.rejectionOutDetails1Id = r.rejectionOutDetails1Id WHERE r.receiptDetails2Id = d2.receiptDetails2Id
+            AND r1.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+        - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails2 p WHERE p.receiptDetails2Id = d2.receiptDetails2Id), 0) AS qty,
+      GREATEST(d2.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_RejectionOutDetails2 r JOIN tbl_RejectionOutDetails1 r1
+            ON r1.rejectionOutDetails1Id = r.rejectionOutDetails1Id WHERE r.receiptDetails2Id = d2.receiptDetails2Id
+            AND r1.rejectionOutMasterId <> IFNULL(p_rejectionOutMasterId, '')), 0)
+        - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails2 p WHERE p.receiptDetails2Id = d2.receiptDetails2Id), 0), 0) AS freeQty,
+      d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate, d2.receiptDetails2Id
+    FROM tbl_MaterialReceiptDetails2 d2
+    JOIN tbl_MaterialReceiptDetails1 d1 ON d1.receiptDetails1Id = d2.receiptDetails1Id
+    LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+    WHERE d1.receiptMasterId = p_receiptMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.receiptDetails2Id;
+END$$
+
+-- The same for the invoice p_purchaseMasterId, in the invoice's layout: id is '' (a new invoice
+-- row), modeId the receipt row's id, disPer 0.
+DROP PROCEDURE IF EXISTS MRDtls2ViewByMRMasterIdWithRemainingByNotInCurrPI$$
+CREATE PROCEDURE MRDtls2ViewByMRMasterIdWithRemainingByNotInCurrPI(IN p_receiptMasterId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
+    x.unitPerRate, '0' AS disPer
+  FROM (SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
+      IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+      IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
+      d2.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails2 r WHERE r.receiptDetails2Id = d2.receiptDetails2Id), 0)
+        - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails2 p JOIN tbl_PurchaseDetails1 p1
+            ON p1.purchaseDetails1Id = p.purchaseDetails1Id WHERE p.receiptDetails2Id = d2.receiptDetails2Id
+            AND p1.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0) AS qty,
+      GREATEST(d2.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_RejectionOutDetails2 r WHERE r.receiptDetails2Id = d2.receiptDetails2Id), 0)
+        - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails2 p JOIN tbl_PurchaseDetails1 p1
+            ON p1.purchaseDetails1Id = p.purchaseDetails1Id WHERE p.receiptDetails2Id = d2.receiptDetails2Id
+            AND p1.purchaseMasterId <> IFNULL(p_purchaseMasterId, '')), 0), 0) AS freeQty,
+      d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate, d2.receiptDetails2Id
+    FROM tbl_MaterialReceiptDetails2 d2
+    JOIN tbl_MaterialReceiptDetails1 d1 ON d1.receiptDetails1Id = d2.receiptDetails1Id
+    LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+    WHERE d1.receiptMasterId = p_receiptMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.receiptDetails2Id;
+END$$
+
+-- One receipt go-down/batch row with what is left for a rejection-out line
+-- (MaterialReceiptDetails2Info order). C# name: MaterialReceiptDetails2ViewByMaterialReceiptDetails2IdWithRemaining.
+DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewByMaterialReceiptDetails2IdWithRemain$$
+CREATE PROCEDURE MaterialReceiptDetails2ViewByMaterialReceiptDetails2IdWithRemain(
+  IN p_receiptDetails2Id VARCHAR(50), IN p_rejectionOutDetails1Id VARCHAR(50))
+BEGIN
+  SELECT d2.receiptDetails2Id, d2.receiptDetails1Id, d2.batchId, d2.godownId,
+    d2.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails2 r WHERE r.receiptDetails2Id = d2.receiptDetails2Id
+          AND r.rejectionOutDetails1Id <> IFNULL(p_rejectionOutDetails1Id, '')), 0)
+      - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails2 p WHERE p.receiptDetails2Id = d2.receiptDetails2Id), 0) AS qty,
+    GREATEST(d2.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_RejectionOutDetails2 r WHERE r.receiptDetails2Id = d2.receiptDetails2Id
+          AND r.rejectionOutDetails1Id <> IFNULL(p_rejectionOutDetails1Id, '')), 0)
+      - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails2 p WHERE p.receiptDetails2Id = d2.receiptDetails2Id), 0), 0) AS freeQty,
+    d2.rate, d2.unitId, d2.amount, d2.extraDate, d2.extra1, d2.extra2
+  FROM tbl_MaterialReceiptDetails2 d2 WHERE d2.receiptDetails2Id = p_receiptDetails2Id;
+END$$
+
+-- One receipt go-down/batch row with what is left for an invoice line (the line
+-- p_purchaseDetails1Id left out of what is used).
+DROP PROCEDURE IF EXISTS MRDetails2ViewByMRDetails2IdWithRemainingNotInCurrPI$$
+CREATE PROCEDURE MRDetails2ViewByMRDetails2IdWithRemainingNotInCurrPI(
+  IN p_receiptDetails2Id VARCHAR(50), IN p_purchaseDetails1Id VARCHAR(50))
+BEGIN
+  SELECT d2.receiptDetails2Id, d2.receiptDetails1Id, d2.batchId, d2.godownId,
+    d2.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_RejectionOutDetails2 r WHERE r.receiptDetails2Id = d2.receiptDetails2Id), 0)
+      - IFNULL((SELECT SUM(p.qty) FROM tbl_PurchaseDetails2 p WHERE p.receiptDetails2Id = d2.receiptDetails2Id
+          AND p.purchaseDetails1Id <> IFNULL(p_purchaseDetails1Id, '')), 0) AS qty,
+    GREATEST(d2.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_RejectionOutDetails2 r WHERE r.receiptDetails2Id = d2.receiptDetails2Id), 0)
+      - IFNULL((SELECT SUM(p.freeQty) FROM tbl_PurchaseDetails2 p WHERE p.receiptDetails2Id = d2.receiptDetails2Id
+          AND p.purchaseDetails1Id <> IFNULL(p_purchaseDetails1Id, '')), 0), 0) AS freeQty,
+    d2.rate, d2.unitId, d2.amount, d2.extraDate, d2.extra1, d2.extra2
+  FROM tbl_MaterialReceiptDetails2 d2 WHERE d2.receiptDetails2Id = p_receiptDetails2Id;
+END$$
+
+DELIMITER ;
