@@ -1162,3 +1162,432 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+DELIMITER $$
+
+-- ---------------------------------------------------------------------------------------------
+-- Purchase invoice procedures. An invoice line is used by purchase-return lines
+-- (purchaseDetails1Id), its go-down/batch rows by return rows (purchaseDetails2Id).
+
+DROP PROCEDURE IF EXISTS PurchaseMasterAdd$$
+CREATE PROCEDURE PurchaseMasterAdd(
+  IN p_invoiceNo VARCHAR(50), IN p_vendorInvoiceNo VARCHAR(100), IN p_date DATETIME, IN p_invoiceDate DATETIME,
+  IN p_creditPeriod INT, IN p_ledgerId VARCHAR(50), IN p_purchaseAccount VARCHAR(50), IN p_receiptMasterId VARCHAR(50),
+  IN p_orderMasterId VARCHAR(50), IN p_optional TINYINT(1), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50),
+  IN p_taxType VARCHAR(50), IN p_taxId1 VARCHAR(50), IN p_taxId2 VARCHAR(50), IN p_taxAmount1 DECIMAL(18,5),
+  IN p_taxAmount2 DECIMAL(18,5), IN p_additionalCost DECIMAL(18,5), IN p_totalTax DECIMAL(18,5),
+  IN p_billDiscount DECIMAL(18,5), IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50),
+  IN p_lrNo VARCHAR(100), IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250),
+  IN p_yearId VARCHAR(50))
+BEGIN
+  DECLARE v_no VARCHAR(50) DEFAULT IFNULL(p_invoiceNo, '');
+  IF v_no = '' OR EXISTS (SELECT 1 FROM tbl_PurchaseMaster WHERE invoiceNo = v_no AND branchId = p_branchId) THEN
+    SELECT CAST(IFNULL(MAX(purchaseMasterId), 0) + 1 AS CHAR) INTO v_no FROM tbl_PurchaseMaster;
+  END IF;
+  INSERT INTO tbl_PurchaseMaster (voucherNo, invoiceNo, vendorInvoiceNo, date, invoiceDate, creditPeriod, ledgerId,
+    purchaseAccount, receiptMasterId, orderMasterId, optional, narration, currecyConversionId, taxType, taxId1, taxId2,
+    taxAmount1, taxAmount2, additionalCost, totalTax, billDiscount, totalAmount, userId, branchId, suffixPrefixId,
+    lrNo, transportCompany, extra1, extra2, yearId)
+  VALUES (v_no, v_no, p_vendorInvoiceNo, p_date, p_invoiceDate, IFNULL(p_creditPeriod, 0), p_ledgerId, p_purchaseAccount,
+    IFNULL(p_receiptMasterId, 'NA'), IFNULL(p_orderMasterId, 'NA'), IFNULL(p_optional, 0), p_narration, p_currecyConversionId,
+    p_taxType, p_taxId1, p_taxId2, IFNULL(p_taxAmount1, 0), IFNULL(p_taxAmount2, 0), IFNULL(p_additionalCost, 0),
+    IFNULL(p_totalTax, 0), IFNULL(p_billDiscount, 0), IFNULL(p_totalAmount, 0), p_userId, p_branchId, '', p_lrNo,
+    p_TransportCompany, p_extra1, p_extra2, p_yearId);
+  SELECT LAST_INSERT_ID() AS purchaseMasterId, v_no AS invoiceNo;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseMasterEdit$$
+CREATE PROCEDURE PurchaseMasterEdit(
+  IN p_purchaseMasterId VARCHAR(50), IN p_invoiceNo VARCHAR(50), IN p_vendorInvoiceNo VARCHAR(100), IN p_date DATETIME,
+  IN p_invoiceDate DATETIME, IN p_creditPeriod INT, IN p_ledgerId VARCHAR(50), IN p_purchaseAccount VARCHAR(50),
+  IN p_receiptMasterId VARCHAR(50), IN p_orderMasterId VARCHAR(50), IN p_optional TINYINT(1), IN p_narration VARCHAR(500),
+  IN p_currecyConversionId VARCHAR(50), IN p_taxType VARCHAR(50), IN p_taxId1 VARCHAR(50), IN p_taxId2 VARCHAR(50),
+  IN p_taxAmount1 DECIMAL(18,5), IN p_taxAmount2 DECIMAL(18,5), IN p_additionalCost DECIMAL(18,5), IN p_totalTax DECIMAL(18,5),
+  IN p_billDiscount DECIMAL(18,5), IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50),
+  IN p_lrNo VARCHAR(100), IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_PurchaseMaster SET invoiceNo = p_invoiceNo, vendorInvoiceNo = p_vendorInvoiceNo, date = p_date,
+    invoiceDate = p_invoiceDate, creditPeriod = IFNULL(p_creditPeriod, 0), ledgerId = p_ledgerId,
+    purchaseAccount = p_purchaseAccount, receiptMasterId = IFNULL(p_receiptMasterId, 'NA'),
+    orderMasterId = IFNULL(p_orderMasterId, 'NA'), optional = IFNULL(p_optional, 0), narration = p_narration,
+    currecyConversionId = p_currecyConversionId, taxType = p_taxType, taxId1 = p_taxId1, taxId2 = p_taxId2,
+    taxAmount1 = IFNULL(p_taxAmount1, 0), taxAmount2 = IFNULL(p_taxAmount2, 0), additionalCost = IFNULL(p_additionalCost, 0),
+    totalTax = IFNULL(p_totalTax, 0), billDiscount = IFNULL(p_billDiscount, 0), totalAmount = IFNULL(p_totalAmount, 0),
+    userId = p_userId, branchId = p_branchId, lrNo = p_lrNo, transportCompany = p_TransportCompany,
+    extra1 = p_extra1, extra2 = p_extra2
+  WHERE purchaseMasterId = p_purchaseMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseMasterViewAll$$
+CREATE PROCEDURE PurchaseMasterViewAll()
+BEGIN
+  SELECT purchaseMasterId, voucherNo, invoiceNo, vendorInvoiceNo, date, invoiceDate, creditPeriod, ledgerId, purchaseAccount,
+    receiptMasterId, orderMasterId, optional, narration, currecyConversionId, taxType, taxId1, taxId2, taxAmount1, taxAmount2,
+    additionalCost, totalTax, billDiscount, totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany,
+    extraDate, extra1, extra2
+  FROM tbl_PurchaseMaster ORDER BY purchaseMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseMasterView$$
+CREATE PROCEDURE PurchaseMasterView(IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT purchaseMasterId, voucherNo, invoiceNo, vendorInvoiceNo, date, invoiceDate, creditPeriod, ledgerId, purchaseAccount,
+    receiptMasterId, orderMasterId, optional, narration, currecyConversionId, taxType, taxId1, taxId2, taxAmount1, taxAmount2,
+    additionalCost, totalTax, billDiscount, totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany,
+    extraDate, extra1, extra2
+  FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId;
+END$$
+
+-- The invoice for the form: dates as dd-MMM-yyyy, its currency, Refer 'y' when a return uses it.
+DROP PROCEDURE IF EXISTS PurchaseMasterViewByPurchaseMasterId$$
+CREATE PROCEDURE PurchaseMasterViewByPurchaseMasterId(IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT m.purchaseMasterId, m.voucherNo, m.invoiceNo, m.vendorInvoiceNo, DATE_FORMAT(m.date, '%d-%b-%Y') AS date,
+    DATE_FORMAT(m.invoiceDate, '%d-%b-%Y') AS invoiceDate, m.creditPeriod, m.ledgerId, m.purchaseAccount,
+    m.receiptMasterId, m.orderMasterId, m.optional, m.narration, m.currecyConversionId, m.taxType, m.taxId1, m.taxId2,
+    m.taxAmount1, m.taxAmount2, m.additionalCost, m.totalTax, m.billDiscount, m.totalAmount, m.userId, m.branchId,
+    m.suffixPrefixId, m.lrNo, m.transportCompany, m.extraDate, m.extra1, m.extra2, cc.currencyId,
+    IF(EXISTS (SELECT 1 FROM tbl_PurchaseReturnMaster r WHERE r.purchaseMasterId = m.purchaseMasterId), 'y', 'n') AS Refer
+  FROM tbl_PurchaseMaster m
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE m.purchaseMasterId = p_purchaseMasterId;
+END$$
+
+-- 'True' when the invoice and its lines were deleted; 'False' when a purchase return uses it.
+DROP PROCEDURE IF EXISTS PurchaseMasterDelete$$
+CREATE PROCEDURE PurchaseMasterDelete(IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  IF EXISTS (SELECT 1 FROM tbl_PurchaseReturnMaster WHERE purchaseMasterId = p_purchaseMasterId) THEN
+    SELECT 'False' AS result;
+  ELSE
+    DELETE FROM tbl_PurchaseDetails2 WHERE purchaseDetails1Id IN
+      (SELECT purchaseDetails1Id FROM tbl_PurchaseDetails1 WHERE purchaseMasterId = p_purchaseMasterId);
+    DELETE FROM tbl_PurchaseDetails1 WHERE purchaseMasterId = p_purchaseMasterId;
+    DELETE FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId;
+    SELECT 'True' AS result;
+  END IF;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseMasterMax$$
+CREATE PROCEDURE PurchaseMasterMax()
+BEGIN
+  SELECT IFNULL(MAX(purchaseMasterId), 0) FROM tbl_PurchaseMaster;
+END$$
+
+-- The register. dateColumn "Invoice Date" filters by the supplier's invoice date, otherwise by
+-- the voucher date; an order or receipt id narrows it to the invoices made against it.
+DROP PROCEDURE IF EXISTS PurchaseInvoiceRegisterFill$$
+CREATE PROCEDURE PurchaseInvoiceRegisterFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_dateColumn VARCHAR(50), IN p_orderMasterId VARCHAR(50), IN p_receiptMasterId VARCHAR(50))
+BEGIN
+  SELECT m.purchaseMasterId, m.invoiceNo AS voucherNo, m.date, m.vendorInvoiceNo AS invoiceNo, m.invoiceDate,
+    m.ledgerId, l.ledgerName,
+    CASE WHEN IFNULL(m.orderMasterId, 'NA') NOT IN ('NA', '') THEN 'Against Order'
+         WHEN IFNULL(m.receiptMasterId, 'NA') NOT IN ('NA', '') THEN 'Against Receipt' ELSE 'NA' END AS purchaseMode,
+    m.totalAmount AS grandTotal
+  FROM tbl_PurchaseMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  WHERE DATE(IF(IFNULL(p_dateColumn, '') = 'Invoice Date', m.invoiceDate, m.date)) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+    AND (IFNULL(p_orderMasterId, '') IN ('', 'All', '0') OR m.orderMasterId = p_orderMasterId)
+    AND (IFNULL(p_receiptMasterId, '') IN ('', 'All', '0') OR m.receiptMasterId = p_receiptMasterId)
+  ORDER BY m.date, m.purchaseMasterId;
+END$$
+
+-- Purchase report. Condition "Against Order" / "Against Receipt" keeps those invoices, "Due On"
+-- the invoices whose credit period ends on or before dueOn.
+DROP PROCEDURE IF EXISTS PurchaseInvoiceReportFill$$
+CREATE PROCEDURE PurchaseInvoiceReportFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_receiptMasterId VARCHAR(50), IN p_currencyId VARCHAR(50), IN p_orderMasterId VARCHAR(50),
+  IN p_dueOn DATETIME, IN p_condition VARCHAR(50))
+BEGIN
+  SELECT m.purchaseMasterId, m.invoiceNo AS `Invoice No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+    m.vendorInvoiceNo AS `Vendor Invoice No`, l.ledgerName AS `Cash/Party`, m.narration AS `Narration`,
+    ROUND(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1), 2) AS `Amount`
+  FROM tbl_PurchaseMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+    AND (IFNULL(p_currencyId, '') IN ('', 'All', '0') OR cc.currencyId = p_currencyId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+    AND (IFNULL(p_orderMasterId, '') IN ('', 'All', '0') OR m.orderMasterId = p_orderMasterId)
+    AND (IFNULL(p_receiptMasterId, '') IN ('', 'All', '0') OR m.receiptMasterId = p_receiptMasterId)
+    AND (IFNULL(p_condition, '') <> 'Against Order' OR IFNULL(m.orderMasterId, 'NA') NOT IN ('NA', ''))
+    AND (IFNULL(p_condition, '') <> 'Against Receipt' OR IFNULL(m.receiptMasterId, 'NA') NOT IN ('NA', ''))
+    AND (IFNULL(p_condition, '') <> 'Due On' OR DATE(DATE_ADD(m.invoiceDate, INTERVAL m.creditPeriod DAY)) <= DATE(p_dueOn))
+  ORDER BY m.date, m.purchaseMasterId;
+END$$
+
+-- Invoices of the party that a return can still take from (the return being edited left out),
+-- and the invoice it already uses.
+DROP PROCEDURE IF EXISTS GetPINoCorrespondingtoLedgerAndBranchByNotInCurrPR$$
+CREATE PROCEDURE GetPINoCorrespondingtoLedgerAndBranchByNotInCurrPR(
+  IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT m.purchaseMasterId, m.invoiceNo
+  FROM tbl_PurchaseMaster m
+  WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (m.purchaseMasterId IN (SELECT purchaseMasterId FROM tbl_PurchaseReturnMaster WHERE returnMasterId = p_returnMasterId)
+      OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails1 d WHERE d.purchaseMasterId = m.purchaseMasterId
+        AND d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_PurchaseReturnDetails1 r WHERE r.purchaseDetails1Id = d.purchaseDetails1Id
+              AND r.returnMasterId <> IFNULL(p_returnMasterId, '')), 0) > 0))
+  ORDER BY m.purchaseMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS GetPurchaseInvoiceNoCorrespondingtoLedgerAndBranchForRpt$$
+CREATE PROCEDURE GetPurchaseInvoiceNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.purchaseMasterId, m.invoiceNo
+  FROM tbl_PurchaseMaster m
+  WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+  ORDER BY m.purchaseMasterId;
+END$$
+
+-- Returns the new line's id.
+DROP PROCEDURE IF EXISTS PurchaseDetails1Add$$
+CREATE PROCEDURE PurchaseDetails1Add(
+  IN p_purchaseMasterId VARCHAR(50), IN p_receiptDetails1Id VARCHAR(50), IN p_orderDetails1Id VARCHAR(50),
+  IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5),
+  IN p_unitId VARCHAR(50), IN p_discountPercentage DECIMAL(18,5), IN p_taxId VARCHAR(50), IN p_taxType VARCHAR(50),
+  IN p_taxAmount DECIMAL(18,5), IN p_grossAmount DECIMAL(18,5), IN p_netAmount DECIMAL(18,5), IN p_amount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  INSERT INTO tbl_PurchaseDetails1 (purchaseMasterId, receiptDetails1Id, orderDetails1Id, productCode, qty, freeQty, rate,
+    unitId, discountPercentage, taxId, taxType, taxAmount, grossAmount, netAmount, amount, extra1, extra2)
+  VALUES (p_purchaseMasterId, IFNULL(p_receiptDetails1Id, 'NA'), IFNULL(p_orderDetails1Id, 'NA'), p_productCode,
+    IFNULL(p_qty, 0), IFNULL(p_freeQty, 0), IFNULL(p_rate, 0), p_unitId, IFNULL(p_discountPercentage, 0), p_taxId,
+    p_taxType, IFNULL(p_taxAmount, 0), IFNULL(p_grossAmount, 0), IFNULL(p_netAmount, 0), IFNULL(p_amount, 0), p_extra1, p_extra2);
+  SELECT LAST_INSERT_ID();
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails1Edit$$
+CREATE PROCEDURE PurchaseDetails1Edit(
+  IN p_purchaseDetails1Id VARCHAR(50), IN p_purchaseMasterId VARCHAR(50), IN p_receiptDetails1Id VARCHAR(50),
+  IN p_orderDetails1Id VARCHAR(50), IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5),
+  IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_discountPercentage DECIMAL(18,5), IN p_taxId VARCHAR(50),
+  IN p_taxType VARCHAR(50), IN p_taxAmount DECIMAL(18,5), IN p_grossAmount DECIMAL(18,5), IN p_netAmount DECIMAL(18,5),
+  IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_PurchaseDetails1 SET purchaseMasterId = p_purchaseMasterId, receiptDetails1Id = IFNULL(p_receiptDetails1Id, 'NA'),
+    orderDetails1Id = IFNULL(p_orderDetails1Id, 'NA'), productCode = p_productCode, qty = IFNULL(p_qty, 0),
+    freeQty = IFNULL(p_freeQty, 0), rate = IFNULL(p_rate, 0), unitId = p_unitId,
+    discountPercentage = IFNULL(p_discountPercentage, 0), taxId = p_taxId, taxType = p_taxType,
+    taxAmount = IFNULL(p_taxAmount, 0), grossAmount = IFNULL(p_grossAmount, 0), netAmount = IFNULL(p_netAmount, 0),
+    amount = IFNULL(p_amount, 0), extra1 = p_extra1, extra2 = p_extra2
+  WHERE purchaseDetails1Id = p_purchaseDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails1ViewAll$$
+CREATE PROCEDURE PurchaseDetails1ViewAll()
+BEGIN
+  SELECT * FROM tbl_PurchaseDetails1 ORDER BY purchaseDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails1View$$
+CREATE PROCEDURE PurchaseDetails1View(IN p_purchaseDetails1Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_PurchaseDetails1 WHERE purchaseDetails1Id = p_purchaseDetails1Id;
+END$$
+
+-- Also removes the line's go-down/batch rows.
+DROP PROCEDURE IF EXISTS PurchaseDetails1Delete$$
+CREATE PROCEDURE PurchaseDetails1Delete(IN p_purchaseDetails1Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseDetails2 WHERE purchaseDetails1Id = p_purchaseDetails1Id;
+  DELETE FROM tbl_PurchaseDetails1 WHERE purchaseDetails1Id = p_purchaseDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails1Max$$
+CREATE PROCEDURE PurchaseDetails1Max()
+BEGIN
+  SELECT IFNULL(MAX(purchaseDetails1Id), 0) FROM tbl_PurchaseDetails1;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails1ReferenceCheck$$
+CREATE PROCEDURE PurchaseDetails1ReferenceCheck(IN p_purchaseDetails1Id VARCHAR(50))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_PurchaseReturnDetails1 WHERE purchaseDetails1Id = p_purchaseDetails1Id), 'True', 'False') AS result;
+END$$
+
+-- Quantity and free quantity of the line already returned.
+DROP PROCEDURE IF EXISTS PurchaseUsedQtyGetByPurchaseDetails1Id$$
+CREATE PROCEDURE PurchaseUsedQtyGetByPurchaseDetails1Id(IN p_purchaseDetails1Id VARCHAR(50))
+BEGIN
+  SELECT IFNULL(SUM(qty), 0) AS usedQty, IFNULL(SUM(freeQty), 0) AS usedFreeQty
+  FROM tbl_PurchaseReturnDetails1 WHERE purchaseDetails1Id = p_purchaseDetails1Id;
+END$$
+
+-- The invoice's lines for the form; batch 'y' when a line was split over batches or go-downs,
+-- Refer 'y' when a return used it.
+DROP PROCEDURE IF EXISTS PurchaseDetails1ViewByPurchaseMasterId$$
+CREATE PROCEDURE PurchaseDetails1ViewByPurchaseMasterId(IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT d.purchaseDetails1Id, d.purchaseMasterId, d.receiptDetails1Id, d.orderDetails1Id, d.productCode, d.qty, d.freeQty,
+    d.rate, d.unitId, d.discountPercentage, d.taxId, d.taxType, d.taxAmount, d.grossAmount, d.netAmount, d.amount,
+    d.extraDate, d.extra1, d.extra2,
+    IF((SELECT COUNT(*) FROM tbl_PurchaseDetails2 x WHERE x.purchaseDetails1Id = d.purchaseDetails1Id) > 1
+      OR EXISTS (SELECT 1 FROM tbl_PurchaseDetails2 x WHERE x.purchaseDetails1Id = d.purchaseDetails1Id
+        AND (x.batchId <> '1' OR x.godownId <> 'Primary Location')), 'y', '') AS batch,
+    IF(EXISTS (SELECT 1 FROM tbl_PurchaseReturnDetails1 r WHERE r.purchaseDetails1Id = d.purchaseDetails1Id), 'y', 'n') AS Refer
+  FROM tbl_PurchaseDetails1 d WHERE d.purchaseMasterId = p_purchaseMasterId ORDER BY d.purchaseDetails1Id;
+END$$
+
+-- The invoice's lines with what is left to return (the return p_purchaseReturnMasterId left out).
+DROP PROCEDURE IF EXISTS PIDtls1ViewByPIMasterIdWithRemainingByNotInCurrPR$$
+CREATE PROCEDURE PIDtls1ViewByPIMasterIdWithRemainingByNotInCurrPR(IN p_purchaseMasterId VARCHAR(50), IN p_purchaseReturnMasterId VARCHAR(50))
+BEGIN
+  SELECT x.* FROM (SELECT d.purchaseDetails1Id, d.purchaseMasterId, d.receiptDetails1Id, d.orderDetails1Id, d.productCode,
+      d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_PurchaseReturnDetails1 r WHERE r.purchaseDetails1Id = d.purchaseDetails1Id
+            AND r.returnMasterId <> IFNULL(p_purchaseReturnMasterId, '')), 0) AS qty,
+      GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_PurchaseReturnDetails1 r WHERE r.purchaseDetails1Id = d.purchaseDetails1Id
+            AND r.returnMasterId <> IFNULL(p_purchaseReturnMasterId, '')), 0), 0) AS freeQty,
+      d.rate, d.unitId, d.discountPercentage, d.taxId, d.taxType, d.taxAmount, d.grossAmount, d.netAmount, d.amount,
+      d.extraDate, d.extra1, d.extra2
+    FROM tbl_PurchaseDetails1 d WHERE d.purchaseMasterId = p_purchaseMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.purchaseDetails1Id;
+END$$
+
+-- One invoice line with what is left to return, in the PurchaseDetails1Info order.
+DROP PROCEDURE IF EXISTS PIDtls1ViewByPIDtls1IdWithRemainingByNotInCurrPR$$
+CREATE PROCEDURE PIDtls1ViewByPIDtls1IdWithRemainingByNotInCurrPR(IN p_purchaseDetails1Id VARCHAR(50), IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT d.purchaseDetails1Id, d.purchaseMasterId, d.receiptDetails1Id, d.orderDetails1Id, d.productCode,
+    d.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_PurchaseReturnDetails1 r WHERE r.purchaseDetails1Id = d.purchaseDetails1Id
+          AND r.returnMasterId <> IFNULL(p_returnMasterId, '')), 0) AS qty,
+    GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_PurchaseReturnDetails1 r WHERE r.purchaseDetails1Id = d.purchaseDetails1Id
+          AND r.returnMasterId <> IFNULL(p_returnMasterId, '')), 0), 0) AS freeQty,
+    d.rate, d.unitId, d.discountPercentage, d.taxId, d.taxType, d.taxAmount, d.grossAmount, d.netAmount, d.amount,
+    d.extraDate, d.extra1, d.extra2
+  FROM tbl_PurchaseDetails1 d WHERE d.purchaseDetails1Id = p_purchaseDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails2Add$$
+CREATE PROCEDURE PurchaseDetails2Add(
+  IN p_purchaseDetails1Id VARCHAR(50), IN p_receiptDetails2Id VARCHAR(50), IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50),
+  IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50),
+  IN p_discountPercentage DECIMAL(18,5), IN p_netAmount DECIMAL(18,5), IN p_amount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_branchId VARCHAR(50))
+BEGIN
+  INSERT INTO tbl_PurchaseDetails2 (purchaseDetails1Id, receiptDetails2Id, batchId, godownId, qty, freeQty, rate, unitId,
+    discountPercentage, netAmount, amount, extra1, extra2, branchId)
+  VALUES (p_purchaseDetails1Id, IFNULL(p_receiptDetails2Id, 'NA'), p_batchId, p_godownId, IFNULL(p_qty, 0), IFNULL(p_freeQty, 0),
+    IFNULL(p_rate, 0), p_unitId, IFNULL(p_discountPercentage, 0), IFNULL(p_netAmount, 0), IFNULL(p_amount, 0),
+    p_extra1, p_extra2, p_branchId);
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails2Edit$$
+CREATE PROCEDURE PurchaseDetails2Edit(
+  IN p_purchaseDetails2Id VARCHAR(50), IN p_purchaseDetails1Id VARCHAR(50), IN p_receiptDetails2Id VARCHAR(50),
+  IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5),
+  IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_discountPercentage DECIMAL(18,5), IN p_netAmount DECIMAL(18,5),
+  IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_branchId VARCHAR(50))
+BEGIN
+  UPDATE tbl_PurchaseDetails2 SET purchaseDetails1Id = p_purchaseDetails1Id, receiptDetails2Id = IFNULL(p_receiptDetails2Id, 'NA'),
+    batchId = p_batchId, godownId = p_godownId, qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0),
+    rate = IFNULL(p_rate, 0), unitId = p_unitId, discountPercentage = IFNULL(p_discountPercentage, 0),
+    netAmount = IFNULL(p_netAmount, 0), amount = IFNULL(p_amount, 0), extra1 = p_extra1, extra2 = p_extra2,
+    branchId = p_branchId
+  WHERE purchaseDetails2Id = p_purchaseDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails2ViewAll$$
+CREATE PROCEDURE PurchaseDetails2ViewAll()
+BEGIN
+  SELECT * FROM tbl_PurchaseDetails2 ORDER BY purchaseDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails2View$$
+CREATE PROCEDURE PurchaseDetails2View(IN p_purchaseDetails2Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_PurchaseDetails2 WHERE purchaseDetails2Id = p_purchaseDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails2Delete$$
+CREATE PROCEDURE PurchaseDetails2Delete(IN p_purchaseDetails2Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseDetails2 WHERE purchaseDetails2Id = p_purchaseDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseDetails2Max$$
+CREATE PROCEDURE PurchaseDetails2Max()
+BEGIN
+  SELECT IFNULL(MAX(purchaseDetails2Id), 0) FROM tbl_PurchaseDetails2;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseInvoiceDetails2ReferenceCheck$$
+CREATE PROCEDURE PurchaseInvoiceDetails2ReferenceCheck(IN p_purchaseDetails2Id VARCHAR(50))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_PurchaseReturnDetails2 WHERE purchaseDetails2Id = p_purchaseDetails2Id), 'True', 'False') AS result;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseInvoiceUsedQtyGetByPurchaseDetails2Id$$
+CREATE PROCEDURE PurchaseInvoiceUsedQtyGetByPurchaseDetails2Id(IN p_purchaseDetails2Id VARCHAR(50))
+BEGIN
+  SELECT IFNULL(SUM(qty), 0) AS usedQty, IFNULL(SUM(freeQty), 0) AS usedFreeQty
+  FROM tbl_PurchaseReturnDetails2 WHERE purchaseDetails2Id = p_purchaseDetails2Id;
+END$$
+
+-- The invoice's go-down/batch rows in the form's table layout (prdCode, id, modeId = receipt
+-- row, godown, batch name, mfd, expd, qty, freeQty, unitPerQty, rate, unitPerRate, disPer).
+DROP PROCEDURE IF EXISTS PurchaseDetails2ViewByPurchaseMasterId$$
+CREATE PROCEDURE PurchaseDetails2ViewByPurchaseMasterId(IN p_purchaseMasterId VARCHAR(50))
+BEGIN
+  SELECT d1.productCode AS prdCode, CAST(d2.purchaseDetails2Id AS CHAR) AS id, d2.receiptDetails2Id AS modeId,
+    d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
+    d2.unitId AS unitPerRate, d2.discountPercentage AS disPer
+  FROM tbl_PurchaseDetails2 d2
+  JOIN tbl_PurchaseDetails1 d1 ON d1.purchaseDetails1Id = d2.purchaseDetails1Id
+  LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+  WHERE d1.purchaseMasterId = p_purchaseMasterId ORDER BY d2.purchaseDetails2Id;
+END$$
+
+-- The invoice's go-down/batch rows with what is left to return, in the return's layout: id ''
+-- (a new return row), modeId the invoice row's id.
+DROP PROCEDURE IF EXISTS PurchaseDetails2ViewByPurchaseMasterIdNotInCurrPR$$
+CREATE PROCEDURE PurchaseDetails2ViewByPurchaseMasterIdNotInCurrPR(IN p_purchaseMasterId VARCHAR(50), IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
+    x.unitPerRate, x.disPer
+  FROM (SELECT d1.productCode AS prdCode, CAST(d2.purchaseDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
+      IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+      IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
+      d2.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_PurchaseReturnDetails2 r JOIN tbl_PurchaseReturnDetails1 r1
+            ON r1.returnDetails1Id = r.returnDetails1Id WHERE r.purchaseDetails2Id = d2.purchaseDetails2Id
+            AND r1.returnMasterId <> IFNULL(p_returnMasterId, '')), 0) AS qty,
+      GREATEST(d2.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_PurchaseReturnDetails2 r JOIN tbl_PurchaseReturnDetails1 r1
+            ON r1.returnDetails1Id = r.returnDetails1Id WHERE r.purchaseDetails2Id = d2.purchaseDetails2Id
+            AND r1.returnMasterId <> IFNULL(p_returnMasterId, '')), 0), 0) AS freeQty,
+      d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate, d2.discountPercentage AS disPer, d2.purchaseDetails2Id
+    FROM tbl_PurchaseDetails2 d2
+    JOIN tbl_PurchaseDetails1 d1 ON d1.purchaseDetails1Id = d2.purchaseDetails1Id
+    LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+    WHERE d1.purchaseMasterId = p_purchaseMasterId) x
+  WHERE x.qty > 0 OR x.freeQty > 0
+  ORDER BY x.purchaseDetails2Id;
+END$$
+
+-- One invoice go-down/batch row with what is left to return, in the PurchaseDetails2Info order.
+DROP PROCEDURE IF EXISTS PurchaseDetails2ViewByPurchaseDetails2IdNotInCurrPR$$
+CREATE PROCEDURE PurchaseDetails2ViewByPurchaseDetails2IdNotInCurrPR(IN p_purchaseDetails2Id VARCHAR(50), IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT d2.purchaseDetails2Id, d2.purchaseDetails1Id, d2.receiptDetails2Id, d2.batchId, d2.godownId,
+    d2.qty - IFNULL((SELECT SUM(r.qty) FROM tbl_PurchaseReturnDetails2 r JOIN tbl_PurchaseReturnDetails1 r1
+          ON r1.returnDetails1Id = r.returnDetails1Id WHERE r.purchaseDetails2Id = d2.purchaseDetails2Id
+          AND r1.returnMasterId <> IFNULL(p_returnMasterId, '')), 0) AS qty,
+    GREATEST(d2.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_PurchaseReturnDetails2 r JOIN tbl_PurchaseReturnDetails1 r1
+          ON r1.returnDetails1Id = r.returnDetails1Id WHERE r.purchaseDetails2Id = d2.purchaseDetails2Id
+          AND r1.returnMasterId <> IFNULL(p_returnMasterId, '')), 0), 0) AS freeQty,
+    d2.rate, d2.unitId, d2.discountPercentage, d2.netAmount, d2.amount, d2.extraDate, d2.extra1, d2.extra2
+  FROM tbl_PurchaseDetails2 d2 WHERE d2.purchaseDetails2Id = p_purchaseDetails2Id;
+END$$
+
+DELIMITER ;
