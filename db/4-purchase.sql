@@ -1591,3 +1591,543 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+DELIMITER $$
+
+-- ---------------------------------------------------------------------------------------------
+-- Purchase return procedures. An edit deletes the return's lines and writes them again.
+
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterAdd$$
+CREATE PROCEDURE PurchaseReturnMasterAdd(
+  IN p_returnNo VARCHAR(50), IN p_purchaseMasterId VARCHAR(50), IN p_ledgerId VARCHAR(50), IN p_purchaseAccount VARCHAR(50),
+  IN p_optional TINYINT(1), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50), IN p_taxType VARCHAR(50),
+  IN p_taxId1 VARCHAR(50), IN p_taxId2 VARCHAR(50), IN p_taxAmount1 DECIMAL(18,5), IN p_taxAmount2 DECIMAL(18,5),
+  IN p_totalTax DECIMAL(18,5), IN p_additionalCost DECIMAL(18,5), IN p_billDiscount DECIMAL(18,5),
+  IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_lrNo VARCHAR(100),
+  IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_date DATETIME,
+  IN p_yearId VARCHAR(50))
+BEGIN
+  DECLARE v_no VARCHAR(50) DEFAULT IFNULL(p_returnNo, '');
+  IF v_no = '' OR EXISTS (SELECT 1 FROM tbl_PurchaseReturnMaster WHERE returnNo = v_no AND branchId = p_branchId) THEN
+    SELECT CAST(IFNULL(MAX(returnMasterId), 0) + 1 AS CHAR) INTO v_no FROM tbl_PurchaseReturnMaster;
+  END IF;
+  INSERT INTO tbl_PurchaseReturnMaster (voucherNo, returnNo, purchaseMasterId, ledgerId, purchaseAccount, optional, narration,
+    currecyConversionId, taxType, taxId1, taxId2, taxAmount1, taxAmount2, totalTax, additionalCost, billDiscount, totalAmount,
+    userId, branchId, suffixPrefixId, lrNo, transportCompany, date, extra1, extra2, yearId)
+  VALUES (v_no, v_no, IFNULL(p_purchaseMasterId, ''), p_ledgerId, p_purchaseAccount, IFNULL(p_optional, 0), p_narration,
+    p_currecyConversionId, p_taxType, p_taxId1, p_taxId2, IFNULL(p_taxAmount1, 0), IFNULL(p_taxAmount2, 0),
+    IFNULL(p_totalTax, 0), IFNULL(p_additionalCost, 0), IFNULL(p_billDiscount, 0), IFNULL(p_totalAmount, 0),
+    p_userId, p_branchId, '', p_lrNo, p_TransportCompany, p_date, p_extra1, p_extra2, p_yearId);
+  SELECT LAST_INSERT_ID() AS returnMasterId, v_no AS returnNo;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterEdit$$
+CREATE PROCEDURE PurchaseReturnMasterEdit(
+  IN p_returnMasterId VARCHAR(50), IN p_returnNo VARCHAR(50), IN p_purchaseMasterId VARCHAR(50), IN p_ledgerId VARCHAR(50),
+  IN p_purchaseAccount VARCHAR(50), IN p_optional TINYINT(1), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50),
+  IN p_taxType VARCHAR(50), IN p_taxId1 VARCHAR(50), IN p_taxId2 VARCHAR(50), IN p_taxAmount1 DECIMAL(18,5),
+  IN p_taxAmount2 DECIMAL(18,5), IN p_totalTax DECIMAL(18,5), IN p_additionalCost DECIMAL(18,5),
+  IN p_billDiscount DECIMAL(18,5), IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50),
+  IN p_lrNo VARCHAR(100), IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250),
+  IN p_date DATETIME)
+BEGIN
+  UPDATE tbl_PurchaseReturnMaster SET returnNo = p_returnNo, purchaseMasterId = IFNULL(p_purchaseMasterId, ''),
+    ledgerId = p_ledgerId, purchaseAccount = p_purchaseAccount, optional = IFNULL(p_optional, 0), narration = p_narration,
+    currecyConversionId = p_currecyConversionId, taxType = p_taxType, taxId1 = p_taxId1, taxId2 = p_taxId2,
+    taxAmount1 = IFNULL(p_taxAmount1, 0), taxAmount2 = IFNULL(p_taxAmount2, 0), totalTax = IFNULL(p_totalTax, 0),
+    additionalCost = IFNULL(p_additionalCost, 0), billDiscount = IFNULL(p_billDiscount, 0),
+    totalAmount = IFNULL(p_totalAmount, 0), userId = p_userId, branchId = p_branchId, lrNo = p_lrNo,
+    transportCompany = p_TransportCompany, date = IFNULL(p_date, date), extra1 = p_extra1, extra2 = p_extra2
+  WHERE returnMasterId = p_returnMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterViewAll$$
+CREATE PROCEDURE PurchaseReturnMasterViewAll()
+BEGIN
+  SELECT returnMasterId, voucherNo, returnNo, purchaseMasterId, ledgerId, purchaseAccount, optional, narration,
+    currecyConversionId, taxType, taxId1, taxId2, taxAmount1, taxAmount2, totalTax, additionalCost, billDiscount,
+    totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, date, extra1, extra2, extraDate
+  FROM tbl_PurchaseReturnMaster ORDER BY returnMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterView$$
+CREATE PROCEDURE PurchaseReturnMasterView(IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT returnMasterId, voucherNo, returnNo, purchaseMasterId, ledgerId, purchaseAccount, optional, narration,
+    currecyConversionId, taxType, taxId1, taxId2, taxAmount1, taxAmount2, totalTax, additionalCost, billDiscount,
+    totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, date, extra1, extra2, extraDate
+  FROM tbl_PurchaseReturnMaster WHERE returnMasterId = p_returnMasterId;
+END$$
+
+-- The return for the form: date as dd-MMM-yyyy and its currency.
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterViewByReturnMasterId$$
+CREATE PROCEDURE PurchaseReturnMasterViewByReturnMasterId(IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT m.returnMasterId, m.voucherNo, m.returnNo, m.purchaseMasterId, m.ledgerId, m.purchaseAccount, m.optional,
+    m.narration, m.currecyConversionId, m.taxType, m.taxId1, m.taxId2, m.taxAmount1, m.taxAmount2, m.totalTax,
+    m.additionalCost, m.billDiscount, m.totalAmount, m.userId, m.branchId, m.suffixPrefixId, m.lrNo, m.transportCompany,
+    DATE_FORMAT(m.date, '%d-%b-%Y') AS date, m.extra1, m.extra2, m.extraDate, cc.currencyId
+  FROM tbl_PurchaseReturnMaster m
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE m.returnMasterId = p_returnMasterId;
+END$$
+
+-- Removes the return with its lines.
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterDelete$$
+CREATE PROCEDURE PurchaseReturnMasterDelete(IN p_returnMasterId VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseReturnDetails2 WHERE returnDetails1Id IN
+    (SELECT returnDetails1Id FROM tbl_PurchaseReturnDetails1 WHERE returnMasterId = p_returnMasterId);
+  DELETE FROM tbl_PurchaseReturnDetails1 WHERE returnMasterId = p_returnMasterId;
+  DELETE FROM tbl_PurchaseReturnMaster WHERE returnMasterId = p_returnMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnMasterMax$$
+CREATE PROCEDURE PurchaseReturnMasterMax()
+BEGIN
+  SELECT IFNULL(MAX(returnMasterId), 0) FROM tbl_PurchaseReturnMaster;
+END$$
+
+-- Removes the return's lines (an edit writes them again).
+DROP PROCEDURE IF EXISTS PurchaseReturnDtls1andDtls2DeleteByPRMasterId$$
+CREATE PROCEDURE PurchaseReturnDtls1andDtls2DeleteByPRMasterId(IN p_returnMasterId VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseReturnDetails2 WHERE returnDetails1Id IN
+    (SELECT returnDetails1Id FROM tbl_PurchaseReturnDetails1 WHERE returnMasterId = p_returnMasterId);
+  DELETE FROM tbl_PurchaseReturnDetails1 WHERE returnMasterId = p_returnMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnRegisterFill$$
+CREATE PROCEDURE PurchaseReturnRegisterFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_purchaseMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.returnMasterId AS purchaseReturnMasterId, m.returnNo AS voucherNo, m.date, m.ledgerId, l.ledgerName,
+    IFNULL(p.invoiceNo, '') AS invoiceNo, m.narration, m.totalAmount
+  FROM tbl_PurchaseReturnMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_PurchaseMaster p ON p.purchaseMasterId = m.purchaseMasterId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_purchaseMasterId, '') IN ('', 'All', '0') OR m.purchaseMasterId = p_purchaseMasterId)
+    AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+  ORDER BY m.date, m.returnMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnReportFill$$
+CREATE PROCEDURE PurchaseReturnReportFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.returnMasterId, m.returnNo AS `Return No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+    l.ledgerName AS `Cash/Party`, IFNULL(p.invoiceNo, '') AS `Invoice No`, m.narration AS `Narration`,
+    ROUND(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1), 2) AS `Amount`
+  FROM tbl_PurchaseReturnMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_PurchaseMaster p ON p.purchaseMasterId = m.purchaseMasterId
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+    AND (IFNULL(p_currencyId, '') IN ('', 'All', '0') OR cc.currencyId = p_currencyId)
+    AND (IFNULL(p_purchaseMasterId, '') IN ('', 'All', '0') OR m.purchaseMasterId = p_purchaseMasterId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+  ORDER BY m.date, m.returnMasterId;
+END$$
+
+-- Returns the new line's id.
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1Add$$
+CREATE PROCEDURE PurchaseReturnDetails1Add(
+  IN p_returnMasterId VARCHAR(50), IN p_purchaseDetails1Id VARCHAR(50), IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5),
+  IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_discountPercentage DECIMAL(18,5),
+  IN p_taxId VARCHAR(50), IN p_taxType VARCHAR(50), IN p_taxAmount DECIMAL(18,5), IN p_grossAmount DECIMAL(18,5),
+  IN p_netAmount DECIMAL(18,5), IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  INSERT INTO tbl_PurchaseReturnDetails1 (returnMasterId, purchaseDetails1Id, productCode, qty, freeQty, rate, unitId,
+    discountPercentage, taxId, taxType, taxAmount, grossAmount, netAmount, amount, extra1, extra2)
+  VALUES (p_returnMasterId, IFNULL(p_purchaseDetails1Id, ''), p_productCode, IFNULL(p_qty, 0), IFNULL(p_freeQty, 0),
+    IFNULL(p_rate, 0), p_unitId, IFNULL(p_discountPercentage, 0), p_taxId, p_taxType, IFNULL(p_taxAmount, 0),
+    IFNULL(p_grossAmount, 0), IFNULL(p_netAmount, 0), IFNULL(p_amount, 0), p_extra1, p_extra2);
+  SELECT LAST_INSERT_ID();
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1Edit$$
+CREATE PROCEDURE PurchaseReturnDetails1Edit(
+  IN p_returnDetails1Id VARCHAR(50), IN p_returnMasterId VARCHAR(50), IN p_purchaseDetails1Id VARCHAR(50),
+  IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5),
+  IN p_unitId VARCHAR(50), IN p_discountPercentage DECIMAL(18,5), IN p_taxId VARCHAR(50), IN p_taxType VARCHAR(50),
+  IN p_taxAmount DECIMAL(18,5), IN p_grossAmount DECIMAL(18,5), IN p_netAmount DECIMAL(18,5), IN p_amount DECIMAL(18,5),
+  IN p_extraDate DATETIME, IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_PurchaseReturnDetails1 SET returnMasterId = p_returnMasterId, purchaseDetails1Id = IFNULL(p_purchaseDetails1Id, ''),
+    productCode = p_productCode, qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0), rate = IFNULL(p_rate, 0),
+    unitId = p_unitId, discountPercentage = IFNULL(p_discountPercentage, 0), taxId = p_taxId, taxType = p_taxType,
+    taxAmount = IFNULL(p_taxAmount, 0), grossAmount = IFNULL(p_grossAmount, 0), netAmount = IFNULL(p_netAmount, 0),
+    amount = IFNULL(p_amount, 0), extraDate = IFNULL(p_extraDate, extraDate), extra1 = p_extra1, extra2 = p_extra2
+  WHERE returnDetails1Id = p_returnDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1ViewAll$$
+CREATE PROCEDURE PurchaseReturnDetails1ViewAll()
+BEGIN
+  SELECT * FROM tbl_PurchaseReturnDetails1 ORDER BY returnDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1View$$
+CREATE PROCEDURE PurchaseReturnDetails1View(IN p_returnDetails1Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_PurchaseReturnDetails1 WHERE returnDetails1Id = p_returnDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1Delete$$
+CREATE PROCEDURE PurchaseReturnDetails1Delete(IN p_returnDetails1Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseReturnDetails2 WHERE returnDetails1Id = p_returnDetails1Id;
+  DELETE FROM tbl_PurchaseReturnDetails1 WHERE returnDetails1Id = p_returnDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1Max$$
+CREATE PROCEDURE PurchaseReturnDetails1Max()
+BEGIN
+  SELECT IFNULL(MAX(returnDetails1Id), 0) FROM tbl_PurchaseReturnDetails1;
+END$$
+
+-- The return's lines for the form; batch 'y' when a line was split over batches or go-downs.
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails1ViewByReturnMasterId$$
+CREATE PROCEDURE PurchaseReturnDetails1ViewByReturnMasterId(IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT d.returnDetails1Id, d.returnMasterId, d.purchaseDetails1Id, d.productCode, d.qty, d.freeQty, d.rate, d.unitId,
+    d.discountPercentage, d.taxId, d.taxType, d.taxAmount, d.grossAmount, d.netAmount, d.amount, d.extraDate,
+    d.extra1, d.extra2,
+    IF((SELECT COUNT(*) FROM tbl_PurchaseReturnDetails2 x WHERE x.returnDetails1Id = d.returnDetails1Id) > 1
+      OR EXISTS (SELECT 1 FROM tbl_PurchaseReturnDetails2 x WHERE x.returnDetails1Id = d.returnDetails1Id
+        AND (x.batchId <> '1' OR x.godownId <> 'Primary Location')), 'y', '') AS batch
+  FROM tbl_PurchaseReturnDetails1 d WHERE d.returnMasterId = p_returnMasterId ORDER BY d.returnDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2Add$$
+CREATE PROCEDURE PurchaseReturnDetails2Add(
+  IN p_returnDetails1Id VARCHAR(50), IN p_purchaseDetails2Id VARCHAR(50), IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50),
+  IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50),
+  IN p_discountPercentage DECIMAL(18,5), IN p_netAmount DECIMAL(18,5), IN p_amount DECIMAL(18,5),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_branchId VARCHAR(50))
+BEGIN
+  INSERT INTO tbl_PurchaseReturnDetails2 (returnDetails1Id, purchaseDetails2Id, batchId, godownId, qty, freeQty, rate, unitId,
+    discountPercentage, netAmount, amount, extra1, extra2, branchId)
+  VALUES (p_returnDetails1Id, IFNULL(p_purchaseDetails2Id, ''), p_batchId, p_godownId, IFNULL(p_qty, 0), IFNULL(p_freeQty, 0),
+    IFNULL(p_rate, 0), p_unitId, IFNULL(p_discountPercentage, 0), IFNULL(p_netAmount, 0), IFNULL(p_amount, 0),
+    p_extra1, p_extra2, p_branchId);
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2Edit$$
+CREATE PROCEDURE PurchaseReturnDetails2Edit(
+  IN p_returnDetails2Id VARCHAR(50), IN p_returnDetails1Id VARCHAR(50), IN p_purchaseDetails2Id VARCHAR(50),
+  IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5),
+  IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_discountPercentage DECIMAL(18,5), IN p_netAmount DECIMAL(18,5),
+  IN p_amount DECIMAL(18,5), IN p_extraDate DATETIME, IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_PurchaseReturnDetails2 SET returnDetails1Id = p_returnDetails1Id, purchaseDetails2Id = IFNULL(p_purchaseDetails2Id, ''),
+    batchId = p_batchId, godownId = p_godownId, qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0),
+    rate = IFNULL(p_rate, 0), unitId = p_unitId, discountPercentage = IFNULL(p_discountPercentage, 0),
+    netAmount = IFNULL(p_netAmount, 0), amount = IFNULL(p_amount, 0), extraDate = IFNULL(p_extraDate, extraDate),
+    extra1 = p_extra1, extra2 = p_extra2
+  WHERE returnDetails2Id = p_returnDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2ViewAll$$
+CREATE PROCEDURE PurchaseReturnDetails2ViewAll()
+BEGIN
+  SELECT * FROM tbl_PurchaseReturnDetails2 ORDER BY returnDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2View$$
+CREATE PROCEDURE PurchaseReturnDetails2View(IN p_returnDetails2Id VARCHAR(50))
+BEGIN
+  SELECT returnDetails2Id, returnDetails1Id, purchaseDetails2Id, batchId, godownId, qty, freeQty, rate, unitId,
+    discountPercentage, netAmount, amount, extraDate, extra1, extra2
+  FROM tbl_PurchaseReturnDetails2 WHERE returnDetails2Id = p_returnDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2Delete$$
+CREATE PROCEDURE PurchaseReturnDetails2Delete(IN p_returnDetails2Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_PurchaseReturnDetails2 WHERE returnDetails2Id = p_returnDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2Max$$
+CREATE PROCEDURE PurchaseReturnDetails2Max()
+BEGIN
+  SELECT IFNULL(MAX(returnDetails2Id), 0) FROM tbl_PurchaseReturnDetails2;
+END$$
+
+-- The return's go-down/batch rows in the form's layout (modeId = the invoice row returned).
+DROP PROCEDURE IF EXISTS PurchaseReturnDetails2ViewByReturnMasterId$$
+CREATE PROCEDURE PurchaseReturnDetails2ViewByReturnMasterId(IN p_returnMasterId VARCHAR(50))
+BEGIN
+  SELECT d1.productCode AS prdCode, CAST(d2.returnDetails2Id AS CHAR) AS id, d2.purchaseDetails2Id AS modeId,
+    d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
+    d2.unitId AS unitPerRate, d2.discountPercentage AS disPer
+  FROM tbl_PurchaseReturnDetails2 d2
+  JOIN tbl_PurchaseReturnDetails1 d1 ON d1.returnDetails1Id = d2.returnDetails1Id
+  LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+  WHERE d1.returnMasterId = p_returnMasterId ORDER BY d2.returnDetails2Id;
+END$$
+
+-- ---------------------------------------------------------------------------------------------
+-- Rejection out procedures. An edit deletes the lines and writes them again.
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterAdd$$
+CREATE PROCEDURE RejectionOutMasterAdd(
+  IN p_rejectionOutNo VARCHAR(50), IN p_receiptMasterId VARCHAR(50), IN p_date DATETIME, IN p_ledgerId VARCHAR(50),
+  IN p_optional TINYINT(1), IN p_narration VARCHAR(500), IN p_currecyConversionId VARCHAR(50), IN p_totalAmount DECIMAL(18,5),
+  IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_lrNo VARCHAR(100), IN p_TransportCompany VARCHAR(250),
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_yearId VARCHAR(50))
+BEGIN
+  DECLARE v_no VARCHAR(50) DEFAULT IFNULL(p_rejectionOutNo, '');
+  IF v_no = '' OR EXISTS (SELECT 1 FROM tbl_RejectionOutMaster WHERE rejectionOutNo = v_no AND branchId = p_branchId) THEN
+    SELECT CAST(IFNULL(MAX(rejectionOutMasterId), 0) + 1 AS CHAR) INTO v_no FROM tbl_RejectionOutMaster;
+  END IF;
+  INSERT INTO tbl_RejectionOutMaster (voucherNo, rejectionOutNo, receiptMasterId, date, ledgerId, optional, narration,
+    currecyConversionId, totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, extra1, extra2, yearId)
+  VALUES (v_no, v_no, IFNULL(p_receiptMasterId, ''), p_date, p_ledgerId, IFNULL(p_optional, 0), p_narration,
+    p_currecyConversionId, IFNULL(p_totalAmount, 0), p_userId, p_branchId, '', p_lrNo, p_TransportCompany,
+    p_extra1, p_extra2, p_yearId);
+  SELECT LAST_INSERT_ID() AS rejectionOutMasterId, v_no AS rejectionOutNo;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterEdit$$
+CREATE PROCEDURE RejectionOutMasterEdit(
+  IN p_rejectionOutMasterId VARCHAR(50), IN p_rejectionOutNo VARCHAR(50), IN p_receiptMasterId VARCHAR(50),
+  IN p_date DATETIME, IN p_ledgerId VARCHAR(50), IN p_optional TINYINT(1), IN p_narration VARCHAR(500),
+  IN p_currecyConversionId VARCHAR(50), IN p_totalAmount DECIMAL(18,5), IN p_userId VARCHAR(50), IN p_branchId VARCHAR(50),
+  IN p_lrNo VARCHAR(100), IN p_TransportCompany VARCHAR(250), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_RejectionOutMaster SET rejectionOutNo = p_rejectionOutNo, receiptMasterId = IFNULL(p_receiptMasterId, ''),
+    date = p_date, ledgerId = p_ledgerId, optional = IFNULL(p_optional, 0), narration = p_narration,
+    currecyConversionId = p_currecyConversionId, totalAmount = IFNULL(p_totalAmount, 0), userId = p_userId,
+    branchId = p_branchId, lrNo = p_lrNo, transportCompany = p_TransportCompany, extra1 = p_extra1, extra2 = p_extra2
+  WHERE rejectionOutMasterId = p_rejectionOutMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterViewAll$$
+CREATE PROCEDURE RejectionOutMasterViewAll()
+BEGIN
+  SELECT rejectionOutMasterId, voucherNo, rejectionOutNo, receiptMasterId, date, ledgerId, optional, narration,
+    currecyConversionId, totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, extraDate, extra1, extra2
+  FROM tbl_RejectionOutMaster ORDER BY rejectionOutMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterView$$
+CREATE PROCEDURE RejectionOutMasterView(IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT rejectionOutMasterId, voucherNo, rejectionOutNo, receiptMasterId, date, ledgerId, optional, narration,
+    currecyConversionId, totalAmount, userId, branchId, suffixPrefixId, lrNo, transportCompany, extraDate, extra1, extra2
+  FROM tbl_RejectionOutMaster WHERE rejectionOutMasterId = p_rejectionOutMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterViewByRejectionOutMasterId$$
+CREATE PROCEDURE RejectionOutMasterViewByRejectionOutMasterId(IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT m.rejectionOutMasterId, m.voucherNo, m.rejectionOutNo, m.receiptMasterId, DATE_FORMAT(m.date, '%d-%b-%Y') AS date,
+    m.ledgerId, m.optional, m.narration, m.currecyConversionId, m.totalAmount, m.userId, m.branchId, m.suffixPrefixId,
+    m.lrNo, m.transportCompany, m.extraDate, m.extra1, m.extra2, cc.currencyId
+  FROM tbl_RejectionOutMaster m
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE m.rejectionOutMasterId = p_rejectionOutMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterDelete$$
+CREATE PROCEDURE RejectionOutMasterDelete(IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_RejectionOutDetails2 WHERE rejectionOutDetails1Id IN
+    (SELECT rejectionOutDetails1Id FROM tbl_RejectionOutDetails1 WHERE rejectionOutMasterId = p_rejectionOutMasterId);
+  DELETE FROM tbl_RejectionOutDetails1 WHERE rejectionOutMasterId = p_rejectionOutMasterId;
+  DELETE FROM tbl_RejectionOutMaster WHERE rejectionOutMasterId = p_rejectionOutMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutMasterMax$$
+CREATE PROCEDURE RejectionOutMasterMax()
+BEGIN
+  SELECT IFNULL(MAX(rejectionOutMasterId), 0) FROM tbl_RejectionOutMaster;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails1and2DeleteByMasterId$$
+CREATE PROCEDURE RejectionOutDetails1and2DeleteByMasterId(IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_RejectionOutDetails2 WHERE rejectionOutDetails1Id IN
+    (SELECT rejectionOutDetails1Id FROM tbl_RejectionOutDetails1 WHERE rejectionOutMasterId = p_rejectionOutMasterId);
+  DELETE FROM tbl_RejectionOutDetails1 WHERE rejectionOutMasterId = p_rejectionOutMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutRegisterFill$$
+CREATE PROCEDURE RejectionOutRegisterFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.rejectionOutMasterId, m.rejectionOutNo AS voucherNo, m.date, m.ledgerId, l.ledgerName,
+    IFNULL(r.receieptNo, '') AS receiptNo, m.narration, m.totalAmount
+  FROM tbl_RejectionOutMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_MaterialReceiptMaster r ON r.receiptMasterId = m.receiptMasterId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+  ORDER BY m.date, m.rejectionOutMasterId;
+END$$
+
+-- Rejection out report (rptRejectionOut sums its Amount column).
+DROP PROCEDURE IF EXISTS RejectionOutReportFill$$
+CREATE PROCEDURE RejectionOutReportFill(
+  IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_receiptMasterId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.rejectionOutMasterId, m.rejectionOutNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+    l.ledgerName AS `Cash/Party`, IFNULL(r.receieptNo, '') AS `Receipt No`, m.narration AS `Narration`,
+    ROUND(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1), 2) AS `Amount`
+  FROM tbl_RejectionOutMaster m
+  LEFT JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
+  LEFT JOIN tbl_MaterialReceiptMaster r ON r.receiptMasterId = m.receiptMasterId
+  LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
+    AND (IFNULL(p_currencyId, '') IN ('', 'All', '0') OR cc.currencyId = p_currencyId)
+    AND (IFNULL(p_receiptMasterId, '') IN ('', 'All', '0') OR m.receiptMasterId = p_receiptMasterId)
+    AND (IFNULL(p_optional, 0) = 1 OR m.optional = 0)
+  ORDER BY m.date, m.rejectionOutMasterId;
+END$$
+
+-- Returns the new line's id.
+DROP PROCEDURE IF EXISTS RejectionOutDetails1Add$$
+CREATE PROCEDURE RejectionOutDetails1Add(
+  IN p_rejectionOutMasterId VARCHAR(50), IN p_receiptDetails1Id VARCHAR(50), IN p_productCode VARCHAR(50),
+  IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50),
+  IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  INSERT INTO tbl_RejectionOutDetails1 (rejectionOutMasterId, receiptDetails1Id, productCode, qty, freeQty, rate, unitId,
+    amount, extra1, extra2)
+  VALUES (p_rejectionOutMasterId, IFNULL(p_receiptDetails1Id, ''), p_productCode, IFNULL(p_qty, 0), IFNULL(p_freeQty, 0),
+    IFNULL(p_rate, 0), p_unitId, IFNULL(p_amount, 0), p_extra1, p_extra2);
+  SELECT LAST_INSERT_ID();
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails1Edit$$
+CREATE PROCEDURE RejectionOutDetails1Edit(
+  IN p_rejectionOutDetails1Id VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50), IN p_receiptDetails1Id VARCHAR(50),
+  IN p_productCode VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5),
+  IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5), IN p_extraDate DATETIME, IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_RejectionOutDetails1 SET rejectionOutMasterId = p_rejectionOutMasterId,
+    receiptDetails1Id = IFNULL(p_receiptDetails1Id, ''), productCode = p_productCode, qty = IFNULL(p_qty, 0),
+    freeQty = IFNULL(p_freeQty, 0), rate = IFNULL(p_rate, 0), unitId = p_unitId, amount = IFNULL(p_amount, 0),
+    extraDate = IFNULL(p_extraDate, extraDate), extra1 = p_extra1, extra2 = p_extra2
+  WHERE rejectionOutDetails1Id = p_rejectionOutDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails1ViewAll$$
+CREATE PROCEDURE RejectionOutDetails1ViewAll()
+BEGIN
+  SELECT * FROM tbl_RejectionOutDetails1 ORDER BY rejectionOutDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails1View$$
+CREATE PROCEDURE RejectionOutDetails1View(IN p_rejectionOutDetails1Id VARCHAR(50))
+BEGIN
+  SELECT * FROM tbl_RejectionOutDetails1 WHERE rejectionOutDetails1Id = p_rejectionOutDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails1Delete$$
+CREATE PROCEDURE RejectionOutDetails1Delete(IN p_rejectionOutDetails1Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_RejectionOutDetails2 WHERE rejectionOutDetails1Id = p_rejectionOutDetails1Id;
+  DELETE FROM tbl_RejectionOutDetails1 WHERE rejectionOutDetails1Id = p_rejectionOutDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails1Max$$
+CREATE PROCEDURE RejectionOutDetails1Max()
+BEGIN
+  SELECT IFNULL(MAX(rejectionOutDetails1Id), 0) FROM tbl_RejectionOutDetails1;
+END$$
+
+-- The rejection out's lines for the form; batch 'y' when a line was split over batches or
+-- go-downs.
+DROP PROCEDURE IF EXISTS RejectionOutDetails1ViewByRejectionOutMasterId$$
+CREATE PROCEDURE RejectionOutDetails1ViewByRejectionOutMasterId(IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT d.rejectionOutDetails1Id, d.rejectionOutMasterId, d.receiptDetails1Id, d.productCode, d.qty, d.freeQty, d.rate,
+    d.unitId, d.amount, d.extraDate, d.extra1, d.extra2,
+    IF((SELECT COUNT(*) FROM tbl_RejectionOutDetails2 x WHERE x.rejectionOutDetails1Id = d.rejectionOutDetails1Id) > 1
+      OR EXISTS (SELECT 1 FROM tbl_RejectionOutDetails2 x WHERE x.rejectionOutDetails1Id = d.rejectionOutDetails1Id
+        AND (x.batchId <> '1' OR x.godownId <> 'Primary Location')), 'y', '') AS batch
+  FROM tbl_RejectionOutDetails1 d WHERE d.rejectionOutMasterId = p_rejectionOutMasterId ORDER BY d.rejectionOutDetails1Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails2Add$$
+CREATE PROCEDURE RejectionOutDetails2Add(
+  IN p_rejectionOutDetails1Id VARCHAR(50), IN p_receiptDetails2Id VARCHAR(50), IN p_batchId VARCHAR(50),
+  IN p_godownId VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5), IN p_rate DECIMAL(18,5),
+  IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250), IN p_branchId VARCHAR(50))
+BEGIN
+  INSERT INTO tbl_RejectionOutDetails2 (rejectionOutDetails1Id, receiptDetails2Id, batchId, godownId, qty, freeQty, rate,
+    unitId, amount, extra1, extra2, branchId)
+  VALUES (p_rejectionOutDetails1Id, IFNULL(p_receiptDetails2Id, ''), p_batchId, p_godownId, IFNULL(p_qty, 0),
+    IFNULL(p_freeQty, 0), IFNULL(p_rate, 0), p_unitId, IFNULL(p_amount, 0), p_extra1, p_extra2, p_branchId);
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails2Edit$$
+CREATE PROCEDURE RejectionOutDetails2Edit(
+  IN p_rejectionOutDetails2Id VARCHAR(50), IN p_rejectionOutDetails1Id VARCHAR(50), IN p_receiptDetails2Id VARCHAR(50),
+  IN p_batchId VARCHAR(50), IN p_godownId VARCHAR(50), IN p_qty DECIMAL(18,5), IN p_freeQty DECIMAL(18,5),
+  IN p_rate DECIMAL(18,5), IN p_unitId VARCHAR(50), IN p_amount DECIMAL(18,5), IN p_extraDate DATETIME,
+  IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  UPDATE tbl_RejectionOutDetails2 SET rejectionOutDetails1Id = p_rejectionOutDetails1Id,
+    receiptDetails2Id = IFNULL(p_receiptDetails2Id, ''), batchId = p_batchId, godownId = p_godownId,
+    qty = IFNULL(p_qty, 0), freeQty = IFNULL(p_freeQty, 0), rate = IFNULL(p_rate, 0), unitId = p_unitId,
+    amount = IFNULL(p_amount, 0), extraDate = IFNULL(p_extraDate, extraDate), extra1 = p_extra1, extra2 = p_extra2
+  WHERE rejectionOutDetails2Id = p_rejectionOutDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails2ViewAll$$
+CREATE PROCEDURE RejectionOutDetails2ViewAll()
+BEGIN
+  SELECT * FROM tbl_RejectionOutDetails2 ORDER BY rejectionOutDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails2View$$
+CREATE PROCEDURE RejectionOutDetails2View(IN p_rejectionOutDetails2Id VARCHAR(50))
+BEGIN
+  SELECT rejectionOutDetails2Id, rejectionOutDetails1Id, receiptDetails2Id, batchId, godownId, qty, freeQty, rate, unitId,
+    amount, extraDate, extra1, extra2
+  FROM tbl_RejectionOutDetails2 WHERE rejectionOutDetails2Id = p_rejectionOutDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails2Delete$$
+CREATE PROCEDURE RejectionOutDetails2Delete(IN p_rejectionOutDetails2Id VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_RejectionOutDetails2 WHERE rejectionOutDetails2Id = p_rejectionOutDetails2Id;
+END$$
+
+DROP PROCEDURE IF EXISTS RejectionOutDetails2Max$$
+CREATE PROCEDURE RejectionOutDetails2Max()
+BEGIN
+  SELECT IFNULL(MAX(rejectionOutDetails2Id), 0) FROM tbl_RejectionOutDetails2;
+END$$
+
+-- The rejection out's go-down/batch rows in the form's layout; id is the receipt row it returns
+-- (the form saves it back as receiptDetails2Id).
+DROP PROCEDURE IF EXISTS RejectionOutDetails2ViewByRejectionOutMasterId$$
+CREATE PROCEDURE RejectionOutDetails2ViewByRejectionOutMasterId(IN p_rejectionOutMasterId VARCHAR(50))
+BEGIN
+  SELECT d1.productCode AS prdCode, d2.receiptDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch,
+    IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd, IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
+    d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
+  FROM tbl_RejectionOutDetails2 d2
+  JOIN tbl_RejectionOutDetails1 d1 ON d1.rejectionOutDetails1Id = d2.rejectionOutDetails1Id
+  LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
+  WHERE d1.rejectionOutMasterId = p_rejectionOutMasterId ORDER BY d2.rejectionOutDetails2Id;
+END$$
+
+DELIMITER ;
