@@ -2131,3 +2131,61 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------------
+-- Additional cost (AdditionalCostInfo): costs such as freight that frmAdditionalcost adds to a
+-- purchase or sales invoice, stored in the base currency.
+CREATE TABLE IF NOT EXISTS tbl_AdditionalCost (
+  additionalCostId INT AUTO_INCREMENT PRIMARY KEY,
+  voucherType VARCHAR(50) NULL,
+  voucherNo VARCHAR(50) NULL,
+  ledgerId VARCHAR(50) NULL,
+  debit DECIMAL(18,5) NOT NULL DEFAULT 0,
+  credit DECIMAL(18,5) NOT NULL DEFAULT 0,
+  branchId VARCHAR(50) NULL,
+  extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  extra1 VARCHAR(250) NULL,
+  extra2 VARCHAR(250) NULL,
+  KEY ix_ac_voucher (voucherType, voucherNo)
+);
+
+DELIMITER $$
+
+DROP PROCEDURE IF EXISTS AdditionalCostAdd$$
+CREATE PROCEDURE AdditionalCostAdd(
+  IN p_voucherType VARCHAR(50), IN p_voucherNo VARCHAR(50), IN p_ledgerId VARCHAR(50), IN p_debit DECIMAL(18,5),
+  IN p_credit DECIMAL(18,5), IN p_branchId VARCHAR(50), IN p_extra1 VARCHAR(250), IN p_extra2 VARCHAR(250))
+BEGIN
+  INSERT INTO tbl_AdditionalCost (voucherType, voucherNo, ledgerId, debit, credit, branchId, extra1, extra2)
+  VALUES (p_voucherType, p_voucherNo, p_ledgerId, IFNULL(p_debit, 0), IFNULL(p_credit, 0), p_branchId, p_extra1, p_extra2);
+END$$
+
+-- The voucher's costs (costId, ledgerId, amount) back in the voucher's currency: the stored
+-- amount divided by the rate of the invoice's currency conversion.
+DROP PROCEDURE IF EXISTS AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion$$
+CREATE PROCEDURE AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion(IN p_voucherType VARCHAR(50), IN p_voucherNo VARCHAR(50))
+BEGIN
+  IF p_voucherType = 'Sales Invoice' THEN
+    SELECT a.additionalCostId AS costId, a.ledgerId,
+      ROUND((a.debit + a.credit) / IFNULL(NULLIF(cc.rate, 0), 1), 5) AS amount
+    FROM tbl_AdditionalCost a
+    LEFT JOIN tbl_SalesMaster s ON s.salesMasterId = a.voucherNo
+    LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = s.currecyConversionId
+    WHERE a.voucherType = p_voucherType AND a.voucherNo = p_voucherNo ORDER BY a.additionalCostId;
+  ELSE
+    SELECT a.additionalCostId AS costId, a.ledgerId,
+      ROUND((a.debit + a.credit) / IFNULL(NULLIF(cc.rate, 0), 1), 5) AS amount
+    FROM tbl_AdditionalCost a
+    LEFT JOIN tbl_PurchaseMaster p ON p.purchaseMasterId = a.voucherNo
+    LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = p.currecyConversionId
+    WHERE a.voucherType = p_voucherType AND a.voucherNo = p_voucherNo ORDER BY a.additionalCostId;
+  END IF;
+END$$
+
+DROP PROCEDURE IF EXISTS AdditionalCostDeleteByVcouherTypeAndVoucherNo$$
+CREATE PROCEDURE AdditionalCostDeleteByVcouherTypeAndVoucherNo(IN p_voucherType VARCHAR(50), IN p_voucherNo VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_AdditionalCost WHERE voucherType = p_voucherType AND voucherNo = p_voucherNo;
+END$$
+
+DELIMITER ;
