@@ -8,7 +8,7 @@ using System.IO;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Drawing;
-using dgv;
+using static ValtaTra.dgv;
 
 namespace ValtaTra
 {
