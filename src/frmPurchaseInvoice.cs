@@ -4791,7 +4791,7 @@ namespace ValtaTra
         System.Data.DataTable dtblCount = new System.Data.DataTable();
         // Counts every saved purchase invoice. At 30 or more, saving is blocked unless the form
         // was opened from another screen. Updates count the same as new invoices.
-        dtblCount = cus_pu_transaction.SPPurchaseMaster.PurchaseMasterViewAll();
+        dtblCount = this.SPPurchaseMaster.PurchaseMasterViewAll();
         if (!isFromOther && dtblCount.Rows.Count >= 30)
         {
           isProceed = false;
@@ -4823,7 +4823,7 @@ namespace ValtaTra
                 // prompt wording and the privilege checked, Add or Edit.
                 if (DravitroMessage.Show("Do you want to "+ (strPurchaseInvoiceIdToEdit == "" ? "save" : "update") + "?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question, DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
                 {
-                  if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Purchase Invoice", strPurchaseInvoiceIdToEdit == "" ? "Add" : "Edit"))
+                  if (this.checkuserprivilege.CheckPrivilage("Purchase Invoice", strPurchaseInvoiceIdToEdit == "" ? "Add" : "Edit"))
                   {
                     SaveOrEdit();
 
@@ -4849,7 +4849,7 @@ namespace ValtaTra
               }
               else
               {
-                if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Purchase Invoice", strPurchaseInvoiceIdToEdit == "" ? "Add" : "Edit"))
+                if (this.checkuserprivilege.CheckPrivilage("Purchase Invoice", strPurchaseInvoiceIdToEdit == "" ? "Add" : "Edit"))
                 {
                   SaveOrEdit();
 
@@ -4908,7 +4908,7 @@ namespace ValtaTra
           {
             if (DravitroMessage.Show("Do you want to delete?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question, DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
             {
-              if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Purchase Invoice", "Delete"))
+              if (this.checkuserprivilege.CheckPrivilage("Purchase Invoice", "Delete"))
               {
                 DeletePurchaseInvoice();
               }
@@ -4920,7 +4920,7 @@ namespace ValtaTra
           }
           else
           {
-            if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Purchase Invoice", "Delete"))
+            if (this.checkuserprivilege.CheckPrivilage("Purchase Invoice", "Delete"))
             {
               DeletePurchaseInvoice();
             }
@@ -4971,7 +4971,7 @@ namespace ValtaTra
     {
       try
       {
-        if (cus_co_prevliges_cyberAccounting.checkuserprivilege.CheckPrivilage("Account Ledger", ""))
+        if (this.checkuserprivilege.CheckPrivilage("Account Ledger", ""))
         {
           // The current ledger selection is remembered before the ledger form opens.
           if (cmbCashOrParty.SelectedValue != null)
