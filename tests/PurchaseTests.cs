@@ -1,0 +1,136 @@
+using System;
+using System.Data;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// Purchase (part 4) through its data classes, the stand-in and MariaDB (db/ loaded).
+    /// </summary>
+    public class PurchaseTests
+    {
+        static readonly DateTime Day = new DateTime(2031, 6, 11);
+
+        static PurchaseTests()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._currentUserId = "1";
+            PublicVariables._yearId = "1";
+        }
+
+        static string NewOrder(string strProduct, decimal qty, out string strLineId)
+        {
+            PurchaseOrderMasterInfo info = new PurchaseOrderMasterInfo();
+            info.OrderNo = "";
+            info.Date = Day;
+            info.DueDate = Day.AddDays(7);
+            info.LedgerId = "1";
+            info.Narration = "PurchaseTests";
+            info.CurrecyConversionId = "1";
+            info.TotalAmount = qty * 5;
+            info.Extra1 = info.Extra2 = "";
+            string strId = new PurchaseOrderMasterSP().PurchaseOrderMasterAdd(info).Rows[0][0].ToString();
+            PurchaseOrderDetails1Info line = new PurchaseOrderDetails1Info();
+            line.OrderMasterId = strId;
+            line.ProductCode = strProduct;
+            line.Qty = qty;
+            line.Rate = 5;
+            line.UnitId = "1";
+            line.Amount = qty * 5;
+            line.Extra1 = line.Extra2 = "";
+            new PurchaseOrderDetails1SP().PurchaseOrderDetails1Add(line);
+            strLineId = new PurchaseOrderDetails1SP().PurchaseOrderDetails1ViewByOrderMasterId(strId).Rows[0]["orderDetails1Id"].ToString();
+            return strId;
+        }
+
+        [Fact]
+        public void PurchaseOrderIsReadBackAndListedInTheRegister()
+        {
+            string strLine;
+            string strId = NewOrder("PT" + Guid.NewGuid().ToString("N").Substring(0, 12), 10, out strLine);
+
+            PurchaseOrderMasterInfo info = new PurchaseOrderMasterSP().PurchaseOrderMasterView(strId);
+            DataTable dtblLines = new PurchaseOrderDetails1SP().PurchaseOrderDetails1ViewByOrderMasterId(strId);
+            DataTable dtblRegister = new PurchaseOrderMasterSP().PurchaseOrderRegisterFill(Day, Day, false, "All", Day, "1");
+
+            Assert.Equal(50m, info.TotalAmount);
+            Assert.Equal(Day.AddDays(7), info.DueDate);
+            Assert.Single(dtblLines.Rows);
+            Assert.Equal("n", dtblLines.Rows[0]["Refer"].ToString());
+            Assert.Single(dtblRegister.Select("orderMasterId = " + strId));
+            // A second order with the same number is stored under the next free one.
+            PurchaseOrderMasterInfo again = new PurchaseOrderMasterInfo();
+            again.OrderNo = info.OrderNo;
+            again.Date = again.DueDate = Day;
+            again.LedgerId = "1";
+            again.CurrecyConversionId = "1";
+            again.Narration = again.Extra1 = again.Extra2 = "";
+            Assert.NotEqual(info.OrderNo, new PurchaseOrderMasterSP().PurchaseOrderMasterAdd(again).Rows[0][1].ToString());
+        }
+
+        [Fact]
+        public void ReceiptAgainstAnOrderUsesItUp()
+        {
+            string strLine;
+            string strOrder = NewOrder("PT" + Guid.NewGuid().ToString("N").Substring(0, 12), 10, out strLine);
+            MaterialReceiptMasterInfo receipt = new MaterialReceiptMasterInfo();
+            receipt.ReceieptNo = "";
+            receipt.Date = Day;
+            receipt.LedgerId = "1";
+            receipt.OrderMasterId = strOrder;
+            receipt.CurrecyConversionId = "1";
+            receipt.Narration = receipt.LrNo = receipt.TransportCompany = receipt.Extra1 = receipt.Extra2 = "";
+            string strReceipt = new MaterialReceiptMasterSP().MaterialReceiptMasterAdd(receipt).Rows[0][0].ToString();
+            MaterialReceiptDetails1Info line = new MaterialReceiptDetails1Info();
+            line.ReceiptMasterId = strReceipt;
+            line.OrderDetails1Id = strLine;
+            line.ProductCode = "P";
+            line.Qty = 4;
+            line.Rate = 5;
+            line.UnitId = "1";
+            line.Amount = 20;
+            line.Extra1 = line.Extra2 = "";
+            Assert.NotEqual("", new MaterialReceiptDetails1SP().MaterialReceiptDetails1Add(line));
+
+            PurchaseOrderDetails1SP spLines = new PurchaseOrderDetails1SP();
+            // Another receipt sees what is left; the receipt itself, when edited, sees its own share.
+            Assert.Equal(6m, decimal.Parse(spLines.PurchaseOrderDetails1ViewByOrderMasterIdWithRemaining(strOrder, "").Rows[0][3].ToString()));
+            Assert.Equal(10m, decimal.Parse(spLines.PurchaseOrderDetails1ViewByOrderMasterIdWithRemaining(strOrder, strReceipt).Rows[0][3].ToString()));
+            Assert.True(spLines.PurchaseOrderDetails1ReferenceCheck(strLine));
+            Assert.False(new PurchaseOrderMasterSP().PurchaseOrderMasterDelete(strOrder));
+            Assert.Equal(1, new PurchaseOrderMasterSP().GetOrderNoCorrespondingtoLedgerAndBranch("1", strReceipt).Select("orderMasterId = " + strOrder).Length);
+        }
+
+        [Fact]
+        public void InvoiceTakesStockOutOfItsReceiptUntilItIsDeleted()
+        {
+            string strProduct = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string strReceipt = "R" + strProduct, strInvoice = "I" + strProduct;
+            StockPostingSP sp = new StockPostingSP();
+            StockPostingInfo info = new StockPostingInfo();
+            info.Date = Day;
+            info.ProductCode = strProduct;
+            info.BatchId = "1";
+            info.GodownId = "1";
+            info.UnitId = "1";
+            info.Rate = 5;
+            info.Extra1 = info.Extra2 = "";
+            info.VoucherType = "Material Receipt";
+            info.VoucherNo = strReceipt;
+            info.InwardQty = 10;
+            sp.StockPostingAdd(info);
+            info.InwardQty = 0;
+            info.OutwardQty = 4;
+            info.ReferenceType = "Purchase Invoice";
+            info.ReferenceNo = strInvoice;
+            sp.StockPostingAddAgainst(info);
+
+            Assert.Equal(6m, sp.ProductGetCurrentStock(strProduct, "1", "1"));
+            sp.StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strInvoice, "Purchase Invoice", "1");
+            Assert.Equal(10m, sp.ProductGetCurrentStock(strProduct, "1", "1"));
+            sp.StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strReceipt, "Material Receipt", "1");
+            Assert.Equal(0m, sp.ProductGetCurrentStock(strProduct, "1", "1"));
+        }
+    }
+}
