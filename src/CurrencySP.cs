@@ -44,5 +44,33 @@ namespace ValtaTra
             }
             return currencyinfo;
         }
+
+        /// <summary>
+        /// All currencies (columns currencyId, currencyName, currencySymbol), for the currency
+        /// combos. On any error the caller gets an empty table.
+        /// </summary>
+        public DataTable CurrencyViewAll()
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sqlda = new SqlDataAdapter("CurrencyViewAll", sqlcon);
+                sqlda.SelectCommand.CommandType = CommandType.StoredProcedure;
+                sqlda.Fill(dtbl);
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

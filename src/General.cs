@@ -49,30 +49,23 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Shows the balance of the ledger selected in the combo, from the ledgers with their
-        /// balances in the branch (column "balance", debit positive): the amount with two decimals,
-        /// red when it is a credit balance. No ledger selected shows 0.00.
+        /// Shows the balance of the ledger selected in the combo. The combos are filled from the
+        /// ledger lists "with balance" of the branch, whose column "balance" holds the balance as
+        /// text ("120.00Dr"); that text is shown, in red for a credit balance. With no ledger
+        /// selected, or a list without balances, the label shows 0.00.
         /// </summary>
         public void AssignCurrentBalance(ComboBox cmbLedger, Label lblBalance, string strBranchId)
         {
             try
             {
-                decimal dcBalance = 0;
-                if (cmbLedger.SelectedValue != null)
+                string strBalance = "0.00";
+                DataRowView drv = cmbLedger.SelectedItem as DataRowView;
+                if (cmbLedger.SelectedValue != null && drv != null && drv.Row.Table.Columns.Contains("balance"))
                 {
-                    AccountLedgerSP spAccountLedger = new AccountLedgerSP();
-                    DataTable dtbl = spAccountLedger.AccountLedgerGetWithBalanceForRpt(strBranchId);
-                    foreach (DataRow dr in dtbl.Rows)
-                    {
-                        if (dr["ledgerId"].ToString() == cmbLedger.SelectedValue.ToString())
-                        {
-                            dcBalance = dr["balance"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["balance"]);
-                            break;
-                        }
-                    }
+                    strBalance = drv["balance"].ToString();
                 }
-                lblBalance.Text = dcBalance.ToString("0.00");
-                lblBalance.ForeColor = dcBalance < 0 ? Color.Red : Color.Black;
+                lblBalance.Text = strBalance;
+                lblBalance.ForeColor = strBalance.EndsWith("Cr") ? Color.Red : Color.Black;
             }
             catch (Exception ex)
             {
