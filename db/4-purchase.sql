@@ -519,7 +519,7 @@ DROP PROCEDURE IF EXISTS GetOrderNoCorrespondingtoLedgerAndBranch$$
 CREATE PROCEDURE GetOrderNoCorrespondingtoLedgerAndBranch(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_receiptMasterId VARCHAR(50))
 BEGIN
-  SELECT m.orderMasterId, m.orderNo
+  SELECT CAST(m.orderMasterId AS CHAR) AS orderMasterId, m.orderNo
   FROM tbl_PurchaseOrderMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.orderMasterId IN (SELECT orderMasterId FROM tbl_MaterialReceiptMaster WHERE receiptMasterId = p_receiptMasterId)
@@ -535,7 +535,7 @@ DROP PROCEDURE IF EXISTS GetOrderNoCorrespondingtoLedgerAndBranchByNotInCurrPI$$
 CREATE PROCEDURE GetOrderNoCorrespondingtoLedgerAndBranchByNotInCurrPI(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
 BEGIN
-  SELECT m.orderMasterId, m.orderNo
+  SELECT CAST(m.orderMasterId AS CHAR) AS orderMasterId, m.orderNo
   FROM tbl_PurchaseOrderMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.orderMasterId IN (SELECT orderMasterId FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId)
@@ -550,7 +550,7 @@ END$$
 DROP PROCEDURE IF EXISTS GetOrderNoCorrespondingtoLedgerAndBranchForRpt$$
 CREATE PROCEDURE GetOrderNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT m.orderMasterId, m.orderNo
+  SELECT CAST(m.orderMasterId AS CHAR) AS orderMasterId, m.orderNo
   FROM tbl_PurchaseOrderMaster m
   WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
@@ -832,7 +832,7 @@ DROP PROCEDURE IF EXISTS GetMaterialReceiptNoCorrespondingtoLedgerAndBranch$$
 CREATE PROCEDURE GetMaterialReceiptNoCorrespondingtoLedgerAndBranch(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50))
 BEGIN
-  SELECT m.receiptMasterId, m.receieptNo
+  SELECT CAST(m.receiptMasterId AS CHAR) AS receiptMasterId, m.receieptNo AS receiptNo
   FROM tbl_MaterialReceiptMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.receiptMasterId IN (SELECT receiptMasterId FROM tbl_RejectionOutMaster WHERE rejectionOutMasterId = p_rejectionOutMasterId)
@@ -847,7 +847,7 @@ DROP PROCEDURE IF EXISTS GetMaterialReceiptNoCorrespondingtoLedgerAndBranchByNot
 CREATE PROCEDURE GetMaterialReceiptNoCorrespondingtoLedgerAndBranchByNotInCurrPI(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
 BEGIN
-  SELECT m.receiptMasterId, m.receieptNo
+  SELECT CAST(m.receiptMasterId AS CHAR) AS receiptMasterId, m.receieptNo AS receiptNo
   FROM tbl_MaterialReceiptMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.receiptMasterId IN (SELECT receiptMasterId FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId)
@@ -861,7 +861,7 @@ END$$
 DROP PROCEDURE IF EXISTS GetMaterialReceiptNoCorrespondingtoLedgerAndBranchForRpt$$
 CREATE PROCEDURE GetMaterialReceiptNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT m.receiptMasterId, m.receieptNo
+  SELECT CAST(m.receiptMasterId AS CHAR) AS receiptMasterId, m.receieptNo AS receiptNo
   FROM tbl_MaterialReceiptMaster m
   WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
@@ -1330,7 +1330,7 @@ DROP PROCEDURE IF EXISTS GetPINoCorrespondingtoLedgerAndBranchByNotInCurrPR$$
 CREATE PROCEDURE GetPINoCorrespondingtoLedgerAndBranchByNotInCurrPR(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_returnMasterId VARCHAR(50))
 BEGIN
-  SELECT m.purchaseMasterId, m.invoiceNo
+  SELECT CAST(m.purchaseMasterId AS CHAR) AS purchaseMasterId, m.invoiceNo
   FROM tbl_PurchaseMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.purchaseMasterId IN (SELECT purchaseMasterId FROM tbl_PurchaseReturnMaster WHERE returnMasterId = p_returnMasterId)
@@ -1343,7 +1343,7 @@ END$$
 DROP PROCEDURE IF EXISTS GetPurchaseInvoiceNoCorrespondingtoLedgerAndBranchForRpt$$
 CREATE PROCEDURE GetPurchaseInvoiceNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT m.purchaseMasterId, m.invoiceNo
+  SELECT CAST(m.purchaseMasterId AS CHAR) AS purchaseMasterId, m.invoiceNo
   FROM tbl_PurchaseMaster m
   WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
