@@ -4915,7 +4915,8 @@ namespace ValtaTra
         {
             // The overlay is placed by cell position when editing starts, so it is hidden on
             // scroll instead of being left over the wrong cell.
-            mcmbObj.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         ///<summary>

@@ -5596,7 +5596,8 @@ namespace ValtaTra
 
         private void dgvProduct_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
         #endregion
 

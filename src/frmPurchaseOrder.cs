@@ -679,7 +679,7 @@ namespace ValtaTra
         {
             try
             {
-                if (e.RowIndex == -1 || e.ColumnIndex == -1 || !isValueChange)
+                if (e.RowIndex == -1 || e.ColumnIndex == -1 || !isValueChange || dgvProduct.Columns[e.ColumnIndex].Name == "check")
                     return;
                 DataGridViewRow row = dgvProduct.Rows[e.RowIndex];
                 string strPrdCode = row.Cells["productCode"].Value == null ? "" : row.Cells["productCode"].Value.ToString();
@@ -790,7 +790,8 @@ namespace ValtaTra
 
         private void dgvProduct_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         private void lnklblRemove_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -3410,7 +3410,8 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
         {
             // The combo sits at a fixed display position over a cell, so it is hidden once the
             // grid scrolls away from that position.
-            mcmbObj.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
         #endregion dgvProduct
 
