@@ -673,7 +673,7 @@ namespace ValtaTra
 
         /// <summary>
         /// Keeps the row's check mark ("x" while incomplete), fills name and units when the
-        /// product changes, and recomputes the amount from quantity and rate.
+        /// product changes, recomputes the amount from quantity and rate, and the total.
         /// </summary>
         private void dgvProduct_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -708,16 +708,13 @@ namespace ValtaTra
                 {
                     row.Cells["amount"].Value = Math.Round(dclQty * dclRte, 4);
                 }
-                else if (strColumn == "amount")
-                {
-                    CalcTotalAmt();
-                }
                 if (!isRemove)
                 {
                     bool isComplete = strPrdCode != "" && dclQty > 0 && dclRte > 0 && row.Cells["unitPerQty"].Value != null && row.Cells["unitPerQty"].Value.ToString() != "";
                     row.Cells["check"].Value = isComplete ? "" : "x";
                     row.HeaderCell.Value = isComplete ? "" : "+";
                 }
+                CalcTotalAmt();
             }
             catch (Exception ex)
             {
