@@ -10,6 +10,32 @@ namespace ValtaTra
         /// </summary>
         public class DataGridViewEnter : DataGridView
         {
+            // Mono raises CellValueChanged whenever a cell is given another object, .NET only when
+            // the new value differs (Equals). Handlers that give their own cell the same value
+            // again (the unit columns of the voucher grids) then call themselves without end under
+            // Mono. The value each cell last raised is kept, and an equal value is passed over.
+            System.Collections.Generic.Dictionary<DataGridViewCell, object> dicRaised = new System.Collections.Generic.Dictionary<DataGridViewCell, object>();
+
+            protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < this.Rows.Count)
+                {
+                    DataGridViewCell cell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    object value = cell.Value;
+                    object last;
+                    if (dicRaised.TryGetValue(cell, out last) && Equals(last, value))
+                        return;
+                    dicRaised[cell] = value;
+                }
+                base.OnCellValueChanged(e);
+            }
+
+            protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+            {
+                dicRaised.Clear();
+                base.OnRowsRemoved(e);
+            }
+
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 // Masking off modifiers makes Shift+Enter and Ctrl+Backspace take the same paths
