@@ -278,6 +278,8 @@ sealed class TdsSession
     {
         string name = proc.Contains('.') ? proc[(proc.LastIndexOf('.') + 1)..] : proc;
         name = name.Trim('[', ']');
+        // MariaDB names are at most 64 characters; a longer procedure name is created under its first 64.
+        if (name.Length > 64) name = name[..64];
         if (name.Equals("sp_reset_connection", StringComparison.OrdinalIgnoreCase)) { w.Done(0xFE, 0, 0, 0); return; }
         OpenDatabase();
         var declared = Parameters(name);
