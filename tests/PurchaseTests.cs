@@ -132,5 +132,66 @@ namespace ValtaTra.Tests
             sp.StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strReceipt, "Material Receipt", "1");
             Assert.Equal(0m, sp.ProductGetCurrentStock(strProduct, "1", "1"));
         }
+
+        [Fact]
+        public void InvoiceAndReturnUseUpTheReceiptAndTheInvoice()
+        {
+            MaterialReceiptMasterInfo receipt = new MaterialReceiptMasterInfo();
+            receipt.ReceieptNo = receipt.OrderMasterId = receipt.Narration = receipt.LrNo = receipt.TransportCompany = receipt.Extra1 = receipt.Extra2 = "";
+            receipt.Date = Day;
+            receipt.LedgerId = "1";
+            receipt.CurrecyConversionId = "1";
+            string strReceipt = new MaterialReceiptMasterSP().MaterialReceiptMasterAdd(receipt).Rows[0][0].ToString();
+            MaterialReceiptDetails1Info receiptLine = new MaterialReceiptDetails1Info();
+            receiptLine.ReceiptMasterId = strReceipt;
+            receiptLine.ProductCode = "P";
+            receiptLine.OrderDetails1Id = receiptLine.Extra1 = receiptLine.Extra2 = "";
+            receiptLine.Qty = 10;
+            receiptLine.Rate = 5;
+            receiptLine.UnitId = "1";
+            string strReceiptLine = new MaterialReceiptDetails1SP().MaterialReceiptDetails1Add(receiptLine);
+
+            PurchaseMasterInfo invoice = new PurchaseMasterInfo();
+            invoice.InvoiceNo = invoice.VendorInvoiceNo = invoice.Narration = invoice.LrNo = invoice.TransportCompany = invoice.Extra1 = invoice.Extra2 = "";
+            invoice.Date = invoice.InvoiceDate = Day;
+            invoice.LedgerId = "1";
+            invoice.PurchaseAccount = "4";
+            invoice.ReceiptMasterId = strReceipt;
+            invoice.OrderMasterId = "NA";
+            invoice.CurrecyConversionId = "1";
+            invoice.TaxType = "NA";
+            invoice.TaxId1 = invoice.TaxId2 = "1";
+            string strInvoice = new PurchaseMasterSP().PurchaseMasterAdd(invoice).Rows[0][0].ToString();
+            PurchaseDetails1Info invoiceLine = new PurchaseDetails1Info();
+            invoiceLine.PurchaseMasterId = strInvoice;
+            invoiceLine.ReceiptDetails1Id = strReceiptLine;
+            invoiceLine.OrderDetails1Id = "NA";
+            invoiceLine.ProductCode = "P";
+            invoiceLine.Qty = 4;
+            invoiceLine.Rate = 5;
+            invoiceLine.UnitId = "1";
+            invoiceLine.TaxId = "1";
+            invoiceLine.TaxType = "NA";
+            invoiceLine.Extra1 = invoiceLine.Extra2 = "";
+            string strInvoiceLine = new PurchaseDetails1SP().PurchaseDetails1Add(invoiceLine);
+
+            // Read by position 3 (quantity), as the rejection out and the invoice do.
+            Assert.Equal(6m, decimal.Parse(new MaterialReceiptDetails1SP().MaterialReceiptDetails1ViewByMaterialReceiptMasterIdWithRemaining(strReceipt, "").Rows[0][3].ToString()));
+            Assert.Equal(10m, decimal.Parse(new MaterialReceiptDetails1SP().MaterialReceiptDetails1ViewByMaterialReceiptMasterIdWithRemainingByNotInCurrPI(strReceipt, strInvoice).Rows[0][3].ToString()));
+            Assert.False(new MaterialReceiptMasterSP().MaterialReceiptMasterDelete(strReceipt));
+
+            PurchaseReturnDetails1Info returnLine = new PurchaseReturnDetails1Info();
+            returnLine.ReturnMasterId = "PT" + strInvoice;
+            returnLine.PurchaseDetails1Id = strInvoiceLine;
+            returnLine.ProductCode = "P";
+            returnLine.Qty = 1;
+            returnLine.UnitId = "1";
+            returnLine.TaxId = "1";
+            returnLine.TaxType = "NA";
+            returnLine.Extra1 = returnLine.Extra2 = "";
+            new PurchaseReturnDetails1SP().PurchaseReturnDetails1Add(returnLine);
+            Assert.Equal(3m, decimal.Parse(new PurchaseDetails1SP().PIDtls1ViewByPIMasterIdWithRemainingByNotInCurrPR(strInvoice, "").Rows[0]["qty"].ToString()));
+            Assert.True(new PurchaseDetails1SP().PurchaseDetails1ReferenceCheck(strInvoiceLine));
+        }
     }
 }
