@@ -1030,7 +1030,8 @@ namespace ValtaTra
             {
                 // The floating ledger combo is hidden on scroll because its position was taken
                 // from the cell's place before scrolling.
-                mcmbObj.Visible = false;
+                if (mcmbObj != null)
+                    mcmbObj.Visible = false;
             }
             catch (System.Exception ex)
             {
