@@ -1610,7 +1610,8 @@ namespace ValtaTra
         private void dgvDetails_Scroll(object sender, ScrollEventArgs e)
         {
             lstbxBatch.Visible = false;
-            mcmbObj.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         private void dgvDetails_KeyDown(object sender, KeyEventArgs e)
