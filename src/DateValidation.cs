@@ -8,9 +8,9 @@ namespace ValtaTra
     /// Checks a date typed into a text box. The text may be written with '-', '/', '.' or spaces
     /// between day, month and year ("5-3-2011", "05/03/11", "5 Mar 2011", "05-Mar-2011"), or as
     /// digits only ("050311", "05032011"); the month may be a number or a name; a missing year is the
-    /// year of the working date. A date that reads and lies inside the current financial year is
-    /// written back as dd-MMM-yyyy and the function returns true; any other text empties the box and
-    /// the function returns false.
+    /// year of the working date; a date with a time of day is read in the current culture. A date
+    /// that reads and lies inside the current financial year is written back as dd-MMM-yyyy and the
+    /// function returns true; any other text empties the box and the function returns false.
     /// </summary>
     class DateValidation
     {
@@ -35,6 +35,18 @@ namespace ValtaTra
             string text = (strDate ?? "").Trim();
             if (text == "")
             {
+                return false;
+            }
+            if (text.Contains(":"))
+            {
+                // A date with a time of day is a DateTime written out in the current culture (a
+                // grid cell holding a value read from the database); it is read back the same way.
+                DateTime dateAndTime;
+                if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out dateAndTime))
+                {
+                    date = dateAndTime.Date;
+                    return true;
+                }
                 return false;
             }
             string[] parts;

@@ -48,6 +48,7 @@ namespace ValtaTra.Tests
         [InlineData("5 march 2012", "05-Mar-2012")]
         [InlineData("05032012", "05-Mar-2012")]
         [InlineData("17.8", "17-Aug-2011")]
+        [InlineData("15-Jun-2011 10:30:00", "15-Jun-2011")]
         public void DateInTheFinancialYearIsWrittenAsDdMmmYyyy(string typed, string shown)
         {
             FinancialYear();
