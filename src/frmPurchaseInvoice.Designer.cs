@@ -1031,7 +1031,7 @@ namespace ValtaTra
             txtNarration.ScrollBars = ScrollBars.Vertical;
             txtNarration.Location = new System.Drawing.Point(105, 542);
             txtNarration.Name = "txtNarration";
-            txtNarration.Size = new System.Drawing.Size(334, 45);
+            txtNarration.Size = new System.Drawing.Size(300, 45);
             txtNarration.TabIndex = 13;
             txtNarration.Enter += new EventHandler(txtNarration_Enter);
             txtNarration.KeyDown += new KeyEventHandler(txtNarration_KeyDown);
@@ -1166,8 +1166,8 @@ namespace ValtaTra
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(792, 641);
-            Controls.Add(panel8);
             Controls.Add(panel2);
+            Controls.Add(panel8);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             KeyPreview = true;
             MaximizeBox = false;
