@@ -35,8 +35,6 @@ namespace ValtaTra
             label15 = new Label();
             cmbPurchaseAcc = new MultiColumnComboBox();
             label16 = new Label();
-            btnCancel = new Button();
-            panel9 = new Panel();
             dgvProduct = new dgv.DataGridViewEnter();
             lnklblRemove = new LinkLabel();
             label7 = new Label();
@@ -130,8 +128,6 @@ namespace ValtaTra
             panel2.Controls.Add(label15);
             panel2.Controls.Add(cmbPurchaseAcc);
             panel2.Controls.Add(label16);
-            panel2.Controls.Add(btnCancel);
-            panel2.Controls.Add(panel9);
             panel2.Controls.Add(dgvProduct);
             panel2.Controls.Add(lnklblRemove);
             panel2.Controls.Add(label7);
@@ -424,32 +420,6 @@ namespace ValtaTra
             label16.Name = "label16";
             label16.Size = new System.Drawing.Size(60, 13);
             label16.Text = "*";
-            // 
-            // btnCancel
-            // 
-            btnCancel.BackColor = System.Drawing.Color.FromArgb(116, 128, 89);
-            btnCancel.FlatAppearance.BorderColor = System.Drawing.Color.Black;
-            btnCancel.FlatStyle = FlatStyle.Flat;
-            btnCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            btnCancel.ForeColor = System.Drawing.Color.White;
-            btnCancel.Margin = new Padding(1);
-            btnCancel.UseVisualStyleBackColor = false;
-            btnCancel.Location = new System.Drawing.Point(596, 565);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new System.Drawing.Size(91, 23);
-            btnCancel.TabIndex = 23;
-            btnCancel.Text = "Cancel";
-            btnCancel.Click += new EventHandler(btnCancel_Click);
-            btnCancel.KeyDown += new KeyEventHandler(btnCancel_KeyDown);
-            // 
-            // panel9
-            // 
-            panel9.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
-            panel9.BackgroundImageLayout = ImageLayout.Stretch;
-            panel9.Margin = new Padding(1);
-            panel9.Location = new System.Drawing.Point(596, 589);
-            panel9.Name = "panel9";
-            panel9.Size = new System.Drawing.Size(91, 15);
             // 
             // dgvProduct
             // 
@@ -854,7 +824,7 @@ namespace ValtaTra
             btnSave.ForeColor = System.Drawing.Color.White;
             btnSave.Margin = new Padding(1);
             btnSave.UseVisualStyleBackColor = false;
-            btnSave.Location = new System.Drawing.Point(317, 565);
+            btnSave.Location = new System.Drawing.Point(410, 565);
             btnSave.Name = "btnSave";
             btnSave.Size = new System.Drawing.Size(91, 23);
             btnSave.TabIndex = 14;
@@ -867,7 +837,7 @@ namespace ValtaTra
             panel1.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
             panel1.Margin = new Padding(1);
-            panel1.Location = new System.Drawing.Point(317, 589);
+            panel1.Location = new System.Drawing.Point(410, 589);
             panel1.Name = "panel1";
             panel1.Size = new System.Drawing.Size(91, 15);
             // 
@@ -880,7 +850,7 @@ namespace ValtaTra
             btnClear.ForeColor = System.Drawing.Color.White;
             btnClear.Margin = new Padding(1);
             btnClear.UseVisualStyleBackColor = false;
-            btnClear.Location = new System.Drawing.Point(410, 565);
+            btnClear.Location = new System.Drawing.Point(503, 565);
             btnClear.Name = "btnClear";
             btnClear.Size = new System.Drawing.Size(91, 23);
             btnClear.TabIndex = 21;
@@ -893,7 +863,7 @@ namespace ValtaTra
             panel6.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
             panel6.BackgroundImageLayout = ImageLayout.Stretch;
             panel6.Margin = new Padding(1);
-            panel6.Location = new System.Drawing.Point(410, 589);
+            panel6.Location = new System.Drawing.Point(503, 589);
             panel6.Name = "panel6";
             panel6.Size = new System.Drawing.Size(91, 15);
             // 
@@ -906,7 +876,7 @@ namespace ValtaTra
             btnDelete.ForeColor = System.Drawing.Color.White;
             btnDelete.Margin = new Padding(1);
             btnDelete.UseVisualStyleBackColor = false;
-            btnDelete.Location = new System.Drawing.Point(503, 565);
+            btnDelete.Location = new System.Drawing.Point(596, 565);
             btnDelete.Name = "btnDelete";
             btnDelete.Size = new System.Drawing.Size(91, 23);
             btnDelete.TabIndex = 22;
@@ -919,7 +889,7 @@ namespace ValtaTra
             panel5.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
             panel5.BackgroundImageLayout = ImageLayout.Stretch;
             panel5.Margin = new Padding(1);
-            panel5.Location = new System.Drawing.Point(503, 589);
+            panel5.Location = new System.Drawing.Point(596, 589);
             panel5.Name = "panel5";
             panel5.Size = new System.Drawing.Size(91, 15);
             // 
@@ -1012,8 +982,6 @@ namespace ValtaTra
         private System.Windows.Forms.Label label15;
         private MultiColumnComboBox cmbPurchaseAcc;
         private System.Windows.Forms.Label label16;
-        private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Panel panel9;
         private dgv.DataGridViewEnter dgvProduct;
         private System.Windows.Forms.LinkLabel lnklblRemove;
         private System.Windows.Forms.Label label7;
