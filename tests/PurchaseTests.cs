@@ -99,7 +99,7 @@ namespace ValtaTra.Tests
             Assert.Equal(10m, decimal.Parse(spLines.PurchaseOrderDetails1ViewByOrderMasterIdWithRemaining(strOrder, strReceipt).Rows[0][3].ToString()));
             Assert.True(spLines.PurchaseOrderDetails1ReferenceCheck(strLine));
             Assert.False(new PurchaseOrderMasterSP().PurchaseOrderMasterDelete(strOrder));
-            Assert.Equal(1, new PurchaseOrderMasterSP().GetOrderNoCorrespondingtoLedgerAndBranch("1", strReceipt).Select("orderMasterId = " + strOrder).Length);
+            Assert.Equal(1, new PurchaseOrderMasterSP().GetOrderNoCorrespondingtoLedgerAndBranch("1", strReceipt).Select("orderMasterId = '" + strOrder + "'").Length);
         }
 
         [Fact]
