@@ -814,8 +814,7 @@ namespace ValtaTra
 
                 //Master
                 DataTable dtblViewMaster = SpMAster.DamagelStockMasterViewByMAsterId(strDamageStockMAsterId);
-                // The voucher number box shows the master id.
-                txtVoucherNo.Text = dtblViewMaster.Rows[0]["damageStockMasterId"].ToString();
+                txtVoucherNo.Text = dtblViewMaster.Rows[0]["damageStockNo"].ToString();
                 txtDate.Text = dtblViewMaster.Rows[0]["date"].ToString();
                 txtNarration.Text = dtblViewMaster.Rows[0]["narration"].ToString();
                 cbxOptional.Checked = bool.Parse(dtblViewMaster.Rows[0]["optional"].ToString());
