@@ -1,0 +1,58 @@
+using System;
+
+namespace ValtaTra
+{
+    /// <summary>
+    /// One row of tbl_ProductGroup: a group of products, kept per branch.
+    /// </summary>
+    internal class ProductGroupInfo
+    {
+        private string _groupId;
+        private string _groupName;
+        private string _narration;
+        private string _branchId;
+        private DateTime _extraDate;
+        private string _extra1;
+        private string _extra2;
+
+        #region Properties
+
+        public string GroupId
+        {
+            get { return _groupId; }
+            set { _groupId = value; }
+        }
+        public string GroupName
+        {
+            get { return _groupName; }
+            set { _groupName = value; }
+        }
+        public string Narration
+        {
+            get { return _narration; }
+            set { _narration = value; }
+        }
+        public string BranchId
+        {
+            get { return _branchId; }
+            set { _branchId = value; }
+        }
+        public DateTime ExtraDate
+        {
+            get { return _extraDate; }
+            set { _extraDate = value; }
+        }
+        public string Extra1
+        {
+            get { return _extra1; }
+            set { _extra1 = value; }
+        }
+        public string Extra2
+        {
+            get { return _extra2; }
+            set { _extra2 = value; }
+        }
+
+        #endregion
+    }
+}
