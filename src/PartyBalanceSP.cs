@@ -268,5 +268,56 @@ namespace ValtaTra
             }
             return dtbl;
         }
+
+        /// <summary>
+        /// Pending bills ("New" references not yet settled) of a ledger on the side a voucher
+        /// settles: a "Dr" voucher (payment) settles bills that credited the party, a "Cr" voucher
+        /// (receipt) bills that debited it. Settlements made by the voucher being edited are left
+        /// out. Columns: voucherType, voucherNo, balance, display.
+        /// </summary>
+        public DataTable PartyBalanceViewPendingByLedgerId(string strLedgerId, string strCrOrDr, string strVoucherType, string strVoucherNo, string strBranchId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sqlda = new SqlDataAdapter("PartyBalanceViewPendingByLedgerId", sqlcon);
+                sqlda.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter prmLedgerId = new SqlParameter();
+                prmLedgerId = sqlda.SelectCommand.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                prmLedgerId.Value = strLedgerId;
+
+                SqlParameter prmCrOrDr = new SqlParameter();
+                prmCrOrDr = sqlda.SelectCommand.Parameters.Add("@crOrDr", SqlDbType.VarChar);
+                prmCrOrDr.Value = strCrOrDr;
+
+                SqlParameter prmVoucherType = new SqlParameter();
+                prmVoucherType = sqlda.SelectCommand.Parameters.Add("@voucherType", SqlDbType.VarChar);
+                prmVoucherType.Value = strVoucherType;
+
+                SqlParameter prmVoucherNo = new SqlParameter();
+                prmVoucherNo = sqlda.SelectCommand.Parameters.Add("@voucherNo", SqlDbType.VarChar);
+                prmVoucherNo.Value = strVoucherNo;
+
+                SqlParameter prmBranchId = new SqlParameter();
+                prmBranchId = sqlda.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                prmBranchId.Value = strBranchId;
+
+                sqlda.Fill(dtbl);
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }
