@@ -56,6 +56,17 @@ namespace ValtaTra
             }
             dgvRegister.Columns["id"].DataPropertyName = strColumn + "Id";
             dgvRegister.Columns["name"].DataPropertyName = strColumn + "Name";
+            if (strMaster == "Pricing Level")
+            {
+                // PricingLevelViewAll names its columns for frmPriceList.
+                dgvRegister.Columns["id"].DataPropertyName = "Pricing Level Id";
+                dgvRegister.Columns["name"].DataPropertyName = "Pricing Level Name";
+                dgvRegister.Columns["narration"].DataPropertyName = "Narration";
+            }
+            else
+            {
+                dgvRegister.Columns["narration"].DataPropertyName = "narration";
+            }
             lblName.Text = strMaster + " :";
             ClearFunction();
             FillRegister();
@@ -77,7 +88,7 @@ namespace ValtaTra
                 }
                 if (txtSearch.Text.Trim() != "" && dtbl.Columns.Contains(dgvRegister.Columns["name"].DataPropertyName))
                 {
-                    dtbl.DefaultView.RowFilter = dgvRegister.Columns["name"].DataPropertyName + " LIKE '" + txtSearch.Text.Trim().Replace("'", "''") + "%'";
+                    dtbl.DefaultView.RowFilter = "[" + dgvRegister.Columns["name"].DataPropertyName + "] LIKE '" + txtSearch.Text.Trim().Replace("'", "''") + "%'";
                 }
                 dgvRegister.DataSource = dtbl.DefaultView;
             }
