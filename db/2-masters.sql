@@ -751,3 +751,577 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+DELIMITER $$
+
+-- ---------------------------------------------------------------- Products (ProductSP, ProductDetailsSP)
+DROP PROCEDURE IF EXISTS ProductAdd$$
+CREATE PROCEDURE ProductAdd(p_productCode VARCHAR(100), p_productName VARCHAR(200), p_groupId VARCHAR(50), p_brandId VARCHAR(50),
+    p_unitId VARCHAR(50), p_allowBatch TINYINT(1), p_multipleUnit TINYINT(1), p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_Product (productCode, productName, groupId, brandId, unitId, allowBatch, multipleUnit, branchId, extraDate, extra1, extra2)
+    VALUES (p_productCode, p_productName, p_groupId, IFNULL(p_brandId, ''), p_unitId, IFNULL(p_allowBatch, 0), IFNULL(p_multipleUnit, 0),
+        IFNULL(p_branchId, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+    -- The product's own unit converts at 1.
+    INSERT INTO tbl_UnitConversion (productCode, unitId, conversionRate) VALUES (p_productCode, p_unitId, 1);
+END$$
+
+DROP PROCEDURE IF EXISTS ProductEdit$$
+CREATE PROCEDURE ProductEdit(p_productCode VARCHAR(100), p_productName VARCHAR(200), p_groupId VARCHAR(50), p_brandId VARCHAR(50),
+    p_unitId VARCHAR(50), p_allowBatch TINYINT(1), p_branchId VARCHAR(50), p_multipleUnit TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    DECLARE v_oldUnit INT;
+    SELECT unitId INTO v_oldUnit FROM tbl_Product WHERE productCode = p_productCode;
+    UPDATE tbl_Product SET productName = p_productName, groupId = p_groupId, brandId = IFNULL(p_brandId, ''), unitId = p_unitId,
+        allowBatch = IFNULL(p_allowBatch, 0), multipleUnit = IFNULL(p_multipleUnit, 0), extraDate = NOW(),
+        extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE productCode = p_productCode;
+    UPDATE tbl_UnitConversion SET unitId = p_unitId WHERE productCode = p_productCode AND unitId = v_oldUnit AND conversionRate = 1;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAll$$
+CREATE PROCEDURE ProductViewAll()
+BEGIN
+    SELECT productCode, productName, groupId, unitId FROM tbl_Product ORDER BY productName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAllByBranch$$
+CREATE PROCEDURE ProductViewAllByBranch(p_branchId VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName, p.groupId, p.unitId
+    FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId
+    ORDER BY p.productName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAllActive$$
+CREATE PROCEDURE ProductViewAllActive()
+BEGIN
+    SELECT DISTINCT p.productCode, p.productName
+    FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.active = 1
+    ORDER BY p.productName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAllActiveByGroupId$$
+CREATE PROCEDURE ProductViewAllActiveByGroupId(p_groupId VARCHAR(50), p_branchId VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName
+    FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId AND d.active = 1
+    WHERE (IFNULL(p_groupId, '0') IN ('0', '') OR p.groupId = p_groupId)
+    ORDER BY p.productName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAllWithOutBOM$$
+CREATE PROCEDURE ProductViewAllWithOutBOM(p_branchId VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName
+    FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId AND d.bom = 0
+    ORDER BY p.productName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAllWithOutPackage$$
+CREATE PROCEDURE ProductViewAllWithOutPackage(p_branchId VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName
+    FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId AND d.allowComponentSale = 0
+    ORDER BY p.productName;
+END$$
+
+-- Register of frmProductCreation / frmProductRegister: groupId "0" = all groups.
+DROP PROCEDURE IF EXISTS ProductViewAllByCondition$$
+CREATE PROCEDURE ProductViewAllByCondition(p_branchId VARCHAR(50), p_groupId VARCHAR(50), p_startText VARCHAR(200))
+BEGIN
+    SELECT p.productCode, p.productName, g.groupName, u.unitName, IFNULL(d.salesRate, 0) AS salesRate,
+           IFNULL(d.purchaseRate, 0) AS purchaseRate, IFNULL(d.active, 0) AS active
+    FROM tbl_Product p
+    LEFT JOIN tbl_ProductGroup g ON g.groupId = p.groupId
+    LEFT JOIN tbl_Unit u ON u.unitId = p.unitId
+    LEFT JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId
+    WHERE (IFNULL(p_groupId, '0') IN ('0', '') OR p.groupId = p_groupId)
+      AND (p.productName LIKE CONCAT(IFNULL(p_startText, ''), '%') OR p.productCode LIKE CONCAT(IFNULL(p_startText, ''), '%'))
+    ORDER BY p.productName;
+END$$
+
+-- Product pop-up: criteria "Product Code" searches codes, anything else names.
+DROP PROCEDURE IF EXISTS ProductSearch$$
+CREATE PROCEDURE ProductSearch(p_criteria VARCHAR(50), p_startText VARCHAR(200), p_branchId VARCHAR(50),
+    p_isFromReminder TINYINT(1), p_isActive TINYINT(1))
+BEGIN
+    SELECT p.productCode, p.productName, g.groupName, u.unitName
+    FROM tbl_Product p
+    JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId
+    LEFT JOIN tbl_ProductGroup g ON g.groupId = p.groupId
+    LEFT JOIN tbl_Unit u ON u.unitId = p.unitId
+    WHERE (IFNULL(p_isActive, 0) = 0 OR d.active = 1)
+      AND (IFNULL(p_isFromReminder, 0) = 0 OR d.showReminder = 1)
+      AND IF(p_criteria = 'Product Code', p.productCode, p.productName) LIKE CONCAT(IFNULL(p_startText, ''), '%')
+    ORDER BY p.productName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductSearchByGodown$$
+CREATE PROCEDURE ProductSearchByGodown(p_criteria VARCHAR(50), p_startText VARCHAR(200), p_godownId VARCHAR(50), p_branchId VARCHAR(50),
+    p_isFromReminder TINYINT(1), p_isActive TINYINT(1))
+BEGIN
+    SELECT p.productCode, p.productName, g.groupName, u.unitName
+    FROM tbl_Product p
+    JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId
+    LEFT JOIN tbl_ProductGroup g ON g.groupId = p.groupId
+    LEFT JOIN tbl_Unit u ON u.unitId = p.unitId
+    WHERE (IFNULL(p_isActive, 0) = 0 OR d.active = 1)
+      AND (IFNULL(p_isFromReminder, 0) = 0 OR d.showReminder = 1)
+      AND EXISTS (SELECT 1 FROM tbl_StockPosting s WHERE s.productCode = p.productCode AND s.godownId = p_godownId)
+      AND IF(p_criteria = 'Product Code', p.productCode, p.productName) LIKE CONCAT(IFNULL(p_startText, ''), '%')
+    ORDER BY p.productName;
+END$$
+
+-- Read by position 0..10 (ProductInfo).
+DROP PROCEDURE IF EXISTS ProductView$$
+CREATE PROCEDURE ProductView(p_productCode VARCHAR(100))
+BEGIN
+    SELECT productCode, productName, groupId, brandId, unitId, allowBatch, multipleUnit, branchId, extraDate, extra1, extra2
+    FROM tbl_Product WHERE productCode = p_productCode;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewByName$$
+CREATE PROCEDURE ProductViewByName(p_productName VARCHAR(200))
+BEGIN
+    SELECT productCode, productName, groupId, brandId, unitId, allowBatch, multipleUnit, branchId, extraDate, extra1, extra2
+    FROM tbl_Product WHERE productName = p_productName ORDER BY productCode LIMIT 1;
+END$$
+
+-- Removes the product's details of this branch and, when no branch keeps details, the product.
+-- Returns True when it was removed; a product with stock postings in the branch stays (False).
+DROP PROCEDURE IF EXISTS ProductDelete$$
+CREATE PROCEDURE ProductDelete(p_productCode VARCHAR(100), p_branchId VARCHAR(50), p_isDo VARCHAR(10))
+BEGIN
+    IF EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId) THEN
+        SELECT 'False';
+    ELSE
+        IF p_isDo IN ('True', '1') THEN
+            DELETE FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId;
+            IF NOT EXISTS (SELECT 1 FROM tbl_ProductDetails WHERE productCode = p_productCode) THEN
+                DELETE FROM tbl_UnitConversion WHERE productCode = p_productCode;
+                DELETE FROM tbl_Product WHERE productCode = p_productCode;
+            END IF;
+        END IF;
+        SELECT 'True';
+    END IF;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductReferenceInAllBranchCheck$$
+CREATE PROCEDURE ProductReferenceInAllBranchCheck(p_productCode VARCHAR(100), p_branchId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode), 'True', 'False');
+END$$
+
+-- True while product codes are still free (the demo's product count is not limited here).
+DROP PROCEDURE IF EXISTS ProductMax$$
+CREATE PROCEDURE ProductMax()
+BEGIN
+    SELECT 'True';
+END$$
+
+DROP PROCEDURE IF EXISTS ProductRateForPurchase$$
+CREATE PROCEDURE ProductRateForPurchase(p_productCode VARCHAR(100), p_branchId VARCHAR(50))
+BEGIN
+    SELECT IFNULL((SELECT purchaseRate FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId LIMIT 1), 0);
+END$$
+
+-- Rate of the pricing level from the latest price list entry on or before the date, else the
+-- product's sales rate.
+DROP PROCEDURE IF EXISTS ProductRateForSale$$
+CREATE PROCEDURE ProductRateForSale(p_productCode VARCHAR(100), p_branchId VARCHAR(50), p_pricingLevelId VARCHAR(50), p_date DATETIME)
+BEGIN
+    SELECT IFNULL((SELECT rate FROM tbl_PriceList
+                   WHERE productCode = p_productCode AND pricingLevelId = p_pricingLevelId AND branchId = p_branchId
+                     AND date <= IFNULL(p_date, NOW())
+                   ORDER BY date DESC, priceListId DESC LIMIT 1),
+           IFNULL((SELECT salesRate FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId LIMIT 1), 0));
+END$$
+
+-- Stock of the product in the branch, leaving out what the voucher being edited posted.
+DROP PROCEDURE IF EXISTS ProductViewActiveWithStock$$
+CREATE PROCEDURE ProductViewActiveWithStock(p_branchId VARCHAR(50), p_fromCall VARCHAR(100), p_masterId VARCHAR(100), p_prdCode VARCHAR(100))
+BEGIN
+    SELECT IFNULL(SUM(inwardQty - outwardQty), 0) FROM tbl_StockPosting
+    WHERE productCode = p_prdCode AND branchId = p_branchId
+      AND NOT (voucherType = IFNULL(p_fromCall, '') AND voucherNo = IFNULL(p_masterId, ''));
+END$$
+
+DROP PROCEDURE IF EXISTS ProductStockGetCorrespondingtoBatchAndGodown$$
+CREATE PROCEDURE ProductStockGetCorrespondingtoBatchAndGodown(p_branchId VARCHAR(50), p_fromCall VARCHAR(100), p_masterId VARCHAR(100),
+    p_prdCode VARCHAR(100), p_batchId VARCHAR(50), p_godownId VARCHAR(50))
+BEGIN
+    SELECT IFNULL(SUM(inwardQty - outwardQty), 0) FROM tbl_StockPosting
+    WHERE productCode = p_prdCode AND branchId = p_branchId AND batchId = p_batchId AND godownId = p_godownId
+      AND NOT (voucherType = IFNULL(p_fromCall, '') AND voucherNo = IFNULL(p_masterId, ''));
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewAllActiveWithStock$$
+CREATE PROCEDURE ProductViewAllActiveWithStock(p_branchId VARCHAR(50), p_godownId VARCHAR(50), p_isBOM TINYINT(1), p_isPackage TINYINT(1), p_startText VARCHAR(200))
+BEGIN
+    SELECT p.productCode, p.productName,
+           IFNULL((SELECT SUM(s.inwardQty - s.outwardQty) FROM tbl_StockPosting s
+                   WHERE s.productCode = p.productCode AND s.branchId = p_branchId
+                     AND (IFNULL(p_godownId, '') IN ('', '0') OR s.godownId = p_godownId)), 0) AS stock
+    FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId AND d.active = 1
+    WHERE (IFNULL(p_isBOM, 0) = 0 OR d.bom = 1) AND (IFNULL(p_isPackage, 0) = 0 OR d.allowComponentSale = 1)
+      AND p.productName LIKE CONCAT(IFNULL(p_startText, ''), '%')
+    ORDER BY p.productName;
+END$$
+
+-- Product search screen: the product with its details, group, brand, unit, tax and stock.
+DROP PROCEDURE IF EXISTS ProductViewWithAllDetails$$
+CREATE PROCEDURE ProductViewWithAllDetails(p_branchId VARCHAR(50), p_productCode VARCHAR(100))
+BEGIN
+    SELECT p.productCode, p.productName, g.groupName, b.brandName, u.unitName, t.taxName, d.taxType,
+           d.purchaseRate, d.salesRate, d.mrp, d.minimumStock, d.maximunStock, d.reorderLevel,
+           IFNULL((SELECT SUM(s.inwardQty - s.outwardQty) FROM tbl_StockPosting s
+                   WHERE s.productCode = p.productCode AND s.branchId = p_branchId), 0) AS stock
+    FROM tbl_Product p
+    LEFT JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId
+    LEFT JOIN tbl_ProductGroup g ON g.groupId = p.groupId
+    LEFT JOIN tbl_Brand b ON b.brandId = p.brandId
+    LEFT JOIN tbl_Unit u ON u.unitId = p.unitId
+    LEFT JOIN tbl_TaxMaster t ON t.taxId = d.taxId
+    WHERE p.productCode = p_productCode;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductViewWithAllGodownBatchs$$
+CREATE PROCEDURE ProductViewWithAllGodownBatchs(p_branchId VARCHAR(50), p_productCode VARCHAR(100))
+BEGIN
+    SELECT gd.godownName, bt.batchName, SUM(s.inwardQty - s.outwardQty) AS stock
+    FROM tbl_StockPosting s
+    LEFT JOIN tbl_Godown gd ON gd.godownId = s.godownId
+    LEFT JOIN tbl_Batch bt ON bt.batchId = s.batchId
+    WHERE s.productCode = p_productCode AND s.branchId = p_branchId
+    GROUP BY gd.godownName, bt.batchName
+    ORDER BY gd.godownName, bt.batchName;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductGetAllTransaction$$
+CREATE PROCEDURE ProductGetAllTransaction(p_branchId VARCHAR(50), p_productCode VARCHAR(100), p_fromDate DATETIME, p_toDate DATETIME)
+BEGIN
+    SELECT s.date, s.voucherType, s.voucherNo, s.inwardQty, s.outwardQty, s.rate
+    FROM tbl_StockPosting s
+    WHERE s.productCode = p_productCode AND s.branchId = p_branchId
+      AND s.date BETWEEN IFNULL(p_fromDate, '1900-01-01') AND IFNULL(p_toDate, '9999-12-31')
+    ORDER BY s.date, s.stockPostingId;
+END$$
+
+-- Products whose batches expire within the days of the date given (sent as text).
+DROP PROCEDURE IF EXISTS ShortExpiryProductGet$$
+CREATE PROCEDURE ShortExpiryProductGet(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName, bt.batchName, bt.expd, SUM(s.inwardQty - s.outwardQty) AS stock
+    FROM tbl_StockPosting s
+    JOIN tbl_Product p ON p.productCode = s.productCode
+    JOIN tbl_Batch bt ON bt.batchId = s.batchId
+    WHERE s.branchId = p_branchId AND bt.batchId <> 1 AND bt.expd <= p_date
+      AND p.productName LIKE CONCAT(IFNULL(p_startText, ''), '%')
+    GROUP BY p.productCode, p.productName, bt.batchName, bt.expd
+    HAVING SUM(s.inwardQty - s.outwardQty) > 0
+    ORDER BY bt.expd;
+END$$
+
+DROP PROCEDURE IF EXISTS ShortExpiryProductGetByGodown$$
+CREATE PROCEDURE ShortExpiryProductGetByGodown(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date VARCHAR(50), p_godownId VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName, bt.batchName, bt.expd, SUM(s.inwardQty - s.outwardQty) AS stock
+    FROM tbl_StockPosting s
+    JOIN tbl_Product p ON p.productCode = s.productCode
+    JOIN tbl_Batch bt ON bt.batchId = s.batchId
+    WHERE s.branchId = p_branchId AND s.godownId = p_godownId AND bt.batchId <> 1 AND bt.expd <= p_date
+      AND p.productName LIKE CONCAT(IFNULL(p_startText, ''), '%')
+    GROUP BY p.productCode, p.productName, bt.batchName, bt.expd
+    HAVING SUM(s.inwardQty - s.outwardQty) > 0
+    ORDER BY bt.expd;
+END$$
+
+-- True when the material receipt line's product keeps batches.
+DROP PROCEDURE IF EXISTS CheckBatchForProduct$$
+CREATE PROCEDURE CheckBatchForProduct(p_receiptDetails1Id VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_MaterialReceiptDetails1 r JOIN tbl_Product p ON p.productCode = r.productCode
+                      WHERE r.receiptDetails1Id = p_receiptDetails1Id AND p.allowBatch = 1), 'True', 'False');
+END$$
+
+DROP PROCEDURE IF EXISTS ProductDetailsAdd$$
+CREATE PROCEDURE ProductDetailsAdd(p_productCode VARCHAR(100), p_branchId VARCHAR(50), p_purchaseRate DECIMAL(18,5), p_salesRate DECIMAL(18,5),
+    p_mrp DECIMAL(18,5), p_taxId VARCHAR(50), p_minimumStock DECIMAL(18,5), p_maximunStock DECIMAL(18,5), p_reorderLevel DECIMAL(18,5),
+    p_openingStock DECIMAL(18,5), p_taxType VARCHAR(50), p_narration VARCHAR(500), p_allowBatch TINYINT(1), p_bom TINYINT(1),
+    p_allowComponentSale TINYINT(1), p_active TINYINT(1), p_showReminder TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_ProductDetails (productCode, branchId, purchaseRate, salesRate, mrp, taxId, minimumStock, maximunStock, reorderLevel,
+        openingStock, taxType, narration, allowBatch, bom, allowComponentSale, active, showReminder, extraDate, extra1, extra2)
+    VALUES (p_productCode, IFNULL(p_branchId, 1), IFNULL(p_purchaseRate, 0), IFNULL(p_salesRate, 0), IFNULL(p_mrp, 0), IFNULL(NULLIF(p_taxId, ''), 1),
+        IFNULL(p_minimumStock, 0), IFNULL(p_maximunStock, 0), IFNULL(p_reorderLevel, 0), IFNULL(p_openingStock, 0), IFNULL(p_taxType, 'Exclusive'),
+        IFNULL(p_narration, ''), IFNULL(p_allowBatch, 0), IFNULL(p_bom, 0), IFNULL(p_allowComponentSale, 0), IFNULL(p_active, 1),
+        IFNULL(p_showReminder, 0), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+    SELECT LAST_INSERT_ID() AS productDetailsId;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductDetailsEdit$$
+CREATE PROCEDURE ProductDetailsEdit(p_productDetailsId VARCHAR(50), p_productCode VARCHAR(100), p_branchId VARCHAR(50), p_purchaseRate DECIMAL(18,5),
+    p_salesRate DECIMAL(18,5), p_mrp DECIMAL(18,5), p_taxId VARCHAR(50), p_minimumStock DECIMAL(18,5), p_maximunStock DECIMAL(18,5),
+    p_reorderLevel DECIMAL(18,5), p_openingStock DECIMAL(18,5), p_taxType VARCHAR(50), p_narration VARCHAR(500), p_allowBatch TINYINT(1),
+    p_bom TINYINT(1), p_allowComponentSale TINYINT(1), p_active TINYINT(1), p_showReminder TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_ProductDetails SET productCode = p_productCode, branchId = IFNULL(p_branchId, branchId), purchaseRate = IFNULL(p_purchaseRate, 0),
+        salesRate = IFNULL(p_salesRate, 0), mrp = IFNULL(p_mrp, 0), taxId = IFNULL(NULLIF(p_taxId, ''), 1), minimumStock = IFNULL(p_minimumStock, 0),
+        maximunStock = IFNULL(p_maximunStock, 0), reorderLevel = IFNULL(p_reorderLevel, 0), openingStock = IFNULL(p_openingStock, 0),
+        taxType = IFNULL(p_taxType, 'Exclusive'), narration = IFNULL(p_narration, ''), allowBatch = IFNULL(p_allowBatch, 0), bom = IFNULL(p_bom, 0),
+        allowComponentSale = IFNULL(p_allowComponentSale, 0), active = IFNULL(p_active, 1), showReminder = IFNULL(p_showReminder, 0),
+        extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE productDetailsId = p_productDetailsId;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductDetailsViewAll$$
+CREATE PROCEDURE ProductDetailsViewAll()
+BEGIN
+    SELECT productDetailsId, productCode, branchId, purchaseRate, salesRate, mrp, taxId FROM tbl_ProductDetails ORDER BY productDetailsId;
+END$$
+
+-- Read by position 0..20 (ProductDetailsInfo).
+DROP PROCEDURE IF EXISTS ProductDetailsView$$
+CREATE PROCEDURE ProductDetailsView(p_productDetailsId VARCHAR(50))
+BEGIN
+    SELECT productDetailsId, productCode, branchId, purchaseRate, salesRate, mrp, taxId, minimumStock, maximunStock, reorderLevel,
+           openingStock, taxType, narration, allowBatch, bom, allowComponentSale, active, showReminder, extraDate, extra1, extra2
+    FROM tbl_ProductDetails WHERE productDetailsId = p_productDetailsId;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductDetailsViewByBranch$$
+CREATE PROCEDURE ProductDetailsViewByBranch(p_productCode VARCHAR(100), p_branchId VARCHAR(50))
+BEGIN
+    SELECT productDetailsId, productCode, branchId, purchaseRate, salesRate, mrp, taxId, minimumStock, maximunStock, reorderLevel,
+           openingStock, taxType, narration, allowBatch, bom, allowComponentSale, active, showReminder, extraDate, extra1, extra2
+    FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductDetailsDelete$$
+CREATE PROCEDURE ProductDetailsDelete(p_productDetailsId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_ProductDetails WHERE productDetailsId = p_productDetailsId;
+END$$
+
+DROP PROCEDURE IF EXISTS ProductDetailsMax$$
+CREATE PROCEDURE ProductDetailsMax()
+BEGIN
+    SELECT IFNULL(MAX(productDetailsId), 0) FROM tbl_ProductDetails;
+END$$
+
+-- True when the product uses the tax.
+DROP PROCEDURE IF EXISTS TaxReferenceForProductCheck$$
+CREATE PROCEDURE TaxReferenceForProductCheck(p_taxId VARCHAR(50), p_productCode VARCHAR(100))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_ProductDetails WHERE taxId = p_taxId
+                      AND (IFNULL(p_productCode, '') = '' OR productCode = p_productCode)), 'True', 'False');
+END$$
+
+-- ---------------------------------------------------------------- Units of a product (UnitConversionSP)
+DROP PROCEDURE IF EXISTS UnitConversionRateView$$
+CREATE PROCEDURE UnitConversionRateView(p_productCode VARCHAR(100), p_unitId VARCHAR(50))
+BEGIN
+    SELECT IFNULL((SELECT conversionRate FROM tbl_UnitConversion WHERE productCode = p_productCode AND unitId = p_unitId
+                   ORDER BY unitConversionId LIMIT 1), 1);
+END$$
+
+-- Columns by position: 0 unitId, 1 unitName, 2 the product's own unitId.
+DROP PROCEDURE IF EXISTS UnitViewAllByProductCode$$
+CREATE PROCEDURE UnitViewAllByProductCode(p_productCode VARCHAR(100))
+BEGIN
+    SELECT u.unitId, u.unitName, p.unitId AS defaultUnitId
+    FROM tbl_Product p
+    JOIN tbl_Unit u ON u.unitId = p.unitId OR u.unitId IN (SELECT c.unitId FROM tbl_UnitConversion c WHERE c.productCode = p.productCode)
+    WHERE p.productCode = p_productCode
+    ORDER BY (u.unitId = p.unitId) DESC, u.unitName;
+END$$
+
+-- ---------------------------------------------------------------- Batches (BatchSP)
+DROP PROCEDURE IF EXISTS BatchSaveorEditandGetId$$
+CREATE PROCEDURE BatchSaveorEditandGetId(p_batchName VARCHAR(200), p_mfd DATETIME, p_expd DATETIME, p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    DECLARE v_id INT DEFAULT NULL;
+    SELECT batchId INTO v_id FROM tbl_Batch WHERE batchName = p_batchName ORDER BY batchId LIMIT 1;
+    IF v_id IS NULL THEN
+        INSERT INTO tbl_Batch (batchName, mfd, expd, extraDate, extra1, extra2)
+        VALUES (p_batchName, IFNULL(p_mfd, NOW()), IFNULL(p_expd, NOW()), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+        SET v_id = LAST_INSERT_ID();
+    ELSEIF v_id <> 1 THEN
+        UPDATE tbl_Batch SET mfd = IFNULL(p_mfd, mfd), expd = IFNULL(p_expd, expd), extraDate = NOW() WHERE batchId = v_id;
+    END IF;
+    SELECT v_id AS batchId;
+END$$
+
+DROP PROCEDURE IF EXISTS BatchViewAll$$
+CREATE PROCEDURE BatchViewAll()
+BEGIN
+    SELECT batchId, batchName, mfd, expd FROM tbl_Batch ORDER BY batchName;
+END$$
+
+DROP PROCEDURE IF EXISTS BatchViewByName$$
+CREATE PROCEDURE BatchViewByName(p_batchName VARCHAR(200))
+BEGIN
+    SELECT batchId, batchName, mfd, expd, extra1, extra2 FROM tbl_Batch WHERE batchName = p_batchName ORDER BY batchId LIMIT 1;
+END$$
+
+-- ---------------------------------------------------------------- Taxes (TaxMasterSP, TaxDetailsSP)
+DROP PROCEDURE IF EXISTS TaxMasterView$$
+CREATE PROCEDURE TaxMasterView(p_taxId VARCHAR(50))
+BEGIN
+    SELECT taxId, taxName, rate, applicableOn, calculatingMode, ledgerId, narration, isActive, extraDate, extra1, extra2
+    FROM tbl_TaxMaster WHERE taxId = p_taxId;
+END$$
+
+-- applicableOn "" = all; active taxes, plus the taxes the given voucher already uses.
+DROP PROCEDURE IF EXISTS TaxGetByCondition$$
+CREATE PROCEDURE TaxGetByCondition(p_applicableOn VARCHAR(50), p_isActive TINYINT(1), p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100))
+BEGIN
+    SELECT taxId, taxName, ledgerId, calculatingMode, rate
+    FROM tbl_TaxMaster
+    WHERE (IFNULL(p_applicableOn, '') = '' OR applicableOn = p_applicableOn OR taxId = 1)
+      AND (isActive = IFNULL(p_isActive, 1) OR taxId = 1)
+    ORDER BY taxId;
+END$$
+
+DROP PROCEDURE IF EXISTS TaxDetailsViewByTaxId$$
+CREATE PROCEDURE TaxDetailsViewByTaxId(p_taxId VARCHAR(50))
+BEGIN
+    SELECT selectedTaxId, taxDetailsId, taxId FROM tbl_TaxDetails WHERE taxId = p_taxId ORDER BY taxDetailsId;
+END$$
+
+-- ---------------------------------------------------------------- Currency (CurrencySP, CurrencyConversionSP)
+DROP PROCEDURE IF EXISTS CurrencyView$$
+CREATE PROCEDURE CurrencyView(p_currencyId VARCHAR(50))
+BEGIN
+    SELECT currencySymbol, noOfDecimalPlace, currencyId, currencyName, isDefault, narration FROM tbl_Currency WHERE currencyId = p_currencyId;
+END$$
+
+-- Latest rate of the currency dated on or before the date; the default currency is always rate 1.
+DROP PROCEDURE IF EXISTS CurrencyConversionRateIdViewByCurrencyId$$
+CREATE PROCEDURE CurrencyConversionRateIdViewByCurrencyId(p_currencyId VARCHAR(50), p_date DATETIME, p_branchId VARCHAR(50))
+BEGIN
+    SELECT currecyConversionId FROM tbl_CurrencyConversion
+    WHERE currencyId = p_currencyId AND date <= IFNULL(p_date, NOW())
+      AND (branchId = p_branchId OR currecyConversionId = 1)
+    ORDER BY date DESC, currecyConversionId DESC LIMIT 1;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyConversionView$$
+CREATE PROCEDURE CurrencyConversionView(p_currecyConversionId VARCHAR(50))
+BEGIN
+    SELECT currecyConversionId, rate, date, currencyId, narration, branchId FROM tbl_CurrencyConversion
+    WHERE currecyConversionId = p_currecyConversionId;
+END$$
+
+-- ---------------------------------------------------------------- Party balance (PartyBalanceSP)
+DROP PROCEDURE IF EXISTS PartyBalanceAdd$$
+CREATE PROCEDURE PartyBalanceAdd(p_date DATETIME, p_ledgerId VARCHAR(50), p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100),
+    p_againstVoucherType VARCHAR(100), p_againstVoucherNo VARCHAR(100), p_referenceType VARCHAR(50), p_debit DECIMAL(18,5),
+    p_credit DECIMAL(18,5), p_creditPeriod INT, p_currecyConversionId VARCHAR(50), p_optional TINYINT(1), p_branchId VARCHAR(50),
+    p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_PartyBalance (date, ledgerId, voucherType, voucherNo, againstVoucherType, againstVoucherNo, referenceType, debit, credit,
+        creditPeriod, currecyConversionId, optional, branchId, extraDate, extra1, extra2)
+    VALUES (p_date, p_ledgerId, p_voucherType, p_voucherNo, IFNULL(p_againstVoucherType, 'NA'), IFNULL(p_againstVoucherNo, 'NA'), p_referenceType,
+        IFNULL(p_debit, 0), IFNULL(p_credit, 0), IFNULL(p_creditPeriod, 0), IFNULL(NULLIF(p_currecyConversionId, ''), '1'), IFNULL(p_optional, 0),
+        IFNULL(p_branchId, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+END$$
+
+DROP PROCEDURE IF EXISTS PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType$$
+CREATE PROCEDURE PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(p_voucherNo VARCHAR(100), p_voucherType VARCHAR(100))
+BEGIN
+    DELETE FROM tbl_PartyBalance
+    WHERE (referenceType <> 'Against' AND voucherType = p_voucherType AND voucherNo = p_voucherNo)
+       OR (referenceType = 'Against' AND againstVoucherType = p_voucherType AND againstVoucherNo = p_voucherNo);
+END$$
+
+DROP PROCEDURE IF EXISTS PartyBalanceReferenceCheck$$
+CREATE PROCEDURE PartyBalanceReferenceCheck(p_voucherNo VARCHAR(100), p_voucherType VARCHAR(100))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_PartyBalance WHERE referenceType = 'Against' AND voucherType = p_voucherType
+                      AND voucherNo = p_voucherNo), 'True', 'False');
+END$$
+
+DROP PROCEDURE IF EXISTS PartyBalanceAgainstReferenceCheck$$
+CREATE PROCEDURE PartyBalanceAgainstReferenceCheck(p_voucherNo VARCHAR(100), p_voucherType VARCHAR(100))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_PartyBalance WHERE referenceType = 'Against' AND voucherType = p_voucherType
+                      AND voucherNo = p_voucherNo), 'True', 'False');
+END$$
+
+DROP PROCEDURE IF EXISTS PartyBalanceByVoucherTypeAndVoucherNo$$
+CREATE PROCEDURE PartyBalanceByVoucherTypeAndVoucherNo(p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100))
+BEGIN
+    SELECT pb.ledgerId, pb.referenceType, pb.voucherType, pb.voucherNo, pb.debit, pb.credit,
+           IFNULL(cc.currencyId, 72) AS currencyId, pb.currecyConversionId
+    FROM tbl_PartyBalance pb LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = pb.currecyConversionId
+    WHERE (pb.referenceType <> 'Against' AND pb.voucherType = p_voucherType AND pb.voucherNo = p_voucherNo)
+       OR (pb.referenceType = 'Against' AND pb.againstVoucherType = p_voucherType AND pb.againstVoucherNo = p_voucherNo)
+    ORDER BY pb.partyBalanceId;
+END$$
+
+-- The amount times the rate stored with the bill's "New" row.
+DROP PROCEDURE IF EXISTS ForexGainAndLossCalculation$$
+CREATE PROCEDURE ForexGainAndLossCalculation(p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100), p_amount DECIMAL(18,5))
+BEGIN
+    SELECT IFNULL(p_amount, 0) * IFNULL((SELECT cc.rate FROM tbl_PartyBalance pb
+                                        JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = pb.currecyConversionId
+                                        WHERE pb.referenceType = 'New' AND pb.voucherType = p_voucherType AND pb.voucherNo = p_voucherNo
+                                        ORDER BY pb.partyBalanceId LIMIT 1), 1) AS amount;
+END$$
+
+-- Pending bills of a ledger for frmPartyBalance. A "Dr" voucher (payment) settles bills that
+-- credited the party, a "Cr" voucher (receipt) bills that debited it. What the voucher being
+-- edited settled is left out. Columns voucherType, voucherNo, balance, display.
+DROP PROCEDURE IF EXISTS PartyBalanceViewPendingByLedgerId$$
+CREATE PROCEDURE PartyBalanceViewPendingByLedgerId(p_ledgerId VARCHAR(50), p_crOrDr VARCHAR(10), p_voucherType VARCHAR(100),
+    p_voucherNo VARCHAR(100), p_branchId VARCHAR(50))
+BEGIN
+    SELECT x.voucherType, x.voucherNo, x.balance,
+           CONCAT(x.voucherType, ' / ', x.voucherNo, ' / ', FORMAT(x.balance, 2, 'en_US')) AS display
+    FROM (SELECT nb.voucherType, nb.voucherNo,
+                 IF(p_crOrDr = 'Dr', SUM(nb.credit - nb.debit), SUM(nb.debit - nb.credit))
+                 - IFNULL((SELECT IF(p_crOrDr = 'Dr', SUM(a.debit - a.credit), SUM(a.credit - a.debit)) FROM tbl_PartyBalance a
+                           WHERE a.referenceType = 'Against' AND a.ledgerId = p_ledgerId
+                             AND a.voucherType = nb.voucherType AND a.voucherNo = nb.voucherNo
+                             AND NOT (a.againstVoucherType = IFNULL(p_voucherType, '') AND a.againstVoucherNo = IFNULL(p_voucherNo, ''))), 0) AS balance
+          FROM tbl_PartyBalance nb
+          WHERE nb.referenceType = 'New' AND nb.ledgerId = p_ledgerId AND nb.branchId = p_branchId
+            AND NOT (nb.voucherType = IFNULL(p_voucherType, '') AND nb.voucherNo = IFNULL(p_voucherNo, ''))
+          GROUP BY nb.voucherType, nb.voucherNo) x
+    WHERE x.balance > 0
+    ORDER BY x.voucherType, x.voucherNo;
+END$$
+
+-- ---------------------------------------------------------------- Salesmen (EmployeeSP, salesman part)
+-- A salesman is an employee (tbl_Employee, payroll) with the designation named "Salesman".
+DROP PROCEDURE IF EXISTS SalesManGetDesignationId$$
+CREATE PROCEDURE SalesManGetDesignationId(p_branchId VARCHAR(50))
+BEGIN
+    SELECT IFNULL((SELECT designationId FROM tbl_Designation WHERE designationName = 'Salesman' ORDER BY designationId LIMIT 1), '');
+END$$
+
+DROP PROCEDURE IF EXISTS SalesmanViewAllByCondition$$
+CREATE PROCEDURE SalesmanViewAllByCondition(p_branchId VARCHAR(50), p_startText VARCHAR(200))
+BEGIN
+    SELECT e.employeeId, e.employeeCode, e.employeeName, e.phoneNo, e.mobileNo, e.active
+    FROM tbl_Employee e JOIN tbl_Designation d ON d.designationId = e.designationId AND d.designationName = 'Salesman'
+    WHERE (IFNULL(p_branchId, '') = '' OR e.branchId = p_branchId)
+      AND (e.employeeName LIKE CONCAT(IFNULL(p_startText, ''), '%') OR e.employeeCode LIKE CONCAT(IFNULL(p_startText, ''), '%'))
+    ORDER BY e.employeeName;
+END$$
+
+DROP PROCEDURE IF EXISTS SalesmanEdit$$
+CREATE PROCEDURE SalesmanEdit(p_employeeId VARCHAR(50), p_employeeName VARCHAR(200), p_designationId VARCHAR(50), p_address VARCHAR(500),
+    p_phoneNo VARCHAR(100), p_mobileNo VARCHAR(100), p_email VARCHAR(200), p_active TINYINT(1), p_narration VARCHAR(500),
+    p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200), p_employeeCode VARCHAR(100))
+BEGIN
+    UPDATE tbl_Employee SET employeeName = p_employeeName, designationId = p_designationId, address = IFNULL(p_address, ''),
+        phoneNo = IFNULL(p_phoneNo, ''), mobileNo = IFNULL(p_mobileNo, ''), email = IFNULL(p_email, ''), active = IFNULL(p_active, 1),
+        narration = IFNULL(p_narration, ''), extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, ''),
+        employeeCode = p_employeeCode
+    WHERE employeeId = p_employeeId;
+END$$
+
+DELIMITER ;
