@@ -590,6 +590,7 @@ namespace ValtaTra
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Product Creation";
             this.Load += new System.EventHandler(this.frmProductCreation_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmProductCreation_FormClosing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmProductCreation_KeyDown);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();

@@ -16,10 +16,31 @@ namespace ValtaTra
         string strProductCodeToEdit = "";
         string strProductDetailsId = "";
         bool isInEditMode = false;
+        frmProductRegister _frmProductRegister = null;
 
         public frmProductCreation()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Opens the product for editing from the product register, which is refreshed when this
+        /// form closes.
+        /// </summary>
+        public void CallFromProductRegister(frmProductRegister frm, string strProductCode)
+        {
+            try
+            {
+                _frmProductRegister = frm;
+                WindowState = FormWindowState.Normal;
+                Show();
+                FillControlsForEdit(strProductCode);
+                Activate();
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show("PC09:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
         }
 
         #region Functions
@@ -348,6 +369,14 @@ namespace ValtaTra
             if (!char.IsDigit(e.KeyChar) && e.KeyChar != '.' && !char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
+            }
+        }
+
+        private void frmProductCreation_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_frmProductRegister != null)
+            {
+                _frmProductRegister.DoWhenComingFromProductCreation();
             }
         }
 
