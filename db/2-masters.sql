@@ -933,8 +933,8 @@ CREATE PROCEDURE ProductRateForSale(p_productCode VARCHAR(100), p_branchId VARCH
 BEGIN
     SELECT IFNULL((SELECT rate FROM tbl_PriceList
                    WHERE productCode = p_productCode AND pricingLevelId = p_pricingLevelId AND branchId = p_branchId
-                     AND date <= IFNULL(p_date, NOW())
-                   ORDER BY date DESC, priceListId DESC LIMIT 1),
+                     AND applicableFrom <= IFNULL(p_date, NOW())
+                   ORDER BY applicableFrom DESC, priceListId DESC LIMIT 1),
            IFNULL((SELECT salesRate FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId LIMIT 1), 0));
 END$$
 
@@ -1322,6 +1322,203 @@ BEGIN
         narration = IFNULL(p_narration, ''), extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, ''),
         employeeCode = p_employeeCode
     WHERE employeeId = p_employeeId;
+END$$
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------- Price list (PriceListSP, frmPriceList)
+CREATE TABLE IF NOT EXISTS tbl_PriceList (
+    priceListId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    applicableFrom DATETIME,
+    productCode VARCHAR(100),
+    pricingLevelId INT,
+    quantity DECIMAL(18,5) NOT NULL DEFAULT 1,
+    rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+    unitId INT,
+    branchId INT NOT NULL DEFAULT 1,
+    extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    extra1 VARCHAR(200) NOT NULL DEFAULT '',
+    extra2 VARCHAR(200) NOT NULL DEFAULT ''
+);
+
+-- ---------------------------------------------------------------- Standard rate (StandardRateSP, frmStandaredRate)
+CREATE TABLE IF NOT EXISTS tbl_StandardRate (
+    standaredRateId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    applicableFrom DATETIME,
+    applicableTo DATETIME,
+    productCode VARCHAR(100),
+    quantity DECIMAL(18,5) NOT NULL DEFAULT 1,
+    rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+    unitId INT,
+    branchId INT NOT NULL DEFAULT 1,
+    extraDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    extra1 VARCHAR(200) NOT NULL DEFAULT '',
+    extra2 VARCHAR(200) NOT NULL DEFAULT ''
+);
+
+DELIMITER $$
+
+DROP PROCEDURE IF EXISTS PriceListAdd$$
+CREATE PROCEDURE PriceListAdd(p_applicableFrom DATETIME, p_productCode VARCHAR(100), p_pricingLevelId VARCHAR(50), p_quantity DECIMAL(18,5),
+    p_rate DECIMAL(18,5), p_unitId VARCHAR(50), p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_PriceList (applicableFrom, productCode, pricingLevelId, quantity, rate, unitId, branchId, extraDate, extra1, extra2)
+    VALUES (DATE(p_applicableFrom), p_productCode, p_pricingLevelId, IFNULL(p_quantity, 1), IFNULL(p_rate, 0), p_unitId, IFNULL(p_branchId, 1),
+        NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+END$$
+
+DROP PROCEDURE IF EXISTS PriceListEdit$$
+CREATE PROCEDURE PriceListEdit(p_priceListId VARCHAR(50), p_applicableFrom DATETIME, p_productCode VARCHAR(100), p_pricingLevelId VARCHAR(50),
+    p_quantity DECIMAL(18,5), p_rate DECIMAL(18,5), p_unitId VARCHAR(50), p_branchId VARCHAR(50), p_extraDate DATETIME,
+    p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_PriceList SET applicableFrom = DATE(p_applicableFrom), productCode = p_productCode, pricingLevelId = p_pricingLevelId,
+        quantity = IFNULL(p_quantity, 1), rate = IFNULL(p_rate, 0), unitId = p_unitId, branchId = IFNULL(p_branchId, branchId),
+        extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE priceListId = p_priceListId;
+END$$
+
+DROP PROCEDURE IF EXISTS PriceListViewAll$$
+CREATE PROCEDURE PriceListViewAll()
+BEGIN
+    SELECT priceListId, applicableFrom, productCode, pricingLevelId, quantity, rate, unitId, branchId FROM tbl_PriceList ORDER BY priceListId;
+END$$
+
+-- Register of frmPriceList: one row a date the product's prices were set; column 0 the date,
+-- 1 the product code, 2 the number of levels priced (1 and 2 hidden).
+DROP PROCEDURE IF EXISTS PriceListViewByPrdCode$$
+CREATE PROCEDURE PriceListViewByPrdCode(p_productCode VARCHAR(100), p_branchId VARCHAR(50))
+BEGIN
+    SELECT DATE_FORMAT(applicableFrom, '%d-%b-%Y') AS `Applicable From`, productCode, COUNT(*) AS levels
+    FROM tbl_PriceList WHERE productCode = p_productCode AND branchId = p_branchId
+    GROUP BY applicableFrom, productCode
+    ORDER BY applicableFrom DESC;
+END$$
+
+-- Rows of one date, in PriceListInfo's order: 1 the date as text, 2 product, 3 level, 5 rate, 6 unit.
+DROP PROCEDURE IF EXISTS PriceListViewByPrdCodeAndDate$$
+CREATE PROCEDURE PriceListViewByPrdCodeAndDate(p_productCode VARCHAR(100), p_applicableFrom DATETIME, p_branchId VARCHAR(50))
+BEGIN
+    SELECT priceListId, DATE_FORMAT(applicableFrom, '%d-%b-%Y') AS applicableFrom, productCode, pricingLevelId, quantity, rate, unitId,
+           branchId, extraDate, extra1, extra2
+    FROM tbl_PriceList
+    WHERE productCode = p_productCode AND branchId = p_branchId AND applicableFrom = DATE(p_applicableFrom)
+    ORDER BY priceListId;
+END$$
+
+-- Read by position 0..10 (PriceListInfo).
+DROP PROCEDURE IF EXISTS PriceListView$$
+CREATE PROCEDURE PriceListView(p_priceListId VARCHAR(50))
+BEGIN
+    SELECT priceListId, applicableFrom, productCode, pricingLevelId, quantity, rate, unitId, branchId, extraDate, extra1, extra2
+    FROM tbl_PriceList WHERE priceListId = p_priceListId;
+END$$
+
+-- The level's rate in force before the date (the "previous rate" of frmPriceList).
+DROP PROCEDURE IF EXISTS PriceListViewByPrdCodeAndPricingLevelAndMaxDate$$
+CREATE PROCEDURE PriceListViewByPrdCodeAndPricingLevelAndMaxDate(p_productCode VARCHAR(100), p_pricingLevelId VARCHAR(50),
+    p_applicableFrom DATETIME, p_branchId VARCHAR(50))
+BEGIN
+    SELECT priceListId, applicableFrom, productCode, pricingLevelId, quantity, rate, unitId, branchId, extraDate, extra1, extra2
+    FROM tbl_PriceList
+    WHERE productCode = p_productCode AND pricingLevelId = p_pricingLevelId AND branchId = p_branchId
+      AND applicableFrom < DATE(p_applicableFrom)
+    ORDER BY applicableFrom DESC, priceListId DESC LIMIT 1;
+END$$
+
+DROP PROCEDURE IF EXISTS PriceListDelete$$
+CREATE PROCEDURE PriceListDelete(p_productCode VARCHAR(100), p_applicableFrom DATETIME)
+BEGIN
+    DELETE FROM tbl_PriceList WHERE productCode = p_productCode AND applicableFrom = DATE(p_applicableFrom);
+END$$
+
+DROP PROCEDURE IF EXISTS PriceListMax$$
+CREATE PROCEDURE PriceListMax()
+BEGIN
+    SELECT IFNULL(MAX(priceListId), 0) FROM tbl_PriceList;
+END$$
+
+-- Standard rates: one rate a product for a period, set a product group at a time.
+DROP PROCEDURE IF EXISTS StandardRateAdd$$
+CREATE PROCEDURE StandardRateAdd(p_applicableFrom DATETIME, p_applicableTo DATETIME, p_productCode VARCHAR(100), p_quantity DECIMAL(18,5),
+    p_rate DECIMAL(18,5), p_unitId VARCHAR(50), p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_StandardRate (applicableFrom, applicableTo, productCode, quantity, rate, unitId, branchId, extraDate, extra1, extra2)
+    VALUES (DATE(p_applicableFrom), DATE(p_applicableTo), p_productCode, IFNULL(p_quantity, 1), IFNULL(p_rate, 0), p_unitId,
+        IFNULL(p_branchId, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+    SELECT LAST_INSERT_ID() AS standaredRateId;
+END$$
+
+DROP PROCEDURE IF EXISTS StandardRateEdit$$
+CREATE PROCEDURE StandardRateEdit(p_standaredRateId VARCHAR(50), p_applicableFrom DATETIME, p_applicableTo DATETIME, p_productCode VARCHAR(100),
+    p_quantity DECIMAL(18,5), p_rate DECIMAL(18,5), p_unitId VARCHAR(50), p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_StandardRate SET applicableFrom = DATE(p_applicableFrom), applicableTo = DATE(p_applicableTo), productCode = p_productCode,
+        quantity = IFNULL(p_quantity, 1), rate = IFNULL(p_rate, 0), unitId = p_unitId, branchId = IFNULL(p_branchId, branchId),
+        extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE standaredRateId = p_standaredRateId;
+END$$
+
+DROP PROCEDURE IF EXISTS StandardRateViewAll$$
+CREATE PROCEDURE StandardRateViewAll()
+BEGIN
+    SELECT standaredRateId, applicableFrom, applicableTo, productCode, quantity, rate, unitId, branchId FROM tbl_StandardRate ORDER BY standaredRateId;
+END$$
+
+-- Register of frmStandaredRate: the periods set for a product group ("0" = all groups).
+DROP PROCEDURE IF EXISTS StandardRateViewByGroupId$$
+CREATE PROCEDURE StandardRateViewByGroupId(p_groupId VARCHAR(50), p_branchId VARCHAR(50))
+BEGIN
+    SELECT DATE_FORMAT(s.applicableFrom, '%d-%b-%Y') AS applicableFrom, DATE_FORMAT(s.applicableTo, '%d-%b-%Y') AS applicableTo,
+           COUNT(*) AS products
+    FROM tbl_StandardRate s JOIN tbl_Product p ON p.productCode = s.productCode
+    WHERE s.branchId = p_branchId AND (IFNULL(p_groupId, '0') IN ('0', '') OR p.groupId = p_groupId)
+    GROUP BY s.applicableFrom, s.applicableTo
+    ORDER BY s.applicableFrom DESC;
+END$$
+
+-- The products of the group with their standard rate for the period (0 where none is set).
+DROP PROCEDURE IF EXISTS StandardRateViewByGroupIdAndDates$$
+CREATE PROCEDURE StandardRateViewByGroupIdAndDates(p_groupId VARCHAR(50), p_applicableFrom DATETIME, p_applicableTo DATETIME, p_branchId VARCHAR(50))
+BEGIN
+    SELECT p.productCode, p.productName, IFNULL(s.standaredRateId, '') AS standaredRateId, IFNULL(s.rate, 0) AS rate,
+           IFNULL(s.unitId, p.unitId) AS unitId, u.unitName
+    FROM tbl_Product p
+    LEFT JOIN tbl_StandardRate s ON s.productCode = p.productCode AND s.branchId = p_branchId
+         AND s.applicableFrom = DATE(p_applicableFrom) AND s.applicableTo = DATE(p_applicableTo)
+    LEFT JOIN tbl_Unit u ON u.unitId = IFNULL(s.unitId, p.unitId)
+    WHERE (IFNULL(p_groupId, '0') IN ('0', '') OR p.groupId = p_groupId)
+    ORDER BY p.productName;
+END$$
+
+DROP PROCEDURE IF EXISTS StandardRateView$$
+CREATE PROCEDURE StandardRateView(p_standaredRateId VARCHAR(50))
+BEGIN
+    SELECT standaredRateId, applicableFrom, applicableTo, productCode, quantity, rate, unitId, branchId, extraDate, extra1, extra2
+    FROM tbl_StandardRate WHERE standaredRateId = p_standaredRateId;
+END$$
+
+DROP PROCEDURE IF EXISTS StandardRateDelete$$
+CREATE PROCEDURE StandardRateDelete(p_groupId VARCHAR(50), p_applicableFrom DATETIME, p_applicableTo DATETIME)
+BEGIN
+    DELETE s FROM tbl_StandardRate s JOIN tbl_Product p ON p.productCode = s.productCode
+    WHERE (IFNULL(p_groupId, '0') IN ('0', '') OR p.groupId = p_groupId)
+      AND s.applicableFrom = DATE(p_applicableFrom) AND s.applicableTo = DATE(p_applicableTo);
+END$$
+
+DROP PROCEDURE IF EXISTS StandardRateMax$$
+CREATE PROCEDURE StandardRateMax()
+BEGIN
+    SELECT IFNULL(MAX(standaredRateId), 0) FROM tbl_StandardRate;
+END$$
+
+-- True when another period of the product overlaps the one given.
+DROP PROCEDURE IF EXISTS StandardRatePeriodCheckExistance$$
+CREATE PROCEDURE StandardRatePeriodCheckExistance(p_productCode VARCHAR(100), p_applicableFrom DATETIME, p_applicableTo DATETIME, p_branchId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_StandardRate WHERE productCode = p_productCode AND branchId = p_branchId
+                      AND applicableFrom <= DATE(p_applicableTo) AND applicableTo >= DATE(p_applicableFrom)
+                      AND NOT (applicableFrom = DATE(p_applicableFrom) AND applicableTo = DATE(p_applicableTo))), 'True', 'False');
 END$$
 
 DELIMITER ;
