@@ -125,5 +125,95 @@ namespace ValtaTra
             }
             return batchinfo;
         }
+
+        public void BatchEdit(BatchInfo batchinfo)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("BatchEdit", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@batchId", SqlDbType.VarChar);
+                prm.Value = batchinfo.BatchId;
+                prm = sqlcmd.Parameters.Add("@batchName", SqlDbType.VarChar);
+                prm.Value = batchinfo.BatchName;
+                prm = sqlcmd.Parameters.Add("@mfd", SqlDbType.DateTime);
+                prm.Value = batchinfo.Mfd;
+                prm = sqlcmd.Parameters.Add("@expd", SqlDbType.DateTime);
+                prm.Value = batchinfo.Expd;
+                prm = sqlcmd.Parameters.Add("@extra1", SqlDbType.VarChar);
+                prm.Value = batchinfo.Extra1;
+                prm = sqlcmd.Parameters.Add("@extra2", SqlDbType.VarChar);
+                prm.Value = batchinfo.Extra2;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        public void BatchDelete(string strBatchId)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("BatchDelete", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@batchId", SqlDbType.VarChar);
+                prm.Value = strBatchId;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        /// <summary>
+        /// True for the batch NA and for a batch with stock postings.
+        /// </summary>
+        public bool BatchReferenceCheck(string strBatchId)
+        {
+            bool isResult = false;
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("BatchReferenceCheck", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@batchId", SqlDbType.VarChar);
+                prm.Value = strBatchId;
+                isResult = bool.Parse(sqlcmd.ExecuteScalar().ToString());
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return isResult;
+        }
     }
 }

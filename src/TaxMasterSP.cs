@@ -90,5 +90,247 @@ namespace ValtaTra
             }
             return dtbl;
         }
+
+        /// <summary>
+        /// Adds a tax and returns its id ("" on failure).
+        /// </summary>
+        public string TaxMasterAdd(TaxMasterInfo taxmasterinfo)
+        {
+            string strResult = "";
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxMasterAdd", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxName", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.TaxName;
+                prm = sqlcmd.Parameters.Add("@applicableOn", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.ApplicableOn;
+                prm = sqlcmd.Parameters.Add("@rate", SqlDbType.Decimal);
+                prm.Value = taxmasterinfo.Rate;
+                prm = sqlcmd.Parameters.Add("@calculatingMode", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.CalculatingMode;
+                prm = sqlcmd.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.LedgerId;
+                prm = sqlcmd.Parameters.Add("@narration", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.Narration;
+                prm = sqlcmd.Parameters.Add("@isActive", SqlDbType.Bit);
+                prm.Value = taxmasterinfo.IsActive;
+                prm = sqlcmd.Parameters.Add("@extra1", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.Extra1;
+                prm = sqlcmd.Parameters.Add("@extra2", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.Extra2;
+                strResult = sqlcmd.ExecuteScalar().ToString();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return strResult;
+        }
+
+        public void TaxMasterEdit(TaxMasterInfo taxmasterinfo)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxMasterEdit", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.TaxId;
+                prm = sqlcmd.Parameters.Add("@taxName", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.TaxName;
+                prm = sqlcmd.Parameters.Add("@applicableOn", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.ApplicableOn;
+                prm = sqlcmd.Parameters.Add("@rate", SqlDbType.Decimal);
+                prm.Value = taxmasterinfo.Rate;
+                prm = sqlcmd.Parameters.Add("@calculatingMode", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.CalculatingMode;
+                prm = sqlcmd.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.LedgerId;
+                prm = sqlcmd.Parameters.Add("@narration", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.Narration;
+                prm = sqlcmd.Parameters.Add("@isActive", SqlDbType.Bit);
+                prm.Value = taxmasterinfo.IsActive;
+                prm = sqlcmd.Parameters.Add("@extra1", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.Extra1;
+                prm = sqlcmd.Parameters.Add("@extra2", SqlDbType.VarChar);
+                prm.Value = taxmasterinfo.Extra2;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        /// <summary>
+        /// Columns taxId, taxName, applicableOn, rate, calculatingMode, isActive.
+        /// </summary>
+        public DataTable TaxMasterViewAll()
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sqlda = new SqlDataAdapter("TaxMasterViewAll", sqlcon);
+                sqlda.SelectCommand.CommandType = CommandType.StoredProcedure;
+                sqlda.Fill(dtbl);
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+
+        /// <summary>
+        /// Read by position: id, name, rate, applicableOn, calculatingMode, ledgerId, narration, isActive.
+        /// </summary>
+        public TaxMasterInfo TaxMasterViewForEdit(string strTaxId)
+        {
+            TaxMasterInfo info = new TaxMasterInfo();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxMasterViewForEdit", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = strTaxId;
+                SqlDataReader sdr = sqlcmd.ExecuteReader();
+                while (sdr.Read())
+                {
+                    info.TaxId = sdr[0].ToString();
+                    info.TaxName = sdr[1].ToString();
+                    info.Rate = decimal.Parse(sdr[2].ToString());
+                    info.ApplicableOn = sdr[3].ToString();
+                    info.CalculatingMode = sdr[4].ToString();
+                    info.LedgerId = sdr[5].ToString();
+                    info.Narration = sdr[6].ToString();
+                    info.IsActive = bool.Parse(sdr[7].ToString());
+                }
+                sdr.Close();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return info;
+        }
+
+        public void TaxMasterDelete(string strTaxId)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxMasterDelete", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = strTaxId;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        /// <summary>
+        /// True for the tax NA and a tax that products use or another tax is calculated on.
+        /// </summary>
+        public bool TaxMasterReferenceCheck(string strTaxId)
+        {
+            bool isResult = false;
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxMasterReferenceCheck", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = strTaxId;
+                isResult = bool.Parse(sqlcmd.ExecuteScalar().ToString());
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return isResult;
+        }
+
+        public bool TaxMasterCheckExistanceOfName(string strName, string strTaxId)
+        {
+            bool isResult = false;
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxMasterCheckExistanceOfName", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxName", SqlDbType.VarChar);
+                prm.Value = strName;
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = strTaxId;
+                isResult = bool.Parse(sqlcmd.ExecuteScalar().ToString());
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return isResult;
+        }
     }
 }
