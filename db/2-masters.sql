@@ -1522,3 +1522,248 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+DELIMITER $$
+
+-- ---------------------------------------------------------------- Account group screen (frmAccountGroup)
+-- A sub-group takes the nature and gross-profit flag of the group it stands under.
+DROP PROCEDURE IF EXISTS AccountGroupAdd$$
+CREATE PROCEDURE AccountGroupAdd(p_accountGroupName VARCHAR(200), p_groupUnder VARCHAR(50), p_narration VARCHAR(500), p_nature VARCHAR(50),
+    p_affectGrossProfit TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_AccountGroup (accountGroupName, groupUnder, narration, isDefault, nature, affectGrossProfit, extraDate, extra1, extra2)
+    SELECT p_accountGroupName, IFNULL(NULLIF(p_groupUnder, ''), 0), IFNULL(p_narration, ''), b'0',
+           IFNULL(g.nature, p_nature), IF(IFNULL(g.affectGrossProfit, IFNULL(p_affectGrossProfit, 0)) = 1, b'1', b'0'), NOW(),
+           IFNULL(p_extra1, ''), IFNULL(p_extra2, '')
+    FROM (SELECT 1) x LEFT JOIN tbl_AccountGroup g ON g.accountGroupId = p_groupUnder;
+    SELECT LAST_INSERT_ID() AS groupId;
+END$$
+
+DROP PROCEDURE IF EXISTS AccountGroupEdit$$
+CREATE PROCEDURE AccountGroupEdit(p_groupId VARCHAR(50), p_accountGroupName VARCHAR(200), p_groupUnder VARCHAR(50), p_narration VARCHAR(500),
+    p_nature VARCHAR(50), p_affectGrossProfit TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    DECLARE v_nature VARCHAR(50) DEFAULT NULL;
+    DECLARE v_gp INT DEFAULT NULL;
+    SELECT nature, affectGrossProfit + 0 INTO v_nature, v_gp FROM tbl_AccountGroup WHERE accountGroupId = p_groupUnder;
+    UPDATE tbl_AccountGroup SET accountGroupName = p_accountGroupName, groupUnder = IFNULL(NULLIF(p_groupUnder, ''), 0),
+        narration = IFNULL(p_narration, ''), nature = IFNULL(v_nature, p_nature),
+        affectGrossProfit = IF(IFNULL(v_gp, IFNULL(p_affectGrossProfit, 0)) = 1, b'1', b'0'), extraDate = NOW(),
+        extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE accountGroupId = p_groupId AND isDefault = b'0';
+END$$
+
+DROP PROCEDURE IF EXISTS AccountGroupViewForEdit$$
+CREATE PROCEDURE AccountGroupViewForEdit(p_groupId VARCHAR(50))
+BEGIN
+    SELECT accountGroupId, accountGroupName, groupUnder, narration, IF(isDefault = b'1', 'True', 'False'), nature,
+           IF(affectGrossProfit = b'1', 'True', 'False'), extra1, extra2
+    FROM tbl_AccountGroup WHERE accountGroupId = p_groupId;
+END$$
+
+DROP PROCEDURE IF EXISTS AccountGroupDelete$$
+CREATE PROCEDURE AccountGroupDelete(p_groupId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_AccountGroup WHERE accountGroupId = p_groupId AND isDefault = b'0';
+END$$
+
+DROP PROCEDURE IF EXISTS AccountGroupCheckExistanceOfName$$
+CREATE PROCEDURE AccountGroupCheckExistanceOfName(p_accountGroupName VARCHAR(200), p_groupId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountGroup WHERE accountGroupName = p_accountGroupName
+                      AND accountGroupId <> IFNULL(NULLIF(p_groupId, ''), 0)), 'True', 'False');
+END$$
+
+-- ---------------------------------------------------------------- Currency screen (frmCurrency)
+DROP PROCEDURE IF EXISTS CurrencyAdd$$
+CREATE PROCEDURE CurrencyAdd(p_currencyName VARCHAR(100), p_currencySymbol VARCHAR(20), p_noOfDecimalPlace INT, p_narration VARCHAR(500),
+    p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_Currency (currencyName, currencySymbol, noOfDecimalPlace, isDefault, narration, extraDate, extra1, extra2)
+    VALUES (p_currencyName, p_currencySymbol, IFNULL(p_noOfDecimalPlace, 2), b'0', IFNULL(p_narration, ''), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+    SELECT LAST_INSERT_ID() AS currencyId;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyEdit$$
+CREATE PROCEDURE CurrencyEdit(p_currencyId VARCHAR(50), p_currencyName VARCHAR(100), p_currencySymbol VARCHAR(20), p_noOfDecimalPlace INT,
+    p_narration VARCHAR(500), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_Currency SET currencyName = p_currencyName, currencySymbol = p_currencySymbol, noOfDecimalPlace = IFNULL(p_noOfDecimalPlace, 2),
+        narration = IFNULL(p_narration, ''), extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE currencyId = p_currencyId;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyViewAll$$
+CREATE PROCEDURE CurrencyViewAll()
+BEGIN
+    SELECT currencyId, currencyName, currencySymbol, noOfDecimalPlace FROM tbl_Currency ORDER BY currencyName;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyViewForEdit$$
+CREATE PROCEDURE CurrencyViewForEdit(p_currencyId VARCHAR(50))
+BEGIN
+    SELECT currencyId, currencyName, currencySymbol, noOfDecimalPlace, narration, IF(isDefault = b'1', 'True', 'False')
+    FROM tbl_Currency WHERE currencyId = p_currencyId;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyDelete$$
+CREATE PROCEDURE CurrencyDelete(p_currencyId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_Currency WHERE currencyId = p_currencyId AND isDefault = b'0';
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyReferenceCheck$$
+CREATE PROCEDURE CurrencyReferenceCheck(p_currencyId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_Currency WHERE currencyId = p_currencyId AND isDefault = b'1')
+           OR EXISTS (SELECT 1 FROM tbl_CurrencyConversion WHERE currencyId = p_currencyId)
+           OR EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE currencyId = p_currencyId)
+           OR EXISTS (SELECT 1 FROM tbl_Branch WHERE currencyId = p_currencyId), 'True', 'False');
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyCheckExistanceOfName$$
+CREATE PROCEDURE CurrencyCheckExistanceOfName(p_currencyName VARCHAR(100), p_currencyId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_Currency WHERE currencyName = p_currencyName
+                      AND currencyId <> IFNULL(NULLIF(p_currencyId, ''), 0)), 'True', 'False');
+END$$
+
+-- ---------------------------------------------------------------- Exchange rate screen (frmExchangeRate)
+DROP PROCEDURE IF EXISTS CurrencyConversionAdd$$
+CREATE PROCEDURE CurrencyConversionAdd(p_date DATETIME, p_currencyId VARCHAR(50), p_rate DECIMAL(18,5), p_narration VARCHAR(500),
+    p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    INSERT INTO tbl_CurrencyConversion (date, currencyId, rate, narration, branchId, extraDate, extra1, extra2)
+    VALUES (DATE(p_date), p_currencyId, IFNULL(p_rate, 1), IFNULL(p_narration, ''), IFNULL(p_branchId, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+    SELECT LAST_INSERT_ID() AS currecyConversionId;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyConversionEdit$$
+CREATE PROCEDURE CurrencyConversionEdit(p_currecyConversionId VARCHAR(50), p_date DATETIME, p_currencyId VARCHAR(50), p_rate DECIMAL(18,5),
+    p_narration VARCHAR(500), p_branchId VARCHAR(50), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_CurrencyConversion SET date = DATE(p_date), currencyId = p_currencyId, rate = IFNULL(p_rate, 1), narration = IFNULL(p_narration, ''),
+        extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE currecyConversionId = p_currecyConversionId AND currecyConversionId <> 1;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyConversionViewAll$$
+CREATE PROCEDURE CurrencyConversionViewAll(p_branchId VARCHAR(50))
+BEGIN
+    SELECT cc.currecyConversionId, DATE_FORMAT(cc.date, '%d-%b-%Y') AS date, cc.currencyId, c.currencyName, cc.rate, cc.narration
+    FROM tbl_CurrencyConversion cc LEFT JOIN tbl_Currency c ON c.currencyId = cc.currencyId
+    WHERE cc.branchId = p_branchId AND cc.currecyConversionId <> 1
+    ORDER BY cc.date DESC, c.currencyName;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyConversionDelete$$
+CREATE PROCEDURE CurrencyConversionDelete(p_currecyConversionId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_CurrencyConversion WHERE currecyConversionId = p_currecyConversionId AND currecyConversionId <> 1;
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyConversionReferenceCheck$$
+CREATE PROCEDURE CurrencyConversionReferenceCheck(p_currecyConversionId VARCHAR(50))
+BEGIN
+    SELECT IF(p_currecyConversionId = '1' OR EXISTS (SELECT 1 FROM tbl_PartyBalance WHERE currecyConversionId = p_currecyConversionId), 'True', 'False');
+END$$
+
+DROP PROCEDURE IF EXISTS CurrencyConversionCheckExistance$$
+CREATE PROCEDURE CurrencyConversionCheckExistance(p_currencyId VARCHAR(50), p_date DATETIME, p_currecyConversionId VARCHAR(50), p_branchId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_CurrencyConversion WHERE currencyId = p_currencyId AND date = DATE(p_date) AND branchId = p_branchId
+                      AND currecyConversionId <> IFNULL(NULLIF(p_currecyConversionId, ''), 0)), 'True', 'False');
+END$$
+
+-- ---------------------------------------------------------------- Batch screen (frmProductBatch)
+DROP PROCEDURE IF EXISTS BatchEdit$$
+CREATE PROCEDURE BatchEdit(p_batchId VARCHAR(50), p_batchName VARCHAR(200), p_mfd DATETIME, p_expd DATETIME, p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_Batch SET batchName = p_batchName, mfd = IFNULL(p_mfd, mfd), expd = IFNULL(p_expd, expd), extraDate = NOW(),
+        extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE batchId = p_batchId AND batchId <> 1;
+END$$
+
+DROP PROCEDURE IF EXISTS BatchDelete$$
+CREATE PROCEDURE BatchDelete(p_batchId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_Batch WHERE batchId = p_batchId AND batchId <> 1;
+END$$
+
+DROP PROCEDURE IF EXISTS BatchReferenceCheck$$
+CREATE PROCEDURE BatchReferenceCheck(p_batchId VARCHAR(50))
+BEGIN
+    SELECT IF(p_batchId = '1' OR EXISTS (SELECT 1 FROM tbl_StockPosting WHERE batchId = p_batchId), 'True', 'False');
+END$$
+
+-- ---------------------------------------------------------------- Tax screen (frmTax)
+-- A new tax gets its own ledger under Duties & Taxes (25), which the vouchers post the tax to.
+DROP PROCEDURE IF EXISTS TaxMasterAdd$$
+CREATE PROCEDURE TaxMasterAdd(p_taxName VARCHAR(200), p_applicableOn VARCHAR(50), p_rate DECIMAL(18,5), p_calculatingMode VARCHAR(50),
+    p_ledgerId VARCHAR(50), p_narration VARCHAR(500), p_isActive TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    DECLARE v_ledgerId VARCHAR(50);
+    SET v_ledgerId = NULLIF(IFNULL(p_ledgerId, ''), '');
+    IF v_ledgerId IS NULL THEN
+        INSERT INTO tbl_AccountLedger (ledgerName, groupId, extraDate) VALUES (p_taxName, 25, NOW());
+        SET v_ledgerId = LAST_INSERT_ID();
+    END IF;
+    INSERT INTO tbl_TaxMaster (taxName, applicableOn, rate, calculatingMode, ledgerId, narration, isActive, extraDate, extra1, extra2)
+    VALUES (p_taxName, IFNULL(p_applicableOn, 'Product'), IFNULL(p_rate, 0), IFNULL(p_calculatingMode, 'Bill Amount'), v_ledgerId,
+        IFNULL(p_narration, ''), IFNULL(p_isActive, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
+    SELECT LAST_INSERT_ID() AS taxId;
+END$$
+
+DROP PROCEDURE IF EXISTS TaxMasterEdit$$
+CREATE PROCEDURE TaxMasterEdit(p_taxId VARCHAR(50), p_taxName VARCHAR(200), p_applicableOn VARCHAR(50), p_rate DECIMAL(18,5),
+    p_calculatingMode VARCHAR(50), p_ledgerId VARCHAR(50), p_narration VARCHAR(500), p_isActive TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
+BEGIN
+    UPDATE tbl_TaxMaster SET taxName = p_taxName, applicableOn = IFNULL(p_applicableOn, 'Product'), rate = IFNULL(p_rate, 0),
+        calculatingMode = IFNULL(p_calculatingMode, 'Bill Amount'), ledgerId = IFNULL(NULLIF(p_ledgerId, ''), ledgerId),
+        narration = IFNULL(p_narration, ''), isActive = IFNULL(p_isActive, 1), extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
+    WHERE taxId = p_taxId AND taxId <> 1;
+    UPDATE tbl_AccountLedger l JOIN tbl_TaxMaster t ON t.ledgerId = l.ledgerId SET l.ledgerName = p_taxName
+    WHERE t.taxId = p_taxId AND t.taxId <> 1;
+END$$
+
+DROP PROCEDURE IF EXISTS TaxMasterViewAll$$
+CREATE PROCEDURE TaxMasterViewAll()
+BEGIN
+    SELECT taxId, taxName, applicableOn, rate, calculatingMode, isActive FROM tbl_TaxMaster WHERE taxId <> 1 ORDER BY taxName;
+END$$
+
+DROP PROCEDURE IF EXISTS TaxMasterViewForEdit$$
+CREATE PROCEDURE TaxMasterViewForEdit(p_taxId VARCHAR(50))
+BEGIN
+    SELECT taxId, taxName, rate, applicableOn, calculatingMode, ledgerId, narration, isActive FROM tbl_TaxMaster WHERE taxId = p_taxId;
+END$$
+
+-- The tax's own ledger goes with it when nothing was posted to it.
+DROP PROCEDURE IF EXISTS TaxMasterDelete$$
+CREATE PROCEDURE TaxMasterDelete(p_taxId VARCHAR(50))
+BEGIN
+    DECLARE v_ledgerId VARCHAR(50) DEFAULT NULL;
+    SELECT ledgerId INTO v_ledgerId FROM tbl_TaxMaster WHERE taxId = p_taxId AND taxId <> 1;
+    DELETE FROM tbl_TaxMaster WHERE taxId = p_taxId AND taxId <> 1;
+    DELETE FROM tbl_TaxDetails WHERE taxId = p_taxId;
+    IF v_ledgerId IS NOT NULL AND NOT EXISTS (SELECT 1 FROM tbl_LedgerPosting WHERE ledgerId = v_ledgerId) THEN
+        DELETE FROM tbl_AccountLedger WHERE ledgerId = v_ledgerId AND isDefault = 0;
+    END IF;
+END$$
+
+DROP PROCEDURE IF EXISTS TaxMasterReferenceCheck$$
+CREATE PROCEDURE TaxMasterReferenceCheck(p_taxId VARCHAR(50))
+BEGIN
+    SELECT IF(p_taxId = '1' OR EXISTS (SELECT 1 FROM tbl_ProductDetails WHERE taxId = p_taxId)
+           OR EXISTS (SELECT 1 FROM tbl_TaxDetails WHERE selectedTaxId = p_taxId)
+           OR EXISTS (SELECT 1 FROM tbl_TaxMaster t JOIN tbl_LedgerPosting p ON p.ledgerId = t.ledgerId WHERE t.taxId = p_taxId), 'True', 'False');
+END$$
+
+DROP PROCEDURE IF EXISTS TaxMasterCheckExistanceOfName$$
+CREATE PROCEDURE TaxMasterCheckExistanceOfName(p_taxName VARCHAR(200), p_taxId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_TaxMaster WHERE taxName = p_taxName AND taxId <> IFNULL(NULLIF(p_taxId, ''), 0))
+           OR (IFNULL(p_taxId, '') = '' AND EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE ledgerName = p_taxName)), 'True', 'False');
+END$$
+
+DELIMITER ;
