@@ -1,0 +1,383 @@
+namespace ValtaTra
+{
+    partial class frmTax
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtTaxName = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.cmbApplicableOn = new System.Windows.Forms.ComboBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.txtRate = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.cmbCalculatingMode = new System.Windows.Forms.ComboBox();
+            this.cbxActive = new System.Windows.Forms.CheckBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.txtNarration = new System.Windows.Forms.TextBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.pnlbtnSave = new System.Windows.Forms.Panel();
+            this.btnClear = new System.Windows.Forms.Button();
+            this.pnlbtnClear = new System.Windows.Forms.Panel();
+            this.btnDelete = new System.Windows.Forms.Button();
+            this.pnlbtnDelete = new System.Windows.Forms.Panel();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.pnlbtnClose = new System.Windows.Forms.Panel();
+            this.dgvRegister = new System.Windows.Forms.DataGridView();
+            this.taxId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.taxName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.applicableOn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.rate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.calculatingMode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.panel2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvRegister)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackgroundImage = global::ValtaTra.Properties.Resources.head;
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(515, 31);
+            this.panel1.TabIndex = 0;
+            // 
+            // panel2
+            // 
+            this.panel2.BackColor = System.Drawing.Color.Transparent;
+            this.panel2.BackgroundImage = global::ValtaTra.Properties.Resources.bg;
+            this.panel2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.panel2.Controls.Add(this.label1);
+            this.panel2.Controls.Add(this.txtTaxName);
+            this.panel2.Controls.Add(this.label2);
+            this.panel2.Controls.Add(this.cmbApplicableOn);
+            this.panel2.Controls.Add(this.label3);
+            this.panel2.Controls.Add(this.txtRate);
+            this.panel2.Controls.Add(this.label4);
+            this.panel2.Controls.Add(this.cmbCalculatingMode);
+            this.panel2.Controls.Add(this.cbxActive);
+            this.panel2.Controls.Add(this.label5);
+            this.panel2.Controls.Add(this.txtNarration);
+            this.panel2.Controls.Add(this.btnSave);
+            this.panel2.Controls.Add(this.pnlbtnSave);
+            this.panel2.Controls.Add(this.btnClear);
+            this.panel2.Controls.Add(this.pnlbtnClear);
+            this.panel2.Controls.Add(this.btnDelete);
+            this.panel2.Controls.Add(this.pnlbtnDelete);
+            this.panel2.Controls.Add(this.btnClose);
+            this.panel2.Controls.Add(this.pnlbtnClose);
+            this.panel2.Controls.Add(this.dgvRegister);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
+            this.panel2.Location = new System.Drawing.Point(0, 31);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(515, 454);
+            this.panel2.TabIndex = 1;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(90, 13);
+            this.label1.TabIndex = 1;
+            this.label1.Text = "Tax Name :";
+            // 
+            // txtTaxName
+            // 
+            this.txtTaxName.Location = new System.Drawing.Point(130, 12);
+            this.txtTaxName.Name = "txtTaxName";
+            this.txtTaxName.Size = new System.Drawing.Size(250, 20);
+            this.txtTaxName.TabIndex = 2;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(12, 42);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(90, 13);
+            this.label2.TabIndex = 3;
+            this.label2.Text = "Applicable On :";
+            // 
+            // cmbApplicableOn
+            // 
+            this.cmbApplicableOn.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbApplicableOn.Location = new System.Drawing.Point(130, 39);
+            this.cmbApplicableOn.Name = "cmbApplicableOn";
+            this.cmbApplicableOn.Size = new System.Drawing.Size(250, 21);
+            this.cmbApplicableOn.TabIndex = 4;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(12, 69);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(90, 13);
+            this.label3.TabIndex = 5;
+            this.label3.Text = "Rate (%) :";
+            // 
+            // txtRate
+            // 
+            this.txtRate.Location = new System.Drawing.Point(130, 66);
+            this.txtRate.Name = "txtRate";
+            this.txtRate.Size = new System.Drawing.Size(120, 20);
+            this.txtRate.TabIndex = 6;
+            this.txtRate.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRate_KeyPress);
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(12, 96);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(90, 13);
+            this.label4.TabIndex = 7;
+            this.label4.Text = "Calculating Mode :";
+            // 
+            // cmbCalculatingMode
+            // 
+            this.cmbCalculatingMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbCalculatingMode.Location = new System.Drawing.Point(130, 93);
+            this.cmbCalculatingMode.Name = "cmbCalculatingMode";
+            this.cmbCalculatingMode.Size = new System.Drawing.Size(250, 21);
+            this.cmbCalculatingMode.TabIndex = 8;
+            // 
+            // cbxActive
+            // 
+            this.cbxActive.Location = new System.Drawing.Point(130, 120);
+            this.cbxActive.Name = "cbxActive";
+            this.cbxActive.Size = new System.Drawing.Size(100, 17);
+            this.cbxActive.TabIndex = 9;
+            this.cbxActive.Text = "Active";
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(12, 145);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(90, 13);
+            this.label5.TabIndex = 10;
+            this.label5.Text = "Narration :";
+            // 
+            // txtNarration
+            // 
+            this.txtNarration.Location = new System.Drawing.Point(130, 142);
+            this.txtNarration.Name = "txtNarration";
+            this.txtNarration.Size = new System.Drawing.Size(250, 40);
+            this.txtNarration.TabIndex = 11;
+            this.txtNarration.Multiline = true;
+            // 
+            // btnSave
+            // 
+            this.btnSave.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnSave.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnSave.ForeColor = System.Drawing.Color.White;
+            this.btnSave.UseVisualStyleBackColor = false;
+            this.btnSave.Location = new System.Drawing.Point(12, 192);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(91, 23);
+            this.btnSave.TabIndex = 12;
+            this.btnSave.Text = "Save";
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // pnlbtnSave
+            // 
+            this.pnlbtnSave.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.pnlbtnSave.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pnlbtnSave.Location = new System.Drawing.Point(12, 216);
+            this.pnlbtnSave.Name = "pnlbtnSave";
+            this.pnlbtnSave.Size = new System.Drawing.Size(91, 15);
+            // 
+            // btnClear
+            // 
+            this.btnClear.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClear.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            this.btnClear.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClear.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnClear.ForeColor = System.Drawing.Color.White;
+            this.btnClear.UseVisualStyleBackColor = false;
+            this.btnClear.Location = new System.Drawing.Point(107, 192);
+            this.btnClear.Name = "btnClear";
+            this.btnClear.Size = new System.Drawing.Size(91, 23);
+            this.btnClear.TabIndex = 13;
+            this.btnClear.Text = "Clear";
+            this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
+            // 
+            // pnlbtnClear
+            // 
+            this.pnlbtnClear.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.pnlbtnClear.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pnlbtnClear.Location = new System.Drawing.Point(107, 216);
+            this.pnlbtnClear.Name = "pnlbtnClear";
+            this.pnlbtnClear.Size = new System.Drawing.Size(91, 15);
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnDelete.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            this.btnDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnDelete.ForeColor = System.Drawing.Color.White;
+            this.btnDelete.UseVisualStyleBackColor = false;
+            this.btnDelete.Location = new System.Drawing.Point(202, 192);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(91, 23);
+            this.btnDelete.TabIndex = 14;
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            // 
+            // pnlbtnDelete
+            // 
+            this.pnlbtnDelete.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.pnlbtnDelete.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pnlbtnDelete.Location = new System.Drawing.Point(202, 216);
+            this.pnlbtnDelete.Name = "pnlbtnDelete";
+            this.pnlbtnDelete.Size = new System.Drawing.Size(91, 15);
+            // 
+            // btnClose
+            // 
+            this.btnClose.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClose.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnClose.ForeColor = System.Drawing.Color.White;
+            this.btnClose.UseVisualStyleBackColor = false;
+            this.btnClose.Location = new System.Drawing.Point(297, 192);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(91, 23);
+            this.btnClose.TabIndex = 15;
+            this.btnClose.Text = "Close";
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            // 
+            // pnlbtnClose
+            // 
+            this.pnlbtnClose.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.pnlbtnClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pnlbtnClose.Location = new System.Drawing.Point(297, 216);
+            this.pnlbtnClose.Name = "pnlbtnClose";
+            this.pnlbtnClose.Size = new System.Drawing.Size(91, 15);
+            // 
+            // dgvRegister
+            // 
+            this.dgvRegister.AllowUserToAddRows = false;
+            this.dgvRegister.AllowUserToDeleteRows = false;
+            this.dgvRegister.BackgroundColor = System.Drawing.Color.White;
+            this.dgvRegister.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvRegister.RowHeadersVisible = false;
+            this.dgvRegister.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvRegister.ReadOnly = true;
+            this.dgvRegister.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvRegister.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.taxId,
+            this.taxName,
+            this.applicableOn,
+            this.rate,
+            this.calculatingMode});
+            this.dgvRegister.Location = new System.Drawing.Point(12, 240);
+            this.dgvRegister.Name = "dgvRegister";
+            this.dgvRegister.Size = new System.Drawing.Size(490, 200);
+            this.dgvRegister.TabIndex = 16;
+            this.dgvRegister.AutoGenerateColumns = false;
+            this.dgvRegister.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegister_CellDoubleClick);
+            // 
+            // taxId
+            // 
+            this.taxId.DataPropertyName = "taxId";
+            this.taxId.HeaderText = "taxId";
+            this.taxId.Name = "taxId";
+            this.taxId.Visible = false;
+            // 
+            // taxName
+            // 
+            this.taxName.DataPropertyName = "taxName";
+            this.taxName.HeaderText = "Tax";
+            this.taxName.Name = "taxName";
+            // 
+            // applicableOn
+            // 
+            this.applicableOn.DataPropertyName = "applicableOn";
+            this.applicableOn.HeaderText = "Applicable On";
+            this.applicableOn.Name = "applicableOn";
+            // 
+            // rate
+            // 
+            this.rate.DataPropertyName = "rate";
+            this.rate.HeaderText = "Rate %";
+            this.rate.Name = "rate";
+            // 
+            // calculatingMode
+            // 
+            this.calculatingMode.DataPropertyName = "calculatingMode";
+            this.calculatingMode.HeaderText = "Calculating Mode";
+            this.calculatingMode.Name = "calculatingMode";
+            // 
+            // frmTax
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(515, 485);
+            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.Name = "frmTax";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Tax";
+            this.Load += new System.EventHandler(this.frmTax_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmTax_KeyDown);
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvRegister)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox txtTaxName;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.ComboBox cmbApplicableOn;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox txtRate;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.ComboBox cmbCalculatingMode;
+        private System.Windows.Forms.CheckBox cbxActive;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.TextBox txtNarration;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Panel pnlbtnSave;
+        private System.Windows.Forms.Button btnClear;
+        private System.Windows.Forms.Panel pnlbtnClear;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Panel pnlbtnDelete;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Panel pnlbtnClose;
+        private System.Windows.Forms.DataGridView dgvRegister;
+        private System.Windows.Forms.DataGridViewTextBoxColumn taxId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn taxName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn applicableOn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn rate;
+        private System.Windows.Forms.DataGridViewTextBoxColumn calculatingMode;
+    }
+}
+
