@@ -175,6 +175,45 @@ namespace ValtaTra
             return dtbl;
         }
 
+        /// <summary>
+        /// Contra vouchers of the session branch between two dates for the register; an empty
+        /// ledger id means every bank.
+        /// </summary>
+        public DataTable ContraRegisterFill(DateTime fromDate, DateTime toDate, bool optional, string strLedgerId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sqlda = new SqlDataAdapter("ContraRegisterFill", sqlcon);
+                sqlda.SelectCommand.CommandType = CommandType.StoredProcedure;
+                SqlParameter sprmparam = new SqlParameter();
+                sprmparam = sqlda.SelectCommand.Parameters.Add("@fromDate", SqlDbType.DateTime);
+                sprmparam.Value = fromDate;
+                sprmparam = sqlda.SelectCommand.Parameters.Add("@toDate", SqlDbType.DateTime);
+                sprmparam.Value = toDate;
+                sprmparam = sqlda.SelectCommand.Parameters.Add("@optional", SqlDbType.Bit);
+                sprmparam.Value = optional;
+                sprmparam = sqlda.SelectCommand.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                sprmparam.Value = strLedgerId;
+                sprmparam = sqlda.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                sprmparam.Value = PublicVariables._branchId;
+                sqlda.Fill(dtbl);
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+
         public ContraMasterInfo ContraMasterView(string strContraMasterId)
         {
             ContraMasterInfo contramasterinfo = new ContraMasterInfo();
