@@ -2233,10 +2233,10 @@ namespace ValtaTra
                 //Remove the white spaces
                 txtNarration.Text = txtNarration.Text.Trim();
 
-                //checking any record exist in the Interest payable table
-                IntrestPayableSP SpIntrestPayable = new IntrestPayableSP();
+                //checking any record exist in the Interest receivable table
+                IntrestReceivableSP SpIntrestPayable = new IntrestReceivableSP();
                 System.Data.DataTable dtIntrestPayable = new System.Data.DataTable();
-                dtIntrestPayable = SpIntrestPayable.IntrestPayableViewAll();
+                dtIntrestPayable = SpIntrestPayable.IntrestReceivableViewAll();
                 if (!isInEditMode && dtIntrestPayable.Rows.Count >= 30)
                 {
                     boEveythingOk = false;
