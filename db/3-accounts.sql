@@ -1389,3 +1389,261 @@ BEGIN
 END$$
 
 DELIMITER ;
+-- ---- interest parameters: a voucher's interest terms on a party (frmInterestParameters), with
+-- rates by period; interest payable and receivable vouchers settle the interest they give ----
+CREATE TABLE IF NOT EXISTS tbl_IntrestParameterSettings (
+  parameterId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  voucherType VARCHAR(100) NULL,
+  voucherNo VARCHAR(50) NULL,
+  ledgerId VARCHAR(50) NULL,
+  date DATETIME NULL,
+  payable TINYINT(1) NOT NULL DEFAULT 0,
+  optional TINYINT(1) NOT NULL DEFAULT 0,
+  extraDate DATETIME NULL,
+  extra1 VARCHAR(200) NULL,
+  extra2 VARCHAR(200) NULL,
+  branchId VARCHAR(50) NULL
+);
+CREATE TABLE IF NOT EXISTS tbl_IntrestParameterDetails (
+  parameterDetailsId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  parameterId VARCHAR(50) NULL,
+  fromDate DATETIME NULL,
+  todate DATETIME NULL,
+  rate DECIMAL(18,5) NOT NULL DEFAULT 0,
+  extraDate DATETIME NULL,
+  extra1 VARCHAR(200) NULL,
+  extra2 VARCHAR(200) NULL
+);
+
+DELIMITER $$
+
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsAdd$$
+CREATE PROCEDURE IntrestParameterSettingsAdd(IN p_voucherType VARCHAR(100), IN p_voucherNo VARCHAR(50), IN p_ledgerId VARCHAR(50),
+  IN p_date DATETIME, IN p_payable TINYINT(1), IN p_optional TINYINT(1), IN p_extra1 VARCHAR(200), IN p_extra2 VARCHAR(200), IN p_branchId VARCHAR(50))
+BEGIN
+  INSERT INTO tbl_IntrestParameterSettings (voucherType, voucherNo, ledgerId, date, payable, optional, extraDate, extra1, extra2, branchId)
+  VALUES (p_voucherType, p_voucherNo, p_ledgerId, p_date, IFNULL(p_payable, 0), IFNULL(p_optional, 0), NOW(), p_extra1, p_extra2, p_branchId);
+  SELECT LAST_INSERT_ID() AS parameterId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsEdit$$
+CREATE PROCEDURE IntrestParameterSettingsEdit(IN p_parameterId VARCHAR(50), IN p_voucherType VARCHAR(100), IN p_voucherNo VARCHAR(50),
+  IN p_ledgerId VARCHAR(50), IN p_date DATETIME, IN p_payable TINYINT(1), IN p_optional TINYINT(1), IN p_extra1 VARCHAR(200),
+  IN p_extra2 VARCHAR(200), IN p_branchId VARCHAR(50))
+BEGIN
+  UPDATE tbl_IntrestParameterSettings SET voucherType = p_voucherType, voucherNo = p_voucherNo, ledgerId = p_ledgerId, date = p_date,
+    payable = IFNULL(p_payable, 0), optional = IFNULL(p_optional, 0), extra1 = p_extra1, extra2 = p_extra2, branchId = p_branchId
+  WHERE parameterId = p_parameterId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsViewAll$$
+CREATE PROCEDURE IntrestParameterSettingsViewAll()
+BEGIN
+  SELECT parameterId, voucherType, voucherNo, ledgerId, date, payable, optional, extraDate, extra1, extra2, branchId
+  FROM tbl_IntrestParameterSettings ORDER BY parameterId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsView$$
+CREATE PROCEDURE IntrestParameterSettingsView(IN p_parameterId VARCHAR(50))
+BEGIN
+  SELECT parameterId, voucherType, voucherNo, ledgerId, date, payable, optional, extraDate, extra1, extra2, branchId
+  FROM tbl_IntrestParameterSettings WHERE parameterId = p_parameterId;
+END$$
+
+-- By id, or every setting of a voucher (voucher number and type), with their rate periods.
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsDelete$$
+CREATE PROCEDURE IntrestParameterSettingsDelete(IN p_parameterId VARCHAR(50), IN p_voucherNo VARCHAR(50), IN p_voucherType VARCHAR(100))
+BEGIN
+  DELETE d FROM tbl_IntrestParameterDetails d INNER JOIN tbl_IntrestParameterSettings s ON d.parameterId = s.parameterId
+  WHERE (p_parameterId IS NOT NULL AND s.parameterId = p_parameterId)
+     OR (p_parameterId IS NULL AND s.voucherNo = p_voucherNo AND s.voucherType = p_voucherType);
+  DELETE FROM tbl_IntrestParameterSettings
+  WHERE (p_parameterId IS NOT NULL AND parameterId = p_parameterId)
+     OR (p_parameterId IS NULL AND voucherNo = p_voucherNo AND voucherType = p_voucherType);
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsDeleteByLdegerId$$
+CREATE PROCEDURE IntrestParameterSettingsDeleteByLdegerId(IN p_voucherNo VARCHAR(50), IN p_voucherType VARCHAR(100), IN p_ledgerId VARCHAR(50))
+BEGIN
+  DELETE d FROM tbl_IntrestParameterDetails d INNER JOIN tbl_IntrestParameterSettings s ON d.parameterId = s.parameterId
+  WHERE s.voucherNo = p_voucherNo AND s.voucherType = p_voucherType AND s.ledgerId = p_ledgerId;
+  DELETE FROM tbl_IntrestParameterSettings WHERE voucherNo = p_voucherNo AND voucherType = p_voucherType AND ledgerId = p_ledgerId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterSettingsMax$$
+CREATE PROCEDURE IntrestParameterSettingsMax()
+BEGIN
+  SELECT IFNULL(MAX(parameterId), 0) FROM tbl_IntrestParameterSettings;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterDetailsAdd$$
+CREATE PROCEDURE IntrestParameterDetailsAdd(IN p_parameterId VARCHAR(50), IN p_fromDate DATETIME, IN p_todate DATETIME, IN p_rate DECIMAL(18,5),
+  IN p_extra1 VARCHAR(200), IN p_extra2 VARCHAR(200))
+BEGIN
+  INSERT INTO tbl_IntrestParameterDetails (parameterId, fromDate, todate, rate, extraDate, extra1, extra2)
+  VALUES (p_parameterId, p_fromDate, p_todate, IFNULL(p_rate, 0), NOW(), p_extra1, p_extra2);
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterDetailsEdit$$
+CREATE PROCEDURE IntrestParameterDetailsEdit(IN p_parameterDetailsId VARCHAR(50), IN p_parameterId VARCHAR(50), IN p_fromDate DATETIME,
+  IN p_todate DATETIME, IN p_rate DECIMAL(18,5), IN p_extra1 VARCHAR(200), IN p_extra2 VARCHAR(200))
+BEGIN
+  UPDATE tbl_IntrestParameterDetails SET parameterId = p_parameterId, fromDate = p_fromDate, todate = p_todate, rate = IFNULL(p_rate, 0),
+    extra1 = p_extra1, extra2 = p_extra2
+  WHERE parameterDetailsId = p_parameterDetailsId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterDetailsViewAll$$
+CREATE PROCEDURE IntrestParameterDetailsViewAll()
+BEGIN
+  SELECT parameterDetailsId, parameterId, fromDate, todate, rate, extraDate, extra1, extra2 FROM tbl_IntrestParameterDetails ORDER BY parameterDetailsId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterDetailsView$$
+CREATE PROCEDURE IntrestParameterDetailsView(IN p_parameterDetailsId VARCHAR(50))
+BEGIN
+  SELECT parameterDetailsId, parameterId, fromDate, todate, rate, extraDate, extra1, extra2
+  FROM tbl_IntrestParameterDetails WHERE parameterDetailsId = p_parameterDetailsId;
+END$$
+
+-- Removes every rate period of a parameter (the method's argument is the parameter id).
+DROP PROCEDURE IF EXISTS IntrestParameterDetailsDelete$$
+CREATE PROCEDURE IntrestParameterDetailsDelete(IN p_parameterId VARCHAR(50))
+BEGIN
+  DELETE FROM tbl_IntrestParameterDetails WHERE parameterId = p_parameterId;
+END$$
+
+DROP PROCEDURE IF EXISTS IntrestParameterDetailsMax$$
+CREATE PROCEDURE IntrestParameterDetailsMax()
+BEGIN
+  SELECT IFNULL(MAX(parameterDetailsId), 0) FROM tbl_IntrestParameterDetails;
+END$$
+
+-- The rate periods of a voucher's settings, one row a period.
+DROP PROCEDURE IF EXISTS InterestParameterByVoucherTypeAndVoucherNo$$
+CREATE PROCEDURE InterestParameterByVoucherTypeAndVoucherNo(IN p_voucherType VARCHAR(100), IN p_voucherNo VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT s.parameterId, s.ledgerId, d.fromDate AS FromDate, d.todate AS ToDate, d.rate
+  FROM tbl_IntrestParameterSettings s INNER JOIN tbl_IntrestParameterDetails d ON d.parameterId = s.parameterId
+  WHERE s.voucherType = p_voucherType AND s.voucherNo = p_voucherNo AND (p_branchId IS NULL OR s.branchId = p_branchId)
+  ORDER BY s.parameterId, d.fromDate;
+END$$
+
+DROP PROCEDURE IF EXISTS InterestParameterByVoucherTypeAndVoucherNoWithConversion$$
+CREATE PROCEDURE InterestParameterByVoucherTypeAndVoucherNoWithConversion(IN p_voucherType VARCHAR(100), IN p_voucherNo VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT s.parameterId, s.ledgerId, d.fromDate AS FromDate, d.todate AS ToDate, d.rate
+  FROM tbl_IntrestParameterSettings s INNER JOIN tbl_IntrestParameterDetails d ON d.parameterId = s.parameterId
+  WHERE s.voucherType = p_voucherType AND s.voucherNo = p_voucherNo AND (p_branchId IS NULL OR s.branchId = p_branchId)
+  ORDER BY s.parameterId, d.fromDate;
+END$$
+
+-- The rate in force on a date (0 when no period covers it).
+DROP PROCEDURE IF EXISTS InterestParameterDetailsGetInterestRate$$
+CREATE PROCEDURE InterestParameterDetailsGetInterestRate(IN p_parameterId VARCHAR(50), IN p_date DATETIME)
+BEGIN
+  SELECT IFNULL((SELECT rate FROM tbl_IntrestParameterDetails
+                 WHERE parameterId = p_parameterId AND DATE(p_date) BETWEEN DATE(fromDate) AND DATE(todate)
+                 ORDER BY fromDate DESC LIMIT 1), 0) AS rate;
+END$$
+
+-- Interest already settled on a parameter: by interest receivable vouchers for settings with
+-- payable set, by interest payable vouchers for the others.
+DROP PROCEDURE IF EXISTS InterestPaidGetPaidDetailsOfAParameter$$
+CREATE PROCEDURE InterestPaidGetPaidDetailsOfAParameter(IN p_parameterId VARCHAR(50), IN p_isPayable TINYINT(1))
+BEGIN
+  IF IFNULL(p_isPayable, 0) = 1 THEN
+    SELECT IFNULL(SUM(amount), 0) AS amount FROM tbl_IntrestReceivableDetails WHERE parameterId = p_parameterId;
+  ELSE
+    SELECT IFNULL(SUM(amount), 0) AS amount FROM tbl_IntrestPayableDetails WHERE parameterId = p_parameterId;
+  END IF;
+END$$
+
+-- Whether interest has been settled on the settings of a voucher's ledger (True/False).
+DROP PROCEDURE IF EXISTS InterestParameterReferenceCheck$$
+CREATE PROCEDURE InterestParameterReferenceCheck(IN p_MasterId VARCHAR(50), IN p_voucherType VARCHAR(100), IN p_ledgerId VARCHAR(50))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_IntrestParameterSettings s
+                    WHERE s.voucherNo = p_MasterId AND s.voucherType = p_voucherType AND s.ledgerId = p_ledgerId
+                      AND (EXISTS (SELECT 1 FROM tbl_IntrestPayableDetails pd WHERE pd.parameterId = s.parameterId)
+                           OR EXISTS (SELECT 1 FROM tbl_IntrestReceivableDetails rd WHERE rd.parameterId = s.parameterId))),
+            'True', 'False') AS isReference;
+END$$
+
+-- The parameter id of a voucher's ledger, NULL (read as "") when it has none.
+DROP PROCEDURE IF EXISTS InterestParameterReferenceCheckForSave$$
+CREATE PROCEDURE InterestParameterReferenceCheckForSave(IN p_MasterId VARCHAR(50), IN p_voucherType VARCHAR(100), IN p_ledgerId VARCHAR(50))
+BEGIN
+  SELECT (SELECT CAST(parameterId AS CHAR) FROM tbl_IntrestParameterSettings
+          WHERE voucherNo = p_MasterId AND voucherType = p_voucherType AND ledgerId = p_ledgerId
+          ORDER BY parameterId LIMIT 1) AS parameterId;
+END$$
+
+-- The currency of a parameter's party: that of its ledger, else the branch's.
+DROP PROCEDURE IF EXISTS PartyBalanceGetCurrencyIdByParameterId$$
+CREATE PROCEDURE PartyBalanceGetCurrencyIdByParameterId(IN p_parameterId VARCHAR(50))
+BEGIN
+  SELECT CAST(IFNULL((SELECT al.currencyId FROM tbl_AccountLedger al WHERE al.ledgerId = s.ledgerId),
+                     IFNULL((SELECT b.currencyId FROM tbl_Branch b WHERE b.branchId = s.branchId), 72)) AS CHAR) AS currencyId
+  FROM tbl_IntrestParameterSettings s WHERE s.parameterId = p_parameterId;
+END$$
+
+-- The vouchers with interest settings on a ledger (payable flag as sent), each with its amount on
+-- that ledger (as Credit and Debit), date, the party's credit period and its currency.
+DROP PROCEDURE IF EXISTS InterestPayableGetTotalAmount$$
+CREATE PROCEDURE InterestPayableGetTotalAmount(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_isPayable TINYINT(1))
+BEGIN
+  SELECT s.parameterId, s.voucherType, s.voucherNo, s.voucherNo AS payableNo, s.date,
+         IFNULL((SELECT al.creditPeriod FROM tbl_AccountLedger al WHERE al.ledgerId = s.ledgerId), 0) AS creditPeriod,
+         IFNULL((SELECT ABS(SUM(lp.debit - lp.credit)) FROM tbl_LedgerPosting lp
+                 WHERE lp.voucherType = s.voucherType AND lp.voucherNo = s.voucherNo AND lp.ledgerId = s.ledgerId), 0) AS Credit,
+         IFNULL((SELECT ABS(SUM(lp.debit - lp.credit)) FROM tbl_LedgerPosting lp
+                 WHERE lp.voucherType = s.voucherType AND lp.voucherNo = s.voucherNo AND lp.ledgerId = s.ledgerId), 0) AS Debit,
+         c.currencyId, c.currencySymbol, c.noOfDecimalPlace
+  FROM tbl_IntrestParameterSettings s
+  LEFT JOIN tbl_Currency c ON c.currencyId = IFNULL((SELECT b.currencyId FROM tbl_Branch b WHERE b.branchId = IFNULL(p_branchId, s.branchId)), 72)
+  WHERE s.ledgerId = p_ledgerId AND s.payable = IFNULL(p_isPayable, 0) AND (p_branchId IS NULL OR s.branchId = p_branchId)
+  ORDER BY s.date, s.parameterId;
+END$$
+
+DROP PROCEDURE IF EXISTS InterestGetTotalAmountByParameterId$$
+CREATE PROCEDURE InterestGetTotalAmountByParameterId(IN p_parameterId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_isPayable TINYINT(1))
+BEGIN
+  SELECT s.parameterId, s.voucherType, s.voucherNo, s.voucherNo AS payableNo, s.date,
+         IFNULL((SELECT al.creditPeriod FROM tbl_AccountLedger al WHERE al.ledgerId = s.ledgerId), 0) AS creditPeriod,
+         IFNULL((SELECT ABS(SUM(lp.debit - lp.credit)) FROM tbl_LedgerPosting lp
+                 WHERE lp.voucherType = s.voucherType AND lp.voucherNo = s.voucherNo AND lp.ledgerId = s.ledgerId), 0) AS Credit,
+         IFNULL((SELECT ABS(SUM(lp.debit - lp.credit)) FROM tbl_LedgerPosting lp
+                 WHERE lp.voucherType = s.voucherType AND lp.voucherNo = s.voucherNo AND lp.ledgerId = s.ledgerId), 0) AS Debit,
+         c.currencyId, c.currencySymbol, c.noOfDecimalPlace
+  FROM tbl_IntrestParameterSettings s
+  LEFT JOIN tbl_Currency c ON c.currencyId = IFNULL((SELECT b.currencyId FROM tbl_Branch b WHERE b.branchId = IFNULL(p_branchId, s.branchId)), 72)
+  WHERE s.parameterId = p_parameterId;
+END$$
+
+-- The part settlements made against a voucher of a ledger (its bill-by-bill "Against" rows),
+-- with their date and amount (as Debit).
+DROP PROCEDURE IF EXISTS InterestPayableGetInterestToPay$$
+CREATE PROCEDURE InterestPayableGetInterestToPay(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_voucherType VARCHAR(100),
+  IN p_voucherNo VARCHAR(50), IN p_isPayable TINYINT(1))
+BEGIN
+  SELECT pb.date, pb.againstVoucherType AS voucherType, pb.againstVoucherType, pb.againstvoucherNo,
+         (pb.debit + pb.credit) AS Debit
+  FROM tbl_PartyBalance pb
+  WHERE pb.ledgerId = p_ledgerId AND pb.againstVoucherType = p_voucherType AND pb.againstvoucherNo = p_voucherNo
+    AND pb.referenceType = 'Against'
+  ORDER BY pb.date;
+END$$
+
+DROP PROCEDURE IF EXISTS InterestPayableGetInterestToPayByParameterId$$
+CREATE PROCEDURE InterestPayableGetInterestToPayByParameterId(IN p_parameterId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_isPayable TINYINT(1))
+BEGIN
+  SELECT pb.date, pb.againstVoucherType AS voucherType, pb.againstVoucherType, pb.againstvoucherNo,
+         (pb.debit + pb.credit) AS Debit
+  FROM tbl_IntrestParameterSettings s
+  INNER JOIN tbl_PartyBalance pb ON pb.ledgerId = s.ledgerId AND pb.againstVoucherType = s.voucherType AND pb.againstvoucherNo = s.voucherNo
+  WHERE s.parameterId = p_parameterId AND pb.referenceType = 'Against'
+  ORDER BY pb.date;
+END$$
+
+DELIMITER ;
