@@ -1647,3 +1647,120 @@ BEGIN
 END$$
 
 DELIMITER ;
+-- ---- report fills of the voucher data classes (column 0 the master id, an Amount column);
+-- a ledger or branch of '', 'All' or NULL means all; amounts are in the company currency ----
+DELIMITER $$
+
+DROP PROCEDURE IF EXISTS JournalReportFill$$
+CREATE PROCEDURE JournalReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.journalMasterId, m.journalNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT SUM(d.debit) FROM tbl_JournelDetails d WHERE d.journalMasterId = m.journalMasterId), 0) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_JournelMaster m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.journalMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PaymentReportFill$$
+CREATE PROCEDURE PaymentReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.paymentMasterId, m.paymentNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Cash/Bank`,
+         IFNULL((SELECT SUM(d.amount) FROM tbl_PaymentDetails d WHERE d.paymentMasterId = m.paymentMasterId), 0) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_PaymentMaster m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId
+         OR EXISTS (SELECT 1 FROM tbl_PaymentDetails d WHERE d.paymentMasterId = m.paymentMasterId AND d.ledgerId = p_ledgerId))
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.paymentMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS ReceiptReportFill$$
+CREATE PROCEDURE ReceiptReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.receiptNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Cash/Bank`,
+         IFNULL((SELECT SUM(d.amount) FROM tbl_ReceiptDetails d WHERE d.receiptMasterId = m.receiptMasterId), 0) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_ReceiptMaster m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId
+         OR EXISTS (SELECT 1 FROM tbl_ReceiptDetails d WHERE d.receiptMasterId = m.receiptMasterId AND d.ledgerId = p_ledgerId))
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.receiptMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PDCPayableReportFill$$
+CREATE PROCEDURE PDCPayableReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.pdcPayableMasterId, m.pdcPayableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Account Ledger`,
+         m.chequeNo AS `Cheque No`, DATE_FORMAT(m.chequeDate, '%d-%b-%Y') AS `Cheque Date`, m.amount AS `Amount`, m.status AS `Status`
+  FROM tbl_PDCPayable m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.pdcPayableMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS PDCReceivableReportFill$$
+CREATE PROCEDURE PDCReceivableReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.pdcReceivableMasterId, m.pdcReceivableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Account Ledger`,
+         m.chequeNo AS `Cheque No`, DATE_FORMAT(m.chequeDate, '%d-%b-%Y') AS `Cheque Date`, m.amount AS `Amount`, m.status AS `Status`
+  FROM tbl_PDCReceivable m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.pdcReceivableMasterId;
+END$$
+
+-- Interest receivable vouchers of a period (ledgerBy and status as the report sends them are not
+-- used: every voucher is interest received).
+DROP PROCEDURE IF EXISTS InterestReceibaleReportFill$$
+CREATE PROCEDURE InterestReceibaleReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50),
+  IN p_status VARCHAR(50), IN p_ledgerId VARCHAR(50), IN p_currencyId VARCHAR(50), IN p_ledgerBy VARCHAR(50))
+BEGIN
+  SELECT m.receivableId, m.receivableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Account Ledger`,
+         IFNULL((SELECT SUM(d.amount) FROM tbl_IntrestReceivableDetails d WHERE d.receivableId = m.receivableId), 0) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_IntrestReceivable m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.receivableId;
+END$$
+
+DROP PROCEDURE IF EXISTS InterestReceivableReportFill$$
+CREATE PROCEDURE InterestReceivableReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50),
+  IN p_status VARCHAR(50), IN p_ledgerId VARCHAR(50), IN p_currencyId VARCHAR(50), IN p_ledgerBy VARCHAR(50), IN p_currentDate DATETIME)
+BEGIN
+  CALL InterestReceibaleReportFill(p_fromDate, p_toDate, p_optional, p_branchId, p_status, p_ledgerId, p_currencyId, p_ledgerBy);
+END$$
+
+-- A payment that bills of the party were settled against (bill-by-bill "Against" rows).
+DROP PROCEDURE IF EXISTS PaymentReferenceCheck$$
+CREATE PROCEDURE PaymentReferenceCheck(IN p_paymentMasterId VARCHAR(50), IN p_voucherType VARCHAR(100))
+BEGIN
+  SELECT IF(EXISTS (SELECT 1 FROM tbl_PartyBalance WHERE againstVoucherType = p_voucherType AND againstvoucherNo = p_paymentMasterId),
+            'True', 'False') AS isReference;
+END$$
+
+DROP PROCEDURE IF EXISTS PDCPayableViewInDatatable$$
+CREATE PROCEDURE PDCPayableViewInDatatable(IN p_pdcPayableMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT pdcPayableMasterId, voucherNo, suffixPrefixId, pdcPayableNo, date, ledgerId, amount, chequeNo, chequeDate, narration, optional,
+         status, userId, branchId, extraDate, extra1, extra2, bankId
+  FROM tbl_PDCPayable WHERE pdcPayableMasterId = p_pdcPayableMasterId;
+END$$
+
+DELIMITER ;
