@@ -1764,3 +1764,98 @@ BEGIN
 END$$
 
 DELIMITER ;
+-- ---- voucher search (frmVoucherSearch through TransactionsGeneralFill.VoucherSearchFill) ----
+-- Every kind of voucher, from whichever voucher tables the company database has: column 0 the
+-- master id, column 1 the voucher type (the screen opens the voucher by it), then number, date,
+-- party, amount and Type ('True' for a sales invoice made by package sale). A master table is read
+-- by its first column (the id), its number column (the first *No column other than voucherNo),
+-- date, ledgerId, totalAmount, branchId and a salesman column when it has them.
+DROP TABLE IF EXISTS tbl_VoucherSearchSource;
+CREATE TABLE tbl_VoucherSearchSource (
+  voucherType VARCHAR(100) NOT NULL PRIMARY KEY,
+  tableName VARCHAR(100) NOT NULL,
+  sortOrder INT NOT NULL
+);
+INSERT INTO tbl_VoucherSearchSource (voucherType, tableName, sortOrder) VALUES
+ ('Contra Voucher', 'tbl_ContraMaster', 1), ('Payment Voucher', 'tbl_PaymentMaster', 2), ('Receipt Voucher', 'tbl_ReceiptMaster', 3),
+ ('Journal Voucher', 'tbl_JournelMaster', 4), ('Interest Payable', 'tbl_IntrestPayable', 5), ('Interest Receivable', 'tbl_IntrestReceivable', 6),
+ ('PDC Payable', 'tbl_PDCPayable', 7), ('PDC Receivable', 'tbl_PDCReceivable', 8), ('Purchase Order', 'tbl_PurchaseOrderMaster', 9),
+ ('Material Receipt', 'tbl_MaterialReceiptMaster', 10), ('Rejection Out', 'tbl_RejectionOutMaster', 11), ('Purchase Invoice', 'tbl_PurchaseMaster', 12),
+ ('Purchase Return', 'tbl_PurchaseReturnMaster', 13), ('Sales Order', 'tbl_SalesOrderMaster', 14), ('Delivery Note', 'tbl_DeliveryNoteMaster', 15),
+ ('Rejection In', 'tbl_RejectionInMaster', 16), ('Sales Invoice', 'tbl_SalesMaster', 17), ('Sales Return', 'tbl_SalesReturnMaster', 18),
+ ('Petty Sales', 'tbl_CounterSaleMaster', 19), ('Physical Stock', 'tbl_PhysicalStockMaster', 20), ('Damage Stock', 'tbl_DamagelStockMaster', 21),
+ ('Manufacturing Journal', 'tbl_ManufacturingJournalMaster', 22), ('Stock Transfer', 'tbl_TransferMaster', 23), ('Vat Journal', 'tbl_VatJournalMaster', 24);
+
+DELIMITER $$
+
+DROP PROCEDURE IF EXISTS VoucherSearchFill$$
+CREATE PROCEDURE VoucherSearchFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_voucherType VARCHAR(100), IN p_voucherNo VARCHAR(50),
+  IN p_ledgerId VARCHAR(50), IN p_employeeId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  DECLARE v_done INT DEFAULT 0;
+  DECLARE v_type VARCHAR(100);
+  DECLARE v_table VARCHAR(100);
+  DECLARE v_id, v_no, v_amount, v_ledger, v_branch, v_employee, v_package, v_part VARCHAR(200);
+  DECLARE cur CURSOR FOR SELECT voucherType, tableName FROM tbl_VoucherSearchSource
+    WHERE IFNULL(p_voucherType, 'All') IN ('', 'All') OR voucherType = p_voucherType ORDER BY sortOrder;
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+  SET @vs_sql = '';
+  SET @vs_from = p_fromDate, @vs_to = p_toDate, @vs_no = IFNULL(p_voucherNo, ''), @vs_ledger = IFNULL(p_ledgerId, ''),
+      @vs_employee = IFNULL(p_employeeId, ''), @vs_branch = IFNULL(p_branchId, '');
+  OPEN cur;
+  read_loop: LOOP
+    FETCH cur INTO v_type, v_table;
+    IF v_done = 1 THEN LEAVE read_loop; END IF;
+    SET v_id = (SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table
+                ORDER BY ORDINAL_POSITION LIMIT 1);
+    IF v_id IS NOT NULL AND EXISTS (SELECT 1 FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table AND COLUMN_NAME = 'date') THEN
+      SET v_no = IFNULL((SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table
+                         AND COLUMN_NAME LIKE '%No' AND COLUMN_NAME <> 'voucherNo' AND COLUMN_NAME NOT LIKE '%ChequeNo' AND COLUMN_NAME NOT LIKE 'lrNo'
+                         AND COLUMN_NAME NOT LIKE 'vendor%' ORDER BY ORDINAL_POSITION LIMIT 1), 'voucherNo');
+      SET v_ledger = (SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table AND COLUMN_NAME = 'ledgerId');
+      SET v_amount = (SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table
+                      AND COLUMN_NAME IN ('totalAmount', 'amount', 'grandTotal') ORDER BY FIELD(COLUMN_NAME, 'totalAmount', 'amount', 'grandTotal') LIMIT 1);
+      SET v_branch = (SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table AND COLUMN_NAME = 'branchId');
+      SET v_employee = (SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table
+                        AND COLUMN_NAME IN ('employeeId', 'salesManId', 'salesmanId') LIMIT 1);
+      SET v_package = (SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = v_table
+                       AND COLUMN_NAME IN ('packageSale', 'isPackage', 'package') LIMIT 1);
+      -- Account vouchers keep their amount on the lines or in the postings.
+      SET v_part = CASE v_type
+        WHEN 'Contra Voucher' THEN '(SELECT IFNULL(SUM(d.amount), 0) FROM tbl_ContraDetails d WHERE d.contraMasterId = m.contraMasterId)'
+        WHEN 'Payment Voucher' THEN '(SELECT IFNULL(SUM(d.amount), 0) FROM tbl_PaymentDetails d WHERE d.paymentMasterId = m.paymentMasterId)'
+        WHEN 'Receipt Voucher' THEN '(SELECT IFNULL(SUM(d.amount), 0) FROM tbl_ReceiptDetails d WHERE d.receiptMasterId = m.receiptMasterId)'
+        WHEN 'Journal Voucher' THEN '(SELECT IFNULL(SUM(d.debit), 0) FROM tbl_JournelDetails d WHERE d.journalMasterId = m.journalMasterId)'
+        WHEN 'Interest Payable' THEN '(SELECT IFNULL(SUM(d.amount), 0) FROM tbl_IntrestPayableDetails d WHERE d.payableId = m.payableId)'
+        WHEN 'Interest Receivable' THEN '(SELECT IFNULL(SUM(d.amount), 0) FROM tbl_IntrestReceivableDetails d WHERE d.receivableId = m.receivableId)'
+        WHEN 'Vat Journal' THEN 'ABS(m.outputTotal - m.inputTotal)'
+        ELSE IF(v_amount IS NULL, '0', CONCAT('m.', v_amount)) END;
+      IF NOT (@vs_employee <> '' AND v_employee IS NULL) AND NOT (@vs_ledger <> '' AND v_ledger IS NULL) THEN
+        SET @vs_sql = CONCAT(@vs_sql, IF(@vs_sql = '', '', ' UNION ALL '),
+          'SELECT CAST(m.', v_id, ' AS CHAR) AS masterId, ''', v_type, ''' AS `Voucher Type`, CAST(m.', v_no, ' AS CHAR) AS `Voucher No`, ',
+          'm.date AS `Date`, ',
+          IF(v_ledger IS NULL, '''''', 'IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '''')'), ' AS `Party`, ',
+          'CAST(', v_part, ' AS DECIMAL(18,5)) AS `Amount`, ',
+          IF(v_package IS NULL, '''False''', CONCAT('IF(m.', v_package, ' <> 0, ''True'', ''False'')')), ' AS `Type`',
+          ' FROM ', v_table, ' m WHERE DATE(m.date) BETWEEN DATE(@vs_from) AND DATE(@vs_to)',
+          ' AND (@vs_no = '''' OR CAST(m.', v_no, ' AS CHAR) = @vs_no)',
+          IF(v_ledger IS NULL, '', ' AND (@vs_ledger = '''' OR m.ledgerId = @vs_ledger)'),
+          IF(v_employee IS NULL, '', CONCAT(' AND (@vs_employee = '''' OR m.', v_employee, ' = @vs_employee)')),
+          IF(v_branch IS NULL, '', ' AND (@vs_branch = '''' OR m.branchId = @vs_branch)'));
+      END IF;
+    END IF;
+  END LOOP;
+  CLOSE cur;
+  IF @vs_sql = '' THEN
+    SELECT '' AS masterId, '' AS `Voucher Type`, '' AS `Voucher No`, NOW() AS `Date`, '' AS `Party`, CAST(0 AS DECIMAL(18,5)) AS `Amount`,
+           'False' AS `Type` FROM DUAL WHERE FALSE;
+  ELSE
+    SET @vs_sql = CONCAT('SELECT masterId, `Voucher Type`, `Voucher No`, `Date`, `Party`, `Amount`, `Type` FROM (',
+                         @vs_sql, ') s ORDER BY `Date`, `Voucher Type`');
+    PREPARE vs_stmt FROM @vs_sql;
+    EXECUTE vs_stmt;
+    DEALLOCATE PREPARE vs_stmt;
+  END IF;
+END$$
+
+DELIMITER ;
