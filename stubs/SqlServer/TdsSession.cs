@@ -15,6 +15,7 @@ sealed class TdsSession
     readonly Settings settings;
     NetworkStream stream;
     MySqlConnection db;
+    volatile MySqlCommand current; // the command running now, for ATTENTION
     string database;
     int packetSize = 4096;
     byte packetId;
@@ -26,11 +27,30 @@ sealed class TdsSession
 
     public void Run()
     {
+        // A reader thread takes requests off the socket, so that an ATTENTION (cancel) that arrives while a
+        // procedure runs can stop it at once; the requests themselves are answered in order on this thread.
+        var requests = new BlockingCollection<(int Type, byte[] Msg, bool Reset)>();
         try
         {
             stream = client.GetStream();
-            while (ReadMessage(out int type, out byte[] msg))
+            new Thread(() =>
             {
+                try
+                {
+                    while (ReadMessage(out int type, out byte[] msg, out bool reset))
+                    {
+                        if (type == 0x06) try { current?.Cancel(); } catch { }
+                        requests.Add((type, msg, reset));
+                    }
+                }
+                catch (Exception) { }
+                requests.CompleteAdding();
+            }) { IsBackground = true }.Start();
+            foreach (var (type, msg, reset) in requests.GetConsumingEnumerable())
+            {
+                // A pooled connection taken again: the MariaDB session forgets its variables and temporary tables.
+                if (reset && db != null)
+                    try { db.ResetConnectionAsync().GetAwaiter().GetResult(); } catch { db.Dispose(); db = null; }
                 switch (type)
                 {
                     case 0x12: PreLogin(); break;
@@ -50,15 +70,16 @@ sealed class TdsSession
     }
 
     // ---- packets ----
-    bool ReadMessage(out int type, out byte[] msg)
+    bool ReadMessage(out int type, out byte[] msg, out bool reset)
     {
-        type = 0; msg = null;
+        type = 0; msg = null; reset = false;
         var body = new MemoryStream();
         var header = new byte[8];
         while (true)
         {
             if (!ReadExactly(header)) return false;
             type = header[0];
+            reset |= (header[1] & 0x18) != 0; // RESETCONNECTION / RESETCONNECTIONSKIPTRAN
             int length = (header[2] << 8) | header[3];
             var data = new byte[length - 8];
             if (!ReadExactly(data)) return false;
@@ -285,7 +306,14 @@ sealed class TdsSession
     }
 
     /// <summary>Sends every result set of the command (COLMETADATA, ROWs, DONE) and gives its rows affected.</summary>
-    static long RunCommand(MySqlCommand cmd, TdsWriter w, int doneToken)
+    long RunCommand(MySqlCommand cmd, TdsWriter w, int doneToken)
+    {
+        current = cmd;
+        try { return Results(cmd, w, doneToken); }
+        finally { current = null; }
+    }
+
+    static long Results(MySqlCommand cmd, TdsWriter w, int doneToken)
     {
         using var reader = cmd.ExecuteReader();
         do
