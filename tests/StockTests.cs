@@ -1,0 +1,195 @@
+using System;
+using System.Data;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// Part 6 (stock) through its data classes, the stand-in and MariaDB: transfers, damage stock,
+    /// physical stock and manufacturing journal, with the stock postings they make.
+    /// </summary>
+    public class StockTests
+    {
+        static readonly DateTime Day = new DateTime(2031, 6, 9);
+
+        static string NewProduct()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._yearId = "1";
+            return "ST" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        static decimal Stock(string strProductCode, string strGodownId, string strBranchId)
+        {
+            string strBranch = PublicVariables._branchId;
+            PublicVariables._branchId = strBranchId;
+            decimal decStock = new StockPostingSP().ProductGetCurrentStock(strProductCode, strGodownId, "1");
+            PublicVariables._branchId = strBranch;
+            return decStock;
+        }
+
+        static string AddTransfer(string strProductCode, bool isBranch, string strBranchTo, string strGodownFrom, string strGodownTo, decimal decQty)
+        {
+            TransferMasterInfo infoMaster = new TransferMasterInfo();
+            infoMaster.TransferNo = "";
+            infoMaster.Date = Day;
+            infoMaster.BranchIdFrom = "1";
+            infoMaster.BranchIdTo = strBranchTo;
+            infoMaster.LrNo = "";
+            infoMaster.TransportCompany = "";
+            infoMaster.Narration = strProductCode;
+            infoMaster.Status = isBranch;
+            infoMaster.GrandTotal = decQty * 10;
+            infoMaster.UserId = "1";
+            infoMaster.BranchId = "1";
+            infoMaster.Extra1 = "";
+            infoMaster.Extra2 = "";
+            DataTable dtbl = new TransferMasterSP().TransferMasterAdd(infoMaster);
+            TransferDetailsInfo infoDetails = new TransferDetailsInfo();
+            infoDetails.TransferMasterId = dtbl.Rows[0][0].ToString();
+            infoDetails.ProductCode = strProductCode;
+            infoDetails.BatchId = "1";
+            infoDetails.Quantity = decQty;
+            infoDetails.UnitId = "1";
+            infoDetails.Rate = 10;
+            infoDetails.Amount = decQty * 10;
+            infoDetails.GodownIdFrom = strGodownFrom;
+            infoDetails.GodownIdTo = strGodownTo;
+            infoDetails.Extra1 = "";
+            infoDetails.Extra2 = "";
+            new TransferDetailsSP().TransferDetailsAdd(infoDetails, "1", strBranchTo);
+            return infoDetails.TransferMasterId;
+        }
+
+        [Fact]
+        public void BranchTransferMovesStockBetweenBranchesAndDeleteTakesItBack()
+        {
+            string strProductCode = NewProduct();
+            string strId = AddTransfer(strProductCode, true, "2", "1", "Primary Location", 4);
+
+            Assert.Equal(-4m, Stock(strProductCode, "1", "1"));
+            Assert.Equal(4m, Stock(strProductCode, "Primary Location", "2"));
+            TransferMasterInfo info = new TransferMasterSP().TransferMasterView(strId);
+            Assert.True(info.Status);
+            Assert.Equal("2", info.BranchIdTo);
+
+            new TransferMasterSP().TransferMasterDelete(strId);
+            Assert.Equal(0m, Stock(strProductCode, "1", "1"));
+            Assert.Equal(0m, Stock(strProductCode, "Primary Location", "2"));
+        }
+
+        [Fact]
+        public void GodownTransferStaysInTheBranchAndEachRegisterListsItsOwnKind()
+        {
+            string strProductCode = NewProduct();
+            string strId = AddTransfer(strProductCode, false, "1", "1", "2", 3);
+
+            Assert.Equal(-3m, Stock(strProductCode, "1", "1"));
+            Assert.Equal(3m, Stock(strProductCode, "2", "1"));
+            DataTable dtblGodown = new TransferMasterSP().TransferRegsiterFill(Day, Day, false, false);
+            DataTable dtblBranch = new TransferMasterSP().TransferRegsiterFill(Day, Day, false, true);
+            Assert.Single(dtblGodown.Select("transferMasterId = " + strId));
+            Assert.Empty(dtblBranch.Select("transferMasterId = " + strId));
+
+            // An update writes the lines again: the old postings go with them.
+            new TransferMasterSP().StockTransferDeleteDetails(strId);
+            Assert.Equal(0m, Stock(strProductCode, "2", "1"));
+        }
+
+        [Fact]
+        public void DamageStockKeepsItsNumberUnlessTakenAndDeletesWholly()
+        {
+            string strProductCode = NewProduct();
+            DamagelStockMasterInfo infoMaster = new DamagelStockMasterInfo();
+            infoMaster.DamageStockNo = "D" + strProductCode;
+            infoMaster.Date = Day;
+            infoMaster.Narration = "";
+            infoMaster.TotalAmount = 20;
+            infoMaster.UserId = "1";
+            infoMaster.BranchId = "1";
+            infoMaster.Extra1 = "";
+            infoMaster.Extra2 = "";
+            DamagelStockMasterSP spMaster = new DamagelStockMasterSP();
+            DataTable dtblFirst = spMaster.DamagelStockMasterAdd(infoMaster);
+            DataTable dtblSecond = spMaster.DamagelStockMasterAdd(infoMaster);
+            string strId = dtblFirst.Rows[0][0].ToString();
+            Assert.Equal(infoMaster.DamageStockNo, dtblFirst.Rows[0][1].ToString());
+            Assert.NotEqual(infoMaster.DamageStockNo, dtblSecond.Rows[0][1].ToString());
+
+            DamageStockDetails1Info infoDetails1 = new DamageStockDetails1Info();
+            infoDetails1.DamageStockMasterId = strId;
+            infoDetails1.ProductCode = strProductCode;
+            infoDetails1.Qty = 2;
+            infoDetails1.Rate = 10;
+            infoDetails1.UnitId = "1";
+            infoDetails1.Amount = 20;
+            infoDetails1.Extra1 = "";
+            infoDetails1.Extra2 = "";
+            DamageStockDetails2Info infoDetails2 = new DamageStockDetails2Info();
+            infoDetails2.DamageStockDetails1Id = new DamageStockDetails1SP().DamageStockDetails1Add(infoDetails1);
+            infoDetails2.BatchId = "1";
+            infoDetails2.GodownId = "Primary Location";
+            infoDetails2.Qty = 2;
+            infoDetails2.Rate = 10;
+            infoDetails2.UnitId = "1";
+            infoDetails2.Amount = 20;
+            infoDetails2.Extra1 = "";
+            infoDetails2.Extra2 = "";
+            new DamageStockDetails2SP().DamageStockDetails2Add(infoDetails2);
+
+            // frmDamageStock reads these names back into its go-down and batch table.
+            DataTable dtbl = new DamageStockDetails2SP().DamageStockDetails2ViewByMasterId(strId);
+            Assert.Single(dtbl.Rows);
+            Assert.Equal(strProductCode, dtbl.Rows[0]["prdCode"].ToString());
+            Assert.Equal("Primary Location", dtbl.Rows[0]["godown"].ToString());
+            Assert.Equal(2m, decimal.Parse(dtbl.Rows[0]["qty"].ToString()));
+            Assert.Equal(infoMaster.DamageStockNo, spMaster.DamagelStockMasterViewByMAsterId(strId).Rows[0]["damageStockNo"].ToString());
+
+            spMaster.DamageStockDeleteDetails(strId);
+            Assert.Empty(new DamageStockDetails2SP().DamageStockDetails2ViewByMasterId(strId).Rows);
+            Assert.Empty(spMaster.DamagelStockMasterViewByMAsterId(strId).Rows);
+        }
+
+        [Fact]
+        public void ManufacturingJournalRegisterShowsTheCostOfItsMaterials()
+        {
+            string strProductCode = NewProduct();
+            ManufacturingJournalMasterInfo infoMaster = new ManufacturingJournalMasterInfo();
+            infoMaster.JournalNo = "";
+            infoMaster.Date = Day;
+            infoMaster.ProductCode = strProductCode;
+            infoMaster.Quantity = 1;
+            infoMaster.UnitId = "1";
+            infoMaster.Narration = strProductCode;
+            infoMaster.UserId = "1";
+            infoMaster.BranchId = "1";
+            infoMaster.Extra1 = "";
+            infoMaster.Extra2 = "";
+            infoMaster.GodownId = "1";
+            infoMaster.BatchId = "1";
+            string strId = new ManufacturingJournalMasterSP().ManufacturingJournalMasterAdd(infoMaster).Rows[0][0].ToString();
+            ManufacturingJournalDetailsInfo infoDetails = new ManufacturingJournalDetailsInfo();
+            infoDetails.JournalMasterId = strId;
+            infoDetails.UnitId = "1";
+            infoDetails.Extra1 = "";
+            infoDetails.Extra2 = "";
+            foreach (decimal decAmount in new decimal[] { 12.5m, 7.5m })
+            {
+                infoDetails.ProductCode = strProductCode + decAmount;
+                infoDetails.Quantity = 1;
+                infoDetails.Rate = decAmount;
+                infoDetails.Amount = decAmount;
+                Assert.NotEqual("", new ManufacturingJournalDetailsSP().ManufacturingJournalDetailsAdd(infoDetails));
+            }
+
+            DataRow[] rows = new ManufacturingJournalMasterSP().ManufacturingJounralRegsiterFill(Day, Day, false).Select("journalMasterId = " + strId);
+            Assert.Single(rows);
+            Assert.Equal(20m, decimal.Parse(rows[0]["totalAmount"].ToString()));
+            Assert.Equal(2, new ManufacturingJournalDetailsSP().ManufacturingJournalDetails1ViewallbyMasterId(strId).Rows.Count);
+
+            new ManufacturingJournalMasterSP().ManufacturingJournalMasterDelete(strId);
+            Assert.Empty(new ManufacturingJournalDetailsSP().ManufacturingJournalDetails1ViewallbyMasterId(strId).Rows);
+        }
+    }
+}
