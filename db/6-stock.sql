@@ -304,7 +304,7 @@ END$$
 DROP PROCEDURE IF EXISTS DamageStockDetails2ViewByMasterId$$
 CREATE PROCEDURE DamageStockDetails2ViewByMasterId(IN p_damageStockMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  -- The go-down and batch rows of the voucher, named as the form's go-down and batch table.
+  -- The go-down and batch rows of the voucher, named as the form's go-down and batch table (the form adds freeQty).
   SELECT d1.productCode AS prdCode, d2.damageStockDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, '') AS batch,
     b.mfd, b.expd, d2.qty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
   FROM tbl_DamageStockDetails2 d2 JOIN tbl_DamageStockDetails1 d1 ON d1.damageStockDetails1Id = d2.damageStockDetails1Id
@@ -455,9 +455,9 @@ END$$
 DROP PROCEDURE IF EXISTS PhysicalStockDetails2ViewByMasterId$$
 CREATE PROCEDURE PhysicalStockDetails2ViewByMasterId(IN p_physicalStockMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  -- The go-down and batch rows of the voucher, named as the form's go-down and batch table.
+  -- The go-down and batch rows of the voucher, named as the form's go-down and batch table (the form adds freeQty).
   SELECT d1.productCode AS prdCode, d2.physicalStockDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, '') AS batch,
-    b.mfd, b.expd, d2.qty, 0 AS freeQty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
+    b.mfd, b.expd, d2.qty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
   FROM tbl_PhysicalStockDetails2 d2 JOIN tbl_PhysicalStockDetails1 d1 ON d1.physicalStockDetails1Id = d2.physicalStockDetails1Id
   LEFT JOIN tbl_Batch b ON CAST(b.batchId AS CHAR) = d2.batchId
   WHERE d1.physicalStockMasterId = p_physicalStockMasterId
