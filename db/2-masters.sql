@@ -449,7 +449,9 @@ END$$
 DROP PROCEDURE IF EXISTS AccountLedgerGetParty$$
 CREATE PROCEDURE AccountLedgerGetParty(p_branchId VARCHAR(50))
 BEGIN
-    SELECT ledgerId, ledgerName FROM tbl_AccountLedger WHERE groupId IN (28, 29) ORDER BY ledgerName;
+    SELECT l.ledgerId, l.ledgerName, l.marketId, IFNULL(a.areaName, '') AS areaName
+    FROM tbl_AccountLedger l LEFT JOIN tbl_Area a ON a.areaId = l.marketId
+    WHERE l.groupId IN (28, 29) ORDER BY l.ledgerName;
 END$$
 
 DROP PROCEDURE IF EXISTS PartyandInterestCheck$$
