@@ -10,6 +10,34 @@ namespace ValtaTra
         /// </summary>
         public class DataGridViewEnter : DataGridView
         {
+            // The value each cell had when CellValueChanged was last raised for it.
+            System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]> cellValues = new System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]>();
+
+            /// <summary>
+            /// CellValueChanged is raised only when the cell's value really changed, as on .NET.
+            /// Mono raises it on every assignment, and a handler that writes the cell it handles
+            /// again (the forms' "check" column) would then call itself without end.
+            /// </summary>
+            protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < this.Rows.Count)
+                {
+                    DataGridViewCell cell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    object[] last;
+                    if (cellValues.TryGetValue(cell, out last))
+                    {
+                        if (object.Equals(last[0], cell.Value))
+                            return;
+                        last[0] = cell.Value;
+                    }
+                    else
+                    {
+                        cellValues.Add(cell, new object[] { cell.Value });
+                    }
+                }
+                base.OnCellValueChanged(e);
+            }
+
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 // Masking off modifiers makes Shift+Enter and Ctrl+Backspace take the same paths

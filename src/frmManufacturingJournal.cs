@@ -378,9 +378,9 @@ namespace ValtaTra
                 dtpDate.Value = infoMaster.Date;
                 cmbProduct.SelectedValue = infoMaster.ProductCode;
                 txtQuantity.Text = infoMaster.Quantity.ToString();
-                cmbUnit.SelectedValue = infoMaster.UnitId;
-                cmbGodown.SelectedValue = infoMaster.GodownId;
-                cmbBatch.SelectedValue = infoMaster.BatchId;
+                SetComboValue(cmbUnit, infoMaster.UnitId);
+                SetComboValue(cmbGodown, infoMaster.GodownId);
+                SetComboValue(cmbBatch, infoMaster.BatchId);
                 txtNarration.Text = infoMaster.Narration;
                 cbxOptional.Checked = infoMaster.Optional;
                 ColumnAdd();
@@ -392,7 +392,7 @@ namespace ValtaTra
                     dgvProduct.Rows[i].Cells["productCode"].Value = dr["productCode"].ToString();
                     dgvProduct.Rows[i].Cells["productName"].Value = dr["productName"].ToString();
                     objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, dr["productCode"].ToString(), i);
-                    dgvProduct.Rows[i].Cells["unitPerQty"].Value = dr["unitId"].ToString();
+                    SetComboCellValue(dgvProduct.Rows[i].Cells["unitPerQty"], dr["unitId"].ToString());
                     dgvProduct.Rows[i].Cells["quantity"].Value = dr["quantity"].ToString();
                     dgvProduct.Rows[i].Cells["rate"].Value = dr["rate"].ToString();
                     dgvProduct.Rows[i].Cells["amount"].Value = dr["amount"].ToString();
@@ -419,6 +419,48 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("MJ4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+        }
+
+        /// <summary>
+        /// Puts a stored id into a combo cell as the item of its list with that id (the lists hold
+        /// typed ids), so that the cell shows the item's name.
+        /// </summary>
+        public void SetComboCellValue(DataGridViewCell cell, string strValue)
+        {
+            DataGridViewComboBoxColumn column = (DataGridViewComboBoxColumn)cell.OwningColumn;
+            DataGridViewComboBoxCell cmbCell = (DataGridViewComboBoxCell)cell;
+            DataTable dtbl = (cmbCell.DataSource ?? column.DataSource) as DataTable;
+            string strValueMember = cmbCell.ValueMember != "" ? cmbCell.ValueMember : column.ValueMember;
+            cell.Value = strValue;
+            if (dtbl != null && strValueMember != "")
+            {
+                foreach (DataRow dr in dtbl.Rows)
+                {
+                    if (dr[strValueMember].ToString() == strValue)
+                    {
+                        cell.Value = dr[strValueMember];
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Selects the item of a bound combo box whose id is the stored id.
+        /// </summary>
+        public void SetComboValue(ComboBox cmb, string strValue)
+        {
+            DataTable dtbl = cmb.DataSource as DataTable;
+            if (dtbl == null)
+                return;
+            foreach (DataRow dr in dtbl.Rows)
+            {
+                if (dr[cmb.ValueMember].ToString() == strValue)
+                {
+                    cmb.SelectedValue = dr[cmb.ValueMember];
+                    return;
+                }
             }
         }
 
@@ -479,7 +521,7 @@ namespace ValtaTra
                 {
                     isValueChange = false;
                     row.Cells["quantity"].Value = decQty;
-                    row.Cells["unitPerQty"].Value = dtblPrdDtls.Rows[0]["unit"].ToString();
+                    SetComboCellValue(row.Cells["unitPerQty"], dtblPrdDtls.Rows[0]["unit"].ToString());
                     row.Cells["rate"].Value = decQty == 0 ? 0 : decAmount / decQty;
                     row.Cells["amount"].Value = decAmount;
                     isValueChange = true;
@@ -592,7 +634,7 @@ namespace ValtaTra
                     ProductInfo infoProduct = SPProduct.ProductView(strProductCode);
                     row.Cells["productName"].Value = infoProduct.ProductName;
                     objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, strProductCode, e.RowIndex);
-                    row.Cells["unitPerQty"].Value = infoProduct.UnitId;
+                    SetComboCellValue(row.Cells["unitPerQty"], infoProduct.UnitId);
                     row.Cells["rate"].Value = SPProduct.ProductRateForPurchase(strProductCode).ToString();
                 }
                 decimal decQty = 0, decRate = 0;

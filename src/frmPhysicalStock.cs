@@ -1345,7 +1345,7 @@ namespace ValtaTra
         PhysicalStockMasterSP SpMAster = new PhysicalStockMasterSP();
         PhysicalStockDetails1SP SpDetails1 = new PhysicalStockDetails1SP();
         PhysicalStockDetails2SP SpDetails2 = new PhysicalStockDetails2SP();
-        MultiColumnComboBox mcmbObj;
+        MultiColumnComboBox mcmbObj = new MultiColumnComboBox();
         frmPhysicalStockRegister objfrmRegister;
         frmVoucherSearch objfrmVoucherSearch;
         DataTable dtblGdnAndBthDetails;

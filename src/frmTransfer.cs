@@ -347,7 +347,7 @@ namespace ValtaTra
                 txtVoucherNo.Text = infoMaster.TransferNo;
                 dtpDate.Value = infoMaster.Date;
                 if (isBranch)
-                    cmbBranchTo.SelectedValue = infoMaster.BranchIdTo;
+                    SetComboValue(cmbBranchTo, infoMaster.BranchIdTo);
                 txtLrNo.Text = infoMaster.LrNo;
                 txtTransportCompany.Text = infoMaster.TransportCompany;
                 txtNarration.Text = infoMaster.Narration;
@@ -361,11 +361,11 @@ namespace ValtaTra
                     dgvProduct.Rows[i].Cells["productCode"].Value = dr["productCode"].ToString();
                     dgvProduct.Rows[i].Cells["productName"].Value = dr["productName"].ToString();
                     objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, dr["productCode"].ToString(), i);
-                    dgvProduct.Rows[i].Cells["unitPerQty"].Value = dr["unitId"].ToString();
-                    dgvProduct.Rows[i].Cells["godownFrom"].Value = dr["godownIdFrom"].ToString();
+                    SetComboCellValue(dgvProduct.Rows[i].Cells["unitPerQty"], dr["unitId"].ToString());
+                    SetComboCellValue(dgvProduct.Rows[i].Cells["godownFrom"], dr["godownIdFrom"].ToString());
                     if (!isBranch)
-                        dgvProduct.Rows[i].Cells["godownTo"].Value = dr["godownIdTo"].ToString();
-                    dgvProduct.Rows[i].Cells["batch"].Value = dr["batchId"].ToString();
+                        SetComboCellValue(dgvProduct.Rows[i].Cells["godownTo"], dr["godownIdTo"].ToString());
+                    SetComboCellValue(dgvProduct.Rows[i].Cells["batch"], dr["batchId"].ToString());
                     dgvProduct.Rows[i].Cells["quantity"].Value = dr["quantity"].ToString();
                     dgvProduct.Rows[i].Cells["rate"].Value = dr["rate"].ToString();
                     dgvProduct.Rows[i].Cells["amount"].Value = dr["amount"].ToString();
@@ -393,6 +393,48 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("ST4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+        }
+
+        /// <summary>
+        /// Puts a stored id into a combo cell as the item of its list with that id (the lists hold
+        /// typed ids), so that the cell shows the item's name.
+        /// </summary>
+        public void SetComboCellValue(DataGridViewCell cell, string strValue)
+        {
+            DataGridViewComboBoxColumn column = (DataGridViewComboBoxColumn)cell.OwningColumn;
+            DataGridViewComboBoxCell cmbCell = (DataGridViewComboBoxCell)cell;
+            DataTable dtbl = (cmbCell.DataSource ?? column.DataSource) as DataTable;
+            string strValueMember = cmbCell.ValueMember != "" ? cmbCell.ValueMember : column.ValueMember;
+            cell.Value = strValue;
+            if (dtbl != null && strValueMember != "")
+            {
+                foreach (DataRow dr in dtbl.Rows)
+                {
+                    if (dr[strValueMember].ToString() == strValue)
+                    {
+                        cell.Value = dr[strValueMember];
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Selects the item of a bound combo box whose id is the stored id.
+        /// </summary>
+        public void SetComboValue(ComboBox cmb, string strValue)
+        {
+            DataTable dtbl = cmb.DataSource as DataTable;
+            if (dtbl == null)
+                return;
+            foreach (DataRow dr in dtbl.Rows)
+            {
+                if (dr[cmb.ValueMember].ToString() == strValue)
+                {
+                    cmb.SelectedValue = dr[cmb.ValueMember];
+                    return;
+                }
             }
         }
 
@@ -522,7 +564,7 @@ namespace ValtaTra
                     ProductInfo infoProduct = SPProduct.ProductView(strProductCode);
                     row.Cells["productName"].Value = infoProduct.ProductName;
                     objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, strProductCode, e.RowIndex);
-                    row.Cells["unitPerQty"].Value = infoProduct.UnitId;
+                    SetComboCellValue(row.Cells["unitPerQty"], infoProduct.UnitId);
                     row.Cells["rate"].Value = SPProduct.ProductRateForPurchase(strProductCode).ToString();
                 }
                 decimal decQty = 0, decRate = 0;
