@@ -496,13 +496,13 @@ namespace ValtaTra
 
         /// <summary>
         /// The go-down and batch pop-up hands back the rows of one product; they replace that
-        /// product's earlier rows, and their quantities and rate fill the grid row.
+        /// product's earlier rows, and their quantities and rate fill the product's grid row.
         /// </summary>
         public void CallFromGodownAndBatchPopup(DataTable dtblPrdDtls)
         {
             try
             {
-                if (dtblPrdDtls.Rows.Count == 0 || dgvProduct.CurrentRow == null)
+                if (dtblPrdDtls.Rows.Count == 0)
                     return;
                 string strProductCode = dtblPrdDtls.Rows[0]["prdCode"].ToString();
                 foreach (DataRow dr in dtblGdnAndBthDetails.Select("prdCode = '" + strProductCode.Replace("'", "''") + "'"))
@@ -516,15 +516,18 @@ namespace ValtaTra
                     decQty += decimal.Parse(dr["qty"].ToString());
                     decAmount += decimal.Parse(dr["qty"].ToString()) * decimal.Parse(dr["rate"].ToString());
                 }
-                DataGridViewRow row = dgvProduct.CurrentRow;
-                if (row.Cells["productCode"].Value != null && row.Cells["productCode"].Value.ToString() == strProductCode)
+                foreach (DataGridViewRow row in dgvProduct.Rows)
                 {
-                    isValueChange = false;
-                    row.Cells["quantity"].Value = decQty;
-                    SetComboCellValue(row.Cells["unitPerQty"], dtblPrdDtls.Rows[0]["unit"].ToString());
-                    row.Cells["rate"].Value = decQty == 0 ? 0 : decAmount / decQty;
-                    row.Cells["amount"].Value = decAmount;
-                    isValueChange = true;
+                    if (row.Cells["productCode"].Value != null && row.Cells["productCode"].Value.ToString() == strProductCode)
+                    {
+                        isValueChange = false;
+                        row.Cells["quantity"].Value = decQty;
+                        SetComboCellValue(row.Cells["unitPerQty"], dtblPrdDtls.Rows[0]["unit"].ToString());
+                        row.Cells["rate"].Value = decQty == 0 ? 0 : decAmount / decQty;
+                        row.Cells["amount"].Value = decAmount;
+                        isValueChange = true;
+                        break;
+                    }
                 }
                 CalculateTotalAmount();
             }
@@ -668,6 +671,22 @@ namespace ValtaTra
                 foreach (DataRow dr in dtblGdnAndBthDetails.Select("prdCode = '" + strProductCode.Replace("'", "''") + "'"))
                 {
                     dtbl.ImportRow(dr);
+                }
+                // The pop-up spreads the row's quantity: with no split yet, it starts from the whole
+                // quantity at the default go-down.
+                if (dtbl.Rows.Count == 0)
+                {
+                    DataRow drNew = dtbl.NewRow();
+                    drNew["prdCode"] = strProductCode;
+                    drNew["id"] = "";
+                    drNew["godown"] = "";
+                    drNew["batch"] = "";
+                    drNew["mfd"] = "";
+                    drNew["expd"] = "";
+                    drNew["qty"] = row.Cells["quantity"].Value == null || row.Cells["quantity"].Value.ToString() == "" ? "0" : row.Cells["quantity"].Value.ToString();
+                    drNew["rate"] = row.Cells["rate"].Value == null || row.Cells["rate"].Value.ToString() == "" ? "0" : row.Cells["rate"].Value.ToString();
+                    drNew["unit"] = row.Cells["unitPerQty"].Value == null ? "" : row.Cells["unitPerQty"].Value.ToString();
+                    dtbl.Rows.Add(drNew);
                 }
                 dgvProduct.CurrentCell = row.Cells["productCode"];
                 frmManufacturingJournalpopup frm = new frmManufacturingJournalpopup();

@@ -362,7 +362,7 @@ namespace ValtaTra
         string strDefaultGdnId = "";
         int inArrOfRemoveIndex = 0;
         string[] strArrOfRemove = new string[100] ;
-        MultiColumnComboBox mcmbObj;
+        MultiColumnComboBox mcmbObj = new MultiColumnComboBox();
         bool isToSet = false;
         string unitId = "";
         decimal dcRate = 0;
