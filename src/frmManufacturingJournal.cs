@@ -732,7 +732,14 @@ namespace ValtaTra
         {
             try
             {
-                if (EverythingOk())
+                // Demo limit: once 30 vouchers exist, new ones cannot be saved; saved ones can
+                // still be updated.
+                if (strJournalMasterId == "" && SpMaster.ManufacturingJournalMasterViewAll().Rows.Count >= 30)
+                {
+                    DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo",
+                        DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                }
+                else if (EverythingOk())
                 {
                     string strQuestion = btnSave.Text == "Save" ? "Do you want to save?" : "Do you want to update?";
                     if (DravitroMessage.Show(strQuestion, "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question, DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
