@@ -481,6 +481,40 @@ CREATE PROCEDURE PhysicalStockDetails2Max()
 BEGIN
   SELECT IFNULL(MAX(physicalStockDetails2Id), 0) FROM tbl_PhysicalStockDetails2;
 END$$
+-- Physical stock report (rptPhysicalStock): "Voucher" lists the vouchers, "Product" the quantity counted per
+-- product (drilled into by Code), "Detailed" one product's lines. The form reads physicalStockMasterId in every
+-- mode, Amount, Qty, Rate and Code; the other columns show under their names.
+DROP PROCEDURE IF EXISTS PhyscaiStockReportFill$$
+CREATE PROCEDURE PhyscaiStockReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50),
+  IN p_status VARCHAR(50), IN p_productCode VARCHAR(100))
+BEGIN
+  IF p_status = 'Voucher' THEN
+    SELECT m.physicalStockMasterId, m.physicalStockNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+      m.narration AS `Narration`, m.totalAmount AS `Amount`
+    FROM tbl_PhysicalStockMaster m
+    WHERE m.branchId = p_branchId AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+      AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+    ORDER BY m.date, m.physicalStockMasterId;
+  ELSEIF p_status = 'Product' THEN
+    SELECT '' AS physicalStockMasterId, d.productCode AS `Code`, IFNULL(p.productName, d.productCode) AS `Product Name`, SUM(d.qty) AS `Qty`
+    FROM tbl_PhysicalStockDetails1 d
+    JOIN tbl_PhysicalStockMaster m ON CAST(m.physicalStockMasterId AS CHAR) = d.physicalStockMasterId
+    LEFT JOIN tbl_Product p ON p.productCode = d.productCode
+    WHERE m.branchId = p_branchId AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+      AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+    GROUP BY d.productCode, p.productName
+    ORDER BY `Product Name`;
+  ELSE
+    SELECT m.physicalStockMasterId, m.physicalStockNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+      d.qty AS `Qty`, d.rate AS `Rate`, d.amount AS `Amount`
+    FROM tbl_PhysicalStockDetails1 d
+    JOIN tbl_PhysicalStockMaster m ON CAST(m.physicalStockMasterId AS CHAR) = d.physicalStockMasterId
+    WHERE d.productCode = p_productCode AND m.branchId = p_branchId AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+      AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+    ORDER BY m.date, m.physicalStockMasterId;
+  END IF;
+END$$
+
 -- ---------------------------------------------------------------- Stock transfer (branch to branch: status 1, go-down to go-down: status 0)
 -- Each line posts its stock itself: out of the from-go-down in the from-branch, into the to-go-down in the
 -- to-branch (voucher type "Stock Transfer", voucher no = master id, extra1 = the line's id).
