@@ -694,6 +694,76 @@ BEGIN
   ORDER BY d.transferDetailsId;
 END$$
 
+-- Branch transfer report, in the three modes of the physical stock report: "Voucher" lists the transfers, "Product" the
+-- quantity moved per product (drilled into by Code), "Detailed" one product's lines. Empty from/to filters take
+-- every branch.
+DROP PROCEDURE IF EXISTS BranchTransferReportFill$$
+CREATE PROCEDURE BranchTransferReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50),
+  IN p_fromBranch VARCHAR(50), IN p_toBranch VARCHAR(50), IN p_status VARCHAR(50), IN p_productCode VARCHAR(100))
+BEGIN
+  IF p_status = 'Voucher' THEN
+    SELECT DISTINCT m.transferMasterId, m.transferNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+      m.narration AS `Narration`, m.grandTotal AS `Amount`
+    FROM tbl_TransferMaster m JOIN tbl_TransferDetails d ON d.transferMasterId = CAST(m.transferMasterId AS CHAR)
+    WHERE m.status = 1 AND (m.branchIdFrom = p_branchId OR m.branchIdTo = p_branchId)
+      AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+      AND (IFNULL(p_fromBranch, '') = '' OR m.branchIdFrom = p_fromBranch) AND (IFNULL(p_toBranch, '') = '' OR m.branchIdTo = p_toBranch)
+    ORDER BY m.date, m.transferMasterId;
+  ELSEIF p_status = 'Product' THEN
+    SELECT '' AS transferMasterId, d.productCode AS `Code`, IFNULL(p.productName, d.productCode) AS `Product Name`, SUM(d.quantity) AS `Qty`
+    FROM tbl_TransferMaster m JOIN tbl_TransferDetails d ON d.transferMasterId = CAST(m.transferMasterId AS CHAR)
+    LEFT JOIN tbl_Product p ON p.productCode = d.productCode
+    WHERE m.status = 1 AND (m.branchIdFrom = p_branchId OR m.branchIdTo = p_branchId)
+      AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+      AND (IFNULL(p_fromBranch, '') = '' OR m.branchIdFrom = p_fromBranch) AND (IFNULL(p_toBranch, '') = '' OR m.branchIdTo = p_toBranch)
+    GROUP BY d.productCode, p.productName
+    ORDER BY `Product Name`;
+  ELSE
+    SELECT m.transferMasterId, m.transferNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+      d.quantity AS `Qty`, d.rate AS `Rate`, d.amount AS `Amount`
+    FROM tbl_TransferMaster m JOIN tbl_TransferDetails d ON d.transferMasterId = CAST(m.transferMasterId AS CHAR)
+    WHERE m.status = 1 AND (m.branchIdFrom = p_branchId OR m.branchIdTo = p_branchId) AND d.productCode = p_productCode
+      AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+      AND (IFNULL(p_fromBranch, '') = '' OR m.branchIdFrom = p_fromBranch) AND (IFNULL(p_toBranch, '') = '' OR m.branchIdTo = p_toBranch)
+    ORDER BY m.date, m.transferMasterId;
+  END IF;
+END$$
+
+-- Go-down transfer report, in the three modes of the physical stock report: "Voucher" lists the transfers, "Product" the
+-- quantity moved per product (drilled into by Code), "Detailed" one product's lines. Empty from/to filters take
+-- every go-down.
+DROP PROCEDURE IF EXISTS GodownTransferReportFill$$
+CREATE PROCEDURE GodownTransferReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50),
+  IN p_fromGodown VARCHAR(50), IN p_toGodown VARCHAR(50), IN p_status VARCHAR(50), IN p_productCode VARCHAR(100))
+BEGIN
+  IF p_status = 'Voucher' THEN
+    SELECT DISTINCT m.transferMasterId, m.transferNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+      m.narration AS `Narration`, m.grandTotal AS `Amount`
+    FROM tbl_TransferMaster m JOIN tbl_TransferDetails d ON d.transferMasterId = CAST(m.transferMasterId AS CHAR)
+    WHERE m.status = 0 AND (m.branchIdFrom = p_branchId OR m.branchIdTo = p_branchId)
+      AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+      AND (IFNULL(p_fromGodown, '') = '' OR d.godownIdFrom = p_fromGodown) AND (IFNULL(p_toGodown, '') = '' OR d.godownIdTo = p_toGodown)
+    ORDER BY m.date, m.transferMasterId;
+  ELSEIF p_status = 'Product' THEN
+    SELECT '' AS transferMasterId, d.productCode AS `Code`, IFNULL(p.productName, d.productCode) AS `Product Name`, SUM(d.quantity) AS `Qty`
+    FROM tbl_TransferMaster m JOIN tbl_TransferDetails d ON d.transferMasterId = CAST(m.transferMasterId AS CHAR)
+    LEFT JOIN tbl_Product p ON p.productCode = d.productCode
+    WHERE m.status = 0 AND (m.branchIdFrom = p_branchId OR m.branchIdTo = p_branchId)
+      AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+      AND (IFNULL(p_fromGodown, '') = '' OR d.godownIdFrom = p_fromGodown) AND (IFNULL(p_toGodown, '') = '' OR d.godownIdTo = p_toGodown)
+    GROUP BY d.productCode, p.productName
+    ORDER BY `Product Name`;
+  ELSE
+    SELECT m.transferMasterId, m.transferNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+      d.quantity AS `Qty`, d.rate AS `Rate`, d.amount AS `Amount`
+    FROM tbl_TransferMaster m JOIN tbl_TransferDetails d ON d.transferMasterId = CAST(m.transferMasterId AS CHAR)
+    WHERE m.status = 0 AND (m.branchIdFrom = p_branchId OR m.branchIdTo = p_branchId) AND d.productCode = p_productCode
+      AND DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND (m.optional = 0 OR IFNULL(p_optional, 0) = 1)
+      AND (IFNULL(p_fromGodown, '') = '' OR d.godownIdFrom = p_fromGodown) AND (IFNULL(p_toGodown, '') = '' OR d.godownIdTo = p_toGodown)
+    ORDER BY m.date, m.transferMasterId;
+  END IF;
+END$$
+
 -- ---------------------------------------------------------------- Manufacturing journal
 -- The form posts the stock itself (StockPostingSP): the materials out, the product made in.
 
