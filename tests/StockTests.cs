@@ -152,6 +152,54 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void PhysicalStockIsListedAndReadBackAsTheFormAddsItsColumns()
+        {
+            string strProductCode = NewProduct();
+            PhysicalStockMasterInfo infoMaster = new PhysicalStockMasterInfo();
+            infoMaster.PhysicalStockNo = "";
+            infoMaster.Date = Day;
+            infoMaster.Narration = strProductCode;
+            infoMaster.TotalAmount = 30;
+            infoMaster.UserId = "1";
+            infoMaster.BranchId = "1";
+            infoMaster.Extra1 = "";
+            infoMaster.Extra2 = "";
+            PhysicalStockMasterSP spMaster = new PhysicalStockMasterSP();
+            string strId = spMaster.PhysicalStockMasterAdd(infoMaster).Rows[0][0].ToString();
+            PhysicalStockDetails1Info infoDetails1 = new PhysicalStockDetails1Info();
+            infoDetails1.PhysicalStockMasterId = strId;
+            infoDetails1.ProductCode = strProductCode;
+            infoDetails1.Qty = 3;
+            infoDetails1.Rate = 10;
+            infoDetails1.UnitId = "1";
+            infoDetails1.Amount = 30;
+            infoDetails1.Extra1 = "";
+            infoDetails1.Extra2 = "";
+            PhysicalStockDetails2Info infoDetails2 = new PhysicalStockDetails2Info();
+            infoDetails2.PhysicalStockDetails1Id = new PhysicalStockDetails1SP().PhysicalStockDetails1Add(infoDetails1);
+            infoDetails2.BatchId = "1";
+            infoDetails2.GodownId = "Primary Location";
+            infoDetails2.Qty = 3;
+            infoDetails2.Rate = 10;
+            infoDetails2.UnitId = "1";
+            infoDetails2.Amount = 30;
+            infoDetails2.Extra1 = "";
+            infoDetails2.Extra2 = "";
+            new PhysicalStockDetails2SP().PhysicalStockDetails2Add(infoDetails2);
+
+            Assert.Single(spMaster.PhysicalStockRegisterFill(Day, Day, false).Select("physicalStockMasterId = " + strId));
+            // frmPhysicalStock adds freeQty to this table itself; a second one would throw.
+            DataTable dtbl = new PhysicalStockDetails2SP().PhysicalStockDetails2ViewByMasterId(strId);
+            Assert.False(dtbl.Columns.Contains("freeQty"));
+            Assert.Equal(strProductCode, dtbl.Rows[0]["prdCode"].ToString());
+            DataTable dtblReport = spMaster.PhyscaiStockReportFill(Day, Day, false, "1", "Detailed", strProductCode);
+            Assert.Equal(30m, decimal.Parse(dtblReport.Rows[0]["Amount"].ToString()));
+
+            spMaster.PhysicalStockDeleteDetails(strId);
+            Assert.Empty(spMaster.PhysicalStockMasterViewByMAsterId(strId).Rows);
+        }
+
+        [Fact]
         public void ManufacturingJournalRegisterShowsTheCostOfItsMaterials()
         {
             string strProductCode = NewProduct();
