@@ -10,32 +10,30 @@ namespace ValtaTra
         /// </summary>
         public class DataGridViewEnter : DataGridView
         {
-            // The value each cell had when CellValueChanged was last raised for it.
-            System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]> cellValues = new System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]>();
+            // Mono raises CellValueChanged whenever a cell is given another object, .NET only when
+            // the new value differs (Equals). Handlers that give their own cell the same value
+            // again (the unit columns of the voucher grids) then call themselves without end under
+            // Mono. The value each cell last raised is kept, and an equal value is passed over.
+            System.Collections.Generic.Dictionary<DataGridViewCell, object> dicRaised = new System.Collections.Generic.Dictionary<DataGridViewCell, object>();
 
-            /// <summary>
-            /// CellValueChanged is raised only when the cell's value really changed, as on .NET.
-            /// Mono raises it on every assignment, and a handler that writes the cell it handles
-            /// again (the forms' "check" column) would then call itself without end.
-            /// </summary>
             protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < this.Rows.Count)
                 {
                     DataGridViewCell cell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    object[] last;
-                    if (cellValues.TryGetValue(cell, out last))
-                    {
-                        if (object.Equals(last[0], cell.Value))
-                            return;
-                        last[0] = cell.Value;
-                    }
-                    else
-                    {
-                        cellValues.Add(cell, new object[] { cell.Value });
-                    }
+                    object value = cell.Value;
+                    object last;
+                    if (dicRaised.TryGetValue(cell, out last) && Equals(last, value))
+                        return;
+                    dicRaised[cell] = value;
                 }
                 base.OnCellValueChanged(e);
+            }
+
+            protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+            {
+                dicRaised.Clear();
+                base.OnRowsRemoved(e);
             }
 
             protected override bool ProcessDialogKey(Keys keyData)
