@@ -416,10 +416,11 @@ BEGIN
     SELECT IFNULL(MAX(ledgerId), 0) FROM tbl_AccountLedger;
 END$$
 
+-- The caller treats any row as "exists": a row only when the name is taken.
 DROP PROCEDURE IF EXISTS AccountLedgerCheckExistanceOfName$$
 CREATE PROCEDURE AccountLedgerCheckExistanceOfName(p_ledgerName VARCHAR(200), p_branchId VARCHAR(50))
 BEGIN
-    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE ledgerName = p_ledgerName), 'True', 'False');
+    SELECT ledgerId FROM tbl_AccountLedger WHERE ledgerName = p_ledgerName LIMIT 1;
 END$$
 
 -- A ledger is referenced when it is a default ledger or has postings or bills.

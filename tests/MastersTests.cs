@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// Part 2, masters: the master screens and their data classes against the stand-in and
+    /// MariaDB (db/ loaded), company 1, branch 1. Message boxes are read and answered by a timer.
+    /// </summary>
+    public class MastersTests
+    {
+        public MastersTests()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._currencyId = "72";
+            PublicVariables._currentDate = DateTime.Today;
+            PublicVariables._fromDate = new DateTime(DateTime.Today.Year, 1, 1);
+            PublicVariables._toDate = new DateTime(DateTime.Today.Year, 12, 31);
+        }
+
+        static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>Runs the action; message boxes it shows are recorded and answered (Yes where offered).</summary>
+        static List<string> Messages(Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        texts.Add(box.Controls["lblText"].Text);
+                        Control[] yes = box.Controls.Find("btnYes", true);
+                        if (yes.Length > 0) ((Button)yes[0]).PerformClick(); else box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        static void Click(Form form, string button)
+        {
+            Find<Button>(form, button).PerformClick();
+        }
+
+        static void DoubleClickRow(DataGridView dgv, Func<DataGridViewRow, bool> match, string handler, Form form)
+        {
+            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(match);
+            form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { dgv, new DataGridViewCellEventArgs(1, row.Index) });
+        }
+
+        [Fact]
+        public void MasterCreationUnitIsSavedEditedAndDeleted()
+        {
+            string name = Unique("Box");
+            var form = new frmMasterCreation();
+            var shown = Messages(() =>
+            {
+                form.CallFromMDI(null, "Unit");
+                Find<TextBox>(form, "txtName").Text = name;
+                Click(form, "btnSave");
+                var dgv = Find<DataGridView>(form, "dgvRegister");
+                DoubleClickRow(dgv, r => r.Cells["name"].Value.ToString() == name, "dgvRegister_CellDoubleClick", form);
+                Find<TextBox>(form, "txtName").Text = name + "X";
+                Click(form, "btnSave");
+                DoubleClickRow(dgv, r => r.Cells["name"].Value.ToString() == name + "X", "dgvRegister_CellDoubleClick", form);
+                Click(form, "btnDelete");
+                Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => r.Cells["name"].Value.ToString().StartsWith(name));
+                form.Close();
+            });
+            Assert.Equal(new[] { "Saved successfully", "Updated successfully", "Do you want to delete?", "Deleted successfully" }, shown);
+            Assert.Equal("Unit", form.Text);
+        }
+
+        [Fact]
+        public void MasterCreationRefusesNameInUseAndDeletingTheFixedGoDown()
+        {
+            var form = new frmMasterCreation();
+            var shown = Messages(() =>
+            {
+                form.CallFromMDI(null, "Go-down");
+                Find<TextBox>(form, "txtName").Text = "Primary";
+                Click(form, "btnSave");
+                var dgv = Find<DataGridView>(form, "dgvRegister");
+                DoubleClickRow(dgv, r => r.Cells["id"].Value.ToString() == "1", "dgvRegister_CellDoubleClick", form);
+                Click(form, "btnDelete");
+                form.Close();
+            });
+            Assert.Equal(new[] { "Name already exists", "Do you want to delete?", "Can't delete,reference exist" }, shown);
+        }
+
+        [Fact]
+        public void ProductCreationSavesProductFoundBySearchAndPricedByDate()
+        {
+            string code = Unique("T");
+            var form = new frmProductCreation();
+            var shown = Messages(() =>
+            {
+                form.Show();
+                Find<TextBox>(form, "txtProductCode").Text = code;
+                Find<TextBox>(form, "txtProductName").Text = "Pencil " + code;
+                Find<TextBox>(form, "txtPurchaseRate").Text = "4";
+                Find<TextBox>(form, "txtSalesRate").Text = "6.5";
+                Click(form, "btnSave");
+                // The same code again is refused.
+                Find<TextBox>(form, "txtProductCode").Text = code;
+                Find<TextBox>(form, "txtProductName").Text = "Other";
+                Click(form, "btnSave");
+                form.Close();
+            });
+            Assert.Equal(new[] { "Saved successfully", "Product code already exists" }, shown);
+
+            var sp = new ProductSP();
+            DataTable byName = sp.ProductSearch("Product Name", "Pencil " + code, false, "1", true);
+            DataTable byCode = sp.ProductSearch("Product Code", code, false, "1", true);
+            Assert.Equal(code, byName.Rows.Cast<DataRow>().Single()["productCode"].ToString());
+            Assert.Single(byCode.Rows);
+            Assert.Equal(4m, sp.ProductRateForPurchase(code));
+            Assert.Equal(1m, new UnitConversionSP().UnitConversionRateView(code, "1"));
+
+            // Without a price list the sales rate is used; from a price list's date on, its rate.
+            string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            var day = new DateTime(2030, 3, 10);
+            Assert.Equal(6.5m, sp.ProductRateForSale(code, level, day));
+            new PriceListSP().PriceListAdd(new PriceListInfo { ApplicableFrom = day, ProductCode = code, PricingLevelId = level, Quantity = 1, Rate = 5.75m, UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            Assert.Equal(6.5m, sp.ProductRateForSale(code, level, day.AddDays(-1)));
+            Assert.Equal(5.75m, sp.ProductRateForSale(code, level, day.AddDays(5)));
+
+            new PriceListSP().PriceListDelete(code, day);
+            new PricingLevelSP().PricingLevelDelete(level);
+            Assert.True(sp.ProductDelete(code, true));
+        }
+
+        [Fact]
+        public void AccountLedgerIsAddedReadEditedAndDeletedButDefaultLedgerStays()
+        {
+            var sp = new AccountLedgerSP();
+            string name = Unique("Party ");
+            var info = new AccountLedgerInfo
+            {
+                LedgerName = name, GroupId = "28", BillByBill = true, OpeningBalance = 150m, CrOrDr = "Cr", Narration = "", Name = "Mr X",
+                AccountNo = "", Address = "Main St", PhoneNo = "", FaxNo = "", Email = "", CreditPeriod = 30, CreditLimit = 5000m,
+                PricingLevelId = "", CurrencyId = "72", InterestOrNot = false, BranchId = "1", Extra1 = "", Extra2 = "", Default = false, MarketId = ""
+            };
+            string id = sp.AccountLedgerAdd(info);
+            Assert.True(sp.AccountLedgerCheckExistanceOfName(name));
+            AccountLedgerInfo view = sp.AccountLedgerView(id);
+            Assert.Equal(new object[] { name, "28", true, 150m, "Cr", 30, 5000m, "Main St" },
+                new object[] { view.LedgerName, view.GroupId, view.BillByBill, view.OpeningBalance, view.CrOrDr, view.CreditPeriod, view.CreditLimit, view.Address });
+            Assert.Contains(sp.AccountLedgerViewAllByCondition("28", name, "1").Rows.Cast<DataRow>(), r => r["ledgerId"].ToString() == id);
+
+            view.LedgerId = id;
+            view.CreditPeriod = 45;
+            sp.AccountLedgerEdit(view);
+            Assert.Equal(45, sp.AccountLedgerView(id).CreditPeriod);
+            Assert.False(sp.LedgerReferenceCheck(id));
+            sp.AccountLedgerDelete(id);
+            Assert.False(sp.AccountLedgerCheckExistanceOfName(name));
+
+            // Ledgers the vouchers look up by name are default ledgers: referenced, never deleted.
+            string cashId = sp.AccountLedgerViewByName("Cash").LedgerId;
+            Assert.True(sp.LedgerReferenceCheck(cashId));
+            sp.AccountLedgerDelete(cashId);
+            Assert.Equal("Cash", sp.AccountLedgerView(cashId).LedgerName);
+        }
+
+        [Fact]
+        public void PendingBillsOfAPartyLeaveOutWhatTheEditedVoucherSettled()
+        {
+            var sp = new PartyBalanceSP();
+            string ledger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = Unique("Supplier "), GroupId = "29", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            string bill = Unique("PI");
+            string payment = Unique("PV");
+            Func<string, string, string, string, string, decimal, decimal, PartyBalanceInfo> row = (type, vt, vn, avt, avn, dr, cr) => new PartyBalanceInfo
+            {
+                Date = new DateTime(2030, 1, 5), LedgerId = ledger, ReferenceType = type, VoucherType = vt, VoucherNo = vn, AgainstVoucherType = avt,
+                AgainstvoucherNo = avn, Debit = dr, Credit = cr, CreditPeriod = 0, CurrencyConversionId = "1", Optional = false, BranchId = "1", Extra1 = "", Extra2 = ""
+            };
+            sp.PartyBalanceAdd(row("New", "Purchase Invoice", bill, "NA", "NA", 0m, 1000m));
+            sp.PartyBalanceAdd(row("Against", "Purchase Invoice", bill, "Payment Voucher", payment, 400m, 0m));
+
+            DataTable pending = sp.PartyBalanceViewPendingByLedgerId(ledger, "Dr", "Payment Voucher", "", "1");
+            DataTable whileEditing = sp.PartyBalanceViewPendingByLedgerId(ledger, "Dr", "Payment Voucher", payment, "1");
+            DataTable forReceipt = sp.PartyBalanceViewPendingByLedgerId(ledger, "Cr", "Receipt Voucher", "", "1");
+
+            Assert.Equal(600m, (decimal)pending.Rows.Cast<DataRow>().Single()["balance"]);
+            Assert.Equal(1000m, (decimal)whileEditing.Rows.Cast<DataRow>().Single()["balance"]);
+            Assert.Empty(forReceipt.Rows);
+            Assert.True(sp.PartyBalanceAgainstReferenceCheck(bill, "Purchase Invoice"));
+
+            sp.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(payment, "Payment Voucher");
+            sp.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(bill, "Purchase Invoice");
+            new AccountLedgerSP().AccountLedgerDelete(ledger);
+        }
+
+        [Fact]
+        public void TaxOpensItsLedgerAndCannotBeDeletedWhileAProductUsesIt()
+        {
+            var sp = new TaxMasterSP();
+            string name = Unique("VAT ");
+            string taxId = sp.TaxMasterAdd(new TaxMasterInfo { TaxName = name, ApplicableOn = "Product", Rate = 12.5m, CalculatingMode = "Bill Amount", LedgerId = "", Narration = "", IsActive = true, Extra1 = "", Extra2 = "" });
+            TaxMasterInfo view = sp.TaxMasterViewForEdit(taxId);
+            Assert.Equal(12.5m, view.Rate);
+            Assert.Equal(name, new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerName);
+            Assert.Contains(sp.TaxGetByCondition("Product", true, "", "").Rows.Cast<DataRow>(), r => r["taxId"].ToString() == taxId);
+            Assert.True(sp.TaxMasterCheckExistanceOfName(name, ""));
+
+            string code = Unique("T");
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = code, ProductName = code, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = code, BranchId = "1", TaxId = taxId, TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            Assert.True(sp.TaxMasterReferenceCheck(taxId));
+
+            new ProductSP().ProductDelete(code, true);
+            Assert.False(sp.TaxMasterReferenceCheck(taxId));
+            sp.TaxMasterDelete(taxId);
+            Assert.Equal("", new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerId ?? "");
+        }
+    }
+}
