@@ -1770,3 +1770,15 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+DELIMITER $$
+
+-- A level that a party or a price list uses stays.
+DROP PROCEDURE IF EXISTS PricingLevelReferenceCheck$$
+CREATE PROCEDURE PricingLevelReferenceCheck(p_pricingLevelId VARCHAR(50))
+BEGIN
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE pricingLevelId = p_pricingLevelId)
+           OR EXISTS (SELECT 1 FROM tbl_PriceList WHERE pricingLevelId = p_pricingLevelId), 'True', 'False');
+END$$
+
+DELIMITER ;
