@@ -968,7 +968,7 @@ BEGIN
                      AND (IFNULL(p_godownId, '') IN ('', '0') OR s.godownId = p_godownId)), 0) AS stock
     FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId AND d.active = 1
     WHERE (IFNULL(p_isBOM, 0) = 0 OR d.bom = 1) AND (IFNULL(p_isPackage, 0) = 0 OR d.allowComponentSale = 1)
-      AND p.productName LIKE CONCAT(IFNULL(p_startText, ''), '%')
+      AND (p.productCode LIKE CONCAT(IFNULL(p_startText, ''), '%') OR p.productName LIKE CONCAT(IFNULL(p_startText, ''), '%'))
     ORDER BY p.productName;
 END$$
 
