@@ -76,7 +76,7 @@ namespace ValtaTra
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(745, 31);
+            this.panel1.Size = new System.Drawing.Size(748, 31);
             this.panel1.TabIndex = 0;
             // 
             // panel2
@@ -132,7 +132,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(745, 529);
+            this.panel2.Size = new System.Drawing.Size(748, 529);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -536,6 +536,7 @@ namespace ValtaTra
             this.dgvRegister.Name = "dgvRegister";
             this.dgvRegister.Size = new System.Drawing.Size(720, 190);
             this.dgvRegister.TabIndex = 40;
+            this.dgvRegister.AutoGenerateColumns = false;
             this.dgvRegister.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegister_CellDoubleClick);
             // 
             // ledgerId
@@ -561,7 +562,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(745, 560);
+            this.ClientSize = new System.Drawing.Size(748, 560);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

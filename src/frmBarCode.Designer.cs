@@ -70,7 +70,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(570, 344);
+            this.panel2.Size = new System.Drawing.Size(570, 363);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -138,6 +138,7 @@ namespace ValtaTra
             this.dgvBarCode.Name = "dgvBarCode";
             this.dgvBarCode.Size = new System.Drawing.Size(545, 260);
             this.dgvBarCode.TabIndex = 6;
+            this.dgvBarCode.AutoGenerateColumns = false;
             // 
             // productCode
             // 
@@ -241,7 +242,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(570, 375);
+            this.ClientSize = new System.Drawing.Size(570, 394);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

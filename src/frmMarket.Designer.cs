@@ -60,7 +60,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(505, 384);
+            this.panel2.Size = new System.Drawing.Size(505, 403);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -185,7 +185,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(505, 415);
+            this.ClientSize = new System.Drawing.Size(505, 434);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

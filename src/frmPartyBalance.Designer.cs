@@ -47,7 +47,7 @@ namespace ValtaTra
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(625, 31);
+            this.panel1.Size = new System.Drawing.Size(632, 31);
             this.panel1.TabIndex = 0;
             // 
             // panel2
@@ -72,7 +72,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(625, 369);
+            this.panel2.Size = new System.Drawing.Size(632, 376);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -129,6 +129,7 @@ namespace ValtaTra
             this.dgvPartyBalance.Name = "dgvPartyBalance";
             this.dgvPartyBalance.Size = new System.Drawing.Size(600, 250);
             this.dgvPartyBalance.TabIndex = 5;
+            this.dgvPartyBalance.AutoGenerateColumns = false;
             this.dgvPartyBalance.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPartyBalance_CellValueChanged);
             this.dgvPartyBalance.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvPartyBalance_CurrentCellDirtyStateChanged);
             this.dgvPartyBalance.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvPartyBalance_DataError);
@@ -254,7 +255,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(625, 400);
+            this.ClientSize = new System.Drawing.Size(632, 407);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

@@ -556,6 +556,7 @@ namespace ValtaTra
             this.dgvRegister.Name = "dgvRegister";
             this.dgvRegister.Size = new System.Drawing.Size(710, 200);
             this.dgvRegister.TabIndex = 40;
+            this.dgvRegister.AutoGenerateColumns = false;
             this.dgvRegister.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegister_CellDoubleClick);
             // 
             // productCodeCol

@@ -62,7 +62,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(575, 399);
+            this.panel2.Size = new System.Drawing.Size(575, 406);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -116,6 +116,7 @@ namespace ValtaTra
             this.dgvProduct.Name = "dgvProduct";
             this.dgvProduct.Size = new System.Drawing.Size(548, 300);
             this.dgvProduct.TabIndex = 5;
+            this.dgvProduct.AutoGenerateColumns = false;
             this.dgvProduct.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvProduct_CellDoubleClick);
             this.dgvProduct.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvProduct_KeyDown);
             // 
@@ -189,7 +190,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(575, 430);
+            this.ClientSize = new System.Drawing.Size(575, 437);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

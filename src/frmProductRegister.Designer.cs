@@ -61,7 +61,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(705, 409);
+            this.panel2.Size = new System.Drawing.Size(705, 433);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -120,6 +120,7 @@ namespace ValtaTra
             this.dgvRegister.Name = "dgvRegister";
             this.dgvRegister.Size = new System.Drawing.Size(680, 330);
             this.dgvRegister.TabIndex = 5;
+            this.dgvRegister.AutoGenerateColumns = false;
             this.dgvRegister.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegister_CellDoubleClick);
             this.dgvRegister.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvRegister_KeyDown);
             // 
@@ -186,7 +187,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(705, 440);
+            this.ClientSize = new System.Drawing.Size(705, 464);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

@@ -83,7 +83,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(765, 369);
+            this.panel2.Size = new System.Drawing.Size(765, 391);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -211,6 +211,7 @@ namespace ValtaTra
             this.dgvGodownBatch.Name = "dgvGodownBatch";
             this.dgvGodownBatch.Size = new System.Drawing.Size(300, 200);
             this.dgvGodownBatch.TabIndex = 13;
+            this.dgvGodownBatch.AutoGenerateColumns = false;
             // 
             // godownName
             // 
@@ -251,6 +252,7 @@ namespace ValtaTra
             this.dgvTransaction.Name = "dgvTransaction";
             this.dgvTransaction.Size = new System.Drawing.Size(430, 200);
             this.dgvTransaction.TabIndex = 14;
+            this.dgvTransaction.AutoGenerateColumns = false;
             // 
             // date
             // 
@@ -316,7 +318,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(765, 400);
+            this.ClientSize = new System.Drawing.Size(765, 422);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

@@ -56,7 +56,7 @@ namespace ValtaTra
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(715, 31);
+            this.panel1.Size = new System.Drawing.Size(718, 31);
             this.panel1.TabIndex = 0;
             // 
             // panel2
@@ -85,7 +85,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(715, 444);
+            this.panel2.Size = new System.Drawing.Size(718, 472);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -355,7 +355,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(715, 475);
+            this.ClientSize = new System.Drawing.Size(718, 503);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
