@@ -729,9 +729,11 @@ namespace ValtaTra
 
                 DataTable dtbl = SpProductGroup.ProductGroupViewAll();
 
-                cmbGroup.DataSource = dtbl;
+                // The members are set before the data source, so the selection change that binding
+                // raises already reads a group id in cmbGroup_SelectedIndexChanged.
                 cmbGroup.ValueMember = "groupId";
                 cmbGroup.DisplayMember = "groupName";
+                cmbGroup.DataSource = dtbl;
                 // FillGroup selects the item whose value is 1, and this also raises
                 // cmbGroup_SelectedIndexChanged, which fills the product list.
                 cmbGroup.SelectedValue = 1;
@@ -1299,7 +1301,7 @@ namespace ValtaTra
                 {
                     lblGroup.Visible = false;
                     cmbGroup.Visible = false;
-                    cmbProduct.SelectedItem = strNewPrdCode;
+                    cmbProduct.SelectedValue = strNewPrdCode;
                     cmbProduct.Enabled = false;
                 }
                 isWork = true;
@@ -1701,7 +1703,7 @@ namespace ValtaTra
                                         {
                                             if (decRate != 0)
                                             {
-                                            CurrencyInfo InfoCurrency = new CurrencyInfo();
+                                            CurrencyInfo InfoCurrency = new CurrencySP().CurrencyView(PublicVariables._currencyId);
                                             dgvPriceList.Rows[e.RowIndex].Cells["Rate"].Value = Math.Round(decRate * decunitPerR, InfoCurrency.NoOfDecimalPlace);
                                             dgvPriceList.Rows[e.RowIndex].Cells["unitPerRate"].Value = InfoProduct.UnitId;
                                             }

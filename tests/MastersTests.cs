@@ -149,6 +149,44 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void PriceListOpenedFromProductCreationSavesTheLevelRateOfThatProduct()
+        {
+            string code = Unique("P");
+            string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string selected = null;
+            var shown = Messages(() =>
+            {
+                var product = new frmProductCreation();
+                product.Show();
+                Find<TextBox>(product, "txtProductCode").Text = code;
+                Find<TextBox>(product, "txtProductName").Text = code;
+                Find<TextBox>(product, "txtSalesRate").Text = "10";
+                Click(product, "btnSave");
+                product.FillControlsForEdit(code);
+                Click(product, "btnPriceList");
+                var priceList = Application.OpenForms.OfType<frmPriceList>().Single();
+                selected = (string)Find<ComboBox>(priceList, "cmbProduct").SelectedValue;
+                var dgv = Find<DataGridView>(priceList, "dgvPriceList");
+                dgv.Rows.Add();
+                dgv.Rows[0].Cells["cmbPricingLevel"].Value = int.Parse(level);
+                dgv.Rows[0].Cells["Quantity"].Value = "1";
+                dgv.Rows[0].Cells["unitPerQty"].Value = 1;
+                dgv.Rows[0].Cells["Rate"].Value = "8.5";
+                dgv.Rows[0].Cells["unitPerRate"].Value = 1;
+                priceList.SavePriceList();
+                product.Close();
+            });
+            Assert.Equal(new[] { "Saved successfully", "Saved successfully" }, shown);
+            Assert.Equal(code, selected);
+            // The rate keeps the currency's decimals.
+            Assert.Equal(8.5m, new ProductSP().ProductRateForSale(code, level, PublicVariables._currentDate));
+
+            new PriceListSP().PriceListDelete(code, PublicVariables._currentDate);
+            new PricingLevelSP().PricingLevelDelete(level);
+            new ProductSP().ProductDelete(code, true);
+        }
+
+        [Fact]
         public void AccountLedgerIsAddedReadEditedAndDeletedButDefaultLedgerStays()
         {
             var sp = new AccountLedgerSP();
