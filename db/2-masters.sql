@@ -36,14 +36,14 @@ END$$
 DROP PROCEDURE IF EXISTS PricingLevelViewAll$$
 CREATE PROCEDURE PricingLevelViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT pricingLevelId AS `Pricing Level Id`, pricingLevelName AS `Pricing Level Name`, narration AS `Narration`
+    SELECT CAST(pricingLevelId AS CHAR) AS `Pricing Level Id`, pricingLevelName AS `Pricing Level Name`, narration AS `Narration`
     FROM tbl_PricingLevel WHERE branchId = p_branchId ORDER BY pricingLevelId;
 END$$
 
 DROP PROCEDURE IF EXISTS PricingLevelViewAllForSearch$$
 CREATE PROCEDURE PricingLevelViewAllForSearch(p_startText VARCHAR(100), p_branchId VARCHAR(50))
 BEGIN
-    SELECT pricingLevelId AS `Pricing Level Id`, pricingLevelName AS `Pricing Level Name`, narration AS `Narration`
+    SELECT CAST(pricingLevelId AS CHAR) AS `Pricing Level Id`, pricingLevelName AS `Pricing Level Name`, narration AS `Narration`
     FROM tbl_PricingLevel
     WHERE branchId = p_branchId AND pricingLevelName LIKE CONCAT(IFNULL(p_startText, ''), '%')
     ORDER BY pricingLevelName;
@@ -82,6 +82,8 @@ DELIMITER ;
 -- ---------------------------------------------------------------------------------------------
 -- Master tables (part 2). Ids are INT AUTO_INCREMENT; the C# sends them as text.
 -- Flags are TINYINT(1) so the stand-in returns them as bool ("True"/"False" through ToString).
+-- Lists that fill combos and grids return ids as text: the forms set SelectedValue and cell
+-- values from strings (the ids travel as VarChar everywhere), which match text values only.
 -- ---------------------------------------------------------------------------------------------
 
 CREATE TABLE IF NOT EXISTS tbl_AccountLedger (
@@ -301,7 +303,7 @@ DELIMITER $$
 DROP PROCEDURE IF EXISTS AccountGroupViewAll$$
 CREATE PROCEDURE AccountGroupViewAll()
 BEGIN
-    SELECT accountGroupId AS groupId, accountGroupName, groupUnder, narration, nature
+    SELECT CAST(accountGroupId AS CHAR) AS groupId, accountGroupName, CAST(groupUnder AS CHAR) AS groupUnder, narration, nature
     FROM tbl_AccountGroup ORDER BY accountGroupName;
 END$$
 
@@ -370,14 +372,14 @@ END$$
 DROP PROCEDURE IF EXISTS AccountLedgerViewAll$$
 CREATE PROCEDURE AccountLedgerViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT ledgerId, ledgerName, groupId FROM tbl_AccountLedger ORDER BY ledgerName;
+    SELECT CAST(ledgerId AS CHAR) AS ledgerId, ledgerName, CAST(groupId AS CHAR) AS groupId FROM tbl_AccountLedger ORDER BY ledgerName;
 END$$
 
 -- Register of frmAccountLedger: groupId "0" = all groups.
 DROP PROCEDURE IF EXISTS AccountLedgerViewAllByCondition$$
 CREATE PROCEDURE AccountLedgerViewAllByCondition(p_branchId VARCHAR(50), p_groupId VARCHAR(50), p_startText VARCHAR(200))
 BEGIN
-    SELECT l.ledgerId, l.ledgerName, g.accountGroupName, l.groupId
+    SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName, g.accountGroupName, CAST(l.groupId AS CHAR) AS groupId
     FROM tbl_AccountLedger l LEFT JOIN tbl_AccountGroup g ON g.accountGroupId = l.groupId
     WHERE (IFNULL(p_groupId, '0') IN ('0', '') OR l.groupId = p_groupId)
       AND l.ledgerName LIKE CONCAT(IFNULL(p_startText, ''), '%')
@@ -443,14 +445,14 @@ END$$
 DROP PROCEDURE IF EXISTS AccountLedgerGetByGroup$$
 CREATE PROCEDURE AccountLedgerGetByGroup(p_groupId VARCHAR(50), p_branchId VARCHAR(50))
 BEGIN
-    SELECT ledgerId, ledgerName FROM tbl_AccountLedger WHERE groupId = p_groupId ORDER BY ledgerName;
+    SELECT CAST(ledgerId AS CHAR) AS ledgerId, ledgerName FROM tbl_AccountLedger WHERE groupId = p_groupId ORDER BY ledgerName;
 END$$
 
 -- Parties: Sundry Debtors (28) and Sundry Creditors (29).
 DROP PROCEDURE IF EXISTS AccountLedgerGetParty$$
 CREATE PROCEDURE AccountLedgerGetParty(p_branchId VARCHAR(50))
 BEGIN
-    SELECT l.ledgerId, l.ledgerName, l.marketId, IFNULL(a.areaName, '') AS areaName
+    SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName, l.marketId, IFNULL(a.areaName, '') AS areaName
     FROM tbl_AccountLedger l LEFT JOIN tbl_Area a ON a.areaId = l.marketId
     WHERE l.groupId IN (28, 29) ORDER BY l.ledgerName;
 END$$
@@ -467,8 +469,8 @@ END$$
 DROP PROCEDURE IF EXISTS AccountLedgerWithBalanceList$$
 CREATE PROCEDURE AccountLedgerWithBalanceList(p_branchId VARCHAR(50), p_where VARCHAR(20), p_groupId VARCHAR(50))
 BEGIN
-    SELECT l.ledgerId, l.ledgerName,
-           CONCAT(FORMAT(ABS(b.amount), 2, 'en_US'), IF(b.amount < 0, 'Cr', 'Dr')) AS balance, l.groupId
+    SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName,
+           CONCAT(FORMAT(ABS(b.amount), 2, 'en_US'), IF(b.amount < 0, 'Cr', 'Dr')) AS balance, CAST(l.groupId AS CHAR) AS groupId
     FROM tbl_AccountLedger l
     JOIN (SELECT l2.ledgerId,
                  IF(l2.crOrDr = 'Cr', -l2.openingBalance, l2.openingBalance)
@@ -569,7 +571,7 @@ END$$
 DROP PROCEDURE IF EXISTS UnitViewAll$$
 CREATE PROCEDURE UnitViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT unitId, unitName, narration FROM tbl_Unit ORDER BY unitName;
+    SELECT CAST(unitId AS CHAR) AS unitId, unitName, narration FROM tbl_Unit ORDER BY unitName;
 END$$
 DROP PROCEDURE IF EXISTS UnitView$$
 CREATE PROCEDURE UnitView(p_unitId VARCHAR(50))
@@ -609,7 +611,7 @@ END$$
 DROP PROCEDURE IF EXISTS BrandViewAll$$
 CREATE PROCEDURE BrandViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT brandId, brandName, narration FROM tbl_Brand ORDER BY brandName;
+    SELECT CAST(brandId AS CHAR) AS brandId, brandName, narration FROM tbl_Brand ORDER BY brandName;
 END$$
 DROP PROCEDURE IF EXISTS BrandView$$
 CREATE PROCEDURE BrandView(p_brandId VARCHAR(50))
@@ -649,7 +651,7 @@ END$$
 DROP PROCEDURE IF EXISTS GodownViewAll$$
 CREATE PROCEDURE GodownViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT godownId, godownName, narration FROM tbl_Godown WHERE godownId = 1 OR branchId = p_branchId ORDER BY godownName;
+    SELECT CAST(godownId AS CHAR) AS godownId, godownName, narration FROM tbl_Godown WHERE godownId = 1 OR branchId = p_branchId ORDER BY godownName;
 END$$
 DROP PROCEDURE IF EXISTS GodownView$$
 CREATE PROCEDURE GodownView(p_godownId VARCHAR(50))
@@ -689,7 +691,7 @@ END$$
 DROP PROCEDURE IF EXISTS AreaViewAll$$
 CREATE PROCEDURE AreaViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT areaId, areaName, narration FROM tbl_Area WHERE branchId = p_branchId ORDER BY areaName;
+    SELECT CAST(areaId AS CHAR) AS areaId, areaName, narration FROM tbl_Area WHERE branchId = p_branchId ORDER BY areaName;
 END$$
 DROP PROCEDURE IF EXISTS AreaView$$
 CREATE PROCEDURE AreaView(p_areaId VARCHAR(50))
@@ -730,7 +732,7 @@ END$$
 DROP PROCEDURE IF EXISTS ProductGroupViewAll$$
 CREATE PROCEDURE ProductGroupViewAll()
 BEGIN
-    SELECT groupId, groupName, narration FROM tbl_ProductGroup ORDER BY groupId;
+    SELECT CAST(groupId AS CHAR) AS groupId, groupName, narration FROM tbl_ProductGroup ORDER BY groupId;
 END$$
 DROP PROCEDURE IF EXISTS ProductGroupView$$
 CREATE PROCEDURE ProductGroupView(p_groupId VARCHAR(50))
@@ -785,13 +787,13 @@ END$$
 DROP PROCEDURE IF EXISTS ProductViewAll$$
 CREATE PROCEDURE ProductViewAll()
 BEGIN
-    SELECT productCode, productName, groupId, unitId FROM tbl_Product ORDER BY productName;
+    SELECT productCode, productName, CAST(groupId AS CHAR) AS groupId, CAST(unitId AS CHAR) AS unitId FROM tbl_Product ORDER BY productName;
 END$$
 
 DROP PROCEDURE IF EXISTS ProductViewAllByBranch$$
 CREATE PROCEDURE ProductViewAllByBranch(p_branchId VARCHAR(50))
 BEGIN
-    SELECT p.productCode, p.productName, p.groupId, p.unitId
+    SELECT p.productCode, p.productName, CAST(p.groupId AS CHAR) AS groupId, CAST(p.unitId AS CHAR) AS unitId
     FROM tbl_Product p JOIN tbl_ProductDetails d ON d.productCode = p.productCode AND d.branchId = p_branchId
     ORDER BY p.productName;
 END$$
@@ -1133,7 +1135,7 @@ END$$
 DROP PROCEDURE IF EXISTS UnitViewAllByProductCode$$
 CREATE PROCEDURE UnitViewAllByProductCode(p_productCode VARCHAR(100))
 BEGIN
-    SELECT u.unitId, u.unitName, p.unitId AS defaultUnitId
+    SELECT CAST(u.unitId AS CHAR) AS unitId, u.unitName, CAST(p.unitId AS CHAR) AS defaultUnitId
     FROM tbl_Product p
     JOIN tbl_Unit u ON u.unitId = p.unitId OR u.unitId IN (SELECT c.unitId FROM tbl_UnitConversion c WHERE c.productCode = p.productCode)
     WHERE p.productCode = p_productCode
@@ -1159,7 +1161,7 @@ END$$
 DROP PROCEDURE IF EXISTS BatchViewAll$$
 CREATE PROCEDURE BatchViewAll()
 BEGIN
-    SELECT batchId, batchName, mfd, expd FROM tbl_Batch ORDER BY batchName;
+    SELECT CAST(batchId AS CHAR) AS batchId, batchName, mfd, expd FROM tbl_Batch ORDER BY batchName;
 END$$
 
 DROP PROCEDURE IF EXISTS BatchViewByName$$
@@ -1180,7 +1182,7 @@ END$$
 DROP PROCEDURE IF EXISTS TaxGetByCondition$$
 CREATE PROCEDURE TaxGetByCondition(p_applicableOn VARCHAR(50), p_isActive TINYINT(1), p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100))
 BEGIN
-    SELECT taxId, taxName, ledgerId, calculatingMode, rate
+    SELECT CAST(taxId AS CHAR) AS taxId, taxName, ledgerId, calculatingMode, rate
     FROM tbl_TaxMaster
     WHERE (IFNULL(p_applicableOn, '') = '' OR applicableOn = p_applicableOn OR taxId = 1)
       AND (isActive = IFNULL(p_isActive, 1) OR taxId = 1)
@@ -1308,7 +1310,7 @@ END$$
 DROP PROCEDURE IF EXISTS SalesmanViewAllByCondition$$
 CREATE PROCEDURE SalesmanViewAllByCondition(p_branchId VARCHAR(50), p_startText VARCHAR(200))
 BEGIN
-    SELECT e.employeeId, e.employeeCode, e.employeeName, e.phoneNo, e.mobileNo, e.active
+    SELECT CAST(e.employeeId AS CHAR) AS employeeId, e.employeeCode, e.employeeName, e.phoneNo, e.mobileNo, e.active
     FROM tbl_Employee e JOIN tbl_Designation d ON d.designationId = e.designationId AND d.designationName = 'Salesman'
     WHERE (IFNULL(p_branchId, '') = '' OR e.branchId = p_branchId)
       AND (e.employeeName LIKE CONCAT(IFNULL(p_startText, ''), '%') OR e.employeeCode LIKE CONCAT(IFNULL(p_startText, ''), '%'))
@@ -1402,7 +1404,8 @@ END$$
 DROP PROCEDURE IF EXISTS PriceListViewByPrdCodeAndDate$$
 CREATE PROCEDURE PriceListViewByPrdCodeAndDate(p_productCode VARCHAR(100), p_applicableFrom DATETIME, p_branchId VARCHAR(50))
 BEGIN
-    SELECT priceListId, DATE_FORMAT(applicableFrom, '%d-%b-%Y') AS applicableFrom, productCode, pricingLevelId, quantity, rate, unitId,
+    SELECT priceListId, DATE_FORMAT(applicableFrom, '%d-%b-%Y') AS applicableFrom, productCode, CAST(pricingLevelId AS CHAR) AS pricingLevelId, quantity, rate,
+           CAST(unitId AS CHAR) AS unitId,
            branchId, extraDate, extra1, extra2
     FROM tbl_PriceList
     WHERE productCode = p_productCode AND branchId = p_branchId AND applicableFrom = DATE(p_applicableFrom)
@@ -1484,8 +1487,8 @@ END$$
 DROP PROCEDURE IF EXISTS StandardRateViewByGroupIdAndDates$$
 CREATE PROCEDURE StandardRateViewByGroupIdAndDates(p_groupId VARCHAR(50), p_applicableFrom DATETIME, p_applicableTo DATETIME, p_branchId VARCHAR(50))
 BEGIN
-    SELECT p.productCode, p.productName, IFNULL(s.standaredRateId, '') AS standaredRateId, IFNULL(s.rate, 0) AS rate,
-           IFNULL(s.unitId, p.unitId) AS unitId, u.unitName
+    SELECT p.productCode, p.productName, IFNULL(CAST(s.standaredRateId AS CHAR), '') AS standaredRateId, IFNULL(s.rate, 0) AS rate,
+           CAST(IFNULL(s.unitId, p.unitId) AS CHAR) AS unitId, u.unitName
     FROM tbl_Product p
     LEFT JOIN tbl_StandardRate s ON s.productCode = p.productCode AND s.branchId = p_branchId
          AND s.applicableFrom = DATE(p_applicableFrom) AND s.applicableTo = DATE(p_applicableTo)
@@ -1599,7 +1602,7 @@ END$$
 DROP PROCEDURE IF EXISTS CurrencyViewAll$$
 CREATE PROCEDURE CurrencyViewAll()
 BEGIN
-    SELECT currencyId, currencyName, currencySymbol, noOfDecimalPlace FROM tbl_Currency ORDER BY currencyName;
+    SELECT CAST(currencyId AS CHAR) AS currencyId, currencyName, currencySymbol, noOfDecimalPlace FROM tbl_Currency ORDER BY currencyName;
 END$$
 
 DROP PROCEDURE IF EXISTS CurrencyViewForEdit$$
@@ -1653,7 +1656,8 @@ END$$
 DROP PROCEDURE IF EXISTS CurrencyConversionViewAll$$
 CREATE PROCEDURE CurrencyConversionViewAll(p_branchId VARCHAR(50))
 BEGIN
-    SELECT cc.currecyConversionId, DATE_FORMAT(cc.date, '%d-%b-%Y') AS date, cc.currencyId, c.currencyName, cc.rate, cc.narration
+    SELECT CAST(cc.currecyConversionId AS CHAR) AS currecyConversionId, DATE_FORMAT(cc.date, '%d-%b-%Y') AS date, CAST(cc.currencyId AS CHAR) AS currencyId,
+           c.currencyName, cc.rate, cc.narration
     FROM tbl_CurrencyConversion cc LEFT JOIN tbl_Currency c ON c.currencyId = cc.currencyId
     WHERE cc.branchId = p_branchId AND cc.currecyConversionId <> 1
     ORDER BY cc.date DESC, c.currencyName;
@@ -1732,7 +1736,7 @@ END$$
 DROP PROCEDURE IF EXISTS TaxMasterViewAll$$
 CREATE PROCEDURE TaxMasterViewAll()
 BEGIN
-    SELECT taxId, taxName, applicableOn, rate, calculatingMode, isActive FROM tbl_TaxMaster WHERE taxId <> 1 ORDER BY taxName;
+    SELECT CAST(taxId AS CHAR) AS taxId, taxName, applicableOn, rate, calculatingMode, isActive FROM tbl_TaxMaster WHERE taxId <> 1 ORDER BY taxName;
 END$$
 
 DROP PROCEDURE IF EXISTS TaxMasterViewForEdit$$

@@ -26,7 +26,7 @@ namespace ValtaTra
             {
                 DataTable dtbl = new CurrencySP().CurrencyViewAll();
                 // The company's own currency always has rate 1.
-                dtbl.DefaultView.RowFilter = "currencyId <> " + (PublicVariables._currencyId ?? "0");
+                dtbl.DefaultView.RowFilter = "currencyId <> '" + PublicVariables._currencyId + "'";
                 cmbCurrency.DataSource = dtbl.DefaultView;
                 cmbCurrency.ValueMember = "currencyId";
                 cmbCurrency.DisplayMember = "currencyName";

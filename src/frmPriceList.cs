@@ -736,7 +736,7 @@ namespace ValtaTra
                 cmbGroup.DataSource = dtbl;
                 // FillGroup selects the item whose value is 1, and this also raises
                 // cmbGroup_SelectedIndexChanged, which fills the product list.
-                cmbGroup.SelectedValue = 1;
+                cmbGroup.SelectedValue = "1";
             }
         
 
@@ -755,7 +755,7 @@ namespace ValtaTra
                 cmbProduct.DataSource = dtbl;
                 cmbProduct.ValueMember = "productCode";
                 cmbProduct.DisplayMember = "productName";
-                cmbProduct.SelectedValue = 1;
+                cmbProduct.SelectedValue = "1";
             }
            
             catch(Exception ex)

@@ -24,7 +24,7 @@ namespace ValtaTra
             try
             {
                 DataTable dtbl = SPBatch.BatchViewAll();
-                dtbl.DefaultView.RowFilter = "batchId <> 1" + (txtSearch.Text.Trim() == "" ? "" : " AND batchName LIKE '" + txtSearch.Text.Trim().Replace("'", "''") + "%'");
+                dtbl.DefaultView.RowFilter = "batchId <> '1'" + (txtSearch.Text.Trim() == "" ? "" : " AND batchName LIKE '" + txtSearch.Text.Trim().Replace("'", "''") + "%'");
                 dgvRegister.DataSource = dtbl.DefaultView;
             }
             catch (Exception ex)

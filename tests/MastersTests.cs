@@ -168,11 +168,11 @@ namespace ValtaTra.Tests
                 selected = (string)Find<ComboBox>(priceList, "cmbProduct").SelectedValue;
                 var dgv = Find<DataGridView>(priceList, "dgvPriceList");
                 dgv.Rows.Add();
-                dgv.Rows[0].Cells["cmbPricingLevel"].Value = int.Parse(level);
+                dgv.Rows[0].Cells["cmbPricingLevel"].Value = level;
                 dgv.Rows[0].Cells["Quantity"].Value = "1";
-                dgv.Rows[0].Cells["unitPerQty"].Value = 1;
+                dgv.Rows[0].Cells["unitPerQty"].Value = "1";
                 dgv.Rows[0].Cells["Rate"].Value = "8.5";
-                dgv.Rows[0].Cells["unitPerRate"].Value = 1;
+                dgv.Rows[0].Cells["unitPerRate"].Value = "1";
                 priceList.SavePriceList();
                 product.Close();
             });
