@@ -123,8 +123,8 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// All currencies (columns currencyId, currencyName, currencySymbol), for the currency
-        /// combos. On any error the caller gets an empty table.
+        /// All currencies (columns currencyId, currencyName, currencySymbol, noOfDecimalPlace), for
+        /// the currency combos. On any error the caller gets an empty table.
         /// </summary>
         public DataTable CurrencyViewAll()
         {
