@@ -22,6 +22,7 @@ namespace ValtaTra
         bool isBranch = true;
         bool isValueChange = true;
         string strTransferMasterId = "";
+        string strDefaultGodownId = "";
         DataTable dtblAdditionalCost = new DataTable();
         frmTransferRegister objfrmRegister = null;
         frmVoucherSearch objfrmVoucherSearch = null;
@@ -134,7 +135,7 @@ namespace ValtaTra
             try
             {
                 objTransactionsGeneralFill.FillGodownToGridComboColumn(godownFrom);
-                objTransactionsGeneralFill.FillGodownToGridComboColumn(godownTo);
+                strDefaultGodownId = objTransactionsGeneralFill.FillGodownToGridComboColumn(godownTo);
                 DataTable dtblBatch = SPBatch.BatchViewAll();
                 batch.DataSource = dtblBatch;
                 batch.ValueMember = dtblBatch.Columns[0].ColumnName;
@@ -270,8 +271,8 @@ namespace ValtaTra
                     infoDetails.Amount = infoDetails.Quantity * infoDetails.Rate;
                     infoDetails.BatchId = row.Cells["batch"].Value == null || row.Cells["batch"].Value.ToString() == "" ? "1" : row.Cells["batch"].Value.ToString();
                     infoDetails.GodownIdFrom = row.Cells["godownFrom"].Value.ToString();
-                    // In branch mode the goods arrive at the receiving branch's primary location.
-                    infoDetails.GodownIdTo = isBranch ? "Primary Location" : row.Cells["godownTo"].Value.ToString();
+                    // In branch mode the goods arrive at the main location, which every branch has.
+                    infoDetails.GodownIdTo = isBranch ? strDefaultGodownId : row.Cells["godownTo"].Value.ToString();
                     SpDetails.TransferDetailsAdd(infoDetails, infoMaster.BranchIdFrom, infoMaster.BranchIdTo);
                 }
                 SaveAdditionalCost(infoMaster);
