@@ -66,17 +66,17 @@ namespace ValtaTra.Tests
         public void BranchTransferMovesStockBetweenBranchesAndDeleteTakesItBack()
         {
             string strProductCode = NewProduct();
-            string strId = AddTransfer(strProductCode, true, "2", "1", "Primary Location", 4);
+            string strId = AddTransfer(strProductCode, true, "2", "1", "1", 4);
 
             Assert.Equal(-4m, Stock(strProductCode, "1", "1"));
-            Assert.Equal(4m, Stock(strProductCode, "Primary Location", "2"));
+            Assert.Equal(4m, Stock(strProductCode, "1", "2"));
             TransferMasterInfo info = new TransferMasterSP().TransferMasterView(strId);
             Assert.True(info.Status);
             Assert.Equal("2", info.BranchIdTo);
 
             new TransferMasterSP().TransferMasterDelete(strId);
             Assert.Equal(0m, Stock(strProductCode, "1", "1"));
-            Assert.Equal(0m, Stock(strProductCode, "Primary Location", "2"));
+            Assert.Equal(0m, Stock(strProductCode, "1", "2"));
         }
 
         [Fact]
