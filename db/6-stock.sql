@@ -884,10 +884,17 @@ END$$
 DROP PROCEDURE IF EXISTS ManufacturingJournalDetails1ViewallbyMasterId$$
 CREATE PROCEDURE ManufacturingJournalDetails1ViewallbyMasterId(IN p_journalMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT d.journalDetailsId, d.journalMasterId, d.productCode, p.productName, d.quantity, d.unitId, d.rate, d.amount
+  -- The lines of the journal, each once per go-down and batch its material was taken from (the outward
+  -- stock postings of the journal for that product): godownId, batchName, mfd, expd, splitQty, splitRate.
+  SELECT d.journalDetailsId, d.journalMasterId, d.productCode, p.productName, d.quantity, d.unitId, d.rate, d.amount,
+    IFNULL(s.godownId, '') AS godownId, IFNULL(b.batchName, '') AS batchName, b.mfd, b.expd,
+    IFNULL(s.outwardQty, 0) AS splitQty, IFNULL(s.rate, 0) AS splitRate
   FROM tbl_ManufacturingJournalDetails d LEFT JOIN tbl_Product p ON p.productCode = d.productCode
+  LEFT JOIN tbl_StockPosting s ON s.voucherType = 'Manufacturing Journal' AND s.voucherNo = d.journalMasterId
+    AND s.productCode = d.productCode AND s.outwardQty > 0
+  LEFT JOIN tbl_Batch b ON CAST(b.batchId AS CHAR) = s.batchId
   WHERE d.journalMasterId = p_journalMasterId
-  ORDER BY d.journalDetailsId;
+  ORDER BY d.journalDetailsId, s.stockPostingId;
 END$$
 
 DELIMITER ;

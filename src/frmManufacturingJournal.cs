@@ -386,16 +386,37 @@ namespace ValtaTra
                 ColumnAdd();
                 isValueChange = false;
                 dgvProduct.Rows.Clear();
+                // One row per go-down and batch a material was taken from; the grid gets one row
+                // per line, the go-down and batch table the rows of a chosen split.
+                string strLastDetailsId = "";
                 foreach (DataRow dr in SpDetails.ManufacturingJournalDetails1ViewallbyMasterId(strMasterId).Rows)
                 {
-                    int i = dgvProduct.Rows.Add();
-                    dgvProduct.Rows[i].Cells["productCode"].Value = dr["productCode"].ToString();
-                    dgvProduct.Rows[i].Cells["productName"].Value = dr["productName"].ToString();
-                    objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, dr["productCode"].ToString(), i);
-                    SetComboCellValue(dgvProduct.Rows[i].Cells["unitPerQty"], dr["unitId"].ToString());
-                    dgvProduct.Rows[i].Cells["quantity"].Value = dr["quantity"].ToString();
-                    dgvProduct.Rows[i].Cells["rate"].Value = dr["rate"].ToString();
-                    dgvProduct.Rows[i].Cells["amount"].Value = dr["amount"].ToString();
+                    if (dr["journalDetailsId"].ToString() != strLastDetailsId)
+                    {
+                        strLastDetailsId = dr["journalDetailsId"].ToString();
+                        int i = dgvProduct.Rows.Add();
+                        dgvProduct.Rows[i].Cells["productCode"].Value = dr["productCode"].ToString();
+                        dgvProduct.Rows[i].Cells["productName"].Value = dr["productName"].ToString();
+                        objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, dr["productCode"].ToString(), i);
+                        SetComboCellValue(dgvProduct.Rows[i].Cells["unitPerQty"], dr["unitId"].ToString());
+                        dgvProduct.Rows[i].Cells["quantity"].Value = dr["quantity"].ToString();
+                        dgvProduct.Rows[i].Cells["rate"].Value = dr["rate"].ToString();
+                        dgvProduct.Rows[i].Cells["amount"].Value = dr["amount"].ToString();
+                    }
+                    if (dr["godownId"].ToString() != "" && dr["godownId"].ToString() != "Primary Location")
+                    {
+                        DataRow drSplit = dtblGdnAndBthDetails.NewRow();
+                        drSplit["prdCode"] = dr["productCode"].ToString();
+                        drSplit["id"] = "";
+                        drSplit["godown"] = dr["godownId"].ToString();
+                        drSplit["batch"] = dr["batchName"].ToString();
+                        drSplit["mfd"] = dr["mfd"].ToString();
+                        drSplit["expd"] = dr["expd"].ToString();
+                        drSplit["qty"] = dr["splitQty"].ToString();
+                        drSplit["rate"] = dr["splitRate"].ToString();
+                        drSplit["unit"] = dr["unitId"].ToString();
+                        dtblGdnAndBthDetails.Rows.Add(drSplit);
+                    }
                 }
                 isValueChange = true;
                 AdditionalCostColumnAdd();
