@@ -234,7 +234,25 @@ namespace ValtaTra.Tests
             DataRow[] rows = new ManufacturingJournalMasterSP().ManufacturingJounralRegsiterFill(Day, Day, false).Select("journalMasterId = " + strId);
             Assert.Single(rows);
             Assert.Equal(20m, decimal.Parse(rows[0]["totalAmount"].ToString()));
-            Assert.Equal(2, new ManufacturingJournalDetailsSP().ManufacturingJournalDetails1ViewallbyMasterId(strId).Rows.Count);
+            // The go-down a material was taken from comes back with its line, for the form's pop-up.
+            StockPostingInfo infoPosting = new StockPostingInfo();
+            infoPosting.Date = Day;
+            infoPosting.VoucherType = "Manufacturing Journal";
+            infoPosting.VoucherNo = strId;
+            infoPosting.ProductCode = strProductCode + 12.5m;
+            infoPosting.GodownId = "2";
+            infoPosting.BatchId = "1";
+            infoPosting.UnitId = "1";
+            infoPosting.OutwardQty = 1;
+            infoPosting.Rate = 12.5m;
+            infoPosting.Extra1 = "";
+            infoPosting.Extra2 = "";
+            new StockPostingSP().StockPostingAdd(infoPosting);
+            DataTable dtblLines = new ManufacturingJournalDetailsSP().ManufacturingJournalDetails1ViewallbyMasterId(strId);
+            Assert.Equal(2, dtblLines.Rows.Count);
+            Assert.Equal("2", dtblLines.Rows[0]["godownId"].ToString());
+            Assert.Equal("", dtblLines.Rows[1]["godownId"].ToString());
+            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Manufacturing Journal", "1");
 
             new ManufacturingJournalMasterSP().ManufacturingJournalMasterDelete(strId);
             Assert.Empty(new ManufacturingJournalDetailsSP().ManufacturingJournalDetails1ViewallbyMasterId(strId).Rows);
