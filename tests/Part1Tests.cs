@@ -4,6 +4,10 @@ using System.Data;
 using System.Windows.Forms;
 using Xunit;
 
+// The test classes share PublicVariables and close DravitroMessage boxes through Application.OpenForms,
+// so classes running side by side close and read each other's boxes: the assembly runs them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValtaTra.Tests
 {
     /// <summary>
@@ -24,7 +28,8 @@ namespace ValtaTra.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is DravitroMessage && form.Visible)
+                    // Only this test's boxes: other test classes may run at the same time on other threads.
+                    if (form is DravitroMessage && !form.InvokeRequired && form.Visible)
                     {
                         messages.Add(form.Controls["lblText"].Text);
                         form.DialogResult = answer;
