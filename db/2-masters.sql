@@ -893,15 +893,17 @@ BEGIN
     FROM tbl_Product WHERE productName = p_productName ORDER BY productCode LIMIT 1;
 END$$
 
--- Removes the product's details of this branch and, when no branch keeps details, the product.
--- Returns True when it was removed; a product with stock postings in the branch stays (False).
+-- Removes the product's details of this branch (with its opening stock) and, when no branch keeps
+-- details, the product. Returns True when it was removed; a product with other stock postings in
+-- the branch stays (False).
 DROP PROCEDURE IF EXISTS ProductDelete$$
 CREATE PROCEDURE ProductDelete(p_productCode VARCHAR(100), p_branchId VARCHAR(50), p_isDo VARCHAR(10))
 BEGIN
-    IF EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId) THEN
+    IF EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId AND voucherType <> 'Opening Stock') THEN
         SELECT 'False';
     ELSE
         IF p_isDo IN ('True', '1') THEN
+            DELETE FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId AND voucherType = 'Opening Stock';
             DELETE FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId;
             IF NOT EXISTS (SELECT 1 FROM tbl_ProductDetails WHERE productCode = p_productCode) THEN
                 DELETE FROM tbl_UnitConversion WHERE productCode = p_productCode;
@@ -915,7 +917,7 @@ END$$
 DROP PROCEDURE IF EXISTS ProductReferenceInAllBranchCheck$$
 CREATE PROCEDURE ProductReferenceInAllBranchCheck(p_productCode VARCHAR(100), p_branchId VARCHAR(50))
 BEGIN
-    SELECT IF(EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode), 'True', 'False');
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND voucherType <> 'Opening Stock'), 'True', 'False');
 END$$
 
 -- True while product codes are still free (the demo's product count is not limited here).
@@ -1135,7 +1137,9 @@ END$$
 DROP PROCEDURE IF EXISTS UnitViewAllByProductCode$$
 CREATE PROCEDURE UnitViewAllByProductCode(p_productCode VARCHAR(100))
 BEGIN
-    SELECT CAST(u.unitId AS CHAR) AS unitId, u.unitName, CAST(p.unitId AS CHAR) AS defaultUnitId
+    SELECT CAST(u.unitId AS CHAR) AS unitId, u.unitName, CAST(p.unitId AS CHAR) AS defaultUnitId,
+           IF(u.unitId = p.unitId, 1, IFNULL((SELECT c.conversionRate FROM tbl_UnitConversion c WHERE c.productCode = p.productCode
+                                                AND c.unitId = u.unitId ORDER BY c.unitConversionId LIMIT 1), 1)) AS conversionRate
     FROM tbl_Product p
     JOIN tbl_Unit u ON u.unitId = p.unitId OR u.unitId IN (SELECT c.unitId FROM tbl_UnitConversion c WHERE c.productCode = p.productCode)
     WHERE p.productCode = p_productCode
@@ -1783,6 +1787,24 @@ CREATE PROCEDURE PricingLevelReferenceCheck(p_pricingLevelId VARCHAR(50))
 BEGIN
     SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE pricingLevelId = p_pricingLevelId)
            OR EXISTS (SELECT 1 FROM tbl_PriceList WHERE pricingLevelId = p_pricingLevelId), 'True', 'False');
+END$$
+
+DELIMITER ;
+
+DELIMITER $$
+
+-- Other units of a product (frmProductCreation); the product's own unit (rate 1) is kept.
+DROP PROCEDURE IF EXISTS UnitConversionAdd$$
+CREATE PROCEDURE UnitConversionAdd(p_productCode VARCHAR(100), p_unitId VARCHAR(50), p_conversionRate DECIMAL(18,5))
+BEGIN
+    INSERT INTO tbl_UnitConversion (productCode, unitId, conversionRate, extraDate) VALUES (p_productCode, p_unitId, IFNULL(p_conversionRate, 1), NOW());
+END$$
+
+DROP PROCEDURE IF EXISTS UnitConversionDeleteByProductCode$$
+CREATE PROCEDURE UnitConversionDeleteByProductCode(p_productCode VARCHAR(100))
+BEGIN
+    DELETE c FROM tbl_UnitConversion c JOIN tbl_Product p ON p.productCode = c.productCode
+    WHERE c.productCode = p_productCode AND c.unitId <> p.unitId;
 END$$
 
 DELIMITER ;

@@ -70,5 +70,65 @@ namespace ValtaTra
             }
             return dtbl;
         }
+
+        /// <summary>
+        /// Adds a unit of the product: one such unit holds decConversionRate units of the product's own unit.
+        /// </summary>
+        public void UnitConversionAdd(string strProductCode, string strUnitId, decimal decConversionRate)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("UnitConversionAdd", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@productCode", SqlDbType.VarChar);
+                prm.Value = strProductCode;
+                prm = sqlcmd.Parameters.Add("@unitId", SqlDbType.VarChar);
+                prm.Value = strUnitId;
+                prm = sqlcmd.Parameters.Add("@conversionRate", SqlDbType.Decimal);
+                prm.Value = decConversionRate;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        /// <summary>
+        /// Removes the product's other units; its own unit stays.
+        /// </summary>
+        public void UnitConversionDeleteByProductCode(string strProductCode)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("UnitConversionDeleteByProductCode", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@productCode", SqlDbType.VarChar);
+                prm.Value = strProductCode;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
     }
 }

@@ -46,9 +46,15 @@ namespace ValtaTra
             this.txtMaximumStock = new System.Windows.Forms.TextBox();
             this.label13 = new System.Windows.Forms.Label();
             this.txtReorderLevel = new System.Windows.Forms.TextBox();
+            this.label14 = new System.Windows.Forms.Label();
+            this.txtOpeningStock = new System.Windows.Forms.TextBox();
             this.cbxAllowBatch = new System.Windows.Forms.CheckBox();
             this.cbxActive = new System.Windows.Forms.CheckBox();
             this.cbxShowReminder = new System.Windows.Forms.CheckBox();
+            this.cbxMultipleUnit = new System.Windows.Forms.CheckBox();
+            this.dgvUnit = new System.Windows.Forms.DataGridView();
+            this.unitColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.conversionRate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnPriceList = new System.Windows.Forms.Button();
             this.pnlbtnPriceList = new System.Windows.Forms.Panel();
             this.btnSave = new System.Windows.Forms.Button();
@@ -68,6 +74,7 @@ namespace ValtaTra
             this.productNameCol = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.groupNameCol = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.panel2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvUnit)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvRegister)).BeginInit();
             this.SuspendLayout();
             // 
@@ -112,9 +119,13 @@ namespace ValtaTra
             this.panel2.Controls.Add(this.txtMaximumStock);
             this.panel2.Controls.Add(this.label13);
             this.panel2.Controls.Add(this.txtReorderLevel);
+            this.panel2.Controls.Add(this.label14);
+            this.panel2.Controls.Add(this.txtOpeningStock);
             this.panel2.Controls.Add(this.cbxAllowBatch);
             this.panel2.Controls.Add(this.cbxActive);
             this.panel2.Controls.Add(this.cbxShowReminder);
+            this.panel2.Controls.Add(this.cbxMultipleUnit);
+            this.panel2.Controls.Add(this.dgvUnit);
             this.panel2.Controls.Add(this.btnPriceList);
             this.panel2.Controls.Add(this.pnlbtnPriceList);
             this.panel2.Controls.Add(this.btnSave);
@@ -134,7 +145,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(735, 519);
+            this.panel2.Size = new System.Drawing.Size(735, 597);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -364,29 +375,83 @@ namespace ValtaTra
             this.txtReorderLevel.TabIndex = 27;
             this.txtReorderLevel.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDecimal_KeyPress);
             // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Location = new System.Drawing.Point(400, 177);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(90, 13);
+            this.label14.TabIndex = 28;
+            this.label14.Text = "Opening Stock :";
+            // 
+            // txtOpeningStock
+            // 
+            this.txtOpeningStock.Location = new System.Drawing.Point(510, 174);
+            this.txtOpeningStock.Name = "txtOpeningStock";
+            this.txtOpeningStock.Size = new System.Drawing.Size(200, 20);
+            this.txtOpeningStock.TabIndex = 29;
+            this.txtOpeningStock.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDecimal_KeyPress);
+            // 
             // cbxAllowBatch
             // 
-            this.cbxAllowBatch.Location = new System.Drawing.Point(400, 177);
+            this.cbxAllowBatch.Location = new System.Drawing.Point(400, 203);
             this.cbxAllowBatch.Name = "cbxAllowBatch";
             this.cbxAllowBatch.Size = new System.Drawing.Size(100, 17);
-            this.cbxAllowBatch.TabIndex = 28;
+            this.cbxAllowBatch.TabIndex = 30;
             this.cbxAllowBatch.Text = "Allow Batch";
             // 
             // cbxActive
             // 
-            this.cbxActive.Location = new System.Drawing.Point(505, 177);
+            this.cbxActive.Location = new System.Drawing.Point(505, 203);
             this.cbxActive.Name = "cbxActive";
             this.cbxActive.Size = new System.Drawing.Size(70, 17);
-            this.cbxActive.TabIndex = 29;
+            this.cbxActive.TabIndex = 31;
             this.cbxActive.Text = "Active";
             // 
             // cbxShowReminder
             // 
-            this.cbxShowReminder.Location = new System.Drawing.Point(580, 177);
+            this.cbxShowReminder.Location = new System.Drawing.Point(580, 203);
             this.cbxShowReminder.Name = "cbxShowReminder";
             this.cbxShowReminder.Size = new System.Drawing.Size(100, 17);
-            this.cbxShowReminder.TabIndex = 30;
+            this.cbxShowReminder.TabIndex = 32;
             this.cbxShowReminder.Text = "Reminder";
+            // 
+            // cbxMultipleUnit
+            // 
+            this.cbxMultipleUnit.Location = new System.Drawing.Point(12, 224);
+            this.cbxMultipleUnit.Name = "cbxMultipleUnit";
+            this.cbxMultipleUnit.Size = new System.Drawing.Size(110, 17);
+            this.cbxMultipleUnit.TabIndex = 33;
+            this.cbxMultipleUnit.Text = "Multiple Unit";
+            this.cbxMultipleUnit.CheckedChanged += new System.EventHandler(this.cbxMultipleUnit_CheckedChanged);
+            // 
+            // dgvUnit
+            // 
+            this.dgvUnit.AllowUserToAddRows = true;
+            this.dgvUnit.AllowUserToDeleteRows = false;
+            this.dgvUnit.BackgroundColor = System.Drawing.Color.White;
+            this.dgvUnit.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvUnit.RowHeadersVisible = false;
+            this.dgvUnit.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvUnit.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.unitColumn,
+            this.conversionRate});
+            this.dgvUnit.Location = new System.Drawing.Point(120, 224);
+            this.dgvUnit.Name = "dgvUnit";
+            this.dgvUnit.Size = new System.Drawing.Size(250, 75);
+            this.dgvUnit.TabIndex = 34;
+            this.dgvUnit.AutoGenerateColumns = false;
+            this.dgvUnit.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvUnit_DataError);
+            // 
+            // unitColumn
+            // 
+            this.unitColumn.HeaderText = "Unit";
+            this.unitColumn.Name = "unitColumn";
+            // 
+            // conversionRate
+            // 
+            this.conversionRate.HeaderText = "Units of base";
+            this.conversionRate.Name = "conversionRate";
             // 
             // btnPriceList
             // 
@@ -396,10 +461,10 @@ namespace ValtaTra
             this.btnPriceList.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnPriceList.ForeColor = System.Drawing.Color.White;
             this.btnPriceList.UseVisualStyleBackColor = false;
-            this.btnPriceList.Location = new System.Drawing.Point(12, 230);
+            this.btnPriceList.Location = new System.Drawing.Point(12, 310);
             this.btnPriceList.Name = "btnPriceList";
             this.btnPriceList.Size = new System.Drawing.Size(91, 23);
-            this.btnPriceList.TabIndex = 31;
+            this.btnPriceList.TabIndex = 35;
             this.btnPriceList.Text = "Price List";
             this.btnPriceList.Click += new System.EventHandler(this.btnPriceList_Click);
             // 
@@ -407,7 +472,7 @@ namespace ValtaTra
             // 
             this.pnlbtnPriceList.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
             this.pnlbtnPriceList.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.pnlbtnPriceList.Location = new System.Drawing.Point(12, 254);
+            this.pnlbtnPriceList.Location = new System.Drawing.Point(12, 334);
             this.pnlbtnPriceList.Name = "pnlbtnPriceList";
             this.pnlbtnPriceList.Size = new System.Drawing.Size(91, 15);
             // 
@@ -419,10 +484,10 @@ namespace ValtaTra
             this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnSave.ForeColor = System.Drawing.Color.White;
             this.btnSave.UseVisualStyleBackColor = false;
-            this.btnSave.Location = new System.Drawing.Point(330, 230);
+            this.btnSave.Location = new System.Drawing.Point(330, 310);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(91, 23);
-            this.btnSave.TabIndex = 32;
+            this.btnSave.TabIndex = 36;
             this.btnSave.Text = "Save";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
@@ -430,7 +495,7 @@ namespace ValtaTra
             // 
             this.pnlbtnSave.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
             this.pnlbtnSave.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.pnlbtnSave.Location = new System.Drawing.Point(330, 254);
+            this.pnlbtnSave.Location = new System.Drawing.Point(330, 334);
             this.pnlbtnSave.Name = "pnlbtnSave";
             this.pnlbtnSave.Size = new System.Drawing.Size(91, 15);
             // 
@@ -442,10 +507,10 @@ namespace ValtaTra
             this.btnClear.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClear.ForeColor = System.Drawing.Color.White;
             this.btnClear.UseVisualStyleBackColor = false;
-            this.btnClear.Location = new System.Drawing.Point(425, 230);
+            this.btnClear.Location = new System.Drawing.Point(425, 310);
             this.btnClear.Name = "btnClear";
             this.btnClear.Size = new System.Drawing.Size(91, 23);
-            this.btnClear.TabIndex = 33;
+            this.btnClear.TabIndex = 37;
             this.btnClear.Text = "Clear";
             this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
             // 
@@ -453,7 +518,7 @@ namespace ValtaTra
             // 
             this.pnlbtnClear.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
             this.pnlbtnClear.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.pnlbtnClear.Location = new System.Drawing.Point(425, 254);
+            this.pnlbtnClear.Location = new System.Drawing.Point(425, 334);
             this.pnlbtnClear.Name = "pnlbtnClear";
             this.pnlbtnClear.Size = new System.Drawing.Size(91, 15);
             // 
@@ -465,10 +530,10 @@ namespace ValtaTra
             this.btnDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnDelete.ForeColor = System.Drawing.Color.White;
             this.btnDelete.UseVisualStyleBackColor = false;
-            this.btnDelete.Location = new System.Drawing.Point(520, 230);
+            this.btnDelete.Location = new System.Drawing.Point(520, 310);
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Size = new System.Drawing.Size(91, 23);
-            this.btnDelete.TabIndex = 34;
+            this.btnDelete.TabIndex = 38;
             this.btnDelete.Text = "Delete";
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
@@ -476,7 +541,7 @@ namespace ValtaTra
             // 
             this.pnlbtnDelete.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
             this.pnlbtnDelete.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.pnlbtnDelete.Location = new System.Drawing.Point(520, 254);
+            this.pnlbtnDelete.Location = new System.Drawing.Point(520, 334);
             this.pnlbtnDelete.Name = "pnlbtnDelete";
             this.pnlbtnDelete.Size = new System.Drawing.Size(91, 15);
             // 
@@ -488,10 +553,10 @@ namespace ValtaTra
             this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.UseVisualStyleBackColor = false;
-            this.btnClose.Location = new System.Drawing.Point(615, 230);
+            this.btnClose.Location = new System.Drawing.Point(615, 310);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(91, 23);
-            this.btnClose.TabIndex = 35;
+            this.btnClose.TabIndex = 39;
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
@@ -499,43 +564,43 @@ namespace ValtaTra
             // 
             this.pnlbtnClose.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
             this.pnlbtnClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.pnlbtnClose.Location = new System.Drawing.Point(615, 254);
+            this.pnlbtnClose.Location = new System.Drawing.Point(615, 334);
             this.pnlbtnClose.Name = "pnlbtnClose";
             this.pnlbtnClose.Size = new System.Drawing.Size(91, 15);
             // 
             // label15
             // 
             this.label15.AutoSize = true;
-            this.label15.Location = new System.Drawing.Point(12, 280);
+            this.label15.Location = new System.Drawing.Point(12, 360);
             this.label15.Name = "label15";
             this.label15.Size = new System.Drawing.Size(90, 13);
-            this.label15.TabIndex = 36;
+            this.label15.TabIndex = 40;
             this.label15.Text = "Search :";
             // 
             // txtSearch
             // 
-            this.txtSearch.Location = new System.Drawing.Point(120, 277);
+            this.txtSearch.Location = new System.Drawing.Point(120, 357);
             this.txtSearch.Name = "txtSearch";
             this.txtSearch.Size = new System.Drawing.Size(200, 20);
-            this.txtSearch.TabIndex = 37;
+            this.txtSearch.TabIndex = 41;
             this.txtSearch.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
             // 
             // label16
             // 
             this.label16.AutoSize = true;
-            this.label16.Location = new System.Drawing.Point(340, 280);
+            this.label16.Location = new System.Drawing.Point(340, 360);
             this.label16.Name = "label16";
             this.label16.Size = new System.Drawing.Size(50, 13);
-            this.label16.TabIndex = 38;
+            this.label16.TabIndex = 42;
             this.label16.Text = "Group :";
             // 
             // cmbSearchGroup
             // 
             this.cmbSearchGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbSearchGroup.Location = new System.Drawing.Point(400, 277);
+            this.cmbSearchGroup.Location = new System.Drawing.Point(400, 357);
             this.cmbSearchGroup.Name = "cmbSearchGroup";
             this.cmbSearchGroup.Size = new System.Drawing.Size(200, 21);
-            this.cmbSearchGroup.TabIndex = 39;
+            this.cmbSearchGroup.TabIndex = 43;
             this.cmbSearchGroup.SelectedIndexChanged += new System.EventHandler(this.txtSearch_TextChanged);
             // 
             // dgvRegister
@@ -552,10 +617,10 @@ namespace ValtaTra
             this.productCodeCol,
             this.productNameCol,
             this.groupNameCol});
-            this.dgvRegister.Location = new System.Drawing.Point(12, 305);
+            this.dgvRegister.Location = new System.Drawing.Point(12, 385);
             this.dgvRegister.Name = "dgvRegister";
             this.dgvRegister.Size = new System.Drawing.Size(710, 200);
-            this.dgvRegister.TabIndex = 40;
+            this.dgvRegister.TabIndex = 44;
             this.dgvRegister.AutoGenerateColumns = false;
             this.dgvRegister.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegister_CellDoubleClick);
             // 
@@ -581,7 +646,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(735, 550);
+            this.ClientSize = new System.Drawing.Size(735, 628);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -595,6 +660,7 @@ namespace ValtaTra
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmProductCreation_KeyDown);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvUnit)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvRegister)).EndInit();
             this.ResumeLayout(false);
 
@@ -631,9 +697,15 @@ namespace ValtaTra
         private System.Windows.Forms.TextBox txtMaximumStock;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.TextBox txtReorderLevel;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.TextBox txtOpeningStock;
         private System.Windows.Forms.CheckBox cbxAllowBatch;
         private System.Windows.Forms.CheckBox cbxActive;
         private System.Windows.Forms.CheckBox cbxShowReminder;
+        private System.Windows.Forms.CheckBox cbxMultipleUnit;
+        private System.Windows.Forms.DataGridView dgvUnit;
+        private System.Windows.Forms.DataGridViewComboBoxColumn unitColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn conversionRate;
         private System.Windows.Forms.Button btnPriceList;
         private System.Windows.Forms.Panel pnlbtnPriceList;
         private System.Windows.Forms.Button btnSave;

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// Product master: the product (code, name, group, brand, unit) and its details for the
-    /// current branch (rates, tax, stock levels), with a register of products below. Price List
-    /// opens the price list screen for the product on the form.
+    /// Product master: the product (code, name, group, brand, unit, other units) and its details
+    /// for the current branch (rates, tax, stock levels, opening stock), with a register of
+    /// products below. Price List opens the price list screen for the product on the form.
     /// </summary>
     partial class frmProductCreation : Form
     {
@@ -70,9 +70,13 @@ namespace ValtaTra
                 cmbBrand.DisplayMember = "brandName";
 
                 UnitSP SPUnit = new UnitSP();
-                cmbUnit.DataSource = SPUnit.UnitViewAll();
+                DataTable dtblUnit = SPUnit.UnitViewAll();
+                cmbUnit.DataSource = dtblUnit;
                 cmbUnit.ValueMember = "unitId";
                 cmbUnit.DisplayMember = "unitName";
+                unitColumn.DataSource = dtblUnit.Copy();
+                unitColumn.ValueMember = "unitId";
+                unitColumn.DisplayMember = "unitName";
 
                 TaxMasterSP SPTax = new TaxMasterSP();
                 cmbTax.DataSource = SPTax.TaxGetByCondition("Product", true, "", "");
@@ -128,6 +132,10 @@ namespace ValtaTra
                 txtMinimumStock.Text = "0";
                 txtMaximumStock.Text = "0";
                 txtReorderLevel.Text = "0";
+                txtOpeningStock.Text = "0";
+                cbxMultipleUnit.Checked = false;
+                dgvUnit.Rows.Clear();
+                dgvUnit.Enabled = false;
                 cbxAllowBatch.Checked = false;
                 cbxActive.Checked = true;
                 cbxShowReminder.Checked = false;
@@ -165,6 +173,16 @@ namespace ValtaTra
                 txtMinimumStock.Text = infoProductDetails.MinimumStock.ToString();
                 txtMaximumStock.Text = infoProductDetails.MaximunStock.ToString();
                 txtReorderLevel.Text = infoProductDetails.ReorderLevel.ToString();
+                txtOpeningStock.Text = infoProductDetails.OpeningStock.ToString();
+                cbxMultipleUnit.Checked = infoProduct.MultipleUnit;
+                dgvUnit.Rows.Clear();
+                foreach (DataRow dr in new UnitConversionSP().UnitViewAllByProductCode(strProductCode).Rows)
+                {
+                    if (dr["unitId"].ToString() != infoProduct.UnitId)
+                    {
+                        dgvUnit.Rows.Add(dr["unitId"].ToString(), dr["conversionRate"].ToString());
+                    }
+                }
                 cbxAllowBatch.Checked = infoProduct.AllowBatch;
                 cbxActive.Checked = infoProductDetails.Active;
                 cbxShowReminder.Checked = infoProductDetails.ShowReminder;
@@ -209,6 +227,19 @@ namespace ValtaTra
                     cmbGroup.Focus();
                     return;
                 }
+                dgvUnit.EndEdit();
+                foreach (DataGridViewRow dgvRow in dgvUnit.Rows)
+                {
+                    decimal dcRate = 0;
+                    if (!dgvRow.IsNewRow && cbxMultipleUnit.Checked &&
+                        (dgvRow.Cells["unitColumn"].Value == null || dgvRow.Cells["unitColumn"].Value.ToString() == cmbUnit.SelectedValue.ToString() ||
+                         dgvRow.Cells["conversionRate"].Value == null || !decimal.TryParse(dgvRow.Cells["conversionRate"].Value.ToString(), out dcRate) || dcRate <= 0))
+                    {
+                        DravitroMessage.Show("Enter another unit and its conversion rate", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                        dgvUnit.Focus();
+                        return;
+                    }
+                }
                 ProductInfo infoProduct = new ProductInfo();
                 infoProduct.ProductCode = txtProductCode.Text.Trim();
                 infoProduct.ProductName = txtProductName.Text.Trim();
@@ -216,7 +247,7 @@ namespace ValtaTra
                 infoProduct.BrandId = cmbBrand.SelectedValue == null ? "" : cmbBrand.SelectedValue.ToString();
                 infoProduct.UnitId = cmbUnit.SelectedValue.ToString();
                 infoProduct.AllowBatch = cbxAllowBatch.Checked;
-                infoProduct.MultipleUnit = false;
+                infoProduct.MultipleUnit = cbxMultipleUnit.Checked;
                 infoProduct.BranchId = PublicVariables._branchId;
                 infoProduct.Extra1 = "";
                 infoProduct.Extra2 = "";
@@ -231,7 +262,7 @@ namespace ValtaTra
                 infoProductDetails.MinimumStock = DecimalOf(txtMinimumStock);
                 infoProductDetails.MaximunStock = DecimalOf(txtMaximumStock);
                 infoProductDetails.ReorderLevel = DecimalOf(txtReorderLevel);
-                infoProductDetails.OpeningStock = 0;
+                infoProductDetails.OpeningStock = DecimalOf(txtOpeningStock);
                 infoProductDetails.TaxType = cmbTaxType.Text;
                 infoProductDetails.Narration = txtNarration.Text.Trim();
                 infoProductDetails.AllowBatch = cbxAllowBatch.Checked;
@@ -252,6 +283,7 @@ namespace ValtaTra
                     }
                     SPProduct.ProductAdd(infoProduct);
                     SPProductDetails.ProductDetailsAdd(infoProductDetails);
+                    SaveUnitsAndOpeningStock(infoProduct, infoProductDetails);
                     DravitroMessage.Show("Saved successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
                 else
@@ -259,6 +291,7 @@ namespace ValtaTra
                     SPProduct.ProductEdit(infoProduct);
                     infoProductDetails.ProductDetailsId = strProductDetailsId;
                     SPProductDetails.ProductDetailsEdit(infoProductDetails);
+                    SaveUnitsAndOpeningStock(infoProduct, infoProductDetails);
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
                 ClearFunction();
@@ -267,6 +300,46 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("PC05:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+        }
+
+        /// <summary>
+        /// The product's other units are written again from the unit grid, and its opening stock
+        /// is posted into the Primary go-down (batch NA) on the first day of the financial year.
+        /// </summary>
+        private void SaveUnitsAndOpeningStock(ProductInfo infoProduct, ProductDetailsInfo infoProductDetails)
+        {
+            UnitConversionSP SPUnitConversion = new UnitConversionSP();
+            SPUnitConversion.UnitConversionDeleteByProductCode(infoProduct.ProductCode);
+            if (infoProduct.MultipleUnit)
+            {
+                foreach (DataGridViewRow dgvRow in dgvUnit.Rows)
+                {
+                    if (!dgvRow.IsNewRow)
+                    {
+                        SPUnitConversion.UnitConversionAdd(infoProduct.ProductCode, dgvRow.Cells["unitColumn"].Value.ToString(), decimal.Parse(dgvRow.Cells["conversionRate"].Value.ToString()));
+                    }
+                }
+            }
+            StockPostingSP SPStockPosting = new StockPostingSP();
+            SPStockPosting.StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(infoProduct.ProductCode, "Opening Stock", PublicVariables._branchId);
+            if (infoProductDetails.OpeningStock > 0)
+            {
+                StockPostingInfo infoStockPosting = new StockPostingInfo();
+                infoStockPosting.Date = PublicVariables._fromDate;
+                infoStockPosting.VoucherType = "Opening Stock";
+                infoStockPosting.VoucherNo = infoProduct.ProductCode;
+                infoStockPosting.ProductCode = infoProduct.ProductCode;
+                infoStockPosting.BatchId = "1";
+                infoStockPosting.UnitId = infoProduct.UnitId;
+                infoStockPosting.GodownId = "1";
+                infoStockPosting.InwardQty = infoProductDetails.OpeningStock;
+                infoStockPosting.OutwardQty = 0;
+                infoStockPosting.Rate = infoProductDetails.PurchaseRate;
+                infoStockPosting.Optional = false;
+                infoStockPosting.Extra1 = "";
+                infoStockPosting.Extra2 = "";
+                SPStockPosting.StockPostingAdd(infoStockPosting);
             }
         }
 
@@ -349,6 +422,16 @@ namespace ValtaTra
             {
                 DravitroMessage.Show("PC08:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
+        }
+
+        private void cbxMultipleUnit_CheckedChanged(object sender, EventArgs e)
+        {
+            dgvUnit.Enabled = cbxMultipleUnit.Checked;
+        }
+
+        private void dgvUnit_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            e.ThrowException = false;
         }
 
         private void txtSearch_TextChanged(object sender, EventArgs e)

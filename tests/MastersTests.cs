@@ -110,6 +110,7 @@ namespace ValtaTra.Tests
         public void ProductCreationSavesProductFoundBySearchAndPricedByDate()
         {
             string code = Unique("T");
+            string box = new UnitSP().UnitAdd(new UnitInfo { UnitName = Unique("Box"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
             var form = new frmProductCreation();
             var shown = Messages(() =>
             {
@@ -118,6 +119,10 @@ namespace ValtaTra.Tests
                 Find<TextBox>(form, "txtProductName").Text = "Pencil " + code;
                 Find<TextBox>(form, "txtPurchaseRate").Text = "4";
                 Find<TextBox>(form, "txtSalesRate").Text = "6.5";
+                Find<ComboBox>(form, "cmbUnit").SelectedValue = "1";
+                Find<TextBox>(form, "txtOpeningStock").Text = "24";
+                Find<CheckBox>(form, "cbxMultipleUnit").Checked = true;
+                Find<DataGridView>(form, "dgvUnit").Rows.Add(box, "12");
                 Click(form, "btnSave");
                 // The same code again is refused.
                 Find<TextBox>(form, "txtProductCode").Text = code;
@@ -134,6 +139,9 @@ namespace ValtaTra.Tests
             Assert.Single(byCode.Rows);
             Assert.Equal(4m, sp.ProductRateForPurchase(code));
             Assert.Equal(1m, new UnitConversionSP().UnitConversionRateView(code, "1"));
+            Assert.Equal(12m, new UnitConversionSP().UnitConversionRateView(code, box));
+            // The opening stock is stock of the product, and does not keep it from being deleted.
+            Assert.Equal(24m, sp.ProductViewActiveWithStock("Sales Invoice", "", code));
 
             // Without a price list the sales rate is used; from a price list's date on, its rate.
             string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
@@ -146,6 +154,8 @@ namespace ValtaTra.Tests
             new PriceListSP().PriceListDelete(code, day);
             new PricingLevelSP().PricingLevelDelete(level);
             Assert.True(sp.ProductDelete(code, true));
+            Assert.Equal(0m, sp.ProductViewActiveWithStock("Sales Invoice", "", code));
+            new UnitSP().UnitDelete(box);
         }
 
         [Fact]
