@@ -241,7 +241,7 @@ CREATE TABLE IF NOT EXISTS tbl_TaxMaster (
     taxName VARCHAR(200),
     applicableOn VARCHAR(50) NOT NULL DEFAULT 'Product',
     rate DECIMAL(18,5) NOT NULL DEFAULT 0,
-    calculatingMode VARCHAR(50) NOT NULL DEFAULT 'Bill Amount',
+    calculatingMode VARCHAR(50) NOT NULL DEFAULT 'Product',
     ledgerId VARCHAR(50) NOT NULL DEFAULT '',
     narration VARCHAR(500) NOT NULL DEFAULT '',
     isActive TINYINT(1) NOT NULL DEFAULT 1,
@@ -1182,13 +1182,15 @@ BEGIN
     FROM tbl_TaxMaster WHERE taxId = p_taxId;
 END$$
 
--- applicableOn "" = all; active taxes, plus the taxes the given voucher already uses.
+-- applicableOn "" = all; active taxes. The tax NA (1) is listed with the product taxes only,
+-- where it is the tax of products without one.
 DROP PROCEDURE IF EXISTS TaxGetByCondition$$
 CREATE PROCEDURE TaxGetByCondition(p_applicableOn VARCHAR(50), p_isActive TINYINT(1), p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100))
 BEGIN
     SELECT CAST(taxId AS CHAR) AS taxId, taxName, ledgerId, calculatingMode, rate
     FROM tbl_TaxMaster
-    WHERE (IFNULL(p_applicableOn, '') = '' OR applicableOn = p_applicableOn OR taxId = 1)
+    WHERE (IFNULL(p_applicableOn, '') = '' OR applicableOn = p_applicableOn)
+      AND (taxId <> 1 OR p_applicableOn = 'Product')
       AND (isActive = IFNULL(p_isActive, 1) OR taxId = 1)
     ORDER BY taxId;
 END$$
@@ -1196,7 +1198,7 @@ END$$
 DROP PROCEDURE IF EXISTS TaxDetailsViewByTaxId$$
 CREATE PROCEDURE TaxDetailsViewByTaxId(p_taxId VARCHAR(50))
 BEGIN
-    SELECT selectedTaxId, taxDetailsId, taxId FROM tbl_TaxDetails WHERE taxId = p_taxId ORDER BY taxDetailsId;
+    SELECT CAST(selectedTaxId AS CHAR) AS selectedTaxId, taxDetailsId, taxId FROM tbl_TaxDetails WHERE taxId = p_taxId ORDER BY taxDetailsId;
 END$$
 
 -- ---------------------------------------------------------------- Currency (CurrencySP, CurrencyConversionSP)
@@ -1720,7 +1722,7 @@ BEGIN
         SET v_ledgerId = LAST_INSERT_ID();
     END IF;
     INSERT INTO tbl_TaxMaster (taxName, applicableOn, rate, calculatingMode, ledgerId, narration, isActive, extraDate, extra1, extra2)
-    VALUES (p_taxName, IFNULL(p_applicableOn, 'Product'), IFNULL(p_rate, 0), IFNULL(p_calculatingMode, 'Bill Amount'), v_ledgerId,
+    VALUES (p_taxName, IFNULL(p_applicableOn, 'Product'), IFNULL(p_rate, 0), IFNULL(p_calculatingMode, 'Product'), v_ledgerId,
         IFNULL(p_narration, ''), IFNULL(p_isActive, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
     SELECT LAST_INSERT_ID() AS taxId;
 END$$
@@ -1730,7 +1732,7 @@ CREATE PROCEDURE TaxMasterEdit(p_taxId VARCHAR(50), p_taxName VARCHAR(200), p_ap
     p_calculatingMode VARCHAR(50), p_ledgerId VARCHAR(50), p_narration VARCHAR(500), p_isActive TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
 BEGIN
     UPDATE tbl_TaxMaster SET taxName = p_taxName, applicableOn = IFNULL(p_applicableOn, 'Product'), rate = IFNULL(p_rate, 0),
-        calculatingMode = IFNULL(p_calculatingMode, 'Bill Amount'), ledgerId = IFNULL(NULLIF(p_ledgerId, ''), ledgerId),
+        calculatingMode = IFNULL(p_calculatingMode, 'Product'), ledgerId = IFNULL(NULLIF(p_ledgerId, ''), ledgerId),
         narration = IFNULL(p_narration, ''), isActive = IFNULL(p_isActive, 1), extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
     WHERE taxId = p_taxId AND taxId <> 1;
     UPDATE tbl_AccountLedger l JOIN tbl_TaxMaster t ON t.ledgerId = l.ledgerId SET l.ledgerName = p_taxName
@@ -1805,6 +1807,23 @@ CREATE PROCEDURE UnitConversionDeleteByProductCode(p_productCode VARCHAR(100))
 BEGIN
     DELETE c FROM tbl_UnitConversion c JOIN tbl_Product p ON p.productCode = c.productCode
     WHERE c.productCode = p_productCode AND c.unitId <> p.unitId;
+END$$
+
+DELIMITER ;
+
+DELIMITER $$
+
+-- The taxes a "Bill-Tax" bill tax is calculated on (frmTax).
+DROP PROCEDURE IF EXISTS TaxDetailsAdd$$
+CREATE PROCEDURE TaxDetailsAdd(p_taxId VARCHAR(50), p_selectedTaxId VARCHAR(50))
+BEGIN
+    INSERT INTO tbl_TaxDetails (taxId, selectedTaxId, extraDate) VALUES (p_taxId, p_selectedTaxId, NOW());
+END$$
+
+DROP PROCEDURE IF EXISTS TaxDetailsDeleteByTaxId$$
+CREATE PROCEDURE TaxDetailsDeleteByTaxId(p_taxId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_TaxDetails WHERE taxId = p_taxId;
 END$$
 
 DELIMITER ;

@@ -37,5 +37,60 @@ namespace ValtaTra
             }
             return dtbl;
         }
+
+        /// <summary>
+        /// Records that the tax is computed on the selected tax.
+        /// </summary>
+        public void TaxDetailsAdd(string strTaxId, string strSelectedTaxId)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxDetailsAdd", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = strTaxId;
+                prm = sqlcmd.Parameters.Add("@selectedTaxId", SqlDbType.VarChar);
+                prm.Value = strSelectedTaxId;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
+
+        public void TaxDetailsDeleteByTaxId(string strTaxId)
+        {
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlCommand sqlcmd = new SqlCommand("TaxDetailsDeleteByTaxId", sqlcon);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                SqlParameter prm = new SqlParameter();
+                prm = sqlcmd.Parameters.Add("@taxId", SqlDbType.VarChar);
+                prm.Value = strTaxId;
+                sqlcmd.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+        }
     }
 }

@@ -30,6 +30,8 @@ namespace ValtaTra
             this.cbxActive = new System.Windows.Forms.CheckBox();
             this.label5 = new System.Windows.Forms.Label();
             this.txtNarration = new System.Windows.Forms.TextBox();
+            this.lblTaxes = new System.Windows.Forms.Label();
+            this.clbTaxes = new System.Windows.Forms.CheckedListBox();
             this.btnSave = new System.Windows.Forms.Button();
             this.pnlbtnSave = new System.Windows.Forms.Panel();
             this.btnClear = new System.Windows.Forms.Button();
@@ -54,7 +56,7 @@ namespace ValtaTra
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(515, 31);
+            this.panel1.Size = new System.Drawing.Size(567, 31);
             this.panel1.TabIndex = 0;
             // 
             // panel2
@@ -73,6 +75,8 @@ namespace ValtaTra
             this.panel2.Controls.Add(this.cbxActive);
             this.panel2.Controls.Add(this.label5);
             this.panel2.Controls.Add(this.txtNarration);
+            this.panel2.Controls.Add(this.lblTaxes);
+            this.panel2.Controls.Add(this.clbTaxes);
             this.panel2.Controls.Add(this.btnSave);
             this.panel2.Controls.Add(this.pnlbtnSave);
             this.panel2.Controls.Add(this.btnClear);
@@ -86,7 +90,7 @@ namespace ValtaTra
             this.panel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(111)))), ((int)(((byte)(188)))));
             this.panel2.Location = new System.Drawing.Point(0, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(515, 454);
+            this.panel2.Size = new System.Drawing.Size(567, 454);
             this.panel2.TabIndex = 1;
             // 
             // label1
@@ -121,6 +125,7 @@ namespace ValtaTra
             this.cmbApplicableOn.Name = "cmbApplicableOn";
             this.cmbApplicableOn.Size = new System.Drawing.Size(250, 21);
             this.cmbApplicableOn.TabIndex = 4;
+            this.cmbApplicableOn.SelectedIndexChanged += new System.EventHandler(this.cmbApplicableOn_SelectedIndexChanged);
             // 
             // label3
             // 
@@ -155,6 +160,7 @@ namespace ValtaTra
             this.cmbCalculatingMode.Name = "cmbCalculatingMode";
             this.cmbCalculatingMode.Size = new System.Drawing.Size(250, 21);
             this.cmbCalculatingMode.TabIndex = 8;
+            this.cmbCalculatingMode.SelectedIndexChanged += new System.EventHandler(this.cmbCalculatingMode_SelectedIndexChanged);
             // 
             // cbxActive
             // 
@@ -181,6 +187,23 @@ namespace ValtaTra
             this.txtNarration.TabIndex = 11;
             this.txtNarration.Multiline = true;
             // 
+            // lblTaxes
+            // 
+            this.lblTaxes.AutoSize = true;
+            this.lblTaxes.Location = new System.Drawing.Point(395, 15);
+            this.lblTaxes.Name = "lblTaxes";
+            this.lblTaxes.Size = new System.Drawing.Size(100, 13);
+            this.lblTaxes.TabIndex = 12;
+            this.lblTaxes.Text = "Calculated On :";
+            // 
+            // clbTaxes
+            // 
+            this.clbTaxes.Location = new System.Drawing.Point(395, 39);
+            this.clbTaxes.Name = "clbTaxes";
+            this.clbTaxes.Size = new System.Drawing.Size(160, 143);
+            this.clbTaxes.TabIndex = 13;
+            this.clbTaxes.CheckOnClick = true;
+            // 
             // btnSave
             // 
             this.btnSave.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
@@ -192,7 +215,7 @@ namespace ValtaTra
             this.btnSave.Location = new System.Drawing.Point(12, 192);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(91, 23);
-            this.btnSave.TabIndex = 12;
+            this.btnSave.TabIndex = 14;
             this.btnSave.Text = "Save";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
@@ -215,7 +238,7 @@ namespace ValtaTra
             this.btnClear.Location = new System.Drawing.Point(107, 192);
             this.btnClear.Name = "btnClear";
             this.btnClear.Size = new System.Drawing.Size(91, 23);
-            this.btnClear.TabIndex = 13;
+            this.btnClear.TabIndex = 15;
             this.btnClear.Text = "Clear";
             this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
             // 
@@ -238,7 +261,7 @@ namespace ValtaTra
             this.btnDelete.Location = new System.Drawing.Point(202, 192);
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Size = new System.Drawing.Size(91, 23);
-            this.btnDelete.TabIndex = 14;
+            this.btnDelete.TabIndex = 16;
             this.btnDelete.Text = "Delete";
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
@@ -261,7 +284,7 @@ namespace ValtaTra
             this.btnClose.Location = new System.Drawing.Point(297, 192);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(91, 23);
-            this.btnClose.TabIndex = 15;
+            this.btnClose.TabIndex = 17;
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
@@ -291,8 +314,8 @@ namespace ValtaTra
             this.calculatingMode});
             this.dgvRegister.Location = new System.Drawing.Point(12, 240);
             this.dgvRegister.Name = "dgvRegister";
-            this.dgvRegister.Size = new System.Drawing.Size(490, 200);
-            this.dgvRegister.TabIndex = 16;
+            this.dgvRegister.Size = new System.Drawing.Size(543, 200);
+            this.dgvRegister.TabIndex = 18;
             this.dgvRegister.AutoGenerateColumns = false;
             this.dgvRegister.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegister_CellDoubleClick);
             // 
@@ -331,7 +354,7 @@ namespace ValtaTra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(515, 485);
+            this.ClientSize = new System.Drawing.Size(567, 485);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -364,6 +387,8 @@ namespace ValtaTra
         private System.Windows.Forms.CheckBox cbxActive;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox txtNarration;
+        private System.Windows.Forms.Label lblTaxes;
+        private System.Windows.Forms.CheckedListBox clbTaxes;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Panel pnlbtnSave;
         private System.Windows.Forms.Button btnClear;

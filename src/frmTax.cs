@@ -5,9 +5,10 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// Tax master: a rate applied to products or to the bill, calculated on the bill amount.
-    /// Saving a new tax also opens its ledger under Duties and Taxes, which the vouchers post the
-    /// tax to. A tax that products use cannot be deleted.
+    /// Tax master: a rate applied to products or to the bill. A bill tax is calculated on the bill
+    /// amount ("Bill-Bill") or on the amounts of the taxes ticked under Calculated On ("Bill-Tax"),
+    /// the modes the vouchers read. Saving a new tax also opens its ledger under Duties and Taxes,
+    /// which the vouchers post the tax to. A tax that products use cannot be deleted.
     /// </summary>
     partial class frmTax : Form
     {
@@ -41,7 +42,7 @@ namespace ValtaTra
             txtTaxName.Text = "";
             cmbApplicableOn.SelectedIndex = 0;
             txtRate.Text = "";
-            cmbCalculatingMode.SelectedIndex = 0;
+            cmbApplicableOn_SelectedIndexChanged(null, null);
             cbxActive.Checked = true;
             txtNarration.Text = "";
             btnSave.Text = "Save";
@@ -61,6 +62,13 @@ namespace ValtaTra
                 cmbApplicableOn.Text = infoTax.ApplicableOn;
                 txtRate.Text = infoTax.Rate.ToString();
                 cmbCalculatingMode.Text = infoTax.CalculatingMode;
+                DataTable dtblSelected = new TaxDetailsSP().TaxDetailsViewByTaxId(strTaxId);
+                FillTaxesCalculatedOn();
+                for (int i = 0; i < clbTaxes.Items.Count; i++)
+                {
+                    string strId = ((DataRowView)clbTaxes.Items[i])["taxId"].ToString();
+                    clbTaxes.SetItemChecked(i, dtblSelected.Select("selectedTaxId = '" + strId + "'").Length > 0);
+                }
                 cbxActive.Checked = infoTax.IsActive;
                 txtNarration.Text = infoTax.Narration;
                 isInEditMode = true;
@@ -98,6 +106,12 @@ namespace ValtaTra
                     txtTaxName.Focus();
                     return;
                 }
+                if (cmbCalculatingMode.Text == "Bill-Tax" && clbTaxes.CheckedItems.Count == 0)
+                {
+                    DravitroMessage.Show("Select the taxes it is calculated on", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                    clbTaxes.Focus();
+                    return;
+                }
                 TaxMasterInfo infoTax = new TaxMasterInfo();
                 infoTax.TaxId = strTaxIdToEdit;
                 infoTax.TaxName = txtTaxName.Text.Trim();
@@ -111,14 +125,17 @@ namespace ValtaTra
                 infoTax.Extra2 = "";
                 if (!isInEditMode)
                 {
-                    if (SPTaxMaster.TaxMasterAdd(infoTax) != "")
+                    strTaxIdToEdit = SPTaxMaster.TaxMasterAdd(infoTax);
+                    if (strTaxIdToEdit != "")
                     {
+                        SaveTaxDetails();
                         DravitroMessage.Show("Saved successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                     }
                 }
                 else
                 {
                     SPTaxMaster.TaxMasterEdit(infoTax);
+                    SaveTaxDetails();
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
                 ClearFunction();
@@ -127,6 +144,41 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("TX03:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+        }
+
+        /// <summary>
+        /// The taxes a "Bill-Tax" is calculated on are written again from the ticked list.
+        /// </summary>
+        private void SaveTaxDetails()
+        {
+            TaxDetailsSP SPTaxDetails = new TaxDetailsSP();
+            SPTaxDetails.TaxDetailsDeleteByTaxId(strTaxIdToEdit);
+            if (cmbCalculatingMode.Text == "Bill-Tax")
+            {
+                foreach (object item in clbTaxes.CheckedItems)
+                {
+                    SPTaxDetails.TaxDetailsAdd(strTaxIdToEdit, ((DataRowView)item)["taxId"].ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// A bill tax can be calculated on the product taxes.
+        /// </summary>
+        public void FillTaxesCalculatedOn()
+        {
+            try
+            {
+                DataTable dtbl = SPTaxMaster.TaxMasterViewAll();
+                dtbl.DefaultView.RowFilter = "applicableOn = 'Product'";
+                clbTaxes.DataSource = dtbl.DefaultView;
+                clbTaxes.DisplayMember = "taxName";
+                clbTaxes.ValueMember = "taxId";
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show("TX05:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
 
@@ -156,9 +208,39 @@ namespace ValtaTra
         private void frmTax_Load(object sender, EventArgs e)
         {
             cmbApplicableOn.Items.AddRange(new object[] { "Product", "Bill" });
-            cmbCalculatingMode.Items.AddRange(new object[] { "Bill Amount" });
+            FillTaxesCalculatedOn();
             ClearFunction();
             FillRegister();
+        }
+
+        /// <summary>
+        /// A product tax is calculated on the product; a bill tax on the bill or on other taxes.
+        /// </summary>
+        private void cmbApplicableOn_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            cmbCalculatingMode.Items.Clear();
+            if (cmbApplicableOn.Text == "Bill")
+            {
+                cmbCalculatingMode.Items.AddRange(new object[] { "Bill-Bill", "Bill-Tax" });
+            }
+            else
+            {
+                cmbCalculatingMode.Items.Add("Product");
+            }
+            cmbCalculatingMode.SelectedIndex = 0;
+        }
+
+        private void cmbCalculatingMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            lblTaxes.Visible = cmbCalculatingMode.Text == "Bill-Tax";
+            clbTaxes.Visible = lblTaxes.Visible;
+            if (!clbTaxes.Visible)
+            {
+                for (int i = 0; i < clbTaxes.Items.Count; i++)
+                {
+                    clbTaxes.SetItemChecked(i, false);
+                }
+            }
         }
 
         private void txtRate_KeyPress(object sender, KeyPressEventArgs e)

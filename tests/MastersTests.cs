@@ -259,6 +259,45 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void TaxScreenSavesABillTaxCalculatedOnAProductTax()
+        {
+            string vat = Unique("VAT ");
+            string cess = Unique("Cess ");
+            var form = new frmTax();
+            var shown = Messages(() =>
+            {
+                form.Show();
+                Find<TextBox>(form, "txtTaxName").Text = vat;
+                Find<TextBox>(form, "txtRate").Text = "10";
+                Click(form, "btnSave");
+                form.FillTaxesCalculatedOn();
+                Find<TextBox>(form, "txtTaxName").Text = cess;
+                Find<ComboBox>(form, "cmbApplicableOn").Text = "Bill";
+                Find<TextBox>(form, "txtRate").Text = "1";
+                Find<ComboBox>(form, "cmbCalculatingMode").Text = "Bill-Tax";
+                Click(form, "btnSave");
+                var taxes = Find<CheckedListBox>(form, "clbTaxes");
+                taxes.SetItemChecked(taxes.Items.Cast<DataRowView>().ToList().FindIndex(r => r["taxName"].ToString() == vat), true);
+                Click(form, "btnSave");
+                form.Close();
+            });
+            Assert.Equal(new[] { "Saved successfully", "Select the taxes it is calculated on", "Saved successfully" }, shown);
+
+            var sp = new TaxMasterSP();
+            DataTable billTaxes = sp.TaxGetByCondition("Bill", true, "Sales Invoice", "");
+            DataRow cessRow = billTaxes.Rows.Cast<DataRow>().Single(r => r["taxName"].ToString() == cess);
+            string vatId = sp.TaxGetByCondition("Product", true, "", "").Rows.Cast<DataRow>().Single(r => r["taxName"].ToString() == vat)["taxId"].ToString();
+            Assert.Equal("Bill-Tax", cessRow["calculatingMode"].ToString());
+            Assert.DoesNotContain(billTaxes.Rows.Cast<DataRow>(), r => r["taxId"].ToString() == "1");
+            Assert.Equal(new[] { vatId }, new TaxDetailsSP().TaxDetailsViewByTaxId(cessRow["taxId"].ToString()).Rows.Cast<DataRow>().Select(r => r["selectedTaxId"].ToString()));
+            // The product tax is used by the bill tax, so it stays.
+            Assert.True(sp.TaxMasterReferenceCheck(vatId));
+
+            sp.TaxMasterDelete(cessRow["taxId"].ToString());
+            sp.TaxMasterDelete(vatId);
+        }
+
+        [Fact]
         public void TaxOpensItsLedgerAndCannotBeDeletedWhileAProductUsesIt()
         {
             var sp = new TaxMasterSP();
