@@ -13,26 +13,14 @@ namespace ValtaTra
     partial class frmAccountLedger : Form
     {
         AccountLedgerSP SPAccountLedger = new AccountLedgerSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
         string strLedgerIdToEdit = "";
         string strMarketId = "";
         string strLedgerIdToReturn = "";
         bool isInEditMode = false;
 
-        frmAdditionalcost _frmAdditionalcost = null;
-        frmAdvancePayment _frmAdvancePayment = null;
-        frmContraVoucher _frmContraVoucher = null;
-        frmDeliveryNote _frmDeliveryNote = null;
-        frmInterestReceivable _frmInterestReceivable = null;
-        frmMaterialReceipt _frmMaterialReceipt = null;
-        frmPackageSale _frmPackageSale = null;
-        frmPayment _frmPayment = null;
-        frmPurchaseInvoice _frmPurchaseInvoice = null;
-        frmPurchaseReturn _frmPurchaseReturn = null;
-        frmReceipt _frmReceipt = null;
-        frmRejectionOut _frmRejectionOut = null;
-        frmSalesInvoice _frmSalesInvoice = null;
-        frmSalesReturn _frmSalesReturn = null;
+        // The voucher that opened this form, and its DoWhenReturningFromAccountLedgerForm.
+        Form _frmCaller = null;
+        Action<string> _doWhenReturning = null;
 
         public frmAccountLedger()
         {
@@ -40,20 +28,16 @@ namespace ValtaTra
         }
 
         #region Calls from vouchers
-        public void CallThisFormFromAdditionalcost(frmAdditionalcost frm) { _frmAdditionalcost = frm; ShowFromVoucher(); }
-        public void CallThisFormFromAdvancePaymentVoucher(frmAdvancePayment frm) { _frmAdvancePayment = frm; ShowFromVoucher(); }
-        public void CallThisFormFromContraVoucher(frmContraVoucher frm) { _frmContraVoucher = frm; ShowFromVoucher(); }
-        public void CallThisFormFromDeliveryNote(frmDeliveryNote frm) { _frmDeliveryNote = frm; ShowFromVoucher(); }
-        public void CallThisFormFromInterestReceivale(frmInterestReceivable frm) { _frmInterestReceivable = frm; ShowFromVoucher(); }
-        public void CallThisFormFromMaterialReceipt(frmMaterialReceipt frm) { _frmMaterialReceipt = frm; ShowFromVoucher(); }
-        public void CallThisFormFromPackageSale(frmPackageSale frm) { _frmPackageSale = frm; ShowFromVoucher(); }
-        public void CallThisFormFromPaymentVoucher(frmPayment frm) { _frmPayment = frm; ShowFromVoucher(); }
-        public void CallThisFormFromPurchaseInvoice(frmPurchaseInvoice frm) { _frmPurchaseInvoice = frm; ShowFromVoucher(); }
-        public void CallThisFormFromPurchaseReturn(frmPurchaseReturn frm) { _frmPurchaseReturn = frm; ShowFromVoucher(); }
-        public void CallThisFormFromReceiptVoucher(frmReceipt frm) { _frmReceipt = frm; ShowFromVoucher(); }
-        public void CallThisFormFromRejectionOut(frmRejectionOut frm) { _frmRejectionOut = frm; ShowFromVoucher(); }
-        public void CallThisFormFromSalesInvoice(frmSalesInvoice frm) { _frmSalesInvoice = frm; ShowFromVoucher(); }
-        public void CallThisFormFromSalesReturn(frmSalesReturn frm) { _frmSalesReturn = frm; ShowFromVoucher(); }
+        /// <summary>
+        /// The CallThisFormFromXxx methods of the vouchers stand in frmAccountLedger.Accounts.cs,
+        /// .Purchase.cs, .Sales.cs and .Payroll.cs, each beside the vouchers of its part.
+        /// </summary>
+        private void CallFromVoucher(Form frm, Action<string> doWhenReturning)
+        {
+            _frmCaller = frm;
+            _doWhenReturning = doWhenReturning;
+            ShowFromVoucher();
+        }
 
         private void ShowFromVoucher()
         {
@@ -77,20 +61,10 @@ namespace ValtaTra
         {
             try
             {
-                if (_frmAdditionalcost != null) _frmAdditionalcost.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmAdvancePayment != null) _frmAdvancePayment.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmContraVoucher != null) _frmContraVoucher.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmDeliveryNote != null) _frmDeliveryNote.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmInterestReceivable != null) _frmInterestReceivable.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmMaterialReceipt != null) _frmMaterialReceipt.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmPackageSale != null) _frmPackageSale.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmPayment != null) _frmPayment.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmPurchaseInvoice != null) _frmPurchaseInvoice.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmPurchaseReturn != null) _frmPurchaseReturn.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmReceipt != null) _frmReceipt.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmRejectionOut != null) _frmRejectionOut.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmSalesInvoice != null) _frmSalesInvoice.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
-                else if (_frmSalesReturn != null) _frmSalesReturn.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
+                if (_doWhenReturning != null)
+                {
+                    _doWhenReturning(strLedgerIdToReturn);
+                }
             }
             catch (Exception ex)
             {
@@ -100,10 +74,7 @@ namespace ValtaTra
 
         private bool IsCalledFromVoucher()
         {
-            return _frmAdditionalcost != null || _frmAdvancePayment != null || _frmContraVoucher != null || _frmDeliveryNote != null
-                || _frmInterestReceivable != null || _frmMaterialReceipt != null || _frmPackageSale != null || _frmPayment != null
-                || _frmPurchaseInvoice != null || _frmPurchaseReturn != null || _frmReceipt != null || _frmRejectionOut != null
-                || _frmSalesInvoice != null || _frmSalesReturn != null;
+            return _frmCaller != null;
         }
         #endregion
 
@@ -345,8 +316,12 @@ namespace ValtaTra
             {
                 cmbCrOrDr.Items.Add("Dr");
                 cmbCrOrDr.Items.Add("Cr");
-                objTransactionsGeneralFill.FillCurrencyCombo(cmbCurrency);
-                objTransactionsGeneralFill.FillPricingLevelCombo(cmbPricingLevel);
+                cmbCurrency.DataSource = new CurrencySP().CurrencyViewAll();
+                cmbCurrency.ValueMember = "currencyId";
+                cmbCurrency.DisplayMember = "currencyName";
+                cmbPricingLevel.DataSource = new PricingLevelSP().PricingLevelViewAll();
+                cmbPricingLevel.ValueMember = "Pricing Level Id";
+                cmbPricingLevel.DisplayMember = "Pricing Level Name";
                 FillGroupCombos();
                 ClearFunction();
                 FillRegister();

@@ -14,8 +14,8 @@ namespace ValtaTra
     /// </summary>
     partial class frmPartyBalance : Form
     {
-        frmPayment _frmPayment = null;
-        frmReceipt _frmReceipt = null;
+        // The voucher's DoWhenReturningFromPartyBalanceForm.
+        Action<DataTable, DataTable, int, bool, string> _doWhenReturning = null;
         DataTable dtblPartyBalance = new DataTable();
         DataTable dtblInterest = new DataTable();
         DataTable dtblPending = new DataTable();
@@ -34,22 +34,15 @@ namespace ValtaTra
         }
 
         #region Calls from vouchers
-        public void CallThisFormFromPaymentVoucher(frmPayment frm, DataTable dtblPB, DataTable dtblInPar, int inRowIn, string strLedger, DateTime dtVoucherDate, string strDrOrCr, string strMasterIdForEdit, string strVoucher)
-        {
-            _frmPayment = frm;
-            FillFromVoucher(dtblPB, dtblInPar, inRowIn, strLedger, dtVoucherDate, strDrOrCr, strMasterIdForEdit, strVoucher);
-        }
-
-        public void CallThisFormFromReceiptVoucher(frmReceipt frm, DataTable dtblPB, DataTable dtblInPar, int inRowIn, string strLedger, DateTime dtVoucherDate, string strDrOrCr, string strMasterIdForEdit, string strVoucher)
-        {
-            _frmReceipt = frm;
-            FillFromVoucher(dtblPB, dtblInPar, inRowIn, strLedger, dtVoucherDate, strDrOrCr, strMasterIdForEdit, strVoucher);
-        }
-
-        private void FillFromVoucher(DataTable dtblPB, DataTable dtblInPar, int inRowIn, string strLedger, DateTime dtVoucherDate, string strDrOrCr, string strMasterIdForEdit, string strVoucher)
+        /// <summary>
+        /// The vouchers' CallThisFormFromXxx methods stand in frmPartyBalance.Accounts.cs, beside
+        /// the payment and receipt vouchers (part 3).
+        /// </summary>
+        private void FillFromVoucher(Action<DataTable, DataTable, int, bool, string> doWhenReturning, DataTable dtblPB, DataTable dtblInPar, int inRowIn, string strLedger, DateTime dtVoucherDate, string strDrOrCr, string strMasterIdForEdit, string strVoucher)
         {
             try
             {
+                _doWhenReturning = doWhenReturning;
                 dtblPartyBalance = dtblPB.Copy();
                 dtblInterest = dtblInPar.Copy();
                 inRowIndex = inRowIn;
@@ -238,13 +231,9 @@ namespace ValtaTra
                         dcTotal += dcAmount;
                     }
                 }
-                if (_frmPayment != null)
+                if (_doWhenReturning != null)
                 {
-                    _frmPayment.DoWhenReturningFromPartyBalanceForm(dtblPartyBalance, dtblInterest, inRowIndex, isSaveClose, dcTotal.ToString("0.00"));
-                }
-                else if (_frmReceipt != null)
-                {
-                    _frmReceipt.DoWhenReturningFromPartyBalanceForm(dtblPartyBalance, dtblInterest, inRowIndex, isSaveClose, dcTotal.ToString("0.00"));
+                    _doWhenReturning(dtblPartyBalance, dtblInterest, inRowIndex, isSaveClose, dcTotal.ToString("0.00"));
                 }
             }
             catch (Exception ex)
@@ -327,31 +316,15 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Interest periods apply to a ledger that bears interest.
+        /// Interest periods apply to a ledger that bears interest; the interest parameter form is
+        /// opened by OpenInterestParameters in frmPartyBalance.Accounts.cs.
         /// </summary>
         private void btnInterest_Click(object sender, EventArgs e)
         {
-            try
-            {
-                AccountLedgerSP SpAccountLedger = new AccountLedgerSP();
-                AccountLedgerInfo infoAccountLedger = SpAccountLedger.AccountLedgerView(strLedgerId);
-                if (!infoAccountLedger.InterestOrNot)
-                {
-                    DravitroMessage.Show("Interest is not enabled for this ledger", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    return;
-                }
-                frmInterestParameters frmInterest = new frmInterestParameters();
-                frmInterest.MdiParent = MdiParent;
-                isInterestWindowOpen = true;
-                frmInterest.CallThisFormFromPartyBalance(this, dtblInterest, strLedgerId, dtDate.AddDays(infoAccountLedger.CreditPeriod), inRowIndex, false);
-                Enabled = false;
-            }
-            catch (Exception ex)
-            {
-                Enabled = true;
-                DravitroMessage.Show("PB09:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            OpenInterestParameters();
         }
+
+        partial void OpenInterestParameters();
 
         private void btnSave_Click(object sender, EventArgs e)
         {

@@ -13,68 +13,25 @@ namespace ValtaTra
     partial class frmProductPopUp : Form
     {
         ProductSP SPProduct = new ProductSP();
-        frmDamageStock _frmDamageStock = null;
-        frmDeliveryNote _frmDeliveryNote = null;
-        frmMaterialReceipt _frmMaterialReceipt = null;
-        frmPettySales _frmPettySales = null;
-        frmPhysicalStock _frmPhysicalStock = null;
-        frmPurchaseInvoice _frmPurchaseInvoice = null;
-        frmPurchaseReturn _frmPurchaseReturn = null;
-        frmSalesInvoice _frmSalesInvoice = null;
-        frmSalesReturn _frmSalesReturn = null;
+        // The voucher that opened the pop-up, and its FillProductToGrid.
+        Form _frmCaller = null;
+        Action<DataTable> _fillProductToGrid = null;
 
         public frmProductPopUp()
         {
             InitializeComponent();
         }
 
-        #region Calls from vouchers
-        public void CallFromDamageStock(frmDamageStock frm)
+        /// <summary>
+        /// The CallFromXxx methods of the vouchers stand in frmProductPopUp.Purchase.cs, .Sales.cs
+        /// and .Stock.cs, each beside the vouchers of its part.
+        /// </summary>
+        private void CallFromVoucher(Form frm, Action<DataTable> fillProductToGrid)
         {
-            _frmDamageStock = frm;
+            _frmCaller = frm;
+            _fillProductToGrid = fillProductToGrid;
             ShowPopUp();
         }
-        public void CallFromDeliveryNote(frmDeliveryNote frm)
-        {
-            _frmDeliveryNote = frm;
-            ShowPopUp();
-        }
-        public void CallFromMaterialReceipt(frmMaterialReceipt frm)
-        {
-            _frmMaterialReceipt = frm;
-            ShowPopUp();
-        }
-        public void CallFromPettySale(frmPettySales frm)
-        {
-            _frmPettySales = frm;
-            ShowPopUp();
-        }
-        public void CallFromPhysicalStock(frmPhysicalStock frm)
-        {
-            _frmPhysicalStock = frm;
-            ShowPopUp();
-        }
-        public void CallFromPurchaseInvoice(frmPurchaseInvoice frm)
-        {
-            _frmPurchaseInvoice = frm;
-            ShowPopUp();
-        }
-        public void CallFromPurchaseReturn(frmPurchaseReturn frm)
-        {
-            _frmPurchaseReturn = frm;
-            ShowPopUp();
-        }
-        public void CallFromSalesInvoice(frmSalesInvoice frm)
-        {
-            _frmSalesInvoice = frm;
-            ShowPopUp();
-        }
-        public void CallFromSalesReturn(frmSalesReturn frm)
-        {
-            _frmSalesReturn = frm;
-            ShowPopUp();
-        }
-        #endregion
 
         public void ShowPopUp()
         {
@@ -138,39 +95,20 @@ namespace ValtaTra
                     DravitroMessage.Show("Select a product", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                     return;
                 }
-                Form frmCaller = CallingForm();
-                if (frmCaller != null)
+                if (_frmCaller != null)
                 {
-                    frmCaller.Enabled = true;
+                    _frmCaller.Enabled = true;
                 }
-                if (_frmDamageStock != null) _frmDamageStock.FillProductToGrid(dtblProduct);
-                else if (_frmDeliveryNote != null) _frmDeliveryNote.FillProductToGrid(dtblProduct);
-                else if (_frmMaterialReceipt != null) _frmMaterialReceipt.FillProductToGrid(dtblProduct);
-                else if (_frmPettySales != null) _frmPettySales.FillProductToGrid(dtblProduct);
-                else if (_frmPhysicalStock != null) _frmPhysicalStock.FillProductToGrid(dtblProduct);
-                else if (_frmPurchaseInvoice != null) _frmPurchaseInvoice.FillProductToGrid(dtblProduct);
-                else if (_frmPurchaseReturn != null) _frmPurchaseReturn.FillProductToGrid(dtblProduct);
-                else if (_frmSalesInvoice != null) _frmSalesInvoice.FillProductToGrid(dtblProduct);
-                else if (_frmSalesReturn != null) _frmSalesReturn.FillProductToGrid(dtblProduct);
+                if (_fillProductToGrid != null)
+                {
+                    _fillProductToGrid(dtblProduct);
+                }
                 Close();
             }
             catch (Exception ex)
             {
                 DravitroMessage.Show("PP03:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
-        }
-
-        private Form CallingForm()
-        {
-            if (_frmDamageStock != null) return _frmDamageStock;
-            if (_frmDeliveryNote != null) return _frmDeliveryNote;
-            if (_frmMaterialReceipt != null) return _frmMaterialReceipt;
-            if (_frmPettySales != null) return _frmPettySales;
-            if (_frmPhysicalStock != null) return _frmPhysicalStock;
-            if (_frmPurchaseInvoice != null) return _frmPurchaseInvoice;
-            if (_frmPurchaseReturn != null) return _frmPurchaseReturn;
-            if (_frmSalesInvoice != null) return _frmSalesInvoice;
-            return _frmSalesReturn;
         }
 
         private void frmProductPopUp_Load(object sender, EventArgs e)
@@ -244,12 +182,11 @@ namespace ValtaTra
         {
             try
             {
-                Form frmCaller = CallingForm();
-                if (frmCaller != null)
+                if (_frmCaller != null)
                 {
-                    frmCaller.Enabled = true;
-                    frmCaller.Activate();
-                    frmCaller.BringToFront();
+                    _frmCaller.Enabled = true;
+                    _frmCaller.Activate();
+                    _frmCaller.BringToFront();
                 }
             }
             catch (Exception ex)

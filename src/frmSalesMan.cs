@@ -12,7 +12,8 @@ namespace ValtaTra
     partial class frmSalesMan : Form
     {
         EmployeeSP SPEmployee = new EmployeeSP();
-        frmAdvancePayment _frmAdvancePayment = null;
+        // The advance payment voucher's DowhenReturningFromSalesmanForm.
+        Action<string> _doWhenReturning = null;
         string strSalesmanIdToEdit = "";
         string strIdToReturn = "";
         bool isInEditMode = false;
@@ -22,11 +23,15 @@ namespace ValtaTra
             InitializeComponent();
         }
 
-        public void DoWhenComingFromAdvancePayment(frmAdvancePayment frm)
+        /// <summary>
+        /// DoWhenComingFromAdvancePayment stands in frmSalesMan.Payroll.cs, beside the advance
+        /// payment voucher (part 7).
+        /// </summary>
+        private void CallFromVoucher(Action<string> doWhenReturning)
         {
             try
             {
-                _frmAdvancePayment = frm;
+                _doWhenReturning = doWhenReturning;
                 WindowState = FormWindowState.Normal;
                 Show();
                 Activate();
@@ -149,7 +154,7 @@ namespace ValtaTra
                     {
                         DravitroMessage.Show("Saved successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                         strIdToReturn = strId;
-                        if (_frmAdvancePayment != null)
+                        if (_doWhenReturning != null)
                         {
                             Close();
                             return;
@@ -249,9 +254,9 @@ namespace ValtaTra
 
         private void frmSalesMan_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_frmAdvancePayment != null)
+            if (_doWhenReturning != null)
             {
-                _frmAdvancePayment.DowhenReturningFromSalesmanForm(strIdToReturn);
+                _doWhenReturning(strIdToReturn);
             }
         }
         #endregion

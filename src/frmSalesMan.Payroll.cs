@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace ValtaTra
+{
+    /// <summary>
+    /// The salesman form opened from the advance payment voucher (part 7).
+    /// </summary>
+    partial class frmSalesMan : Form
+    {
+        public void DoWhenComingFromAdvancePayment(frmAdvancePayment frm)
+        {
+            CallFromVoucher(frm.DowhenReturningFromSalesmanForm);
+        }
+    }
+}
