@@ -230,6 +230,32 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void VouchersTakeTheLatestExchangeRateOnOrBeforeTheirDate()
+        {
+            var spCurrency = new CurrencySP();
+            var sp = new CurrencyConversionSP();
+            string currency = spCurrency.CurrencyAdd(new CurrencyInfo { CurrencyName = Unique("Dollar "), CurrencySymbol = "$", NoOfDecimalPlace = 2, Narration = "", Extra1 = "", Extra2 = "" });
+            Func<DateTime, decimal, string> rate = (day, value) => sp.CurrencyConversionAdd(new CurrencyConversionInfo { Date = day, CurrencyId = currency, Rate = value, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string march = rate(new DateTime(2030, 3, 1), 80m);
+            string june = rate(new DateTime(2030, 6, 1), 82.5m);
+
+            Assert.Equal("", sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 2, 28), "1"));
+            Assert.Equal(march, sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 5, 31), "1"));
+            Assert.Equal(june, sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 6, 1), "1"));
+            Assert.Equal(82.5m, sp.CurrencyConversionView(june).Rate);
+            Assert.Equal("1", sp.CurrencyConversionRateIdViewByCurrencyId("72", new DateTime(2030, 6, 1), "1"));
+            // One rate a currency a day; a currency with rates stays.
+            Assert.True(sp.CurrencyConversionCheckExistance(currency, new DateTime(2030, 6, 1), ""));
+            Assert.False(sp.CurrencyConversionCheckExistance(currency, new DateTime(2030, 6, 1), june));
+            Assert.True(spCurrency.CurrencyReferenceCheck(currency));
+
+            sp.CurrencyConversionDelete(march);
+            sp.CurrencyConversionDelete(june);
+            Assert.False(spCurrency.CurrencyReferenceCheck(currency));
+            spCurrency.CurrencyDelete(currency);
+        }
+
+        [Fact]
         public void PendingBillsOfAPartyLeaveOutWhatTheEditedVoucherSettled()
         {
             var sp = new PartyBalanceSP();
