@@ -132,30 +132,33 @@ namespace ValtaTra.Tests
             });
             Assert.Equal(new[] { "Saved successfully", "Product code already exists" }, shown);
 
-            var sp = new ProductSP();
-            DataTable byName = sp.ProductSearch("Product Name", "Pencil " + code, false, "1", true);
-            DataTable byCode = sp.ProductSearch("Product Code", code, false, "1", true);
-            Assert.Equal(code, byName.Rows.Cast<DataRow>().Single()["productCode"].ToString());
-            Assert.Single(byCode.Rows);
-            Assert.Equal(4m, sp.ProductRateForPurchase(code));
-            Assert.Equal(1m, new UnitConversionSP().UnitConversionRateView(code, "1"));
-            Assert.Equal(12m, new UnitConversionSP().UnitConversionRateView(code, box));
-            // The opening stock is stock of the product, and does not keep it from being deleted.
-            Assert.Equal(24m, sp.ProductViewActiveWithStock("Sales Invoice", "", code));
+            Assert.Empty(Messages(() =>
+            {
+                var sp = new ProductSP();
+                DataTable byName = sp.ProductSearch("Product Name", "Pencil " + code, false, "1", true);
+                DataTable byCode = sp.ProductSearch("Product Code", code, false, "1", true);
+                Assert.Equal(code, byName.Rows.Cast<DataRow>().Single()["productCode"].ToString());
+                Assert.Single(byCode.Rows);
+                Assert.Equal(4m, sp.ProductRateForPurchase(code));
+                Assert.Equal(1m, new UnitConversionSP().UnitConversionRateView(code, "1"));
+                Assert.Equal(12m, new UnitConversionSP().UnitConversionRateView(code, box));
+                // The opening stock is stock of the product, and does not keep it from being deleted.
+                Assert.Equal(24m, sp.ProductViewActiveWithStock("Sales Invoice", "", code));
 
-            // Without a price list the sales rate is used; from a price list's date on, its rate.
-            string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
-            var day = new DateTime(2030, 3, 10);
-            Assert.Equal(6.5m, sp.ProductRateForSale(code, level, day));
-            new PriceListSP().PriceListAdd(new PriceListInfo { ApplicableFrom = day, ProductCode = code, PricingLevelId = level, Quantity = 1, Rate = 5.75m, UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            Assert.Equal(6.5m, sp.ProductRateForSale(code, level, day.AddDays(-1)));
-            Assert.Equal(5.75m, sp.ProductRateForSale(code, level, day.AddDays(5)));
+                // Without a price list the sales rate is used; from a price list's date on, its rate.
+                string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+                var day = new DateTime(2030, 3, 10);
+                Assert.Equal(6.5m, sp.ProductRateForSale(code, level, day));
+                new PriceListSP().PriceListAdd(new PriceListInfo { ApplicableFrom = day, ProductCode = code, PricingLevelId = level, Quantity = 1, Rate = 5.75m, UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+                Assert.Equal(6.5m, sp.ProductRateForSale(code, level, day.AddDays(-1)));
+                Assert.Equal(5.75m, sp.ProductRateForSale(code, level, day.AddDays(5)));
 
-            new PriceListSP().PriceListDelete(code, day);
-            new PricingLevelSP().PricingLevelDelete(level);
-            Assert.True(sp.ProductDelete(code, true));
-            Assert.Equal(0m, sp.ProductViewActiveWithStock("Sales Invoice", "", code));
-            new UnitSP().UnitDelete(box);
+                new PriceListSP().PriceListDelete(code, day);
+                new PricingLevelSP().PricingLevelDelete(level);
+                Assert.True(sp.ProductDelete(code, true));
+                Assert.Equal(0m, sp.ProductViewActiveWithStock("Sales Invoice", "", code));
+                new UnitSP().UnitDelete(box);
+            }));
         }
 
         [Fact]
@@ -188,100 +191,115 @@ namespace ValtaTra.Tests
             });
             Assert.Equal(new[] { "Saved successfully", "Saved successfully" }, shown);
             Assert.Equal(code, selected);
-            // The rate keeps the currency's decimals.
-            Assert.Equal(8.5m, new ProductSP().ProductRateForSale(code, level, PublicVariables._currentDate));
 
-            new PriceListSP().PriceListDelete(code, PublicVariables._currentDate);
-            new PricingLevelSP().PricingLevelDelete(level);
-            new ProductSP().ProductDelete(code, true);
+            Assert.Empty(Messages(() =>
+            {                // The rate keeps the currency's decimals.
+                Assert.Equal(8.5m, new ProductSP().ProductRateForSale(code, level, PublicVariables._currentDate));
+
+                new PriceListSP().PriceListDelete(code, PublicVariables._currentDate);
+                new PricingLevelSP().PricingLevelDelete(level);
+                new ProductSP().ProductDelete(code, true);
+            }));
         }
 
         [Fact]
         public void AccountLedgerIsAddedReadEditedAndDeletedButDefaultLedgerStays()
         {
-            var sp = new AccountLedgerSP();
-            string name = Unique("Party ");
-            var info = new AccountLedgerInfo
+            // Errors reach a message box, which fails the test instead of waiting.
+            Assert.Empty(Messages(() =>
             {
-                LedgerName = name, GroupId = "28", BillByBill = true, OpeningBalance = 150m, CrOrDr = "Cr", Narration = "", Name = "Mr X",
-                AccountNo = "", Address = "Main St", PhoneNo = "", FaxNo = "", Email = "", CreditPeriod = 30, CreditLimit = 5000m,
-                PricingLevelId = "", CurrencyId = "72", InterestOrNot = false, BranchId = "1", Extra1 = "", Extra2 = "", Default = false, MarketId = ""
-            };
-            string id = sp.AccountLedgerAdd(info);
-            Assert.True(sp.AccountLedgerCheckExistanceOfName(name));
-            AccountLedgerInfo view = sp.AccountLedgerView(id);
-            Assert.Equal(new object[] { name, "28", true, 150m, "Cr", 30, 5000m, "Main St" },
-                new object[] { view.LedgerName, view.GroupId, view.BillByBill, view.OpeningBalance, view.CrOrDr, view.CreditPeriod, view.CreditLimit, view.Address });
-            Assert.Contains(sp.AccountLedgerViewAllByCondition("28", name, "1").Rows.Cast<DataRow>(), r => r["ledgerId"].ToString() == id);
+                var sp = new AccountLedgerSP();
+                string name = Unique("Party ");
+                var info = new AccountLedgerInfo
+                {
+                    LedgerName = name, GroupId = "28", BillByBill = true, OpeningBalance = 150m, CrOrDr = "Cr", Narration = "", Name = "Mr X",
+                    AccountNo = "", Address = "Main St", PhoneNo = "", FaxNo = "", Email = "", CreditPeriod = 30, CreditLimit = 5000m,
+                    PricingLevelId = "", CurrencyId = "72", InterestOrNot = false, BranchId = "1", Extra1 = "", Extra2 = "", Default = false, MarketId = ""
+                };
+                string id = sp.AccountLedgerAdd(info);
+                Assert.True(sp.AccountLedgerCheckExistanceOfName(name));
+                AccountLedgerInfo view = sp.AccountLedgerView(id);
+                Assert.Equal(new object[] { name, "28", true, 150m, "Cr", 30, 5000m, "Main St" },
+                    new object[] { view.LedgerName, view.GroupId, view.BillByBill, view.OpeningBalance, view.CrOrDr, view.CreditPeriod, view.CreditLimit, view.Address });
+                Assert.Contains(sp.AccountLedgerViewAllByCondition("28", name, "1").Rows.Cast<DataRow>(), r => r["ledgerId"].ToString() == id);
 
-            view.LedgerId = id;
-            view.CreditPeriod = 45;
-            sp.AccountLedgerEdit(view);
-            Assert.Equal(45, sp.AccountLedgerView(id).CreditPeriod);
-            Assert.False(sp.LedgerReferenceCheck(id));
-            sp.AccountLedgerDelete(id);
-            Assert.False(sp.AccountLedgerCheckExistanceOfName(name));
+                view.LedgerId = id;
+                view.CreditPeriod = 45;
+                sp.AccountLedgerEdit(view);
+                Assert.Equal(45, sp.AccountLedgerView(id).CreditPeriod);
+                Assert.False(sp.LedgerReferenceCheck(id));
+                sp.AccountLedgerDelete(id);
+                Assert.False(sp.AccountLedgerCheckExistanceOfName(name));
 
-            // Ledgers the vouchers look up by name are default ledgers: referenced, never deleted.
-            string cashId = sp.AccountLedgerViewByName("Cash").LedgerId;
-            Assert.True(sp.LedgerReferenceCheck(cashId));
-            sp.AccountLedgerDelete(cashId);
-            Assert.Equal("Cash", sp.AccountLedgerView(cashId).LedgerName);
+                // Ledgers the vouchers look up by name are default ledgers: referenced, never deleted.
+                string cashId = sp.AccountLedgerViewByName("Cash").LedgerId;
+                Assert.True(sp.LedgerReferenceCheck(cashId));
+                sp.AccountLedgerDelete(cashId);
+                Assert.Equal("Cash", sp.AccountLedgerView(cashId).LedgerName);
+            }));
         }
 
         [Fact]
         public void VouchersTakeTheLatestExchangeRateOnOrBeforeTheirDate()
         {
-            var spCurrency = new CurrencySP();
-            var sp = new CurrencyConversionSP();
-            string currency = spCurrency.CurrencyAdd(new CurrencyInfo { CurrencyName = Unique("Dollar "), CurrencySymbol = "$", NoOfDecimalPlace = 2, Narration = "", Extra1 = "", Extra2 = "" });
-            Func<DateTime, decimal, string> rate = (day, value) => sp.CurrencyConversionAdd(new CurrencyConversionInfo { Date = day, CurrencyId = currency, Rate = value, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
-            string march = rate(new DateTime(2030, 3, 1), 80m);
-            string june = rate(new DateTime(2030, 6, 1), 82.5m);
+            // Errors reach a message box, which fails the test instead of waiting.
+            Assert.Empty(Messages(() =>
+            {
+                var spCurrency = new CurrencySP();
+                var sp = new CurrencyConversionSP();
+                string currency = spCurrency.CurrencyAdd(new CurrencyInfo { CurrencyName = Unique("Dollar "), CurrencySymbol = "$", NoOfDecimalPlace = 2, Narration = "", Extra1 = "", Extra2 = "" });
+                Func<DateTime, decimal, string> rate = (day, value) => sp.CurrencyConversionAdd(new CurrencyConversionInfo { Date = day, CurrencyId = currency, Rate = value, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+                string march = rate(new DateTime(2030, 3, 1), 80m);
+                string june = rate(new DateTime(2030, 6, 1), 82.5m);
 
-            Assert.Equal("", sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 2, 28), "1"));
-            Assert.Equal(march, sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 5, 31), "1"));
-            Assert.Equal(june, sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 6, 1), "1"));
-            Assert.Equal(82.5m, sp.CurrencyConversionView(june).Rate);
-            Assert.Equal("1", sp.CurrencyConversionRateIdViewByCurrencyId("72", new DateTime(2030, 6, 1), "1"));
-            // One rate a currency a day; a currency with rates stays.
-            Assert.True(sp.CurrencyConversionCheckExistance(currency, new DateTime(2030, 6, 1), ""));
-            Assert.False(sp.CurrencyConversionCheckExistance(currency, new DateTime(2030, 6, 1), june));
-            Assert.True(spCurrency.CurrencyReferenceCheck(currency));
+                Assert.Equal("", sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 2, 28), "1"));
+                Assert.Equal(march, sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 5, 31), "1"));
+                Assert.Equal(june, sp.CurrencyConversionRateIdViewByCurrencyId(currency, new DateTime(2030, 6, 1), "1"));
+                Assert.Equal(82.5m, sp.CurrencyConversionView(june).Rate);
+                Assert.Equal("1", sp.CurrencyConversionRateIdViewByCurrencyId("72", new DateTime(2030, 6, 1), "1"));
+                // One rate a currency a day; a currency with rates stays.
+                Assert.True(sp.CurrencyConversionCheckExistance(currency, new DateTime(2030, 6, 1), ""));
+                Assert.False(sp.CurrencyConversionCheckExistance(currency, new DateTime(2030, 6, 1), june));
+                Assert.True(spCurrency.CurrencyReferenceCheck(currency));
 
-            sp.CurrencyConversionDelete(march);
-            sp.CurrencyConversionDelete(june);
-            Assert.False(spCurrency.CurrencyReferenceCheck(currency));
-            spCurrency.CurrencyDelete(currency);
+                sp.CurrencyConversionDelete(march);
+                sp.CurrencyConversionDelete(june);
+                Assert.False(spCurrency.CurrencyReferenceCheck(currency));
+                spCurrency.CurrencyDelete(currency);
+            }));
         }
 
         [Fact]
         public void PendingBillsOfAPartyLeaveOutWhatTheEditedVoucherSettled()
         {
-            var sp = new PartyBalanceSP();
-            string ledger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = Unique("Supplier "), GroupId = "29", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
-            string bill = Unique("PI");
-            string payment = Unique("PV");
-            Func<string, string, string, string, string, decimal, decimal, PartyBalanceInfo> row = (type, vt, vn, avt, avn, dr, cr) => new PartyBalanceInfo
+            // Errors reach a message box, which fails the test instead of waiting.
+            Assert.Empty(Messages(() =>
             {
-                Date = new DateTime(2030, 1, 5), LedgerId = ledger, ReferenceType = type, VoucherType = vt, VoucherNo = vn, AgainstVoucherType = avt,
-                AgainstvoucherNo = avn, Debit = dr, Credit = cr, CreditPeriod = 0, CurrencyConversionId = "1", Optional = false, BranchId = "1", Extra1 = "", Extra2 = ""
-            };
-            sp.PartyBalanceAdd(row("New", "Purchase Invoice", bill, "NA", "NA", 0m, 1000m));
-            sp.PartyBalanceAdd(row("Against", "Purchase Invoice", bill, "Payment Voucher", payment, 400m, 0m));
+                var sp = new PartyBalanceSP();
+                string ledger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = Unique("Supplier "), GroupId = "29", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+                string bill = Unique("PI");
+                string payment = Unique("PV");
+                Func<string, string, string, string, string, decimal, decimal, PartyBalanceInfo> row = (type, vt, vn, avt, avn, dr, cr) => new PartyBalanceInfo
+                {
+                    Date = new DateTime(2030, 1, 5), LedgerId = ledger, ReferenceType = type, VoucherType = vt, VoucherNo = vn, AgainstVoucherType = avt,
+                    AgainstvoucherNo = avn, Debit = dr, Credit = cr, CreditPeriod = 0, CurrencyConversionId = "1", Optional = false, BranchId = "1", Extra1 = "", Extra2 = ""
+                };
+                sp.PartyBalanceAdd(row("New", "Purchase Invoice", bill, "NA", "NA", 0m, 1000m));
+                sp.PartyBalanceAdd(row("Against", "Purchase Invoice", bill, "Payment Voucher", payment, 400m, 0m));
 
-            DataTable pending = sp.PartyBalanceViewPendingByLedgerId(ledger, "Dr", "Payment Voucher", "", "1");
-            DataTable whileEditing = sp.PartyBalanceViewPendingByLedgerId(ledger, "Dr", "Payment Voucher", payment, "1");
-            DataTable forReceipt = sp.PartyBalanceViewPendingByLedgerId(ledger, "Cr", "Receipt Voucher", "", "1");
+                DataTable pending = sp.PartyBalanceViewPendingByLedgerId(ledger, "Dr", "Payment Voucher", "", "1");
+                DataTable whileEditing = sp.PartyBalanceViewPendingByLedgerId(ledger, "Dr", "Payment Voucher", payment, "1");
+                DataTable forReceipt = sp.PartyBalanceViewPendingByLedgerId(ledger, "Cr", "Receipt Voucher", "", "1");
 
-            Assert.Equal(600m, (decimal)pending.Rows.Cast<DataRow>().Single()["balance"]);
-            Assert.Equal(1000m, (decimal)whileEditing.Rows.Cast<DataRow>().Single()["balance"]);
-            Assert.Empty(forReceipt.Rows);
-            Assert.True(sp.PartyBalanceAgainstReferenceCheck(bill, "Purchase Invoice"));
+                Assert.Equal(600m, (decimal)pending.Rows.Cast<DataRow>().Single()["balance"]);
+                Assert.Equal(1000m, (decimal)whileEditing.Rows.Cast<DataRow>().Single()["balance"]);
+                Assert.Empty(forReceipt.Rows);
+                Assert.True(sp.PartyBalanceAgainstReferenceCheck(bill, "Purchase Invoice"));
 
-            sp.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(payment, "Payment Voucher");
-            sp.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(bill, "Purchase Invoice");
-            new AccountLedgerSP().AccountLedgerDelete(ledger);
+                sp.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(payment, "Payment Voucher");
+                sp.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(bill, "Purchase Invoice");
+                new AccountLedgerSP().AccountLedgerDelete(ledger);
+            }));
         }
 
         [Fact]
@@ -326,24 +344,28 @@ namespace ValtaTra.Tests
         [Fact]
         public void TaxOpensItsLedgerAndCannotBeDeletedWhileAProductUsesIt()
         {
-            var sp = new TaxMasterSP();
-            string name = Unique("VAT ");
-            string taxId = sp.TaxMasterAdd(new TaxMasterInfo { TaxName = name, ApplicableOn = "Product", Rate = 12.5m, CalculatingMode = "Bill Amount", LedgerId = "", Narration = "", IsActive = true, Extra1 = "", Extra2 = "" });
-            TaxMasterInfo view = sp.TaxMasterViewForEdit(taxId);
-            Assert.Equal(12.5m, view.Rate);
-            Assert.Equal(name, new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerName);
-            Assert.Contains(sp.TaxGetByCondition("Product", true, "", "").Rows.Cast<DataRow>(), r => r["taxId"].ToString() == taxId);
-            Assert.True(sp.TaxMasterCheckExistanceOfName(name, ""));
+            // Errors reach a message box, which fails the test instead of waiting.
+            Assert.Empty(Messages(() =>
+            {
+                var sp = new TaxMasterSP();
+                string name = Unique("VAT ");
+                string taxId = sp.TaxMasterAdd(new TaxMasterInfo { TaxName = name, ApplicableOn = "Product", Rate = 12.5m, CalculatingMode = "Bill Amount", LedgerId = "", Narration = "", IsActive = true, Extra1 = "", Extra2 = "" });
+                TaxMasterInfo view = sp.TaxMasterViewForEdit(taxId);
+                Assert.Equal(12.5m, view.Rate);
+                Assert.Equal(name, new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerName);
+                Assert.Contains(sp.TaxGetByCondition("Product", true, "", "").Rows.Cast<DataRow>(), r => r["taxId"].ToString() == taxId);
+                Assert.True(sp.TaxMasterCheckExistanceOfName(name, ""));
 
-            string code = Unique("T");
-            new ProductSP().ProductAdd(new ProductInfo { ProductCode = code, ProductName = code, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = code, BranchId = "1", TaxId = taxId, TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
-            Assert.True(sp.TaxMasterReferenceCheck(taxId));
+                string code = Unique("T");
+                new ProductSP().ProductAdd(new ProductInfo { ProductCode = code, ProductName = code, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+                new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = code, BranchId = "1", TaxId = taxId, TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+                Assert.True(sp.TaxMasterReferenceCheck(taxId));
 
-            new ProductSP().ProductDelete(code, true);
-            Assert.False(sp.TaxMasterReferenceCheck(taxId));
-            sp.TaxMasterDelete(taxId);
-            Assert.Equal("", new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerId ?? "");
+                new ProductSP().ProductDelete(code, true);
+                Assert.False(sp.TaxMasterReferenceCheck(taxId));
+                sp.TaxMasterDelete(taxId);
+                Assert.Equal("", new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerId ?? "");
+            }));
         }
     }
 }
