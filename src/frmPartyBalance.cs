@@ -6,8 +6,8 @@ namespace ValtaTra
 {
     /// <summary>
     /// Bill-wise allocation of one ledger's amount in a payment or receipt voucher. Each row is a
-    /// "New" reference (this voucher opens a bill), an "Against" reference (it settles a pending
-    /// bill of the party) or "On Account". The rows go back to the voucher in the column order of
+    /// "New" reference (this voucher opens a bill) or an "Against" reference (it settles a pending
+    /// bill of the party), the two kinds the vouchers post. The rows go back to the voucher in the column order of
     /// its party balance table (LedgerId, type, voucherType, voucherNo, amount, currency, crOrDr,
     /// currecyConversionId) through DoWhenReturningFromPartyBalanceForm; the rows are written to
     /// the party balance table by the voucher when it is saved.
@@ -254,7 +254,6 @@ namespace ValtaTra
                 DataGridViewComboBoxColumn dgvcmbType = (DataGridViewComboBoxColumn)dgvPartyBalance.Columns["type"];
                 dgvcmbType.Items.Add("New");
                 dgvcmbType.Items.Add("Against");
-                dgvcmbType.Items.Add("On Account");
                 FillPendingBills();
                 FillGrid();
             }
