@@ -203,6 +203,32 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void AccountGroupUnderAnotherTakesItsNatureAndFixedGroupsStay()
+        {
+            string name = Unique("Local Debtors ");
+            var form = new frmAccountGroup();
+            bool fixedSavable = true;
+            var shown = Messages(() =>
+            {
+                form.Show();
+                Find<TextBox>(form, "txtGroupName").Text = name;
+                Find<ComboBox>(form, "cmbUnder").SelectedValue = "28";
+                Find<ComboBox>(form, "cmbNature").Text = "Income";
+                Click(form, "btnSave");
+                form.FillControlsForEdit("28");
+                fixedSavable = Find<Button>(form, "btnSave").Enabled || Find<Button>(form, "btnDelete").Enabled;
+                form.Close();
+            });
+            Assert.Equal(new[] { "Saved successfully" }, shown);
+            Assert.False(fixedSavable);
+            var sp = new AccountGroupSP();
+            DataRow group = sp.AccountGroupViewAll().Rows.Cast<DataRow>().Single(r => r["accountGroupName"].ToString() == name);
+            Assert.Equal(new[] { "28", "Assets" }, new[] { group["groupUnder"].ToString(), group["nature"].ToString() });
+            Assert.Equal(new[] { group["groupId"].ToString(), "28", "6" }, sp.AccountLedgerGetGroupUnder(group["groupId"].ToString()).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            sp.AccountGroupDelete(group["groupId"].ToString());
+        }
+
+        [Fact]
         public void AccountLedgerIsAddedReadEditedAndDeletedButDefaultLedgerStays()
         {
             // Errors reach a message box, which fails the test instead of waiting.
