@@ -840,7 +840,7 @@ namespace ValtaTra
                 if (dtPriceList.Rows.Count > 0)
                 {
                     int i = 0;
-                    cmbProduct.SelectedItem  = dtPriceList.Rows[0].ItemArray[2].ToString();
+                    cmbProduct.SelectedValue = dtPriceList.Rows[0].ItemArray[2].ToString();
                     txtDate.Text = dtPriceList.Rows[0].ItemArray[1].ToString ();
                     dgvPriceList.Rows.Clear();
                     foreach (DataRow drow in dtPriceList.Rows)
