@@ -131,6 +131,8 @@ namespace ValtaTra
                 strLedgerIdToEdit = "";
                 strMarketId = "";
                 txtLedgerName.Text = "";
+                // Set twice: a bound combo moves to its first item on the first -1 (Mono).
+                cmbGroup.SelectedIndex = -1;
                 cmbGroup.SelectedIndex = -1;
                 txtOpeningBalance.Text = "0.00";
                 cmbCrOrDr.SelectedIndex = 0;
