@@ -28,7 +28,8 @@ namespace ValtaTra.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    // Only boxes of this test's thread: tests of other classes run at the same time.
+                    foreach (var box in Application.OpenForms.OfType<DravitroMessage>().Where(f => !f.InvokeRequired).ToList())
                     {
                         texts.Add(box.Controls["lblText"].Text);
                         box.Close();
