@@ -118,8 +118,11 @@ CREATE TABLE IF NOT EXISTS tbl_QuickLaunch (
     extra2 VARCHAR(200)
 );
 
--- Account groups: the code names 5 (Bank Account), 8 (Cash-in Hand), 28 and 29 (Sundry Debtors,
--- Sundry Creditors) by id. groupUnder 0 is a primary group.
+-- Account groups: the code names 5 (Bank Account), 8 (Cash-in Hand), 23 (Purchase Account: the
+-- purchase invoice's and return's purchase ledgers), 25 (Sales Account: the sales invoice's, return's
+-- and package sale's sales ledgers), 28 and 29 (Sundry Debtors, Sundry Creditors) by id; the ledger
+-- lists of part 2 name 14-17 (income, expenses), 22 and 27 (bank OD/OCC); the fund flow 3 and 6.
+-- groupUnder 0 is a primary group.
 CREATE TABLE IF NOT EXISTS tbl_AccountGroup (
     accountGroupId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     accountGroupName VARCHAR(200),
@@ -169,8 +172,8 @@ INSERT IGNORE INTO tbl_AccountGroup (accountGroupId, accountGroupName, groupUnde
  (9, 'Deposits (Asset)', 6, b'1', 'Assets', b'0', '', NOW()),
  (10, 'Loans & Advances (Asset)', 6, b'1', 'Assets', b'0', '', NOW()),
  (11, 'Stock-in-Hand', 6, b'1', 'Assets', b'0', '', NOW()),
- (12, 'Sales Account', 0, b'1', 'Income', b'1', '', NOW()),
- (13, 'Purchase Account', 0, b'1', 'Expenses', b'1', '', NOW()),
+ (12, 'Duties & Taxes', 3, b'1', 'Liabilities', b'0', '', NOW()),
+ (13, 'Secured Loans', 2, b'1', 'Liabilities', b'0', '', NOW()),
  (14, 'Direct Income', 0, b'1', 'Income', b'1', '', NOW()),
  (15, 'Direct Expenses', 0, b'1', 'Expenses', b'1', '', NOW()),
  (16, 'Indirect Income', 0, b'1', 'Income', b'0', '', NOW()),
@@ -179,10 +182,10 @@ INSERT IGNORE INTO tbl_AccountGroup (accountGroupId, accountGroupName, groupUnde
  (19, 'Branch / Divisions', 0, b'1', 'Liabilities', b'0', '', NOW()),
  (20, 'Suspense Account', 0, b'1', 'Liabilities', b'0', '', NOW()),
  (21, 'Reserves & Surplus', 1, b'1', 'Liabilities', b'0', '', NOW()),
- (22, 'Bank OD Account', 2, b'1', 'Liabilities', b'0', '', NOW()),
- (23, 'Secured Loans', 2, b'1', 'Liabilities', b'0', '', NOW()),
+ (22, 'Bank OD A/C', 2, b'1', 'Liabilities', b'0', '', NOW()),
+ (23, 'Purchase Account', 0, b'1', 'Expenses', b'1', '', NOW()),
  (24, 'Unsecured Loans', 2, b'1', 'Liabilities', b'0', '', NOW()),
- (25, 'Duties & Taxes', 3, b'1', 'Liabilities', b'0', '', NOW()),
+ (25, 'Sales Account', 0, b'1', 'Income', b'1', '', NOW()),
  (26, 'Provisions', 3, b'1', 'Liabilities', b'0', '', NOW()),
  (27, 'Bank OCC Account', 2, b'1', 'Liabilities', b'0', '', NOW()),
  (28, 'Sundry Debtors', 6, b'1', 'Assets', b'0', '', NOW()),
