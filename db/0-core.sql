@@ -294,4 +294,93 @@ BEGIN
     DELETE FROM tbl_CompanyPath WHERE companyId = p_companyId;
 END$$
 
+-- General.GenerateVoucherNumber: the number the next voucher of a type gets in the branch and year,
+-- as text. Where the branch uses suffix/prefix (tbl_Settings.suffixPrefix) and part 1's
+-- tbl_SuffixPrefix holds a row for the type, branch and year, the number is prefix + counter +
+-- suffix, the counter starting at its startIndex; else the counter starts at 1. The counter is the
+-- count of the type's vouchers in the branch and year, moved on past any number already taken, so the
+-- voucher's add procedure (which keeps the number it is sent unless it is empty or taken) stores the
+-- number shown. Taken means, as in those add procedures: in the same year for the account vouchers
+-- (part 3), in the same branch for the others. The voucher tables belong to parts 3, 4, 5 and 6.
+DROP PROCEDURE IF EXISTS GenerateVoucherNumber$$
+CREATE PROCEDURE GenerateVoucherNumber(p_voucherType VARCHAR(100), p_branchId VARCHAR(50), p_yearId VARCHAR(50))
+BEGIN
+    DECLARE v_table VARCHAR(64) DEFAULT '';
+    DECLARE v_column VARCHAR(64) DEFAULT '';
+    DECLARE v_byYear INT DEFAULT 0;
+    DECLARE v_prefix VARCHAR(50) DEFAULT '';
+    DECLARE v_suffix VARCHAR(50) DEFAULT '';
+    DECLARE v_start INT DEFAULT 1;
+    DECLARE v_counter INT DEFAULT 1;
+    DECLARE v_no VARCHAR(200);
+
+    CASE p_voucherType
+        WHEN 'Contra Voucher' THEN SET v_table = 'tbl_ContraMaster', v_column = 'contraNo', v_byYear = 1;
+        WHEN 'Payment Voucher' THEN SET v_table = 'tbl_PaymentMaster', v_column = 'paymentNo', v_byYear = 1;
+        WHEN 'Receipt Voucher' THEN SET v_table = 'tbl_ReceiptMaster', v_column = 'receiptNo', v_byYear = 1;
+        WHEN 'Journal Voucher' THEN SET v_table = 'tbl_JournelMaster', v_column = 'journalNo', v_byYear = 1;
+        WHEN 'Vat Journal' THEN SET v_table = 'tbl_VatJournalMaster', v_column = 'vatJournalNo', v_byYear = 1;
+        WHEN 'PDC Payable' THEN SET v_table = 'tbl_PDCPayable', v_column = 'pdcPayableNo', v_byYear = 1;
+        WHEN 'PDC Receivable' THEN SET v_table = 'tbl_PDCReceivable', v_column = 'pdcReceivableNo', v_byYear = 1;
+        WHEN 'Interest Payable' THEN SET v_table = 'tbl_IntrestPayable', v_column = 'payableNo', v_byYear = 1;
+        WHEN 'Interest Receivable' THEN SET v_table = 'tbl_IntrestReceivable', v_column = 'receivableNo', v_byYear = 1;
+        WHEN 'Purchase Order' THEN SET v_table = 'tbl_PurchaseOrderMaster', v_column = 'orderNo';
+        WHEN 'Material Receipt' THEN SET v_table = 'tbl_MaterialReceiptMaster', v_column = 'receieptNo';
+        WHEN 'Rejection Out' THEN SET v_table = 'tbl_RejectionOutMaster', v_column = 'rejectionOutNo';
+        WHEN 'Purchase Invoice' THEN SET v_table = 'tbl_PurchaseMaster', v_column = 'invoiceNo';
+        WHEN 'Purchase Return' THEN SET v_table = 'tbl_PurchaseReturnMaster', v_column = 'returnNo';
+        WHEN 'Sales Order' THEN SET v_table = 'tbl_SalesOrderMaster', v_column = 'orderNo';
+        WHEN 'Delivery Note' THEN SET v_table = 'tbl_DeliveryNoteMaster', v_column = 'deliverNoteNo';
+        WHEN 'Rejection In' THEN SET v_table = 'tbl_RejectionInMaster', v_column = 'rejectionInNo';
+        WHEN 'Sales Invoice' THEN SET v_table = 'tbl_SalesMaster', v_column = 'invoiceNo';
+        WHEN 'Sales Return' THEN SET v_table = 'tbl_SalesReturnMaster', v_column = 'returnNo';
+        WHEN 'Petty Sales' THEN SET v_table = 'tbl_CounterSaleMaster', v_column = 'counterSaleNo';
+        WHEN 'Physical Stock' THEN SET v_table = 'tbl_PhysicalStockMaster', v_column = 'physicalStockNo';
+        WHEN 'Damage Stock' THEN SET v_table = 'tbl_DamageStockMaster', v_column = 'damageStockNo';
+        WHEN 'Stock Transfer' THEN SET v_table = 'tbl_TransferMaster', v_column = 'transferNo';
+        WHEN 'Manufacturing Journal' THEN SET v_table = 'tbl_ManufacturingJournalMaster', v_column = 'journalNo';
+        ELSE SET v_table = '';
+    END CASE;
+
+    -- The suffix/prefix screen lists Rejection In as "Rejction In".
+    IF EXISTS (SELECT 1 FROM tbl_Settings WHERE branchId = p_branchId AND suffixPrefix = b'1')
+       AND EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = DATABASE() AND table_name = 'tbl_SuffixPrefix') THEN
+        SELECT IFNULL(prefix, ''), IFNULL(suffix, ''), IFNULL(startIndex, 1) INTO v_prefix, v_suffix, v_start
+        FROM tbl_SuffixPrefix
+        WHERE branchId = p_branchId AND yearId = p_yearId
+          AND (voucherType = p_voucherType OR (p_voucherType = 'Rejection In' AND voucherType = 'Rejction In'))
+        ORDER BY suffixPrefixId DESC LIMIT 1;
+    END IF;
+
+    SET v_counter = v_start;
+    IF v_table <> '' AND EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = DATABASE() AND table_name = v_table) THEN
+        SET @gvn_branchId = p_branchId, @gvn_yearId = p_yearId, @gvn_count = 0, @gvn_taken = 0;
+        SET @gvn_sql = CONCAT('SELECT COUNT(*) INTO @gvn_count FROM ', v_table,
+            ' WHERE branchId = ? AND IFNULL(yearId, '''') = IFNULL(?, '''')');
+        PREPARE gvn_stmt FROM @gvn_sql;
+        EXECUTE gvn_stmt USING @gvn_branchId, @gvn_yearId;
+        DEALLOCATE PREPARE gvn_stmt;
+        SET v_counter = v_start + @gvn_count;
+        IF v_byYear = 1 THEN
+            SET @gvn_sql = CONCAT('SELECT COUNT(*) INTO @gvn_taken FROM ', v_table, ' WHERE ', v_column,
+                ' = ? AND IFNULL(yearId, '''') = IFNULL(?, '''')');
+            SET @gvn_scope = p_yearId;
+        ELSE
+            SET @gvn_sql = CONCAT('SELECT COUNT(*) INTO @gvn_taken FROM ', v_table, ' WHERE ', v_column, ' = ? AND branchId = ?');
+            SET @gvn_scope = p_branchId;
+        END IF;
+        PREPARE gvn_stmt FROM @gvn_sql;
+        SET @gvn_no = CONCAT(v_prefix, v_counter, v_suffix);
+        EXECUTE gvn_stmt USING @gvn_no, @gvn_scope;
+        WHILE @gvn_taken > 0 DO
+            SET v_counter = v_counter + 1;
+            SET @gvn_no = CONCAT(v_prefix, v_counter, v_suffix);
+            EXECUTE gvn_stmt USING @gvn_no, @gvn_scope;
+        END WHILE;
+        DEALLOCATE PREPARE gvn_stmt;
+    END IF;
+    SET v_no = CONCAT(v_prefix, v_counter, v_suffix);
+    SELECT v_no AS voucherNo;
+END$$
+
 DELIMITER ;
