@@ -323,8 +323,9 @@ namespace ValtaTra
 
         /// <summary>
         /// The units of the product (its own unit first) for the row's unit cells, "unitPerQty" and,
-        /// where the grid has it, "unitPerRate". An empty product code leaves the cells without a
-        /// list.
+        /// where the grid has it, "unitPerRate", with the product's own unit selected in both: the
+        /// forms read the row's unit straight after. An empty product code leaves the cells without
+        /// a list or a unit.
         /// </summary>
         public void FillUnitPerQtyComboForGrid(DataGridView dgv, string strProductCode, int inRowIndex)
         {
@@ -348,6 +349,7 @@ namespace ValtaTra
                             dgvcmbCell.DisplayMember = "unitName";
                             dgvcmbCell.ValueMember = "unitId";
                         }
+                        dgvcmbCell.Value = dtbl != null && dtbl.Rows.Count > 0 ? dtbl.Rows[0]["unitId"] : null;
                     }
                 }
             }
