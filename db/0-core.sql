@@ -1,6 +1,7 @@
 -- ValtaTra core: the tables the start relies on (company, branch, settings, financial year, user,
 -- currency, privileges, quick launch, account groups with fixed ids), their seed rows, and the
--- procedures that MDIValtaTra_Load, ChangeCurrentDate and EnableMenuItems call.
+-- procedures that MDIValtaTra_Load, ChangeCurrentDate and EnableMenuItems call, and the vouchers' shared
+-- GenerateVoucherNumber.
 -- Loaded first into each company database (valtatra_<companyId>); safe to load again.
 -- Other parts add columns with ALTER TABLE ... ADD COLUMN IF NOT EXISTS in their own file.
 
