@@ -635,7 +635,7 @@ END$$
 DROP PROCEDURE IF EXISTS PaymentDetailsViewAll$$
 CREATE PROCEDURE PaymentDetailsViewAll(IN p_paymentMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT d.paymentDetailsId, d.paymentMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currencyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_PaymentDetails d
+  SELECT d.paymentDetailsId, d.paymentMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currecyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_PaymentDetails d
   WHERE p_paymentMasterId IS NULL OR d.paymentMasterId = p_paymentMasterId
   ORDER BY d.paymentDetailsId;
 END$$
@@ -746,7 +746,7 @@ END$$
 DROP PROCEDURE IF EXISTS ReceiptDetailsViewAll$$
 CREATE PROCEDURE ReceiptDetailsViewAll(IN p_receiptMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT d.receiptDetailsId, d.receiptMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currencyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_ReceiptDetails d
+  SELECT d.receiptDetailsId, d.receiptMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currecyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_ReceiptDetails d
   WHERE p_receiptMasterId IS NULL OR d.receiptMasterId = p_receiptMasterId
   ORDER BY d.receiptDetailsId;
 END$$

@@ -1,0 +1,223 @@
+using System;
+using System.Data;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// Part 3, account vouchers, through the program's data classes (stand-in + MariaDB, db/ in
+    /// valtatra_1). Each test works on ledger ids of its own, so tests and earlier runs do not meet.
+    /// </summary>
+    public class AccountsTests
+    {
+        private static readonly DateTime dtDay = new DateTime(2031, 3, 14);
+
+        public AccountsTests()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._yearId = "1";
+            PublicVariables._currentUserId = "1";
+        }
+
+        private static string NewLedgerId()
+        {
+            return "T3" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        private static void Post(string strVoucherType, string strVoucherNo, string strLedgerId, decimal dcDebit, decimal dcCredit, string strExtra1)
+        {
+            LedgerPostingInfo info = new LedgerPostingInfo();
+            info.Date = dtDay;
+            info.VoucherType = strVoucherType;
+            info.VoucherNo = strVoucherNo;
+            info.LedgerId = strLedgerId;
+            info.Debit = dcDebit;
+            info.Credit = dcCredit;
+            info.Optional = false;
+            info.BranchId = "1";
+            info.Extra1 = strExtra1;
+            info.Extra2 = "";
+            new LedgerPostingSP().LedgerPostingAdd(info);
+        }
+
+        /// <summary>The postings of a ledger, as bank reconciliation lists them.</summary>
+        private static DataTable Postings(string strLedgerId)
+        {
+            return new BankReconciliationSP().BankReconciliationFill(strLedgerId, dtDay);
+        }
+
+        [Fact]
+        public void JournalVoucherIsSavedListedAndDeletedWithItsPostings()
+        {
+            string strDr = NewLedgerId(), strCr = NewLedgerId();
+            JournelMasterInfo master = new JournelMasterInfo();
+            master.JournalNo = "";
+            master.Date = dtDay;
+            master.Narration = "AccountsTests journal";
+            master.UserId = "1";
+            master.BranchId = "1";
+            master.Extra1 = "";
+            master.Extra2 = "";
+            DataTable dt = new JournelMasterSP().JournelMasterAdd(master);
+            string strMasterId = dt.Rows[0][0].ToString();
+            Assert.NotEqual("", dt.Rows[0][1].ToString());
+
+            JournelDetailsInfo details = new JournelDetailsInfo();
+            details.JournalMasterId = strMasterId;
+            details.Extra1 = "";
+            details.Extra2 = "";
+            details.CurrencyConversionId = "1";
+            details.LedgerId = strDr;
+            details.Debit = 250;
+            new JournelDetailsSP().JournelDetailsAdd(details);
+            details.LedgerId = strCr;
+            details.Debit = 0;
+            details.Credit = 250;
+            new JournelDetailsSP().JournelDetailsAdd(details);
+            Post("Journal Voucher", strMasterId, strDr, 250, 0, "");
+            Post("Journal Voucher", strMasterId, strCr, 0, 250, "");
+
+            Assert.Equal("AccountsTests journal", new JournelMasterSP().JournelMasterView(strMasterId).Narration);
+            Assert.Equal(2, new JournelDetailsSP().JournelDetailsViewAll(strMasterId).Rows.Count);
+            DataRow[] rows = new JournelMasterSP().JournalRegisterFill(dtDay, dtDay, false).Select("journalMasterId = " + strMasterId);
+            Assert.Single(rows);
+            Assert.Equal(250m, decimal.Parse(rows[0]["Amount"].ToString()));
+            Assert.Equal(250m, decimal.Parse(Postings(strDr).Rows[0]["debit"].ToString()));
+
+            new JournelMasterSP().JournalVoucherDeleteDetails(strMasterId);
+            Assert.Equal(0, new JournelDetailsSP().JournelDetailsViewAll(strMasterId).Rows.Count);
+            Assert.Equal(0, Postings(strDr).Rows.Count);
+            Assert.Equal(0, Postings(strCr).Rows.Count);
+        }
+
+        [Fact]
+        public void VoucherNumberAlreadyTakenIsReplacedByTheNextFree()
+        {
+            PDCReceivableInfo info = new PDCReceivableInfo();
+            info.PdcReceivableNo = "";
+            info.Date = dtDay;
+            info.LedgerId = NewLedgerId();
+            info.Amount = 10;
+            info.ChequeNo = "C1";
+            info.ChequeDate = dtDay;
+            info.Narration = "";
+            info.Status = "Pending";
+            info.UserId = "1";
+            info.BranchId = "1";
+            info.Extra1 = "";
+            info.Extra2 = "";
+            info.BankId = "";
+            string strFirstNo = new PDCReceivableSP().PDCReceivableAdd(info).Rows[0][1].ToString();
+            info.PdcReceivableNo = strFirstNo;
+            string strSecondNo = new PDCReceivableSP().PDCReceivableAdd(info).Rows[0][1].ToString();
+            Assert.NotEqual(strFirstNo, strSecondNo);
+            Assert.Equal(int.Parse(strFirstNo) + 1, int.Parse(strSecondNo));
+        }
+
+        /// <summary>
+        /// A pending cheque is free to change; once clearance marks it, it is referenced, and its
+        /// clearance postings go only with the clearance delete.
+        /// </summary>
+        [Fact]
+        public void PdcClearanceMarksTheChequeAndKeepsItsOwnPostings()
+        {
+            string strParty = NewLedgerId(), strBank = NewLedgerId();
+            PDCPayableInfo info = new PDCPayableInfo();
+            info.PdcPayableNo = "";
+            info.Date = dtDay;
+            info.LedgerId = strParty;
+            info.Amount = 500;
+            info.ChequeNo = "CH-" + strParty;
+            info.ChequeDate = dtDay;
+            info.Narration = "";
+            info.Status = "Pending";
+            info.UserId = "1";
+            info.BranchId = "1";
+            info.Extra1 = "";
+            info.Extra2 = "";
+            info.BankId = "";
+            PDCPayableSP sp = new PDCPayableSP();
+            string strMasterId = sp.PDCPayableAdd(info).Rows[0][0].ToString();
+            Assert.False(sp.PDCPayableReferenceCheck(strMasterId));
+
+            sp.PDCClearanceEdit(true, strMasterId, "Cleared", strBank);
+            Assert.True(sp.PDCPayableReferenceCheck(strMasterId));
+            Assert.Equal(strBank, sp.PDCPayableView(strMasterId).BankId);
+            Assert.Single(sp.PDCClearanceFill(dtDay, dtDay, true, "Cleared").Select("masterId = '" + strMasterId + "'"));
+            Assert.Empty(sp.PDCClearanceFill(dtDay, dtDay, true, "Pending").Select("masterId = '" + strMasterId + "'"));
+
+            Post("PDC Payable", strMasterId, strBank, 0, 500, "Clearance");
+            Post("PDC Payable", strMasterId, strParty, 500, 0, "");
+            new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strMasterId, "PDC Payable");
+            Assert.Equal(0, Postings(strParty).Rows.Count);
+            Assert.Equal(1, Postings(strBank).Rows.Count);
+            new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeVoucherNoForClearance(strMasterId, "PDC Payable");
+            Assert.Equal(0, Postings(strBank).Rows.Count);
+        }
+
+        [Fact]
+        public void BankReconciliationDatesAPostingAndMakesTheVoucherReferenced()
+        {
+            string strBank = NewLedgerId();
+            string strVoucherNo = NewLedgerId();
+            Post("Contra Voucher", strVoucherNo, strBank, 75, 0, "");
+            string strPostingId = Postings(strBank).Rows[0]["ledgerPostingId"].ToString();
+            BankReconciliationSP sp = new BankReconciliationSP();
+            Assert.Equal("", sp.PostingIdExistanceInBankReconciliation(strPostingId));
+            Assert.False(new ContraMasterSP().ContraVoucherCheckRreference(strVoucherNo));
+
+            BankReconciliationInfo info = new BankReconciliationInfo();
+            info.LedgerPostingId = strPostingId;
+            info.StatementDate = dtDay.AddDays(2);
+            info.BranchId = "1";
+            info.Extra1 = "";
+            info.Extra2 = "";
+            sp.BankReconciliationAdd(info);
+            string strReconcilId = sp.PostingIdExistanceInBankReconciliation(strPostingId);
+            Assert.NotEqual("", strReconcilId);
+            Assert.Equal(dtDay.AddDays(2), DateTime.Parse(Postings(strBank).Rows[0]["statementDate"].ToString()));
+            Assert.True(new ContraMasterSP().ContraVoucherCheckRreference(strVoucherNo));
+
+            sp.BankReconciliationDelete(strReconcilId);
+            Assert.Equal("", sp.PostingIdExistanceInBankReconciliation(strPostingId));
+            new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strVoucherNo, "Contra Voucher");
+        }
+
+        [Fact]
+        public void InterestRateIsThatOfThePeriodHoldingTheDate()
+        {
+            IntrestParameterSettingsInfo settings = new IntrestParameterSettingsInfo();
+            settings.VoucherType = "Payment Voucher";
+            settings.VoucherNo = NewLedgerId();
+            settings.LedgerId = NewLedgerId();
+            settings.Date = dtDay;
+            settings.Payable = true;
+            settings.BranchId = "1";
+            settings.Extra1 = "";
+            settings.Extra2 = "";
+            IntrestParameterSettingsSP sp = new IntrestParameterSettingsSP();
+            string strParameterId = sp.IntrestParameterSettingsAdd(settings).Rows[0][0].ToString();
+            IntrestParameterDetailsInfo details = new IntrestParameterDetailsInfo();
+            details.ParameterId = strParameterId;
+            details.Extra1 = "";
+            details.Extra2 = "";
+            details.FromDate = dtDay;
+            details.Todate = dtDay.AddDays(9);
+            details.Rate = 12;
+            new IntrestParameterDetailsSP().IntrestParameterDetailsAdd(details);
+            details.FromDate = dtDay.AddDays(10);
+            details.Todate = dtDay.AddDays(30);
+            details.Rate = 18;
+            new IntrestParameterDetailsSP().IntrestParameterDetailsAdd(details);
+
+            Assert.Equal(12m, sp.InterestParameterDetailsGetInterestRate(strParameterId, dtDay.AddDays(9)));
+            Assert.Equal(18m, sp.InterestParameterDetailsGetInterestRate(strParameterId, dtDay.AddDays(10)));
+            Assert.Equal(0m, sp.InterestParameterDetailsGetInterestRate(strParameterId, dtDay.AddDays(31)));
+            Assert.Equal(strParameterId, sp.InterestParameterReferenceCheckForSave(settings.VoucherNo, "Payment Voucher", settings.LedgerId));
+
+            sp.IntrestParameterSettingsDelete(settings.VoucherNo, "Payment Voucher");
+            Assert.Equal("", sp.InterestParameterReferenceCheckForSave(settings.VoucherNo, "Payment Voucher", settings.LedgerId));
+        }
+    }
+}
