@@ -1266,18 +1266,18 @@ DROP PROCEDURE IF EXISTS PDCClearanceFill$$
 CREATE PROCEDURE PDCClearanceFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_payable TINYINT(1), IN p_status VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
   IF IFNULL(p_payable, 0) = 1 THEN
-    SELECT m.pdcPayableMasterId AS masterId, m.pdcPayableNo AS voucherNo, m.date, m.ledgerId,
-           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS ledgerName,
-           m.chequeNo, m.chequeDate, m.amount, m.status, IFNULL(m.bankId, '') AS bankId
+    SELECT m.pdcPayableMasterId AS `Master Id`, m.pdcPayableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`, m.ledgerId AS `Ledger Id`,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Ledger Name`,
+           m.chequeNo AS `Cheque No`, DATE_FORMAT(m.chequeDate, '%d-%b-%Y') AS `Cheque Date`, m.amount AS `Amount`, m.status AS `Status`, IFNULL(m.bankId, '') AS bankId
     FROM tbl_PDCPayable m
     WHERE DATE(m.chequeDate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
       AND (IFNULL(p_status, 'All') = 'All' OR m.status = p_status)
       AND (p_branchId IS NULL OR m.branchId = p_branchId)
     ORDER BY m.chequeDate, m.pdcPayableMasterId;
   ELSE
-    SELECT m.pdcReceivableMasterId AS masterId, m.pdcReceivableNo AS voucherNo, m.date, m.ledgerId,
-           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS ledgerName,
-           m.chequeNo, m.chequeDate, m.amount, m.status, IFNULL(m.bankId, '') AS bankId
+    SELECT m.pdcReceivableMasterId AS `Master Id`, m.pdcReceivableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`, m.ledgerId AS `Ledger Id`,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Ledger Name`,
+           m.chequeNo AS `Cheque No`, DATE_FORMAT(m.chequeDate, '%d-%b-%Y') AS `Cheque Date`, m.amount AS `Amount`, m.status AS `Status`, IFNULL(m.bankId, '') AS bankId
     FROM tbl_PDCReceivable m
     WHERE DATE(m.chequeDate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
       AND (IFNULL(p_status, 'All') = 'All' OR m.status = p_status)

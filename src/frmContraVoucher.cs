@@ -1971,7 +1971,7 @@ namespace ValtaTra
         /// </summary>
         private void dgvVoucher_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            if (mcmbObj != null) mcmbObj.Visible = false;
         }
 
         private void lblBankAccount_Click(object sender, EventArgs e)

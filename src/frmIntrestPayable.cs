@@ -3126,7 +3126,7 @@ namespace ValtaTra
 
         private void dgvVoucher_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            if (mcmbObj != null) mcmbObj.Visible = false;
 
 
         

@@ -1009,7 +1009,7 @@ namespace ValtaTra
             {
                 // The overlay is positioned once when editing starts and does not follow the grid.
                 // It is hidden on scroll so it is not left over another cell.
-                mcmbObj.Visible = false;
+                if (mcmbObj != null) mcmbObj.Visible = false;
             }
             catch (Exception ex)
             {

@@ -867,7 +867,7 @@ namespace ValtaTra
             {
                 // The overlay is placed at a fixed cell rectangle, so it is hidden on scroll
                 // instead of being moved.
-                mcmbObj.Visible = false;
+                if (mcmbObj != null) mcmbObj.Visible = false;
             }
             catch (Exception exp)
             {

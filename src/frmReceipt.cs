@@ -2786,7 +2786,7 @@ namespace ValtaTra
             {
                 // The overlay does not follow the grid when it scrolls, so it is hidden rather
                 // than left over the wrong cell.
-                mcmbObj.Visible = false;
+                if (mcmbObj != null) mcmbObj.Visible = false;
             }
             catch (Exception ex)
             {

@@ -144,8 +144,8 @@ namespace ValtaTra.Tests
             sp.PDCClearanceEdit(true, strMasterId, "Cleared", strBank);
             Assert.True(sp.PDCPayableReferenceCheck(strMasterId));
             Assert.Equal(strBank, sp.PDCPayableView(strMasterId).BankId);
-            Assert.Single(sp.PDCClearanceFill(dtDay, dtDay, true, "Cleared").Select("masterId = '" + strMasterId + "'"));
-            Assert.Empty(sp.PDCClearanceFill(dtDay, dtDay, true, "Pending").Select("masterId = '" + strMasterId + "'"));
+            Assert.Single(sp.PDCClearanceFill(dtDay, dtDay, true, "Cleared").Select("[Master Id] = '" + strMasterId + "'"));
+            Assert.Empty(sp.PDCClearanceFill(dtDay, dtDay, true, "Pending").Select("[Master Id] = '" + strMasterId + "'"));
 
             Post("PDC Payable", strMasterId, strBank, 0, 500, "Clearance");
             Post("PDC Payable", strMasterId, strParty, 500, 0, "");
