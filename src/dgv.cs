@@ -10,6 +10,31 @@ namespace ValtaTra
         /// </summary>
         public class DataGridViewEnter : DataGridView
         {
+            /// <summary>
+            /// The value each cell had when CellValueChanged was last raised for it.
+            /// </summary>
+            private System.Collections.Generic.Dictionary<DataGridViewCell, object> dicLastValue = new System.Collections.Generic.Dictionary<DataGridViewCell, object>();
+            /// <summary>
+            /// Mono raises CellValueChanged on every assignment, .NET only when the value differs;
+            /// the forms' handlers write their own cells back (the same text, "" into the check
+            /// cell) and would call themselves without end. An assignment of the value the cell
+            /// already had raises nothing, as on .NET.
+            /// </summary>
+            protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < Rows.Count && e.ColumnIndex < Columns.Count)
+                {
+                    DataGridViewCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    object objLast;
+                    dicLastValue.TryGetValue(cell, out objLast);
+                    if (object.Equals(objLast, cell.Value))
+                    {
+                        return;
+                    }
+                    dicLastValue[cell] = cell.Value;
+                }
+                base.OnCellValueChanged(e);
+            }
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 // Masking off modifiers makes Shift+Enter and Ctrl+Backspace take the same paths
