@@ -24,6 +24,7 @@ namespace ValtaTra
         frmContraVoucher _frmContraVoucher = null;
         frmDeliveryNote _frmDeliveryNote = null;
         frmInterestReceivable _frmInterestReceivable = null;
+        frmIntrestPayable _frmIntrestPayable = null;
         frmMaterialReceipt _frmMaterialReceipt = null;
         frmPackageSale _frmPackageSale = null;
         frmPayment _frmPayment = null;
@@ -45,6 +46,7 @@ namespace ValtaTra
         public void CallThisFormFromContraVoucher(frmContraVoucher frm) { _frmContraVoucher = frm; ShowFromVoucher(); }
         public void CallThisFormFromDeliveryNote(frmDeliveryNote frm) { _frmDeliveryNote = frm; ShowFromVoucher(); }
         public void CallThisFormFromInterestReceivale(frmInterestReceivable frm) { _frmInterestReceivable = frm; ShowFromVoucher(); }
+        public void CallThisFormFromIntrestPayable(frmIntrestPayable frm) { _frmIntrestPayable = frm; ShowFromVoucher(); }
         public void CallThisFormFromMaterialReceipt(frmMaterialReceipt frm) { _frmMaterialReceipt = frm; ShowFromVoucher(); }
         public void CallThisFormFromPackageSale(frmPackageSale frm) { _frmPackageSale = frm; ShowFromVoucher(); }
         public void CallThisFormFromPaymentVoucher(frmPayment frm) { _frmPayment = frm; ShowFromVoucher(); }
@@ -82,6 +84,7 @@ namespace ValtaTra
                 else if (_frmContraVoucher != null) _frmContraVoucher.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
                 else if (_frmDeliveryNote != null) _frmDeliveryNote.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
                 else if (_frmInterestReceivable != null) _frmInterestReceivable.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
+                else if (_frmIntrestPayable != null) _frmIntrestPayable.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
                 else if (_frmMaterialReceipt != null) _frmMaterialReceipt.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
                 else if (_frmPackageSale != null) _frmPackageSale.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
                 else if (_frmPayment != null) _frmPayment.DoWhenReturningFromAccountLedgerForm(strLedgerIdToReturn);
@@ -101,7 +104,7 @@ namespace ValtaTra
         private bool IsCalledFromVoucher()
         {
             return _frmAdditionalcost != null || _frmAdvancePayment != null || _frmContraVoucher != null || _frmDeliveryNote != null
-                || _frmInterestReceivable != null || _frmMaterialReceipt != null || _frmPackageSale != null || _frmPayment != null
+                || _frmInterestReceivable != null || _frmIntrestPayable != null || _frmMaterialReceipt != null || _frmPackageSale != null || _frmPayment != null
                 || _frmPurchaseInvoice != null || _frmPurchaseReturn != null || _frmReceipt != null || _frmRejectionOut != null
                 || _frmSalesInvoice != null || _frmSalesReturn != null;
         }
