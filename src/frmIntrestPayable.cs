@@ -2590,7 +2590,7 @@ namespace ValtaTra
                     {
                         isClose = true;
                         FillInterestPendingForGrid(mcmbObj, dgvr.Index);
-                        DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(dgvVoucher.Columns["voucherType"].Index, dgvr.Index);
+                        DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(dgvVoucher.Columns["VoucherType"].Index, dgvr.Index);
                         dgvVoucher_CellValueChanged(sender, args);
                         isClose = false;
                     }
