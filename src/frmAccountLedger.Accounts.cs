@@ -17,6 +17,11 @@ namespace ValtaTra
             CallFromVoucher(frm, frm.DoWhenReturningFromAccountLedgerForm);
         }
 
+        public void CallThisFormFromIntrestPayable(frmIntrestPayable frm)
+        {
+            CallFromVoucher(frm, frm.DoWhenReturningFromAccountLedgerForm);
+        }
+
         public void CallThisFormFromPaymentVoucher(frmPayment frm)
         {
             CallFromVoucher(frm, frm.DoWhenReturningFromAccountLedgerForm);
