@@ -1,866 +1,1166 @@
 using System;
 using System.Windows.Forms;
-using System.Data;
-using System.Data.SqlClient;
-using DravitroAccounting.DAL;
-using DravitroAccounting.BLL;
-
 
 namespace ValtaTra
 {
-    /// <summary>
-    /// Class design for package sale
-    /// </summary>
-    partial class frmPackageSale : Form
+    partial class frmPackageSale
     {
-        /// <summary>
-        /// Current details add in additional coloumn in package details datatable
-        /// </summary>
-        public void ColumnAdd()
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
         {
-            try
-            {
-                dtblGdnAndBthDetails = new DataTable();
-                dtblGdnAndBthDetails.Columns.Add("prdCode");
-                dtblGdnAndBthDetails.Columns.Add("id");
-                dtblGdnAndBthDetails.Columns.Add("modeId");
-                dtblGdnAndBthDetails.Columns.Add("godown");
-                dtblGdnAndBthDetails.Columns.Add("batch");
-                dtblGdnAndBthDetails.Columns.Add("mfd");
-                dtblGdnAndBthDetails.Columns.Add("expd");
-                dtblGdnAndBthDetails.Columns.Add("qty");
-                dtblGdnAndBthDetails.Columns.Add("freeQty");
-                dtblGdnAndBthDetails.Columns.Add("unitPerQty");
-                dtblGdnAndBthDetails.Columns.Add("rate");
-                dtblGdnAndBthDetails.Columns.Add("unitPerRate");
-                dtblGdnAndBthDetails.Columns.Add("disPer");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PI71:" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            panel8 = new Panel();
+            panel2 = new Panel();
+            label1 = new Label();
+            txtInvoiceNo = new TextBox();
+            label4 = new Label();
+            txtVoucherDate = new TextBox();
+            dtpVoucherDate = new DateTimePicker();
+            label11 = new Label();
+            label2 = new Label();
+            cmbCashOrParty = new MultiColumnComboBox();
+            label9 = new Label();
+            btnNewLedger = new Button();
+            label10 = new Label();
+            lblBalance = new Label();
+            label12 = new Label();
+            cmbSalesMode = new ComboBox();
+            cmbOrderorDeliveryNo = new ComboBox();
+            label3 = new Label();
+            cmbCurrency = new ComboBox();
+            label8 = new Label();
+            label6 = new Label();
+            txtCustomer = new TextBox();
+            label17 = new Label();
+            cmbPricingLevel = new ComboBox();
+            label5 = new Label();
+            cmbSalesMan = new MultiColumnComboBox();
+            label20 = new Label();
+            txtCreditPeriod = new TextBox();
+            label21 = new Label();
+            lblTaxType = new Label();
+            cmbTaxType = new ComboBox();
+            label15 = new Label();
+            cmbSalesAcc = new MultiColumnComboBox();
+            label24 = new Label();
+            txtAddtional = new TextBox();
+            cmbDrOrCr = new ComboBox();
+            label26 = new Label();
+            txtBillDis = new TextBox();
+            btnAdditional = new Button();
+            panel4 = new Panel();
+            btnInterest = new Button();
+            panel9 = new Panel();
+            dgvProduct = new dgv.DataGridViewEnter();
+            lnklblRemove = new LinkLabel();
+            label7 = new Label();
+            lblTotal = new Label();
+            dgvTax = new dgv.DataGridViewEnter();
+            lblTaxTotal = new Label();
+            lblTaxAmt = new Label();
+            label25 = new Label();
+            lblGrand = new Label();
+            label13 = new Label();
+            txtTransportation = new TextBox();
+            label14 = new Label();
+            txtLRNo = new TextBox();
+            lblNarration = new Label();
+            txtNarration = new TextBox();
+            cbxPrint = new CheckBox();
+            cbxOptional = new CheckBox();
+            btnSave = new Button();
+            panel1 = new Panel();
+            btnClear = new Button();
+            panel6 = new Panel();
+            btnDelete = new Button();
+            panel5 = new Panel();
+            btnClose = new Button();
+            panel3 = new Panel();
+            batch = new DataGridViewTextBoxColumn();
+            detailsId = new DataGridViewTextBoxColumn();
+            orderDtlsId = new DataGridViewTextBoxColumn();
+            refer = new DataGridViewTextBoxColumn();
+            check = new DataGridViewTextBoxColumn();
+            productCode = new DataGridViewComboBoxColumn();
+            productName = new DataGridViewTextBoxColumn();
+            mrp = new DataGridViewTextBoxColumn();
+            parent = new DataGridViewTextBoxColumn();
+            godownOrBatch = new DataGridViewButtonColumn();
+            quantity = new DataGridViewTextBoxColumn();
+            freeQty = new DataGridViewTextBoxColumn();
+            unitPerQty = new DataGridViewComboBoxColumn();
+            rate = new DataGridViewTextBoxColumn();
+            unitPerRate = new DataGridViewComboBoxColumn();
+            gv = new DataGridViewTextBoxColumn();
+            discountPer = new DataGridViewTextBoxColumn();
+            discount = new DataGridViewTextBoxColumn();
+            netValue = new DataGridViewTextBoxColumn();
+            tax = new DataGridViewComboBoxColumn();
+            taxType = new DataGridViewComboBoxColumn();
+            taxAmt = new DataGridViewTextBoxColumn();
+            amount = new DataGridViewTextBoxColumn();
+            id = new DataGridViewTextBoxColumn();
+            ledgerId = new DataGridViewTextBoxColumn();
+            mode = new DataGridViewTextBoxColumn();
+            dataGridViewTextBoxColumn5 = new DataGridViewTextBoxColumn();
+            taxName = new DataGridViewTextBoxColumn();
+            amt = new DataGridViewTextBoxColumn();
+            panel2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)dgvProduct).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)dgvTax).BeginInit();
+            SuspendLayout();
+            // 
+            // panel8
+            // 
+            panel8.BackgroundImage = ValtaTra.Properties.Resources.head;
+            panel8.BackgroundImageLayout = ImageLayout.Stretch;
+            panel8.Dock = DockStyle.Top;
+            panel8.Location = new System.Drawing.Point(0, 0);
+            panel8.Name = "panel8";
+            panel8.Size = new System.Drawing.Size(792, 31);
+            panel8.TabIndex = 3;
+            // 
+            // panel2
+            // 
+            panel2.Controls.Add(label1);
+            panel2.Controls.Add(txtInvoiceNo);
+            panel2.Controls.Add(label4);
+            panel2.Controls.Add(txtVoucherDate);
+            panel2.Controls.Add(dtpVoucherDate);
+            panel2.Controls.Add(label11);
+            panel2.Controls.Add(label2);
+            panel2.Controls.Add(cmbCashOrParty);
+            panel2.Controls.Add(label9);
+            panel2.Controls.Add(btnNewLedger);
+            panel2.Controls.Add(label10);
+            panel2.Controls.Add(lblBalance);
+            panel2.Controls.Add(label12);
+            panel2.Controls.Add(cmbSalesMode);
+            panel2.Controls.Add(cmbOrderorDeliveryNo);
+            panel2.Controls.Add(label3);
+            panel2.Controls.Add(cmbCurrency);
+            panel2.Controls.Add(label8);
+            panel2.Controls.Add(label6);
+            panel2.Controls.Add(txtCustomer);
+            panel2.Controls.Add(label17);
+            panel2.Controls.Add(cmbPricingLevel);
+            panel2.Controls.Add(label20);
+            panel2.Controls.Add(txtCreditPeriod);
+            panel2.Controls.Add(label21);
+            panel2.Controls.Add(lblTaxType);
+            panel2.Controls.Add(cmbTaxType);
+            panel2.Controls.Add(label15);
+            panel2.Controls.Add(cmbSalesAcc);
+            panel2.Controls.Add(label5);
+            panel2.Controls.Add(cmbSalesMan);
+            panel2.Controls.Add(label24);
+            panel2.Controls.Add(txtAddtional);
+            panel2.Controls.Add(cmbDrOrCr);
+            panel2.Controls.Add(label26);
+            panel2.Controls.Add(txtBillDis);
+            panel2.Controls.Add(btnAdditional);
+            panel2.Controls.Add(panel4);
+            panel2.Controls.Add(btnInterest);
+            panel2.Controls.Add(panel9);
+            panel2.Controls.Add(dgvProduct);
+            panel2.Controls.Add(lnklblRemove);
+            panel2.Controls.Add(label7);
+            panel2.Controls.Add(lblTotal);
+            panel2.Controls.Add(dgvTax);
+            panel2.Controls.Add(lblTaxTotal);
+            panel2.Controls.Add(lblTaxAmt);
+            panel2.Controls.Add(label25);
+            panel2.Controls.Add(lblGrand);
+            panel2.Controls.Add(label13);
+            panel2.Controls.Add(txtTransportation);
+            panel2.Controls.Add(label14);
+            panel2.Controls.Add(txtLRNo);
+            panel2.Controls.Add(lblNarration);
+            panel2.Controls.Add(txtNarration);
+            panel2.Controls.Add(cbxPrint);
+            panel2.Controls.Add(cbxOptional);
+            panel2.Controls.Add(btnSave);
+            panel2.Controls.Add(panel1);
+            panel2.Controls.Add(btnClear);
+            panel2.Controls.Add(panel6);
+            panel2.Controls.Add(btnDelete);
+            panel2.Controls.Add(panel5);
+            panel2.Controls.Add(btnClose);
+            panel2.Controls.Add(panel3);
+            panel2.BackColor = System.Drawing.Color.Transparent;
+            panel2.BackgroundImage = ValtaTra.Properties.Resources.bg;
+            panel2.BackgroundImageLayout = ImageLayout.Stretch;
+            panel2.Dock = DockStyle.Fill;
+            panel2.ForeColor = System.Drawing.Color.FromArgb(1, 111, 188);
+            panel2.Padding = new Padding(15);
+            panel2.Location = new System.Drawing.Point(0, 31);
+            panel2.Name = "panel2";
+            panel2.Size = new System.Drawing.Size(792, 610);
+            panel2.TabIndex = 4;
+            panel2.Paint += new PaintEventHandler(panel2_Paint);
+            // 
+            // label1
+            // 
+            label1.AutoSize = true;
+            label1.Location = new System.Drawing.Point(9, 14);
+            label1.Name = "label1";
+            label1.Size = new System.Drawing.Size(60, 13);
+            label1.Text = "Invoice No :";
+            // 
+            // txtInvoiceNo
+            // 
+            txtInvoiceNo.BackColor = System.Drawing.Color.WhiteSmoke;
+            txtInvoiceNo.ReadOnly = true;
+            txtInvoiceNo.TabStop = false;
+            txtInvoiceNo.Location = new System.Drawing.Point(105, 11);
+            txtInvoiceNo.Name = "txtInvoiceNo";
+            txtInvoiceNo.Size = new System.Drawing.Size(188, 20);
+            // 
+            // label4
+            // 
+            label4.AutoSize = true;
+            label4.Location = new System.Drawing.Point(607, 14);
+            label4.Name = "label4";
+            label4.Size = new System.Drawing.Size(60, 13);
+            label4.Text = "Date :";
+            // 
+            // txtVoucherDate
+            // 
+            txtVoucherDate.Location = new System.Drawing.Point(649, 11);
+            txtVoucherDate.Name = "txtVoucherDate";
+            txtVoucherDate.Size = new System.Drawing.Size(109, 20);
+            txtVoucherDate.TabIndex = 0;
+            txtVoucherDate.TextChanged += new EventHandler(txtVoucherDate_TextChanged);
+            txtVoucherDate.Enter += new EventHandler(txtVoucherDate_Enter);
+            txtVoucherDate.Leave += new EventHandler(txtVoucherDate_Leave);
+            txtVoucherDate.KeyDown += new KeyEventHandler(txtVoucherDate_KeyDown);
+            // 
+            // dtpVoucherDate
+            // 
+            dtpVoucherDate.CustomFormat = "dd-MMM-yyyy";
+            dtpVoucherDate.Format = DateTimePickerFormat.Custom;
+            dtpVoucherDate.Location = new System.Drawing.Point(758, 11);
+            dtpVoucherDate.Name = "dtpVoucherDate";
+            dtpVoucherDate.Size = new System.Drawing.Size(22, 20);
+            dtpVoucherDate.TabIndex = 15;
+            dtpVoucherDate.ValueChanged += new EventHandler(dtpVoucherDate_ValueChanged);
+            dtpVoucherDate.CloseUp += new EventHandler(dtpDate_CloseUp);
+            // 
+            // label11
+            // 
+            label11.AutoSize = true;
+            label11.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label11.ForeColor = System.Drawing.Color.Red;
+            label11.Location = new System.Drawing.Point(782, 14);
+            label11.Name = "label11";
+            label11.Size = new System.Drawing.Size(60, 13);
+            label11.Text = "*";
+            // 
+            // label2
+            // 
+            label2.AutoSize = true;
+            label2.Location = new System.Drawing.Point(9, 40);
+            label2.Name = "label2";
+            label2.Size = new System.Drawing.Size(60, 13);
+            label2.Text = "Cash/Party :";
+            // 
+            // cmbCashOrParty
+            // 
+            cmbCashOrParty.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cmbCashOrParty.AutoCompleteSource = AutoCompleteSource.ListItems;
+            cmbCashOrParty.FormattingEnabled = true;
+            cmbCashOrParty.BackColorEven = System.Drawing.Color.White;
+            cmbCashOrParty.BackColorOdd = System.Drawing.Color.White;
+            cmbCashOrParty.DrawMode = DrawMode.OwnerDrawVariable;
+            cmbCashOrParty.DropDownWidth = 17;
+            cmbCashOrParty.Location = new System.Drawing.Point(105, 37);
+            cmbCashOrParty.Name = "cmbCashOrParty";
+            cmbCashOrParty.Size = new System.Drawing.Size(190, 21);
+            cmbCashOrParty.TabIndex = 1;
+            cmbCashOrParty.Leave += new EventHandler(cmbCashOrParty_Leave);
+            cmbCashOrParty.SelectedValueChanged += new EventHandler(cmbCashOrParty_SelectedValueChanged);
+            cmbCashOrParty.KeyDown += new KeyEventHandler(cmbCashOrParty_KeyDown);
+            // 
+            // label9
+            // 
+            label9.AutoSize = true;
+            label9.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label9.ForeColor = System.Drawing.Color.Red;
+            label9.Location = new System.Drawing.Point(297, 40);
+            label9.Name = "label9";
+            label9.Size = new System.Drawing.Size(60, 13);
+            label9.Text = "*";
+            // 
+            // btnNewLedger
+            // 
+            btnNewLedger.BackColor = System.Drawing.Color.FromArgb(198, 202, 188);
+            btnNewLedger.FlatAppearance.BorderSize = 0;
+            btnNewLedger.FlatStyle = FlatStyle.Flat;
+            btnNewLedger.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnNewLedger.ForeColor = System.Drawing.Color.Black;
+            btnNewLedger.TabStop = false;
+            btnNewLedger.UseVisualStyleBackColor = false;
+            btnNewLedger.Location = new System.Drawing.Point(313, 37);
+            btnNewLedger.Name = "btnNewLedger";
+            btnNewLedger.Size = new System.Drawing.Size(26, 21);
+            btnNewLedger.TabIndex = 16;
+            btnNewLedger.Text = "+";
+            btnNewLedger.Click += new EventHandler(btnNewLedger_Click);
+            // 
+            // label10
+            // 
+            label10.AutoSize = true;
+            label10.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label10.Location = new System.Drawing.Point(345, 40);
+            label10.Name = "label10";
+            label10.Size = new System.Drawing.Size(60, 13);
+            label10.Text = "Current Balance :";
+            // 
+            // lblBalance
+            // 
+            lblBalance.AutoEllipsis = true;
+            lblBalance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblBalance.Location = new System.Drawing.Point(457, 40);
+            lblBalance.Name = "lblBalance";
+            lblBalance.Size = new System.Drawing.Size(123, 15);
+            lblBalance.Text = "0";
+            // 
+            // label12
+            // 
+            label12.AutoSize = true;
+            label12.Location = new System.Drawing.Point(9, 67);
+            label12.Name = "label12";
+            label12.Size = new System.Drawing.Size(60, 13);
+            label12.Text = "Sales Mode :";
+            // 
+            // cmbSalesMode
+            // 
+            cmbSalesMode.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbSalesMode.FormattingEnabled = true;
+            cmbSalesMode.Items.AddRange(new object[] {
+                "NA",
+                "Against Order",
+                "Against Delivery Note"});
+            cmbSalesMode.Location = new System.Drawing.Point(105, 64);
+            cmbSalesMode.Name = "cmbSalesMode";
+            cmbSalesMode.Size = new System.Drawing.Size(190, 21);
+            cmbSalesMode.TabIndex = 2;
+            cmbSalesMode.SelectedIndexChanged += new EventHandler(cmbPurchaseMode_SelectedIndexChanged);
+            cmbSalesMode.KeyDown += new KeyEventHandler(cmbPurchaseMode_KeyDown);
+            // 
+            // cmbOrderorDeliveryNo
+            // 
+            cmbOrderorDeliveryNo.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cmbOrderorDeliveryNo.AutoCompleteSource = AutoCompleteSource.ListItems;
+            cmbOrderorDeliveryNo.FormattingEnabled = true;
+            cmbOrderorDeliveryNo.Location = new System.Drawing.Point(380, 64);
+            cmbOrderorDeliveryNo.Name = "cmbOrderorDeliveryNo";
+            cmbOrderorDeliveryNo.Size = new System.Drawing.Size(150, 21);
+            cmbOrderorDeliveryNo.TabIndex = 3;
+            cmbOrderorDeliveryNo.KeyDown += new KeyEventHandler(cmbOrderorReceiptNo_KeyDown);
+            cmbOrderorDeliveryNo.SelectedValueChanged += new EventHandler(cmbOrderorReceiptNo_SelectedValueChanged);
+            cmbOrderorDeliveryNo.Leave += new EventHandler(cmbOrderorReceiptNo_Leave);
+            // 
+            // label3
+            // 
+            label3.AutoSize = true;
+            label3.Location = new System.Drawing.Point(560, 67);
+            label3.Name = "label3";
+            label3.Size = new System.Drawing.Size(60, 13);
+            label3.Text = "Currency :";
+            // 
+            // cmbCurrency
+            // 
+            cmbCurrency.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cmbCurrency.AutoCompleteSource = AutoCompleteSource.ListItems;
+            cmbCurrency.FormattingEnabled = true;
+            cmbCurrency.Location = new System.Drawing.Point(649, 64);
+            cmbCurrency.Name = "cmbCurrency";
+            cmbCurrency.Size = new System.Drawing.Size(131, 21);
+            cmbCurrency.TabIndex = 4;
+            cmbCurrency.Leave += new EventHandler(cmbCurrency_Leave);
+            cmbCurrency.TextChanged += new EventHandler(cmbCurrency_TextChanged);
+            cmbCurrency.SelectedValueChanged += new EventHandler(cmbCurrency_SelectedValueChanged);
+            cmbCurrency.KeyDown += new KeyEventHandler(cmbCurrency_KeyDown);
+            // 
+            // label8
+            // 
+            label8.AutoSize = true;
+            label8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label8.ForeColor = System.Drawing.Color.Red;
+            label8.Location = new System.Drawing.Point(782, 67);
+            label8.Name = "label8";
+            label8.Size = new System.Drawing.Size(60, 13);
+            label8.Text = "*";
+            // 
+            // label6
+            // 
+            label6.AutoSize = true;
+            label6.Location = new System.Drawing.Point(9, 94);
+            label6.Name = "label6";
+            label6.Size = new System.Drawing.Size(60, 13);
+            label6.Text = "Customer :";
+            // 
+            // txtCustomer
+            // 
+            txtCustomer.Location = new System.Drawing.Point(105, 91);
+            txtCustomer.Name = "txtCustomer";
+            txtCustomer.Size = new System.Drawing.Size(190, 20);
+            txtCustomer.TabIndex = 5;
+            txtCustomer.KeyDown += new KeyEventHandler(txtCustomer_KeyDown);
+            // 
+            // label17
+            // 
+            label17.AutoSize = true;
+            label17.Location = new System.Drawing.Point(310, 94);
+            label17.Name = "label17";
+            label17.Size = new System.Drawing.Size(60, 13);
+            label17.Text = "Pricing Level :";
+            // 
+            // cmbPricingLevel
+            // 
+            cmbPricingLevel.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cmbPricingLevel.AutoCompleteSource = AutoCompleteSource.ListItems;
+            cmbPricingLevel.FormattingEnabled = true;
+            cmbPricingLevel.Location = new System.Drawing.Point(400, 91);
+            cmbPricingLevel.Name = "cmbPricingLevel";
+            cmbPricingLevel.Size = new System.Drawing.Size(130, 21);
+            cmbPricingLevel.TabIndex = 6;
+            cmbPricingLevel.Enter += new EventHandler(cmbPricingLevel_Enter);
+            cmbPricingLevel.Leave += new EventHandler(cmbPricingLevel_Leave);
+            cmbPricingLevel.KeyDown += new KeyEventHandler(cmbPricingLevel_KeyDown);
+            // 
+            // label20
+            // 
+            label20.AutoSize = true;
+            label20.Location = new System.Drawing.Point(560, 94);
+            label20.Name = "label20";
+            label20.Size = new System.Drawing.Size(60, 13);
+            label20.Text = "Credit Period :";
+            // 
+            // txtCreditPeriod
+            // 
+            txtCreditPeriod.TextAlign = HorizontalAlignment.Right;
+            txtCreditPeriod.Location = new System.Drawing.Point(649, 91);
+            txtCreditPeriod.Name = "txtCreditPeriod";
+            txtCreditPeriod.Size = new System.Drawing.Size(90, 20);
+            txtCreditPeriod.TabIndex = 7;
+            txtCreditPeriod.Enter += new EventHandler(txtCreditPeriod_Enter);
+            txtCreditPeriod.Leave += new EventHandler(txtCreditPeriod_Leave);
+            txtCreditPeriod.KeyDown += new KeyEventHandler(txtCreditPeriod_KeyDown);
+            txtCreditPeriod.KeyPress += new KeyPressEventHandler(txtCreditPeriod_KeyPress);
+            // 
+            // label21
+            // 
+            label21.AutoSize = true;
+            label21.Location = new System.Drawing.Point(745, 94);
+            label21.Name = "label21";
+            label21.Size = new System.Drawing.Size(60, 13);
+            label21.Text = "Days";
+            // 
+            // lblTaxType
+            // 
+            lblTaxType.AutoSize = true;
+            lblTaxType.Location = new System.Drawing.Point(9, 121);
+            lblTaxType.Name = "lblTaxType";
+            lblTaxType.Size = new System.Drawing.Size(60, 13);
+            lblTaxType.Text = "Tax Type :";
+            // 
+            // cmbTaxType
+            // 
+            cmbTaxType.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbTaxType.FormattingEnabled = true;
+            cmbTaxType.Items.AddRange(new object[] {
+                "NA",
+                "Applicable to product",
+                "Applicable to bill"});
+            cmbTaxType.Location = new System.Drawing.Point(105, 118);
+            cmbTaxType.Name = "cmbTaxType";
+            cmbTaxType.Size = new System.Drawing.Size(190, 21);
+            cmbTaxType.TabIndex = 9;
+            cmbTaxType.SelectedIndexChanged += new EventHandler(cmbTaxType_SelectedIndexChanged);
+            cmbTaxType.KeyDown += new KeyEventHandler(cmbTaxType_KeyDown);
+            cmbTaxType.Leave += new EventHandler(cmbTaxType_Leave);
+            // 
+            // label15
+            // 
+            label15.AutoSize = true;
+            label15.Location = new System.Drawing.Point(310, 121);
+            label15.Name = "label15";
+            label15.Size = new System.Drawing.Size(60, 13);
+            label15.Text = "Sales A/c :";
+            // 
+            // cmbSalesAcc
+            // 
+            cmbSalesAcc.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cmbSalesAcc.AutoCompleteSource = AutoCompleteSource.ListItems;
+            cmbSalesAcc.FormattingEnabled = true;
+            cmbSalesAcc.BackColorEven = System.Drawing.Color.White;
+            cmbSalesAcc.BackColorOdd = System.Drawing.Color.White;
+            cmbSalesAcc.DrawMode = DrawMode.OwnerDrawVariable;
+            cmbSalesAcc.DropDownWidth = 17;
+            cmbSalesAcc.Location = new System.Drawing.Point(400, 118);
+            cmbSalesAcc.Name = "cmbSalesAcc";
+            cmbSalesAcc.Size = new System.Drawing.Size(190, 21);
+            cmbSalesAcc.TabIndex = 10;
+            cmbSalesAcc.KeyDown += new KeyEventHandler(cmbPurchaseAcc_KeyDown);
+            // 
+            label5.AutoSize = true;
+            label5.Location = new System.Drawing.Point(610, 121);
+            label5.Name = "label5";
+            label5.Size = new System.Drawing.Size(60, 13);
+            label5.Text = "Sales Man :";
+            // 
+            // cmbSalesMan
+            // 
+            cmbSalesMan.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cmbSalesMan.AutoCompleteSource = AutoCompleteSource.ListItems;
+            cmbSalesMan.FormattingEnabled = true;
+            cmbSalesMan.BackColorEven = System.Drawing.Color.White;
+            cmbSalesMan.BackColorOdd = System.Drawing.Color.White;
+            cmbSalesMan.DrawMode = DrawMode.OwnerDrawVariable;
+            cmbSalesMan.Location = new System.Drawing.Point(680, 118);
+            cmbSalesMan.Name = "cmbSalesMan";
+            cmbSalesMan.Size = new System.Drawing.Size(100, 21);
+            cmbSalesMan.TabIndex = 11;
+            cmbSalesMan.KeyDown += new KeyEventHandler(cmbSalesMan_KeyDown);
+            cmbSalesMan.Leave += new EventHandler(cmbSalesMan_Leave);
+            // 
+            // label24
+            // 
+            label24.AutoSize = true;
+            label24.Location = new System.Drawing.Point(330, 425);
+            label24.Name = "label24";
+            label24.Size = new System.Drawing.Size(60, 13);
+            label24.Text = "Additional Cost :";
+            // 
+            // txtAddtional
+            // 
+            // cmbDrOrCr
+            // 
+            cmbDrOrCr.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbDrOrCr.FormattingEnabled = true;
+            cmbDrOrCr.Items.AddRange(new object[] {
+                "Dr",
+                "Cr"});
+            cmbDrOrCr.Location = new System.Drawing.Point(502, 421);
+            cmbDrOrCr.Name = "cmbDrOrCr";
+            cmbDrOrCr.Size = new System.Drawing.Size(38, 21);
+            cmbDrOrCr.TabStop = false;
+            cmbDrOrCr.TextChanged += new EventHandler(cmbDrOrCr_TextChanged);
+            // 
+            txtAddtional.BackColor = System.Drawing.Color.WhiteSmoke;
+            txtAddtional.ReadOnly = true;
+            txtAddtional.TabStop = false;
+            txtAddtional.TextAlign = HorizontalAlignment.Right;
+            txtAddtional.Location = new System.Drawing.Point(440, 422);
+            txtAddtional.Name = "txtAddtional";
+            txtAddtional.Size = new System.Drawing.Size(60, 20);
+            txtAddtional.Text = "0";
+            // 
+            // label26
+            // 
+            label26.AutoSize = true;
+            label26.Location = new System.Drawing.Point(560, 425);
+            label26.Name = "label26";
+            label26.Size = new System.Drawing.Size(60, 13);
+            label26.Text = "Bill Discount :";
+            // 
+            // txtBillDis
+            // 
+            txtBillDis.TextAlign = HorizontalAlignment.Right;
+            txtBillDis.Location = new System.Drawing.Point(649, 422);
+            txtBillDis.Name = "txtBillDis";
+            txtBillDis.Size = new System.Drawing.Size(131, 20);
+            txtBillDis.TabIndex = 10;
+            txtBillDis.Text = "0";
+            txtBillDis.Enter += new EventHandler(txtBillDis_Enter);
+            txtBillDis.Leave += new EventHandler(txtBillDis_Leave);
+            txtBillDis.KeyDown += new KeyEventHandler(txtBillDis_KeyDown);
+            txtBillDis.KeyPress += new KeyPressEventHandler(txtBillDis_KeyPress);
+            // 
+            // btnAdditional
+            // 
+            btnAdditional.BackColor = System.Drawing.Color.FromArgb(198, 202, 188);
+            btnAdditional.FlatAppearance.BorderSize = 0;
+            btnAdditional.FlatStyle = FlatStyle.Flat;
+            btnAdditional.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnAdditional.ForeColor = System.Drawing.Color.Black;
+            btnAdditional.TabStop = false;
+            btnAdditional.UseVisualStyleBackColor = false;
+            btnAdditional.Location = new System.Drawing.Point(330, 447);
+            btnAdditional.Name = "btnAdditional";
+            btnAdditional.Size = new System.Drawing.Size(110, 23);
+            btnAdditional.Text = "Additional Cost";
+            btnAdditional.Click += new EventHandler(btnAdditional_Click);
+            // 
+            // panel4
+            // 
+            panel4.BackgroundImage = ValtaTra.Properties.Resources.s_btn_bg;
+            panel4.BackgroundImageLayout = ImageLayout.Stretch;
+            panel4.Location = new System.Drawing.Point(330, 471);
+            panel4.Name = "panel4";
+            panel4.Size = new System.Drawing.Size(110, 15);
+            // 
+            // btnInterest
+            // 
+            btnInterest.BackColor = System.Drawing.Color.FromArgb(198, 202, 188);
+            btnInterest.FlatAppearance.BorderSize = 0;
+            btnInterest.FlatStyle = FlatStyle.Flat;
+            btnInterest.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnInterest.ForeColor = System.Drawing.Color.Black;
+            btnInterest.TabStop = false;
+            btnInterest.UseVisualStyleBackColor = false;
+            btnInterest.Location = new System.Drawing.Point(450, 447);
+            btnInterest.Name = "btnInterest";
+            btnInterest.Size = new System.Drawing.Size(90, 23);
+            btnInterest.Text = "Interest";
+            btnInterest.Click += new EventHandler(btnInterest_Click);
+            // 
+            // panel9
+            // 
+            panel9.BackgroundImage = ValtaTra.Properties.Resources.s_btn_bg;
+            panel9.BackgroundImageLayout = ImageLayout.Stretch;
+            panel9.Location = new System.Drawing.Point(450, 471);
+            panel9.Name = "panel9";
+            panel9.Size = new System.Drawing.Size(90, 15);
+            // 
+            // dgvProduct
+            // 
+            dgvProduct.Columns.AddRange(new DataGridViewColumn[] {
+                batch,
+                detailsId,
+                orderDtlsId,
+                refer,
+                check,
+                productCode,
+                productName,
+                mrp,
+                parent,
+                godownOrBatch,
+                quantity,
+                freeQty,
+                unitPerQty,
+                rate,
+                unitPerRate,
+                gv,
+                discountPer,
+                discount,
+                netValue,
+                tax,
+                taxType,
+                taxAmt,
+                amount});
+            dgvProduct.AllowUserToResizeRows = false;
+            dgvProduct.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            dgvProduct.BackgroundColor = System.Drawing.Color.FromArgb(198, 202, 188);
+            dgvProduct.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgvProduct.MultiSelect = false;
+            dgvProduct.RowHeadersVisible = false;
+            dgvProduct.Location = new System.Drawing.Point(12, 145);
+            dgvProduct.Name = "dgvProduct";
+            dgvProduct.Size = new System.Drawing.Size(768, 250);
+            dgvProduct.TabIndex = 8;
+            dgvProduct.CellBeginEdit += new DataGridViewCellCancelEventHandler(dgvProduct_CellBeginEdit);
+            dgvProduct.KeyDown += new KeyEventHandler(dgvProduct_KeyDown);
+            dgvProduct.CellClick += new DataGridViewCellEventHandler(dgvProduct_CellClick);
+            dgvProduct.RowsAdded += new DataGridViewRowsAddedEventHandler(dgvProduct_RowsAdded);
+            dgvProduct.CellEndEdit += new DataGridViewCellEventHandler(dgvProduct_CellEndEdit);
+            dgvProduct.CellValueChanged += new DataGridViewCellEventHandler(dgvProduct_CellValueChanged);
+            dgvProduct.Scroll += new ScrollEventHandler(dgvProduct_Scroll);
+            dgvProduct.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dgvProduct_EditingControlShowing);
+            // 
+            // batch
+            // 
+            batch.HeaderText = "batch";
+            batch.Name = "batch";
+            batch.Visible = false;
+            // 
+            // detailsId
+            // 
+            detailsId.HeaderText = "detailsId";
+            detailsId.Name = "detailsId";
+            detailsId.Visible = false;
+            // 
+            // orderDtlsId
+            // 
+            orderDtlsId.HeaderText = "orderDtlsId";
+            orderDtlsId.Name = "orderDtlsId";
+            orderDtlsId.Visible = false;
+            // 
+            // refer
+            // 
+            refer.HeaderText = "refer";
+            refer.Name = "refer";
+            refer.Visible = false;
+            // 
+            // check
+            // 
+            check.HeaderText = "";
+            check.Name = "check";
+            check.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            check.DefaultCellStyle.ForeColor = System.Drawing.Color.Red;
+            check.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Red;
+            check.ReadOnly = true;
+            check.Resizable = DataGridViewTriState.False;
+            check.SortMode = DataGridViewColumnSortMode.NotSortable;
+            check.Width = 20;
+            // 
+            // productCode
+            // 
+            productCode.HeaderText = "Product Code";
+            productCode.Name = "productCode";
+            productCode.FillWeight = 110F;
+            // 
+            // productName
+            // 
+            // mrp
+            // 
+            mrp.HeaderText = "mrp";
+            mrp.Name = "mrp";
+            mrp.Visible = false;
+            // 
+            // parent
+            // 
+            parent.HeaderText = "parent";
+            parent.Name = "parent";
+            parent.Visible = false;
+            // 
+            productName.HeaderText = "Product Name";
+            productName.Name = "productName";
+            productName.FillWeight = 130F;
+            productName.ReadOnly = true;
+            // 
+            // godownOrBatch
+            // 
+            godownOrBatch.HeaderText = "";
+            godownOrBatch.Name = "godownOrBatch";
+            godownOrBatch.Text = "Details";
+            godownOrBatch.UseColumnTextForButtonValue = true;
+            godownOrBatch.FillWeight = 70F;
+            // 
+            // quantity
+            // 
+            quantity.HeaderText = "Quantity";
+            quantity.Name = "quantity";
+            quantity.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            quantity.MaxInputLength = 5;
+            quantity.FillWeight = 70F;
+            // 
+            // freeQty
+            // 
+            freeQty.HeaderText = "Free";
+            freeQty.Name = "freeQty";
+            freeQty.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            freeQty.MaxInputLength = 5;
+            freeQty.FillWeight = 60F;
+            // 
+            // unitPerQty
+            // 
+            unitPerQty.HeaderText = "Unit/Qty";
+            unitPerQty.Name = "unitPerQty";
+            unitPerQty.FillWeight = 80F;
+            // 
+            // rate
+            // 
+            rate.HeaderText = "Rate";
+            rate.Name = "rate";
+            rate.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            rate.MaxInputLength = 10;
+            rate.FillWeight = 80F;
+            // 
+            // unitPerRate
+            // 
+            unitPerRate.HeaderText = "Unit/Rate";
+            unitPerRate.Name = "unitPerRate";
+            unitPerRate.FillWeight = 80F;
+            // 
+            // gv
+            // 
+            gv.HeaderText = "Gross Value";
+            gv.Name = "gv";
+            gv.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            gv.ReadOnly = true;
+            gv.FillWeight = 90F;
+            // 
+            // discountPer
+            // 
+            discountPer.HeaderText = "Disc %";
+            discountPer.Name = "discountPer";
+            discountPer.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            discountPer.MaxInputLength = 5;
+            discountPer.FillWeight = 60F;
+            // 
+            // discount
+            // 
+            discount.HeaderText = "Discount";
+            discount.Name = "discount";
+            discount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            discount.MaxInputLength = 10;
+            discount.FillWeight = 70F;
+            // 
+            // netValue
+            // 
+            netValue.HeaderText = "Net Value";
+            netValue.Name = "netValue";
+            netValue.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            netValue.ReadOnly = true;
+            netValue.FillWeight = 90F;
+            // 
+            // tax
+            // 
+            tax.HeaderText = "Tax";
+            tax.Name = "tax";
+            tax.FillWeight = 80F;
+            // 
+            // taxType
+            // 
+            taxType.HeaderText = "Tax Type";
+            taxType.Name = "taxType";
+            taxType.FillWeight = 80F;
+            // 
+            // taxAmt
+            // 
+            taxAmt.HeaderText = "Tax Amt";
+            taxAmt.Name = "taxAmt";
+            taxAmt.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            taxAmt.ReadOnly = true;
+            taxAmt.FillWeight = 70F;
+            // 
+            // amount
+            // 
+            amount.HeaderText = "Amount";
+            amount.Name = "amount";
+            amount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            amount.ReadOnly = true;
+            amount.FillWeight = 90F;
+            // 
+            // lnklblRemove
+            // 
+            lnklblRemove.AutoSize = true;
+            lnklblRemove.LinkColor = System.Drawing.Color.FromArgb(1, 111, 188);
+            lnklblRemove.Location = new System.Drawing.Point(12, 400);
+            lnklblRemove.Name = "lnklblRemove";
+            lnklblRemove.Size = new System.Drawing.Size(47, 13);
+            lnklblRemove.Text = "Remove";
+            lnklblRemove.LinkClicked += new LinkLabelLinkClickedEventHandler(lnklblRemove_LinkClicked);
+            // 
+            // label7
+            // 
+            label7.AutoSize = true;
+            label7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label7.Location = new System.Drawing.Point(560, 400);
+            label7.Name = "label7";
+            label7.Size = new System.Drawing.Size(60, 13);
+            label7.Text = "Total :";
+            // 
+            // lblTotal
+            // 
+            lblTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblTotal.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lblTotal.Location = new System.Drawing.Point(649, 400);
+            lblTotal.Name = "lblTotal";
+            lblTotal.Size = new System.Drawing.Size(131, 13);
+            lblTotal.Text = "0";
+            // 
+            // dgvTax
+            // 
+            dgvTax.Columns.AddRange(new DataGridViewColumn[] {
+                id,
+                ledgerId,
+                mode,
+                dataGridViewTextBoxColumn5,
+                taxName,
+                amt});
+            dgvTax.AllowUserToResizeRows = false;
+            dgvTax.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            dgvTax.BackgroundColor = System.Drawing.Color.FromArgb(198, 202, 188);
+            dgvTax.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgvTax.MultiSelect = false;
+            dgvTax.RowHeadersVisible = false;
+            dgvTax.AllowUserToAddRows = false;
+            dgvTax.AllowUserToDeleteRows = false;
+            dgvTax.Location = new System.Drawing.Point(12, 420);
+            dgvTax.Name = "dgvTax";
+            dgvTax.Size = new System.Drawing.Size(300, 90);
+            dgvTax.TabIndex = 20;
+            dgvTax.CellValueChanged += new DataGridViewCellEventHandler(dgvTax_CellValueChanged);
+            // 
+            // id
+            // 
+            id.HeaderText = "id";
+            id.Name = "id";
+            id.Visible = false;
+            // 
+            // ledgerId
+            // 
+            ledgerId.HeaderText = "ledgerId";
+            ledgerId.Name = "ledgerId";
+            ledgerId.Visible = false;
+            // 
+            // mode
+            // 
+            mode.HeaderText = "mode";
+            mode.Name = "mode";
+            mode.Visible = false;
+            // 
+            // dataGridViewTextBoxColumn5
+            // 
+            dataGridViewTextBoxColumn5.HeaderText = "";
+            dataGridViewTextBoxColumn5.Name = "dataGridViewTextBoxColumn5";
+            dataGridViewTextBoxColumn5.Visible = false;
+            // 
+            // taxName
+            // 
+            taxName.HeaderText = "Tax";
+            taxName.Name = "taxName";
+            taxName.ReadOnly = true;
+            // 
+            // amt
+            // 
+            amt.HeaderText = "Amount";
+            amt.Name = "amt";
+            amt.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            amt.ReadOnly = true;
+            // 
+            // lblTaxTotal
+            // 
+            lblTaxTotal.AutoSize = true;
+            lblTaxTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblTaxTotal.Location = new System.Drawing.Point(560, 450);
+            lblTaxTotal.Name = "lblTaxTotal";
+            lblTaxTotal.Size = new System.Drawing.Size(60, 13);
+            lblTaxTotal.Text = "Tax Amount :";
+            // 
+            // lblTaxAmt
+            // 
+            lblTaxAmt.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblTaxAmt.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lblTaxAmt.Location = new System.Drawing.Point(649, 450);
+            lblTaxAmt.Name = "lblTaxAmt";
+            lblTaxAmt.Size = new System.Drawing.Size(131, 13);
+            lblTaxAmt.Text = "0";
+            // 
+            // label25
+            // 
+            label25.AutoSize = true;
+            label25.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label25.Location = new System.Drawing.Point(560, 472);
+            label25.Name = "label25";
+            label25.Size = new System.Drawing.Size(60, 13);
+            label25.Text = "Grand Total :";
+            // 
+            // lblGrand
+            // 
+            lblGrand.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblGrand.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lblGrand.Location = new System.Drawing.Point(649, 472);
+            lblGrand.Name = "lblGrand";
+            lblGrand.Size = new System.Drawing.Size(131, 13);
+            lblGrand.Text = "0";
+            // 
+            // label13
+            // 
+            label13.AutoSize = true;
+            label13.Location = new System.Drawing.Point(9, 520);
+            label13.Name = "label13";
+            label13.Size = new System.Drawing.Size(60, 13);
+            label13.Text = "Transportation company:";
+            label13.Click += new EventHandler(label13_Click);
+            // 
+            // txtTransportation
+            // 
+            txtTransportation.BackColor = System.Drawing.Color.White;
+            txtTransportation.Location = new System.Drawing.Point(139, 517);
+            txtTransportation.Name = "txtTransportation";
+            txtTransportation.Size = new System.Drawing.Size(170, 20);
+            txtTransportation.TabIndex = 11;
+            txtTransportation.KeyDown += new KeyEventHandler(txtTransportation_KeyDown);
+            // 
+            // label14
+            // 
+            label14.AutoSize = true;
+            label14.Location = new System.Drawing.Point(315, 520);
+            label14.Name = "label14";
+            label14.Size = new System.Drawing.Size(60, 13);
+            label14.Text = "LR No:";
+            // 
+            // txtLRNo
+            // 
+            txtLRNo.BackColor = System.Drawing.Color.White;
+            txtLRNo.Location = new System.Drawing.Point(362, 517);
+            txtLRNo.Name = "txtLRNo";
+            txtLRNo.Size = new System.Drawing.Size(77, 20);
+            txtLRNo.TabIndex = 12;
+            txtLRNo.KeyDown += new KeyEventHandler(txtLRNo_KeyDown);
+            // 
+            // lblNarration
+            // 
+            lblNarration.AutoSize = true;
+            lblNarration.Location = new System.Drawing.Point(9, 545);
+            lblNarration.Name = "lblNarration";
+            lblNarration.Size = new System.Drawing.Size(60, 13);
+            lblNarration.Text = "Narration :";
+            // 
+            // txtNarration
+            // 
+            txtNarration.Multiline = true;
+            txtNarration.ScrollBars = ScrollBars.Vertical;
+            txtNarration.Location = new System.Drawing.Point(105, 542);
+            txtNarration.Name = "txtNarration";
+            txtNarration.Size = new System.Drawing.Size(334, 45);
+            txtNarration.TabIndex = 13;
+            txtNarration.Enter += new EventHandler(txtNarration_Enter);
+            txtNarration.KeyDown += new KeyEventHandler(txtNarration_KeyDown);
+            txtNarration.KeyPress += new KeyPressEventHandler(txtNarration_KeyPress);
+            // 
+            // cbxPrint
+            // 
+            cbxPrint.AutoSize = true;
+            cbxPrint.UseVisualStyleBackColor = true;
+            cbxPrint.Location = new System.Drawing.Point(460, 545);
+            cbxPrint.Name = "cbxPrint";
+            cbxPrint.Size = new System.Drawing.Size(100, 17);
+            cbxPrint.TabIndex = 18;
+            cbxPrint.Text = "Print after save";
+            // 
+            // cbxOptional
+            // 
+            cbxOptional.AutoSize = true;
+            cbxOptional.UseVisualStyleBackColor = true;
+            cbxOptional.Location = new System.Drawing.Point(600, 545);
+            cbxOptional.Name = "cbxOptional";
+            cbxOptional.Size = new System.Drawing.Size(70, 17);
+            cbxOptional.TabIndex = 19;
+            cbxOptional.Text = "Optional";
+            // 
+            // btnSave
+            // 
+            btnSave.BackColor = System.Drawing.Color.FromArgb(116, 128, 89);
+            btnSave.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            btnSave.FlatStyle = FlatStyle.Flat;
+            btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnSave.ForeColor = System.Drawing.Color.White;
+            btnSave.Margin = new Padding(1);
+            btnSave.UseVisualStyleBackColor = false;
+            btnSave.Location = new System.Drawing.Point(410, 565);
+            btnSave.Name = "btnSave";
+            btnSave.Size = new System.Drawing.Size(91, 23);
+            btnSave.TabIndex = 14;
+            btnSave.Text = "Save";
+            btnSave.Click += new EventHandler(btnSave_Click);
+            btnSave.KeyDown += new KeyEventHandler(btnSave_KeyDown);
+            // 
+            // panel1
+            // 
+            panel1.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
+            panel1.BackgroundImageLayout = ImageLayout.Stretch;
+            panel1.Margin = new Padding(1);
+            panel1.Location = new System.Drawing.Point(410, 589);
+            panel1.Name = "panel1";
+            panel1.Size = new System.Drawing.Size(91, 15);
+            // 
+            // btnClear
+            // 
+            btnClear.BackColor = System.Drawing.Color.FromArgb(116, 128, 89);
+            btnClear.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            btnClear.FlatStyle = FlatStyle.Flat;
+            btnClear.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnClear.ForeColor = System.Drawing.Color.White;
+            btnClear.Margin = new Padding(1);
+            btnClear.UseVisualStyleBackColor = false;
+            btnClear.Location = new System.Drawing.Point(503, 565);
+            btnClear.Name = "btnClear";
+            btnClear.Size = new System.Drawing.Size(91, 23);
+            btnClear.TabIndex = 21;
+            btnClear.Text = "Clear";
+            btnClear.Click += new EventHandler(btnClear_Click);
+            btnClear.KeyDown += new KeyEventHandler(btnClear_KeyDown);
+            // 
+            // panel6
+            // 
+            panel6.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
+            panel6.BackgroundImageLayout = ImageLayout.Stretch;
+            panel6.Margin = new Padding(1);
+            panel6.Location = new System.Drawing.Point(503, 589);
+            panel6.Name = "panel6";
+            panel6.Size = new System.Drawing.Size(91, 15);
+            // 
+            // btnDelete
+            // 
+            btnDelete.BackColor = System.Drawing.Color.FromArgb(116, 128, 89);
+            btnDelete.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            btnDelete.FlatStyle = FlatStyle.Flat;
+            btnDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnDelete.ForeColor = System.Drawing.Color.White;
+            btnDelete.Margin = new Padding(1);
+            btnDelete.UseVisualStyleBackColor = false;
+            btnDelete.Location = new System.Drawing.Point(596, 565);
+            btnDelete.Name = "btnDelete";
+            btnDelete.Size = new System.Drawing.Size(91, 23);
+            btnDelete.TabIndex = 22;
+            btnDelete.Text = "Delete";
+            btnDelete.Click += new EventHandler(btnDelete_Click);
+            btnDelete.KeyDown += new KeyEventHandler(btnDelete_KeyDown);
+            // 
+            // panel5
+            // 
+            panel5.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
+            panel5.BackgroundImageLayout = ImageLayout.Stretch;
+            panel5.Margin = new Padding(1);
+            panel5.Location = new System.Drawing.Point(596, 589);
+            panel5.Name = "panel5";
+            panel5.Size = new System.Drawing.Size(91, 15);
+            // 
+            // btnClose
+            // 
+            btnClose.BackColor = System.Drawing.Color.FromArgb(116, 128, 89);
+            btnClose.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            btnClose.FlatStyle = FlatStyle.Flat;
+            btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            btnClose.ForeColor = System.Drawing.Color.White;
+            btnClose.Margin = new Padding(1);
+            btnClose.UseVisualStyleBackColor = false;
+            btnClose.Location = new System.Drawing.Point(689, 565);
+            btnClose.Name = "btnClose";
+            btnClose.Size = new System.Drawing.Size(91, 23);
+            btnClose.TabIndex = 24;
+            btnClose.Text = "Close";
+            btnClose.Click += new EventHandler(btnClose_Click);
+            btnClose.KeyDown += new KeyEventHandler(btnClose_KeyDown);
+            // 
+            // panel3
+            // 
+            panel3.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
+            panel3.BackgroundImageLayout = ImageLayout.Stretch;
+            panel3.Margin = new Padding(1);
+            panel3.Location = new System.Drawing.Point(689, 589);
+            panel3.Name = "panel3";
+            panel3.Size = new System.Drawing.Size(91, 15);
+            // 
+            // frmPackageSale
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(792, 641);
+            Controls.Add(panel8);
+            Controls.Add(panel2);
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            KeyPreview = true;
+            MaximizeBox = false;
+            Name = "frmPackageSale";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Package Sales";
+            FormClosing += new FormClosingEventHandler(frmSalesInvoice_FormClosing);
+            KeyDown += new KeyEventHandler(frmSalesInvoice_KeyDown);
+            Load += new EventHandler(frmSalesInvoice_Load);
+            panel2.ResumeLayout(false);
+            panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)dgvProduct).EndInit();
+            ((System.ComponentModel.ISupportInitialize)dgvTax).EndInit();
+            ResumeLayout(false);
         }
-        /// <summary>
-        /// Calculating tax amount of product
-        /// </summary>
-        /// <param name="inRowIndex">
-        /// current row index
-        /// </param>
-        /// <param name="dNetValue">
-        /// the net amount for the product
-        /// </param>
-        public void CalculateTaxAmtofProduct(int inRowIndex, decimal dNetValue)
-        {
-            try
-            {
-                if ((dgvProduct.Rows[inRowIndex].Cells["tax"].Value == null ? "" : dgvProduct.Rows[inRowIndex].Cells["tax"].Value.ToString()) != "")
-                {
-                    if ((dgvProduct.Rows[inRowIndex].Cells["taxType"].Value == null ? "" : dgvProduct.Rows[inRowIndex].Cells["taxType"].Value.ToString()) != "")
-                    {
-                        TaxMasterInfo taxInfo = SpTax.TaxMasterView(dgvProduct.Rows[inRowIndex].Cells["tax"].Value.ToString());
-                        decimal dtaxAmt = 0;
 
-                        if (dgvProduct.Rows[inRowIndex].Cells["taxType"].Value.ToString() == "Included")
-                        {
-                            dtaxAmt = (dNetValue * taxInfo.Rate) / (taxInfo.Rate + 100);
-                        }
-                        else
-                        {
-                            dtaxAmt = (dNetValue * taxInfo.Rate) / 100;
-                        }
-                        dgvProduct.Rows[inRowIndex].Cells["taxAmt"].Value = dtaxAmt.ToString();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PI72:" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// allow only integer value in text box
-        /// </summary>
-        /// <param name="sender">
-        /// the oject which called thid function</param>
-        /// <param name="e">
-        /// the Event it self
-        /// </param>
-        public void IntigerFieldKeypress(Object sender, KeyPressEventArgs e)
-        {
-            try
-            {
-                TextBox txtTemp = (TextBox)sender;
-                if ((e.KeyChar > 47 && e.KeyChar < 58) || e.KeyChar == 8)
-                {
-                    e.Handled = false;
-                }
-                else
-                {
-                    e.Handled = true;
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PI61:" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// add additional cost to business_ledger_post and additional_cost
-        /// </summary>
-        /// <param name="masterId">string </param>
-        /// <param name="dRate">decimal type</param>
-        public void AddtoAdditionalCostAndLedgerPost(string masterId, decimal dRate)
-        {
-            try
-            {
-                decimal dAmt = 0;
-                if (dtblAdditionalCost.Rows.Count > 0)
-                {
-                    dAmt = decimal.Parse(dtblAdditionalCost.Compute("Sum(amount)", string.Empty).ToString());
-                }
-                if ((dtblAdditionalCost != null) && (dtblAdditionalCost.Rows.Count != 0) && (dAmt != 0))
-                {
-                    // Ledger posting
-                    LedgerPostingSP spLedgerPosting = new LedgerPostingSP();
-                    LedgerPostingInfo infoLedgerPosting = new LedgerPostingInfo();
-                    infoLedgerPosting.VoucherType = "Sales Invoice";
-                    infoLedgerPosting.Extra1 = "";
-                    infoLedgerPosting.Extra2 = "";
-                    infoLedgerPosting.VoucherNo = masterId;
-                    infoLedgerPosting.Optional = cbxOptional.Checked;
-                    infoLedgerPosting.Date = DateTime.Parse(txtVoucherDate.Text);
-                    infoLedgerPosting.BranchId = PublicVariables._branchId;
-
-                    // Additional cost
-                    AdditionalCostSP spAdditionalCost = new AdditionalCostSP();
-                    AdditionalCostInfo infoAdditionalCost = new AdditionalCostInfo();
-                    infoAdditionalCost.VoucherType = "Sales Invoice";
-                    infoAdditionalCost.VoucherNo = masterId;
-                    infoAdditionalCost.Extra1 = "";
-                    infoAdditionalCost.Extra2 = "";
-
-                    foreach (DataRow dtblRow in dtblAdditionalCost.Rows)
-                    {
-                        if ((dtblRow["ledgerId"] != null) && dtblRow["ledgerId"].ToString().Trim() != "")
-                        {
-                            // Ledger posting
-                            infoLedgerPosting.LedgerId = dtblRow["ledgerId"].ToString();
-                            infoLedgerPosting.Credit = 0;
-                            infoLedgerPosting.Debit = 0;
-                            try
-                            {
-                                if (cmbDrOrCr.Text == "Cr")
-                                {
-                                    infoLedgerPosting.Credit = decimal.Parse(dtblRow["amount"].ToString()) * dRate;
-                                }
-                                else
-                                {
-                                    infoLedgerPosting.Debit = decimal.Parse(dtblRow["amount"].ToString()) * dRate;
-                                }
-                            }
-                            catch { } ;
-                            spLedgerPosting.LedgerPostingAdd1(infoLedgerPosting);
-
-                            // Additional Cost
-                            infoAdditionalCost.LedgerId = dtblRow["ledgerId"].ToString();
-                            infoAdditionalCost.BranchId = PublicVariables._branchId;
-                            infoAdditionalCost.Credit = 0;
-                            infoAdditionalCost.Debit = 0;
-                            try
-                            {
-                                if (cmbDrOrCr.Text == "Cr")
-                                {
-                                    infoAdditionalCost.Credit = decimal.Parse(dtblRow["amount"].ToString()) * dRate;
-                                }
-                                else
-                                {
-                                    infoAdditionalCost.Debit = decimal.Parse(dtblRow["amount"].ToString()) * dRate;
-                                }
-                            }
-                            catch { } ;
-                            spAdditionalCost.AdditionalCostAdd(infoAdditionalCost);
-                        }
-                    }
-
-                    if (cmbDrOrCr.Text == "Dr")
-                    {
-                        infoLedgerPosting.LedgerId = dtblAdditionalCost.Rows[0]["BankAccount"].ToString();
-                        infoLedgerPosting.Credit = 0;
-                        infoLedgerPosting.Debit = 0;
-                        try
-                        {
-                            infoLedgerPosting.Credit = decimal.Parse(txtAddtional.Text) * dRate;
-
-                        }
-                        catch { } ;
-                        spLedgerPosting.LedgerPostingAdd1(infoLedgerPosting);
-                    }
-
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show(ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// for adding interest parameter
-        /// </summary>
-        /// <param name="strLedgerId">string type</param>
-        /// <param name="voucherNo">string type</param>
-        /// <param name="dRate">decimal type</param>
-        public void DoInterestparameterSettings(string strLedgerId, string voucherNo, decimal dRate)
-        {
-            try
-            {
-                IntrestParameterSettingsInfo infoIntrestParameterSettings = new IntrestParameterSettingsInfo();
-                IntrestParameterDetailsInfo infoIntrestParameterDetails = new IntrestParameterDetailsInfo();
-                string strParaId = "";
-                DataTable dtblIntrest = new DataTable();
-                if (dtblInterestParameter.Rows.Count > 0)
-                {
-                    strParaId = Spinterest.InterestParameterReferenceCheckForSave(voucherNo, "Sales Invoice", strLedgerId);
-                    infoIntrestParameterSettings.VoucherNo = voucherNo;
-                    infoIntrestParameterSettings.VoucherType = "Sales Invoice";
-                    infoIntrestParameterSettings.LedgerId = strLedgerId;
-                    infoIntrestParameterSettings.Date = DateTime.Parse(txtVoucherDate.Text);
-                    infoIntrestParameterSettings.Payable = false;
-                    infoIntrestParameterSettings.Optional = cbxOptional.Checked;
-                    infoIntrestParameterSettings.BranchId = PublicVariables._branchId;
-                    infoIntrestParameterSettings.Extra1 = "";
-                    infoIntrestParameterSettings.Extra2 = "";
-
-                    if (strParaId == "")
-                        dtblIntrest = Spinterest.IntrestParameterSettingsAdd(infoIntrestParameterSettings);
-                    else
-                    {
-                        infoIntrestParameterSettings.ParameterId = strParaId;
-                        Spinterest.IntrestParameterSettingsEdit(infoIntrestParameterSettings);
-                        SpInterestDetails.IntrestParameterDetailsDelete(infoIntrestParameterSettings.ParameterId);
-                    }
-
-                    foreach (DataRow dr in dtblInterestParameter.Rows)
-                    {
-                        if (dr.ItemArray[0].ToString() == strLedgerId)
-                        {
-                            if (strParaId == "")
-                                infoIntrestParameterDetails.ParameterId = dtblIntrest.Rows[0].ItemArray[0].ToString();
-                            else
-                                infoIntrestParameterDetails.ParameterId = strParaId;
-                            infoIntrestParameterDetails.FromDate = DateTime.Parse(dr.ItemArray[1].ToString());
-                            infoIntrestParameterDetails.Todate = DateTime.Parse(dr.ItemArray[2].ToString());
-                            infoIntrestParameterDetails.Rate = decimal.Parse(dr.ItemArray[3].ToString()) * dRate;
-                            infoIntrestParameterDetails.Extra1 = "";
-                            infoIntrestParameterDetails.Extra2 = "";
-
-                            SpInterestDetails.IntrestParameterDetailsAdd(infoIntrestParameterDetails);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PI73:" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// Checking no negative stock
-        /// </summary>
-        /// <returns> True or False </returns>
-        private bool CheckNoNegativeStock()
-        {
-            bool isDo = true;
-            foreach (DataGridViewRow dgvr in dgvProduct.Rows)
-            {
-                if (dgvr.Cells["check"].Value != null)
-                    if (dgvr.Cells["check"].Value.ToString() != "x")
-                    {
-                        if (!dgvr.IsNewRow && !dgvr.ReadOnly)
-                        {
-                            if (SPProduct.ProductViewActiveWithStock("Sales Invoice", strSalesInvoiceIdToEdit, dgvr.Cells["productcode"].Value.ToString()) < decimal.Parse(dgvr.Cells["quantity"].Value.ToString()) + decimal.Parse(dgvr.Cells["freeQty"].Value == null ? "0" : dgvr.Cells["freeQty"].Value.ToString()))
-                            {
-                                dgvr.DefaultCellStyle.ForeColor = System.Drawing.Color.Red;
-                                isDo = false;
-                            }
-                            else
-                            {
-                                dgvr.DefaultCellStyle.ForeColor = System.Drawing.Color.FromArgb(1, 111, 188);
-                            }
-                        }
-                    }
-            }
-            if (!isDo)
-            {
-                if (SettingsInfo._negativeStockStatus == "Warn")
-                {
-                    if (DravitroMessage.Show("Negative stock product exists,Do you want to continue?", "Akount Suite-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question) == DravitroMessage.Result.Yes)
-                    {
-                        isDo = true;
-                    }
-                    else
-                    {
-                        isDo = false;
-                    }
-                }
-                else if (SettingsInfo._negativeStockStatus == "Block")
-                {
-                    isDo = false;
-                    DravitroMessage.Show("Cannot continue ,due to negative stock products", "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Stop);
-                }
-                else
-                {
-                    isDo = true;
-                }
-            }
-            return isDo;
-        }
-        /// <summary>
-        /// checking expiry product
-        /// </summary>
-        /// <returns>True or false</returns>
-        private bool CheckNoExpiryProduct()
-        {
-            bool isDo = true;
-            foreach (DataGridViewRow dgvr in dgvProduct.Rows)
-            {
-                if (dgvr.Cells["check"].Value != null)
-                    if (dgvr.Cells["check"].Value.ToString() != "x")
-                    {
-                        if (!dgvr.IsNewRow && !dgvr.ReadOnly)
-                        {
-                            if (dtblGdnAndBthDetails != null && dtblGdnAndBthDetails.Columns.Count > 0)
-                            {
-                                DataRow[] rows = dtblGdnAndBthDetails.Select("prdCode ='" + dgvr.Cells["productCode"].Value.ToString() + "'");
-
-                                if (rows.Length > 0)
-                                {
-                                    DataSet dsVchrDetails = new DataSet();
-                                    DataTable dtblGdDetails = new DataTable();
-                                    dsVchrDetails.Merge(rows);
-                                    dtblGdDetails = dsVchrDetails.Tables[0];
-                                    bool isExp = true;
-                                    foreach (DataRow dr in dtblGdDetails.Rows)
-                                    {
-                                        if (dr["mfd"] != null && dr["expd"] != null)
-                                            if (dr["mfd"].ToString() != "" && dr["expd"].ToString() != "")
-                                            {
-                                                if (DateTime.Parse(dr["expd"].ToString()) < DateTime.Parse(txtVoucherDate.Text))
-                                                {
-                                                    isDo = false;
-                                                    isExp = false;
-                                                }
-                                            }
-                                    }
-                                    if (isExp)
-                                    {
-                                        dgvr.DefaultCellStyle.ForeColor = System.Drawing.Color.FromArgb(1, 111, 188);
-                                    }
-                                    else
-                                    {
-                                        dgvr.DefaultCellStyle.ForeColor = System.Drawing.Color.Red;
-                                    }
-                                }
-                            }
-                        }
-                    }
-            }
-            if (!isDo)
-            {
-                if (SettingsInfo._extra1 == "Warn")
-                {
-                    if (DravitroMessage.Show("Expired products exists,Do you want to continue?", "Akount Suite-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question) == DravitroMessage.Result.Yes)
-                    {
-                        isDo = true;
-                    }
-                    else
-                    {
-                        isDo = false;
-                    }
-                }
-                else if (SettingsInfo._extra1 == "Block")
-                {
-                    isDo = false;
-                    DravitroMessage.Show("Cannot continue ,due to expired products", "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Stop);
-                }
-                else
-                {
-                    isDo = true;
-                }
-            }
-            return isDo;
-        }
-
-
-        /// <summary>
-        /// cheking bank or cash acc has for additional cost
-        /// </summary>
-        /// <returns>true or false</returns>
-        private bool CheckHasBankOrCashAccForAdditinalCost()
-        {
-            bool isDo = true;
-            if (cmbDrOrCr.Text == "Dr")
-            {
-                if ((dtblAdditionalCost != null && dtblAdditionalCost.Columns.Count > 0) && (dtblAdditionalCost.Rows.Count > 0))
-                {
-                    if ((dtblAdditionalCost.Rows[0]["BankAccount"] == null ? "" : dtblAdditionalCost.Rows[0]["BankAccount"].ToString()) == "")
-                    {
-                        isDo = false;
-                        DravitroMessage.Show("Select cash/bank acocunt for additinal cost", "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Stop);
-                    }
-                }
-            }
-            return isDo;
-        }
-        /// <summary>
-        /// function for both saving and updating
-        /// </summary>
-        public void SaveOrEdit()
-        {
-            try
-            {
-                CurrencyInfo currency = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
-                // variable declaration
-                SalesMasterInfo infoSalesMaster = new SalesMasterInfo();
-                infoSalesMaster.InvoiceNo = txtInvoiceNo.Text;
-                infoSalesMaster.Date = DateTime.Parse(txtVoucherDate.Text);
-                infoSalesMaster.CreditPeriod = int.Parse(txtCreditPeriod.Text);
-                infoSalesMaster.SalesAccount = cmbSalesAcc.SelectedValue.ToString();
-                infoSalesMaster.PackageSale = true;
-                infoSalesMaster.CustomerName = txtCustomer.Text;
-                infoSalesMaster.PricingLevelId = cmbPricingLevel.SelectedValue.ToString();
-                infoSalesMaster.EmployeeId = cmbSalesMan.SelectedValue == null ? "" : cmbSalesMan.SelectedValue.ToString();
-                infoSalesMaster.LedgerId = cmbCashOrParty.SelectedValue.ToString();
-                infoSalesMaster.UserId = PublicVariables._currentUserId;
-                infoSalesMaster.Narration = txtNarration.Text.Trim();
-                infoSalesMaster.CurrecyConversionId = SPCurrencyConversion.CurrencyConversionRateIdViewByCurrencyId(cmbCurrency.SelectedValue.ToString(), DateTime.Parse(txtVoucherDate.Text), PublicVariables._branchId);
-                CurrencyConversionInfo currencyConversions = SPCurrencyConversion.CurrencyConversionView(infoSalesMaster.CurrecyConversionId);
-                infoSalesMaster.TotalAmount = decimal.Parse(lblGrand.Text.Replace(cmbCurrency.Text, "").Trim()) * currencyConversions.Rate;
-                infoSalesMaster.Optional = cbxOptional.Checked;
-                infoSalesMaster.TaxType = cmbTaxType.Text;
-                infoSalesMaster.AdditionalCost = decimal.Parse(txtAddtional.Text) * currencyConversions.Rate;
-                infoSalesMaster.BillDiscount = decimal.Parse(txtBillDis.Text) * currencyConversions.Rate;
-                infoSalesMaster.TotalTax = decimal.Parse(lblTaxAmt.Text.Replace(cmbCurrency.Text, "").Trim()) * currencyConversions.Rate;
-
-                // Getting tax id and tax amt ,if tax type is Na
-
-                if (cmbTaxType.Text == "NA")
-                {
-                    infoSalesMaster.TaxId1 = infoSalesMaster.TaxId2 = "1";
-                    infoSalesMaster.TaxAmount1 = infoSalesMaster.TaxAmount2 = 0;
-                }
-                else
-                {
-                    // Getting tax id and tax amt ,if tax type is not Na
-                    foreach (DataGridViewRow taxRow in dgvTax.Rows)
-                    {
-                        if (taxRow.Cells["mode"].Value != null)
-                        {
-                            if (cmbTaxType.Text == "Applicable to product")
-                            {
-                                infoSalesMaster.TaxId1 = "1";
-                                infoSalesMaster.TaxAmount1 = 0;
-                                if (taxRow.Cells["mode"].Value.ToString() == "Bill-Tax")
-                                {
-                                    infoSalesMaster.TaxId2 = taxRow.Cells["id"].Value.ToString();
-                                    infoSalesMaster.TaxAmount2 = decimal.Parse(taxRow.Cells["amt"].Value.ToString()) * currencyConversions.Rate;
-                                }
-                            }
-                            else if (cmbTaxType.Text == "Applicable to bill")
-                            {
-                                infoSalesMaster.TaxId2 = "1";
-                                infoSalesMaster.TaxAmount2 = 0;
-                                if (taxRow.Cells["mode"].Value.ToString() == "Bill-Bill")
-                                {
-                                    infoSalesMaster.TaxId1 = taxRow.Cells["id"].Value.ToString();
-                                    infoSalesMaster.TaxAmount1 = decimal.Parse(taxRow.Cells["amt"].Value.ToString()) * currencyConversions.Rate;
-                                }
-                            }
-                        }
-                    }
-                    if (infoSalesMaster.TaxId2 == null)
-                    {
-                        infoSalesMaster.TaxId2 = "1";
-                        infoSalesMaster.TaxAmount2 = 0;
-                    }
-                    if (infoSalesMaster.TaxId1 == null)
-                    {
-                        infoSalesMaster.TaxId1 = "1";
-                        infoSalesMaster.TaxAmount1 = 0;
-                    }
-                }
-                infoSalesMaster.Extra1 = "";
-                infoSalesMaster.Extra2 = "";
-                infoSalesMaster.LrNo = txtLRNo.Text.Trim();
-                infoSalesMaster.TransportCompany = txtTransportation.Text.Trim();
-                infoSalesMaster.DeliveryNoteMasterId = "NA";
-                infoSalesMaster.OrderMasterId = "NA";
-
-                DataTable dtblReturn = new DataTable();
-                //if saving
-                if (strSalesInvoiceIdToEdit == "")
-                {
-                    dtblReturn = SPSalesMaster.SalesMasterAdd(infoSalesMaster);
-                }
-                else
-                {
-                    infoSalesMaster.SalesMasterId = strSalesInvoiceIdToEdit;
-                    SPSalesMaster.SalesMasterEdit(infoSalesMaster);
-                    DataTable dtbl = SPSalesDetails2.SalesDetails2ViewBySalesMasterId(strSalesInvoiceIdToEdit);
-                    if (dtblGdnAndBthDetails.Rows.Count > 0)
-                    {
-                        foreach (DataRow dr in dtblGdnAndBthDetails.Rows)
-                        {
-                            if (dr["id"].ToString() != "")
-                            {
-                                DataRow[] rows = dtbl.Select("id <>'" + dr["id"].ToString() + "'");
-                                if (rows.Length > 0)
-                                {
-                                    DataSet ds = new DataSet();
-                                    ds.Merge(rows);
-                                    dtbl = ds.Tables[0];
-                                }
-                                else
-                                {
-                                    dtbl.Rows.Clear();
-                                }
-                            }
-                        }
-                    }
-                    if (dtbl.Rows.Count > 0)
-                    {
-                        foreach (DataRow dr in dtbl.Rows)
-                        {
-                            SPSalesDetails2.SalesDetails2Delete(dr["id"].ToString());
-                        }
-                    }
-                }
-
-
-                // sales invoice details
-
-                SalesDetails1Info infoSalesDetails1 = new SalesDetails1Info();
-                PackageSaleInfo infoPackageSale = new PackageSaleInfo();
-
-                #region calculationand save
-
-                //Deleting requiring datas
-                if (strSalesInvoiceIdToEdit == "")
-                {
-                    infoSalesDetails1.SalesMasterId = dtblReturn.Rows[0].ItemArray[0].ToString();
-                }
-                else
-                {
-                    SPStockPosting.StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strSalesInvoiceIdToEdit, "Sales Invoice", PublicVariables._branchId);
-                    SPLedgerPosting.LedgerPostingDeleteByVoucherTypeAndVoucherNo(strSalesInvoiceIdToEdit, "Sales Invoice");
-                    SPAdditionalCost.AdditionalCostDeleteByVcouherTypeAndVoucherNo("Sales Invoice", strSalesInvoiceIdToEdit);
-                    SPPartyBalance.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strSalesInvoiceIdToEdit, "Sales Invoice");
-                    if (strParaId != "")
-                    {
-                        Spinterest.IntrestParameterSettingsDelete(strParaId, "Sales Invoice");
-                    }
-                    for (int inloopVariable = 0; strArrOfRemove[inloopVariable] != null; inloopVariable++)
-                    {
-                        //To Delete the Product
-                        SPSalesDetails1.SalesDetails1Delete(strArrOfRemove[inloopVariable]);
-                    }
-
-                    for (int inloopVariable = 0; strArrOfParentRemove[inloopVariable] != null; inloopVariable++)
-                    {
-                        SPPackageSale.PackageSaleDelete(strArrOfParentRemove[inloopVariable]);
-                    }
-
-                    infoSalesDetails1.SalesMasterId = strSalesInvoiceIdToEdit;
-                }
-                infoSalesDetails1.Extra1 = "";
-                infoSalesDetails1.Extra2 = "";
-
-
-                infoPackageSale.SalesMasterId = infoSalesDetails1.SalesMasterId;
-                infoPackageSale.Extra1 = "";
-                infoPackageSale.Extra2 = "";
-
-                string strParentId = "";
-                foreach (DataGridViewRow dgvRow in dgvProduct.Rows)
-                {
-                    if (dgvRow.Cells["check"].Value != null)
-                        if (dgvRow.Cells["check"].Value.ToString() != "x")
-                        {
-                            if (!dgvRow.IsNewRow)
-                            {
-                                if (dgvRow.ReadOnly)
-                                {
-                                    if ((dgvRow.Cells["detailsId"].Value == null ? "" : dgvRow.Cells["detailsId"].Value.ToString()) == "")
-                                    {
-                                        infoPackageSale.ProductCode = dgvRow.Cells["productCode"].Value.ToString();
-                                        strParentId = SPPackageSale.PackageSaleAdd(infoPackageSale);
-                                    }
-                                    else
-                                    {
-                                        strParentId = dgvRow.Cells["detailsId"].Value.ToString();
-                                    }
-                                }
-                                else
-                                {
-                                    infoSalesDetails1.OrderDetails1Id = "NA";
-                                    infoSalesDetails1.DeliveryNoteDetails1Id = "NA";
-                                    infoSalesDetails1.PackageSaleId = strParentId;
-                                    infoSalesDetails1.ProductCode = dgvRow.Cells["productCode"].Value.ToString();
-                                    ProductDetailsInfo infoPn = SPProductDetails.ProductDetailsViewByBranch(infoSalesDetails1.ProductCode);
-
-                                    infoSalesDetails1.Qty = decimal.Parse(dgvRow.Cells["quantity"].Value.ToString());
-                                    if (SettingsInfo._freeQuantity)
-                                    {
-                                        infoSalesDetails1.FreeQty = decimal.Parse(dgvRow.Cells["freeQty"].Value.ToString());
-                                    }
-                                    else
-                                    {
-                                        infoSalesDetails1.FreeQty = 0;
-                                    }
-                                    infoSalesDetails1.UnitId = dgvRow.Cells["unitPerQty"].Value.ToString();
-                                    infoSalesDetails1.Rate = decimal.Parse(dgvRow.Cells["rate"].Value.ToString()) * currencyConversions.Rate;
-                                    infoPn.SalesRate = infoSalesDetails1.Rate;
-                                    SPProductDetails.ProductDetailsEdit(infoPn);
-                                    infoSalesDetails1.GrossAmount = decimal.Parse(dgvRow.Cells["gv"].Value.ToString()) * currencyConversions.Rate;
-                                    infoSalesDetails1.DiscountPercentage = decimal.Parse(dgvRow.Cells["discountPer"].Value.ToString());
-                                    infoSalesDetails1.NetAmount = decimal.Parse(dgvRow.Cells["netValue"].Value.ToString()) * currencyConversions.Rate;
-                                    if (dgvProduct.Columns["tax"].Visible)
-                                    {
-                                        infoSalesDetails1.TaxId = dgvRow.Cells["tax"].Value.ToString();
-                                        string ss = dgvRow.Cells["taxType"].Value == null ? "NA" : dgvRow.Cells["taxType"].Value.ToString();
-                                        infoSalesDetails1.TaxType = ss == "" ? "NA" : ss;
-                                        infoSalesDetails1.TaxAmount = decimal.Parse(dgvRow.Cells["taxAmt"].Value.ToString()) * currencyConversions.Rate;
-                                    }
-                                    else
-                                    {
-                                        infoSalesDetails1.TaxId = "1";
-                                        infoSalesDetails1.TaxType = "NA";
-                                        infoSalesDetails1.TaxAmount = 0;
-                                    }
-                                    infoSalesDetails1.Amount = decimal.Parse(dgvRow.Cells["amount"].Value.ToString()) * currencyConversions.Rate;
-
-                                    string newId = "";
-                                    if ((dgvRow.Cells["detailsId"].Value == null ? "" : dgvRow.Cells["detailsId"].Value.ToString()) == "")
-                                    {
-                                        newId = SPSalesDetails1.SalesDetails1Add(infoSalesDetails1);
-                                    }
-                                    else
-                                    {
-                                        infoSalesDetails1.SalesDetails1Id = dgvRow.Cells["detailsId"].Value.ToString();
-                                        newId = infoSalesDetails1.SalesDetails1Id;
-                                        SPSalesDetails1.SalesDetails1Edit(infoSalesDetails1);
-                                    }
-
-
-
-
-
-
-
-                                    InfoSalesDetails2.Extra1 = "";
-                                    InfoSalesDetails2.Extra2 = "";
-                                    InfoSalesDetails2.SalesDetails1Id = newId;
-                                    InfoSalesDetails2.UnitId = infoSalesDetails1.UnitId;
-
-
-                                    if (dtblGdnAndBthDetails != null && dtblGdnAndBthDetails.Columns.Count > 0)
-                                    {
-                                        DataRow[] rows = dtblGdnAndBthDetails.Select("prdCode ='" + infoSalesDetails1.ProductCode + "'");
-
-                                        if (rows.Length > 0)
-                                        {
-                                            isDo = false;
-                                            foreach (DataRow dr in dtblGdnAndBthDetails.Rows)
-                                            {
-                                                if (dr["prdCode"].ToString() == infoSalesDetails1.ProductCode)
-                                                {
-                                                    if (dgvProduct.Columns["godownOrBatch"].Visible && dgvRow.Cells["quantity"].ReadOnly)
-                                                    {
-                                                        InfoSalesDetails2.Rate = decimal.Parse(dr["rate"].ToString()) * currencyConversions.Rate;
-                                                        InfoSalesDetails2.Qty = decimal.Parse(dr["qty"].ToString());
-                                                        InfoSalesDetails2.FreeQty = decimal.Parse(dr["freeQty"].ToString() == "" ? "0" : dr["freeQty"].ToString());
-                                                        InfoSalesDetails2.DiscountPercentage = decimal.Parse(dr["disPer"].ToString());
-                                                    }
-                                                    else
-                                                    {
-                                                        InfoSalesDetails2.Rate = infoSalesDetails1.Rate;
-                                                        InfoSalesDetails2.Qty = infoSalesDetails1.Qty;
-                                                        InfoSalesDetails2.FreeQty = infoSalesDetails1.FreeQty;
-                                                        InfoSalesDetails2.DiscountPercentage = infoSalesDetails1.DiscountPercentage;
-                                                    }
-                                                    InfoSalesDetails2.DeliveryNoteDetails2Id = dr["modeId"].ToString() == "" ? "NA" : dr["modeId"].ToString();
-                                                    InfoSalesDetails2.GodownId = dr["godown"].ToString() == "" ? "Primary Location" : dr["godown"].ToString();
-
-                                                    if (dr["batch"].ToString() != "")
-                                                    {
-                                                        BatchInfo infoBth = new BatchInfo();
-                                                        infoBth.BatchName = dr["batch"].ToString();
-                                                        if (infoBth.BatchName != "NA")
-                                                        {
-                                                            infoBth.Mfd = DateTime.Parse(dr["mfd"].ToString());
-                                                            infoBth.Expd = DateTime.Parse(dr["expd"].ToString());
-                                                        }
-                                                        else
-                                                        {
-                                                            infoBth.Mfd = DateTime.Parse("1/1/1753");
-                                                            infoBth.Expd = DateTime.Parse("1/1/1753");
-                                                        }
-                                                        infoBth.Extra1 = "";
-                                                        infoBth.Extra2 = "";
-                                                        InfoSalesDetails2.BatchId = SPBatch.BatchSaveorEditandGetId(infoBth);
-                                                    }
-                                                    else
-                                                    {
-                                                        InfoSalesDetails2.BatchId = "1";
-                                                    }
-                                                    InfoSalesDetails2.Amount = InfoSalesDetails2.Rate * InfoSalesDetails2.Qty;
-
-                                                    if (dr["id"].ToString() == "")
-                                                    {
-                                                        SPSalesDetails2.SalesDetails2Add(InfoSalesDetails2);
-                                                    }
-                                                    else
-                                                    {
-                                                        InfoSalesDetails2.SalesDetails2Id = dr["id"].ToString();
-                                                        SPSalesDetails2.SalesDetails2Edit(InfoSalesDetails2);
-                                                    }
-                                                    //updating product db
-                                                    AddtoStockPosting(infoSalesDetails1.ProductCode, infoSalesDetails1.SalesMasterId);
-                                                }
-                                            }
-                                        }
-                                        else
-                                        {
-                                            isDo = true;
-                                        }
-                                    }
-                                    else
-                                    {
-                                        isDo = true;
-                                    }
-
-                                    if (isDo)
-                                    {
-                                        InfoSalesDetails2.Rate = infoSalesDetails1.Rate;
-                                        InfoSalesDetails2.Qty = infoSalesDetails1.Qty;
-                                        InfoSalesDetails2.FreeQty = infoSalesDetails1.FreeQty;
-                                        InfoSalesDetails2.DeliveryNoteDetails2Id = "NA";
-                                        InfoSalesDetails2.DiscountPercentage = infoSalesDetails1.DiscountPercentage;
-                                        InfoSalesDetails2.GodownId = "Primary Location";
-                                        InfoSalesDetails2.BatchId = "1";
-                                        InfoSalesDetails2.Amount = infoSalesDetails1.Amount;
-                                        SPSalesDetails2.SalesDetails2Add(InfoSalesDetails2);
-                                        AddtoStockPosting(infoSalesDetails1.ProductCode, infoSalesDetails1.SalesMasterId);
-
-                                    }
-                                }
-                            } 
-                        }
-                }
-
-                SavePurchaseLedgerPosting(infoSalesDetails1.SalesMasterId, currencyConversions.Rate);
-                AddtoAdditionalCostAndLedgerPost(infoSalesDetails1.SalesMasterId, currencyConversions.Rate);
-
-                AccountLedgerInfo InfoAccountLedger = SpAccountLedger.AccountLedgerView(cmbCashOrParty.SelectedValue.ToString());
-                if (InfoAccountLedger.InterestOrNot && SettingsInfo._interestCalculation)
-                {
-                    DoInterestparameterSettings(cmbCashOrParty.SelectedValue.ToString(), infoSalesDetails1.SalesMasterId, currencyConversions.Rate);
-                }
-                if (InfoAccountLedger.BillByBill && SettingsInfo._billByBill)
-                {
-                    PartyBalanceInfo infoPartyBalance = new PartyBalanceInfo();
-                    infoPartyBalance.AgainstvoucherNo = "NA";
-                    infoPartyBalance.AgainstVoucherType = "NA";
-                    infoPartyBalance.BranchId = PublicVariables._branchId;
-                    infoPartyBalance.Credit = 0;
-                    infoPartyBalance.Debit = decimal.Parse(lblGrand.Text.Replace(cmbCurrency.Text, "").Trim()) * currencyConversions.Rate;
-                    infoPartyBalance.CreditPeriod = int.Parse(txtCreditPeriod.Text);
-                    infoPartyBalance.CurrencyConversionId = currencyConversions.CurrecyConversionId;
-                    infoPartyBalance.Date = DateTime.Parse(txtVoucherDate.Text);
-                    infoPartyBalance.Extra1 = "";
-                    infoPartyBalance.Extra2 = "";
-                    infoPartyBalance.LedgerId = cmbCashOrParty.SelectedValue.ToString();
-                    infoPartyBalance.Optional = cbxOptional.Checked;
-                    infoPartyBalance.ReferenceType = "New";
-                    infoPartyBalance.VoucherNo = infoSalesDetails1.SalesMasterId;
-                    infoPartyBalance.VoucherType = "Sales Invoice";
-                    SPPartyBalance.PartyBalanceAdd(infoPartyBalance);
-
-                }
-                // message show
-                if (strSalesInvoiceIdToEdit == "")
-                {
-                    if (dtblReturn.Rows[0].ItemArray[1].ToString() != txtInvoiceNo.Text)
-                    {
-                        DravitroMessage.Show("Invoice number has been changed from " + txtInvoiceNo.Text + " to " + dtblReturn.Rows[0].ItemArray[1].ToString(), "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    }
-                    DravitroMessage.Show("Saved successfully", "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-
-                }
-                else
-                {
-                    DravitroMessage.Show("Updated successfully", "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                }
-
-                #endregion calculationand save
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PI9:" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// For posting items into ledger post
-        /// </summary>
-        /// <param name="strPIMId">string type</param>
-        /// <param name="dConRate">decimal tyoe</param>
-        public void SavePurchaseLedgerPosting(string strPIMId, decimal dConRate)
-        {
-            try
-            {
-                LedgerPostingInfo infoLedgerPosting = new LedgerPostingInfo();
-                infoLedgerPosting.VoucherNo = strPIMId;
-                infoLedgerPosting.VoucherType = "Sales Invoice";
-
-                infoLedgerPosting.Date = DateTime.Parse(txtVoucherDate.Text);
-                infoLedgerPosting.Optional = cbxOptional.Checked;
-                infoLedgerPosting.LedgerId = cmbCashOrParty.SelectedValue.ToString();
-                infoLedgerPosting.Credit = 0;
-                infoLedgerPosting.Debit = decimal.Parse(lblGrand.Text.Replace(cmbCurrency.Text, "")) * dConRate;
-                infoLedgerPosting.Extra1 = "";
-                infoLedgerPosting.Extra2 = "";
-                SPLedgerPosting.LedgerPostingAdd(infoLedgerPosting);
-
-
-                infoLedgerPosting.LedgerId = cmbSalesAcc.SelectedValue.ToString();
-                infoLedgerPosting.Debit = 0;
-                if (cmbDrOrCr.Text == "Cr")
-                {
-                    infoLedgerPosting.Credit = (decimal.Parse(lblGrand.Text.Replace(cmbCurrency.Text, "").Trim()) - decimal.Parse(txtAddtional.Text) - decimal.Parse(lblTaxAmt.Text.Replace(cmbCurrency.Text, "").Trim())) * dConRate;
-                }
-                else
-                {
-                    infoLedgerPosting.Credit = (decimal.Parse(lblGrand.Text.Replace(cmbCurrency.Text, "").Trim()) - decimal.Parse(lblTaxAmt.Text.Replace(cmbCurrency.Text, "").Trim())) * dConRate;
-                }
-                SPLedgerPosting.LedgerPostingAdd(infoLedgerPosting);
-                if (dgvTax.Visible)
-                {
-                    foreach (DataGridViewRow dgvr in dgvTax.Rows)
-                    {
-                        if (decimal.Parse(dgvr.Cells["amt"].Value.ToString()) != 0)
-                        {
-                            infoLedgerPosting.LedgerId = dgvr.Cells["ledgerId"].Value.ToString();
-                            infoLedgerPosting.Debit = 0;
-                            infoLedgerPosting.Credit = decimal.Parse(dgvr.Cells["amt"].Value.ToString()) * dConRate;
-                            SPLedgerPosting.LedgerPostingAdd(infoLedgerPosting);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PI67" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
+        #endregion
     }
 }

@@ -544,8 +544,6 @@ namespace ValtaTra
             cmbSalesAcc.TabIndex = 10;
             cmbSalesAcc.KeyDown += new KeyEventHandler(cmbPurchaseAcc_KeyDown);
             // 
-            // label16
-            // 
             // label5
             // 
             label5.AutoSize = true;
@@ -568,6 +566,8 @@ namespace ValtaTra
             cmbSalesMan.TabIndex = 11;
             cmbSalesMan.KeyDown += new KeyEventHandler(cmbSalesMan_KeyDown);
             cmbSalesMan.Leave += new EventHandler(cmbSalesMan_Leave);
+            // 
+            // label16
             // 
             label16.AutoSize = true;
             label16.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
