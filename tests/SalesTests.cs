@@ -1,0 +1,177 @@
+using System;
+using System.Data;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// Part 5 (sales) through its SP classes, the stand-in and MariaDB (db/ loaded into valtatra_1).
+    /// Each test makes its own party id, so rows of earlier runs do not count.
+    /// </summary>
+    public class SalesTests
+    {
+        static readonly DateTime Day = new DateTime(2031, 6, 3);
+
+        static string NewParty()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._currentUserId = "1";
+            return "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        static string AddOrder(string strParty, string strNo, decimal dQty, out string strLineId)
+        {
+            SalesOrderMasterInfo info = new SalesOrderMasterInfo();
+            info.OrderNo = strNo; info.Date = Day; info.DueDate = Day; info.LedgerId = strParty;
+            info.PricingLevelId = "1"; info.EmployeeId = "7"; info.Narration = ""; info.CurrecyConversionId = "1";
+            info.TotalAmount = dQty * 5; info.Extra1 = ""; info.Extra2 = "";
+            string strId = new SalesOrderMasterSP().SalesOrderMasterAdd(info).Rows[0][0].ToString();
+            SalesOrderDetails1Info line = new SalesOrderDetails1Info();
+            line.OrderMasterId = strId; line.ProductCode = "P1"; line.Qty = dQty; line.FreeQty = 0; line.Rate = 5;
+            line.UnitId = "1"; line.Amount = dQty * 5; line.Extra1 = ""; line.Extra2 = "";
+            new SalesOrderDetails1SP().SalesOrderDetails1Add(line);
+            strLineId = new SalesOrderDetails1SP().SalesOrderDetails1ViewByOrderMasterId(strId).Rows[0]["orderDetails1Id"].ToString();
+            return strId;
+        }
+
+        static string AddDeliveryNote(string strParty, string strOrderId, string strOrderLineId, decimal dQty, out string strLineId)
+        {
+            DeliveryNoteMasterInfo info = new DeliveryNoteMasterInfo();
+            info.DeliverNoteNo = ""; info.Date = Day; info.LedgerId = strParty; info.OrderMasterId = strOrderId;
+            info.PricingLevelId = "1"; info.EmployeeId = ""; info.Narration = ""; info.CurrecyConversionId = "1";
+            info.TotalAmount = dQty * 5; info.LrNo = ""; info.TransportCompany = ""; info.Extra1 = ""; info.Extra2 = "";
+            string strId = new DeliveryNoteMasterSP().DeliveryNoteMasterAdd(info).Rows[0][0].ToString();
+            DeliveryNoteDetails1Info line = new DeliveryNoteDetails1Info();
+            line.DeliveryNoteMasterId = strId; line.ProductCode = "P1"; line.OrderDetails1Id = strOrderLineId;
+            line.Qty = dQty; line.FreeQty = 0; line.Rate = 5; line.UnitId = "1"; line.Amount = dQty * 5;
+            line.Extra1 = ""; line.Extra2 = "";
+            strLineId = new DeliveryNoteDetails1SP().DeliveryNoteDetails1Add(line);
+            return strId;
+        }
+
+        [Fact]
+        public void SalesOrderIsReadBackForTheDeliveryNoteForm()
+        {
+            string strParty = NewParty();
+            string strLineId;
+            string strId = AddOrder(strParty, "", 10, out strLineId);
+
+            DataTable dtbl = new SalesOrderMasterSP().SalesOrderMasterViewByOrderMasterId(strId);
+            // frmDeliveryNote reads the currency by position 17, the rest by name.
+            Assert.Equal("1", dtbl.Rows[0]["pricingLevelId"].ToString());
+            Assert.Equal("7", dtbl.Rows[0]["employeeId"].ToString());
+            Assert.Equal(dtbl.Columns.IndexOf("currencyId"), 17);
+            DataTable dtblReg = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, strParty);
+            Assert.Single(dtblReg.Rows);
+            Assert.Equal(50m, decimal.Parse(dtblReg.Rows[0]["totalAmount"].ToString()));
+        }
+
+        [Fact]
+        public void DeliveredOrderLinesShrinkWhatIsLeftAndBlockDelete()
+        {
+            string strParty = NewParty();
+            string strOrderLineId, strDnLineId;
+            string strOrderId = AddOrder(strParty, "", 10, out strOrderLineId);
+            string strDnId = AddDeliveryNote(strParty, strOrderId, strOrderLineId, 4, out strDnLineId);
+
+            // A new delivery note sees 6 left; the note being edited still sees its own 4.
+            DataTable dtblNew = new SalesOrderDetails1SP().SalesOrderDetails1ViewByOrderMasterIdWithRemaining(strOrderId, "");
+            DataTable dtblEdit = new SalesOrderDetails1SP().SalesOrderDetails1ViewByOrderMasterIdWithRemaining(strOrderId, strDnId);
+            Assert.Equal(6m, decimal.Parse(dtblNew.Rows[0].ItemArray[3].ToString()));
+            Assert.Equal(10m, decimal.Parse(dtblEdit.Rows[0].ItemArray[3].ToString()));
+            Assert.True(new SalesOrderDetails1SP().SalesOrderDetails1ReferenceCheck(strOrderLineId));
+            Assert.False(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
+
+            // Once the whole order is delivered it is no longer offered to a new delivery note.
+            string strDn2Line;
+            AddDeliveryNote(strParty, strOrderId, strOrderLineId, 6, out strDn2Line);
+            DataTable dtblOrders = new SalesOrderMasterSP().GetOrderNoCorrespondingtoLedgerAndBranch(strParty, "");
+            Assert.Empty(dtblOrders.Rows);
+        }
+
+        [Fact]
+        public void RejectionInTakesFromWhatTheDeliveryNoteLeft()
+        {
+            string strParty = NewParty();
+            string strDnLineId;
+            string strDnId = AddDeliveryNote(strParty, "", "", 10, out strDnLineId);
+            RejectionInMasterInfo info = new RejectionInMasterInfo();
+            info.RejectionInNo = ""; info.DeliveryNoteMasterId = strDnId; info.Date = Day; info.LedgerId = strParty;
+            info.PricingLevelId = "1"; info.EmployeeId = ""; info.Narration = ""; info.CurrecyConversionId = "1";
+            info.TotalAmount = 20; info.LrNo = ""; info.TransportCompany = ""; info.Extra1 = ""; info.Extra2 = "";
+            string strRiId = new RejectionInMasterSP().RejectionInMasterAdd(info).Rows[0][0].ToString();
+            RejectionInDetails1Info line = new RejectionInDetails1Info();
+            line.RejectionInMasterId = strRiId; line.DeliveryNoteDetails1Id = strDnLineId; line.ProductCode = "P1";
+            line.Qty = 4; line.FreeQty = 0; line.Rate = 5; line.UnitId = "1"; line.Amount = 20; line.Extra1 = ""; line.Extra2 = "";
+            new RejectionInDetails1SP().RejectionInDetails1Add(line);
+
+            Assert.Equal(6m, new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteDetails1IdWithRemaining(strDnLineId, "").Qty);
+            Assert.Equal(10m, new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteDetails1IdWithRemaining(strDnLineId, strRiId).Qty);
+            Assert.False(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.Single(new RejectionInMasterSP().RejectionInRegisterFill(Day, Day, false, strParty).Rows);
+
+            new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+        }
+
+        [Fact]
+        public void SalesInvoiceKeepsItsNumberUniqueAndAReturnBlocksDelete()
+        {
+            string strParty = NewParty();
+            string strNo = "SI" + strParty;
+            SalesMasterInfo info = new SalesMasterInfo();
+            info.InvoiceNo = strNo; info.Date = Day; info.CreditPeriod = 0; info.LedgerId = strParty; info.PricingLevelId = "1";
+            info.EmployeeId = ""; info.SalesAccount = "10"; info.DeliveryNoteMasterId = "NA"; info.OrderMasterId = "NA";
+            info.Narration = ""; info.CustomerName = "Ann"; info.CurrecyConversionId = "1"; info.TaxType = "NA";
+            info.TaxId1 = ""; info.TaxId2 = ""; info.TotalAmount = 100; info.LrNo = ""; info.TransportCompany = "";
+            info.Extra1 = ""; info.Extra2 = "";
+            DataTable dtblFirst = new SalesMasterSP().SalesMasterAdd(info);
+            DataTable dtblSecond = new SalesMasterSP().SalesMasterAdd(info);
+            string strId = dtblFirst.Rows[0][0].ToString();
+
+            // The form shows "Invoice number has been changed" when column 1 differs from what it sent.
+            Assert.Equal(strNo, dtblFirst.Rows[0][1].ToString());
+            Assert.NotEqual(strNo, dtblSecond.Rows[0][1].ToString());
+            DataTable dtbl = new SalesMasterSP().SalesMasterViewBySalesMasterId(strId);
+            Assert.Equal("Ann", dtbl.Rows[0]["customerName"].ToString());
+            Assert.Equal("n", dtbl.Rows[0]["Refer"].ToString());
+
+            SalesReturnMasterInfo ret = new SalesReturnMasterInfo();
+            ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strId; ret.LedgerId = strParty; ret.SalesAccount = "10";
+            ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
+            ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
+            new SalesReturnMasterSP().SalesReturnMasterAdd(ret);
+            Assert.False(new SalesMasterSP().SalesMasterDelete(strId));
+            Assert.True(new SalesMasterSP().SalesMasterDelete(dtblSecond.Rows[0][0].ToString()));
+        }
+
+        [Fact]
+        public void PettySaleSumsAProductOverItsGodowns()
+        {
+            NewParty();
+            CounterSaleMasterInfo info = new CounterSaleMasterInfo();
+            info.CounterSaleNo = ""; info.Date = Day; info.Narration = "petty"; info.TotalAmount = 35; info.PostedAccount = true;
+            info.Extra1 = ""; info.Extra2 = "";
+            string strId = new CounterSaleMasterSP().CounterSaleMasterAdd(info).Rows[0][0].ToString();
+            foreach (string strGodown in new[] { "Primary Location", "G2" })
+            {
+                CounterSaleDetails1Info line = new CounterSaleDetails1Info();
+                line.CounterMasterId = strId; line.ProductCode = "P1"; line.BatchId = "1"; line.GodownId = strGodown;
+                line.Qty = strGodown == "G2" ? 2 : 5; line.Rate = 5; line.UnitId = "1"; line.Amount = line.Qty * 5;
+                line.Extra1 = ""; line.Extra2 = "";
+                new CounterSaleDetails1SP().CounterSaleDetails1Add(line);
+            }
+
+            DataTable dtblSum = new CounterSaleDetails1SP().CounterSaleDetails1ViewByCounterMasterIdWithSum(strId);
+            Assert.Single(dtblSum.Rows);
+            Assert.Equal(7m, decimal.Parse(dtblSum.Rows[0]["qty"].ToString()));
+            Assert.Equal("y", dtblSum.Rows[0]["batch"].ToString());
+            Assert.Equal(2, new CounterSaleDetails1SP().CounterSaleDetails1ViewByCounterMasterId(strId).Rows.Count);
+            Assert.True(bool.Parse(new CounterSaleMasterSP().CounterSaleMasterViewByCounterMasterId(strId).Rows[0]["postedAccount"].ToString()));
+
+            new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
+            Assert.Empty(new CounterSaleDetails1SP().CounterSaleDetails1ViewByCounterMasterId(strId).Rows);
+        }
+    }
+}
