@@ -1287,6 +1287,7 @@ BEGIN
   ORDER BY m.date, m.orderMasterId;
 END$$
 
+-- The combo procedures return their ids as text: the forms select items by the id's text.
 -- Orders of the party that a delivery note can still take from: open, not cancelled, with something
 -- left after the other delivery notes and invoices (the delivery note being edited is left out), plus the
 -- order the delivery note being edited already uses.
@@ -1294,7 +1295,7 @@ DROP PROCEDURE IF EXISTS GetSalesOrderNoCorrespondingtoLedgerAndBranch$$
 CREATE PROCEDURE GetSalesOrderNoCorrespondingtoLedgerAndBranch(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_deliveryNoteMasterId VARCHAR(50))
 BEGIN
-  SELECT m.orderMasterId, m.orderNo
+  SELECT CAST(m.orderMasterId AS CHAR) AS orderMasterId, m.orderNo
   FROM tbl_SalesOrderMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.orderMasterId IN (SELECT orderMasterId FROM tbl_DeliveryNoteMaster WHERE deliveryNoteMasterId = p_deliveryNoteMasterId)
@@ -1310,7 +1311,7 @@ DROP PROCEDURE IF EXISTS GetSalesOrderNoCorrespondingtoLedgerAndBranchByNotInCur
 CREATE PROCEDURE GetSalesOrderNoCorrespondingtoLedgerAndBranchByNotInCurrSI(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_salesMasterId VARCHAR(50))
 BEGIN
-  SELECT m.orderMasterId, m.orderNo
+  SELECT CAST(m.orderMasterId AS CHAR) AS orderMasterId, m.orderNo
   FROM tbl_SalesOrderMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.orderMasterId IN (SELECT orderMasterId FROM tbl_SalesMaster WHERE salesMasterId = p_salesMasterId)
@@ -1325,7 +1326,7 @@ END$$
 DROP PROCEDURE IF EXISTS GetSalesOrderNoCorrespondingtoLedgerAndBranchForRpt$$
 CREATE PROCEDURE GetSalesOrderNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT m.orderMasterId, m.orderNo
+  SELECT CAST(m.orderMasterId AS CHAR) AS orderMasterId, m.orderNo
   FROM tbl_SalesOrderMaster m
   WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
@@ -1502,7 +1503,7 @@ DROP PROCEDURE IF EXISTS GetDeliveryNoteNoCorrespondingtoLedgerAndBranch$$
 CREATE PROCEDURE GetDeliveryNoteNoCorrespondingtoLedgerAndBranch(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_rejectionInMasterId VARCHAR(50))
 BEGIN
-  SELECT m.deliveryNoteMasterId, m.deliverNoteNo AS deliveryNoteNo
+  SELECT CAST(m.deliveryNoteMasterId AS CHAR) AS deliveryNoteMasterId, m.deliverNoteNo AS deliveryNoteNo
   FROM tbl_DeliveryNoteMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.deliveryNoteMasterId IN (SELECT deliveryNoteMasterId FROM tbl_RejectionInMaster WHERE rejectionInMasterId = p_rejectionInMasterId)
@@ -1517,7 +1518,7 @@ DROP PROCEDURE IF EXISTS GetDeliveryNoteNoCorrespondingtoLedgerAndBranchByNotInC
 CREATE PROCEDURE GetDeliveryNoteNoCorrespondingtoLedgerAndBranchByNotInCurrSI(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_salesMasterId VARCHAR(50))
 BEGIN
-  SELECT m.deliveryNoteMasterId, m.deliverNoteNo AS deliveryNoteNo
+  SELECT CAST(m.deliveryNoteMasterId AS CHAR) AS deliveryNoteMasterId, m.deliverNoteNo AS deliveryNoteNo
   FROM tbl_DeliveryNoteMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.deliveryNoteMasterId IN (SELECT deliveryNoteMasterId FROM tbl_SalesMaster WHERE salesMasterId = p_salesMasterId)
@@ -1531,7 +1532,7 @@ END$$
 DROP PROCEDURE IF EXISTS GetDeliveryNoteNoCorrespondingtoLedgerAndBranchForRpt$$
 CREATE PROCEDURE GetDeliveryNoteNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT m.deliveryNoteMasterId, m.deliverNoteNo AS deliveryNoteNo
+  SELECT CAST(m.deliveryNoteMasterId AS CHAR) AS deliveryNoteMasterId, m.deliverNoteNo AS deliveryNoteNo
   FROM tbl_DeliveryNoteMaster m
   WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)
@@ -1830,7 +1831,7 @@ DROP PROCEDURE IF EXISTS GetSINoCorrespondingtoLedgerAndBranchByNotInCurrSR$$
 CREATE PROCEDURE GetSINoCorrespondingtoLedgerAndBranchByNotInCurrSR(
   IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_returnMasterId VARCHAR(50))
 BEGIN
-  SELECT m.salesMasterId, m.invoiceNo
+  SELECT CAST(m.salesMasterId AS CHAR) AS salesMasterId, m.invoiceNo
   FROM tbl_SalesMaster m
   WHERE m.ledgerId = p_ledgerId AND (IFNULL(p_branchId, '') = '' OR m.branchId = p_branchId)
     AND (m.salesMasterId IN (SELECT salesMasterId FROM tbl_SalesReturnMaster WHERE returnMasterId = p_returnMasterId)
@@ -1843,7 +1844,7 @@ END$$
 DROP PROCEDURE IF EXISTS GetSalesInvoiceNoCorrespondingtoLedgerAndBranchForRpt$$
 CREATE PROCEDURE GetSalesInvoiceNoCorrespondingtoLedgerAndBranchForRpt(IN p_ledgerId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT m.salesMasterId, m.invoiceNo
+  SELECT CAST(m.salesMasterId AS CHAR) AS salesMasterId, m.invoiceNo
   FROM tbl_SalesMaster m
   WHERE (IFNULL(p_ledgerId, '') IN ('', 'All', '0') OR m.ledgerId = p_ledgerId)
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR m.branchId = p_branchId)

@@ -3515,7 +3515,9 @@ namespace ValtaTra
         {
             // The overlay is placed once per edit, so it is hidden on scroll rather than left over
             // another cell.
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         #endregion

@@ -4774,7 +4774,9 @@ namespace ValtaTra
         {
             // The combo was placed at a fixed cell rectangle, so it is hidden on scroll rather
             // than left over the wrong cell.
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
         /// <summary>
         /// Calling cmbPurchaseMode_SelectedIndexChanged Event

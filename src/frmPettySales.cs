@@ -2690,7 +2690,9 @@ namespace ValtaTra
         {
             // The combo is placed in pixels, so it is hidden on scroll instead of being left over
             // the wrong cell.
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         private void txtVoucherDate_Enter(object sender, EventArgs e)

@@ -6309,7 +6309,9 @@ namespace ValtaTra
             // When user clicks on the new cell position with mouse pointer then in 'Cell_Enter' event , MCMCB controls visibility is set to false,
             // so user sees no change when he select a different cell when he scrolls
             // To handle that we use the following code
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         private void cmbPurchaseMode_SelectedIndexChanged(object sender, EventArgs e)

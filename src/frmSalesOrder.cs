@@ -730,6 +730,12 @@ namespace ValtaTra
                     ProductInfo InfoProduct = strPrdCode == "" ? new ProductInfo() : SPProduct.ProductView(strPrdCode);
                     row.Cells["productName"].Value = InfoProduct.ProductName;
                     objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, strPrdCode, e.RowIndex);
+                    if (strPrdCode != "")
+                    {
+                        // A new product starts in its own unit, for quantity and for rate.
+                        row.Cells["unitPerQty"].Value = InfoProduct.UnitId;
+                        row.Cells["unitPerRate"].Value = InfoProduct.UnitId;
+                    }
                 }
                 else if (strColumn == "unitPerRate" && strPrdCode != "")
                 {
@@ -746,16 +752,14 @@ namespace ValtaTra
                 {
                     row.Cells["amount"].Value = Math.Round(dclQty * dclRte, 4);
                 }
-                else if (strColumn == "amount")
-                {
-                    CalcTotalAmt();
-                }
                 if (!isRemove)
                 {
                     bool isComplete = strPrdCode != "" && dclQty > 0 && dclRte > 0 && row.Cells["unitPerQty"].Value != null && row.Cells["unitPerQty"].Value.ToString() != "";
                     row.Cells["check"].Value = isComplete ? "" : "x";
                     row.HeaderCell.Value = isComplete ? "" : "+";
                 }
+                // The total counts complete rows only, so it follows the check mark just set.
+                CalcTotalAmt();
             }
             catch (Exception ex)
             {
@@ -829,7 +833,9 @@ namespace ValtaTra
 
         private void dgvProduct_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         private void lnklblRemove_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

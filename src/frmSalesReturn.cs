@@ -4415,7 +4415,9 @@ namespace ValtaTra
         {
             // The overlay combo sits at a fixed spot and does not move with the grid, so it is
             // hidden on scroll.
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
         private void txtInvoiceDate_KeyDown(object sender, KeyEventArgs e)
         {
