@@ -484,6 +484,7 @@ namespace ValtaTra
             txtCreditPeriod.Name = "txtCreditPeriod";
             txtCreditPeriod.Size = new System.Drawing.Size(90, 20);
             txtCreditPeriod.TabIndex = 7;
+            txtCreditPeriod.Text = "0";
             txtCreditPeriod.Enter += new EventHandler(txtCreditPeriod_Enter);
             txtCreditPeriod.Leave += new EventHandler(txtCreditPeriod_Leave);
             txtCreditPeriod.KeyDown += new KeyEventHandler(txtCreditPeriod_KeyDown);
