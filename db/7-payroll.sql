@@ -945,8 +945,9 @@ BEGIN
                 AND YEAR(a.month) = YEAR(p_month) AND MONTH(a.month) = MONTH(p_month)), 2) AS advance,
             IF(d.salaryDetails1Id IS NULL, '', 'Paid') AS paid
         FROM tbl_Employee e
-        LEFT JOIN tbl_SalaryMaster m ON m.branchId = p_branchId AND YEAR(m.month) = YEAR(p_month) AND MONTH(m.month) = MONTH(p_month)
-        LEFT JOIN tbl_SalaryDetails1 d ON d.salaryMasterId = m.salaryMasterId AND d.employeeId = e.employeeId
+        LEFT JOIN (SELECT d1.* FROM tbl_SalaryDetails1 d1 JOIN tbl_SalaryMaster m ON m.salaryMasterId = d1.salaryMasterId
+                   WHERE m.branchId = p_branchId AND YEAR(m.month) = YEAR(p_month) AND MONTH(m.month) = MONTH(p_month)) d
+            ON d.employeeId = e.employeeId
         WHERE (IFNULL(p_designationId, '0') IN ('0', '') OR e.designationId = p_designationId)
           AND e.branchId = p_branchId AND (e.active = 1 OR d.salaryDetails1Id IS NOT NULL)
           AND (IFNULL(p_onlyPending, 0) = 0 OR d.salaryDetails1Id IS NULL)

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ValtaTra.Tests
+{
+    /// <summary>
+    /// Part 7 (budget and payroll) through its SP classes and forms, the stand-in and MariaDB.
+    /// Each test makes its own employee and salary month, so rows of earlier runs do not count.
+    /// </summary>
+    public class PayrollTests
+    {
+        static readonly Random Rnd = new Random();
+
+        static DateTime NewMonth()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._currentUserId = "1";
+            lock (Rnd) return new DateTime(2060 + Rnd.Next(0, 900), Rnd.Next(1, 13), 1);
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers every DravitroMessage box (Yes where asked, else
+        /// OK) and returns the texts of those boxes.
+        /// </summary>
+        static List<string> Messages(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        texts.Add(box.Controls["lblText"].Text);
+                        Button btn = (Button)(box.Controls["btnYes"] ?? box.Controls["btnOK"]);
+                        btn.PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        static string AddPayhead(string strName, string strType)
+        {
+            PayheadInfo info = new PayheadInfo();
+            info.PayheadName = strName; info.Type = strType; info.Narration = ""; info.BranchId = "1"; info.Extra1 = ""; info.Extra2 = "";
+            new PayheadSP().PayheadAdd(info);
+            return new PayheadSP().PayheadViewAllBycondition(strName).Rows[0]["payheadId"].ToString();
+        }
+
+        /// <summary>
+        /// An employee of a new designation (1 leave day, 50 % advance) whose setting from the month
+        /// is Basic 10000 + HRA 10 % of Basic - PF 500 = 10500.
+        /// </summary>
+        static string AddEmployee(DateTime dtMonth, out string strDesignationId)
+        {
+            string strTag = Guid.NewGuid().ToString("N").Substring(0, 10);
+            DesignationInfo infoDesignation = new DesignationInfo();
+            infoDesignation.DesignationName = "D" + strTag; infoDesignation.LeaveDays = 1; infoDesignation.AdvancePercentage = 50;
+            infoDesignation.Narration = ""; infoDesignation.BranchId = "1"; infoDesignation.Extra1 = ""; infoDesignation.Extra2 = "";
+            strDesignationId = new DesignationSP().DesignationAdd(infoDesignation);
+
+            EmployeeInfo info = new EmployeeInfo();
+            info.EmployeeName = "E" + strTag; info.EmployeeCode = strTag; info.DesignationId = strDesignationId;
+            info.Dob = new DateTime(1990, 1, 1); info.JoiningDate = dtMonth.AddYears(-1); info.TerminationDate = new DateTime(1753, 1, 1);
+            info.MeritalStatus = ""; info.Gender = ""; info.Qualification = ""; info.Address = ""; info.PhoneNo = ""; info.MobileNo = "";
+            info.Email = ""; info.Active = true; info.Narration = ""; info.BloodGroup = ""; info.BranchId = "1"; info.Extra1 = ""; info.Extra2 = "";
+            string strEmployeeId = new EmployeeSP().EmployeeAdd(info);
+
+            SalarySettingsInfo infoSettings = new SalarySettingsInfo();
+            infoSettings.EmployeeId = strEmployeeId; infoSettings.Date = dtMonth; infoSettings.Extra1 = ""; infoSettings.Extra2 = "";
+            string strSettingsId = new SalarySettingsSP().SalarySettingsAdd(infoSettings);
+            string strBasic = AddPayhead("B" + strTag, "Addition");
+            AddSetting(strSettingsId, strBasic, "Amt", 10000, "");
+            AddSetting(strSettingsId, AddPayhead("H" + strTag, "Addition"), "%", 10, strBasic);
+            AddSetting(strSettingsId, AddPayhead("P" + strTag, "Deduction"), "Amt", 500, "");
+            return strEmployeeId;
+        }
+
+        static void AddSetting(string strSettingsId, string strPayheadId, string strRsOrPer, decimal dcAmount, string strOf)
+        {
+            SalarySettingsDetailsInfo info = new SalarySettingsDetailsInfo();
+            info.SalarySettingsId = strSettingsId; info.PayheadId = strPayheadId; info.RsOrPer = strRsOrPer; info.Amount = dcAmount;
+            info.PayheadIdOf = strOf; info.Extra1 = ""; info.Extra2 = "";
+            new SalarySettingsDetailsSP().SalarySettingsDetailsAdd(info);
+        }
+
+        static void Attendance(DateTime dtDay, string strEmployeeId, string strStatus)
+        {
+            AttendanceMasterInfo info = new AttendanceMasterInfo();
+            info.Date = dtDay; info.Narration = ""; info.UserId = "1"; info.BranchId = "1"; info.Extra1 = ""; info.Extra2 = "";
+            AttendanceDetailsInfo details = new AttendanceDetailsInfo();
+            details.AttendanceMasterId = new AttendanceMasterSP().AttendanceMasterAdd(info);
+            details.EmployeeId = strEmployeeId; details.Status = strStatus; details.Extra1 = ""; details.Extra2 = "";
+            new AttendanceDetailsSP().AttendanceDetailsAdd(details);
+        }
+
+        static DataRow SalaryRow(string strDesignationId, DateTime dtMonth)
+        {
+            DataTable dtbl = new SalaryMasterSP().SalaryVoucherViewByDesignationAndBranchId(strDesignationId, dtMonth, "1");
+            Assert.Single(dtbl.Rows);
+            return dtbl.Rows[0];
+        }
+
+        [Fact]
+        public void SalaryOfTheMonthTakesSettingsBonusDeductionLossOfPayAndAdvance()
+        {
+            DateTime dtMonth = NewMonth();
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth, out strDesignationId);
+            Assert.Equal(5250m, new AdvancePaymentSP().SalaryForEmpolyeeId(dtMonth, strEmployeeId));
+
+            BonusDeductionMasterInfo infoBonus = new BonusDeductionMasterInfo();
+            infoBonus.Date = dtMonth; infoBonus.Month = dtMonth; infoBonus.Narration = ""; infoBonus.BranchId = "1"; infoBonus.Extra1 = ""; infoBonus.Extra2 = "";
+            string strBonusId = new BonusDeductionMasterSP().BonusDeductionMasterAdd(infoBonus);
+            new BonusDeductionDetailsSP().BonusDeductionDetailsAdd(strBonusId, strEmployeeId, true, 1000);
+            new BonusDeductionDetailsSP().BonusDeductionDetailsAdd(strBonusId, strEmployeeId, false, 200);
+
+            AdvancePaymentInfo infoAdvance = new AdvancePaymentInfo();
+            infoAdvance.VoucherNo = ""; infoAdvance.SuffixPrefixId = ""; infoAdvance.AdvanceNo = ""; infoAdvance.Date = dtMonth;
+            infoAdvance.EmployeeId = strEmployeeId; infoAdvance.LedgerId = "1"; infoAdvance.Amount = 2000; infoAdvance.Month = dtMonth;
+            infoAdvance.ChequeNo = ""; infoAdvance.ChequeDate = new DateTime(1753, 1, 1); infoAdvance.Narration = ""; infoAdvance.BranchId = "1";
+            infoAdvance.Extra1 = ""; infoAdvance.Extra2 = "";
+            string strAdvanceId = new AdvancePaymentSP().AdvancePaymentAdd(infoAdvance);
+            Assert.Equal(2000m, new AdvancePaymentSP().AdvancePaidThisMonthForEmployee(dtMonth, strEmployeeId));
+
+            // 2 absences and a half day less 1 leave day: 1.5 days of a 10500 month lost.
+            Attendance(dtMonth.AddDays(1), strEmployeeId, "A");
+            Attendance(dtMonth.AddDays(2), strEmployeeId, "A");
+            Attendance(dtMonth.AddDays(3), strEmployeeId, "H");
+            Attendance(dtMonth.AddDays(4), strEmployeeId, "P");
+            DataRow drMonthly = new AttendanceMasterSP().MonthlyAttendanceByDesignationAndBranchId(strDesignationId, dtMonth).Rows[0];
+            Assert.Equal("2", drMonthly["Absent"].ToString());
+            Assert.Equal("1", drMonthly["HalfDay"].ToString());
+            Assert.Equal("1", drMonthly["Present"].ToString());
+
+            decimal dcLop = Math.Round(10500m / DateTime.DaysInMonth(dtMonth.Year, dtMonth.Month) * 1.5m, 2);
+            DataRow dr = SalaryRow(strDesignationId, dtMonth);
+            Assert.Equal(10500m, (decimal)dr["salary"]);
+            Assert.Equal(1000m, (decimal)dr["bonus"]);
+            Assert.Equal(200m, (decimal)dr["deduction"]);
+            Assert.Equal(dcLop, (decimal)dr["lop"]);
+            Assert.Equal(2000m, (decimal)dr["advance"]);
+            Assert.Equal(10500m + 1000m - 200m - dcLop - 2000m, (decimal)dr["netSalary"]);
+            Assert.Equal("", dr["paid"].ToString());
+
+            // Paid: the row keeps what was paid, the advance can no longer be deleted.
+            SalaryMasterInfo infoMaster = new SalaryMasterInfo();
+            infoMaster.VoucherNo = "1"; infoMaster.Date = dtMonth; infoMaster.Month = dtMonth; infoMaster.Narration = ""; infoMaster.UserId = "1";
+            infoMaster.BranchId = "1"; infoMaster.Extra1 = "1"; infoMaster.Extra2 = "";
+            string strMasterId = new SalaryMasterSP().SalaryMasterAdd(infoMaster);
+            SalaryDetails1Info infoDetails = new SalaryDetails1Info();
+            infoDetails.SalaryMasterId = strMasterId; infoDetails.EmployeeId = strEmployeeId; infoDetails.Salary = 10500;
+            infoDetails.Bonus = 1000; infoDetails.Deduction = 200; infoDetails.Lop = dcLop; infoDetails.Extra1 = ""; infoDetails.Extra2 = "";
+            new SalaryDetails1SP().SalaryDetails1Add(infoDetails);
+            Assert.Equal("Paid", SalaryRow(strDesignationId, dtMonth)["paid"].ToString());
+            Assert.Empty(new SalaryMasterSP().SalaryVoucherPending(strDesignationId, dtMonth).Rows);
+            Assert.Equal(strMasterId, new SalaryMasterSP().SalaryMasterViewByMonthAndBranchId(dtMonth));
+            Assert.True(new AdvancePaymentSP().SalaryPaidToEmployeeOrNot(strEmployeeId, dtMonth));
+            Assert.True(new AdvancePaymentSP().AdvancePaymentReferenceCheck(strAdvanceId, dtMonth));
+
+            DataSet dsSlip = new SalaryMasterSP().PrintingSalarySlip(strEmployeeId, dtMonth, "1");
+            Assert.Equal(10500m + 1000m - 200m - dcLop - 2000m, (decimal)dsSlip.Tables[0].Rows[0]["netSalary"]);
+            Assert.Equal(new[] { 10000m, 1000m, 500m }, dsSlip.Tables[1].Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]).ToArray());
+        }
+
+        [Fact]
+        public void PayHeadIsSavedFromItsFormOnceAndKeptWhileASettingUsesIt()
+        {
+            NewMonth();
+            string strName = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            List<string> texts;
+            using (frmPayHead frm = new frmPayHead())
+            {
+                frm.Show();
+                frm.Controls.Find("txtPayHeadName", true)[0].Text = strName;
+                ((ComboBox)frm.Controls.Find("cmbType", true)[0]).SelectedIndex = 1;
+                texts = Messages(delegate { ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick(); });
+                frm.Controls.Find("txtPayHeadName", true)[0].Text = strName;
+                texts.AddRange(Messages(delegate { ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick(); }));
+                frm.Close();
+            }
+            Assert.Equal(new[] { "Do you want to save?", "Saved successfully", "Pay head already exists" }, texts);
+            DataTable dtbl = new PayheadSP().PayheadViewAllBycondition(strName);
+            Assert.Single(dtbl.Rows);
+            string strId = dtbl.Rows[0]["payheadId"].ToString();
+            Assert.False(new PayheadSP().PayHeadIsAddition(strId));
+            Assert.False(new PayheadSP().PayHeadCheckReference(strId));
+            AddSetting("0", strId, "Amt", 1, "");
+            Assert.True(new PayheadSP().PayHeadCheckReference(strId));
+        }
+
+        [Fact]
+        public void BudgetPeriodsOfAYearMayNotOverlap()
+        {
+            NewMonth();
+            string strYear = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            BudgetPeriodInfo info = new BudgetPeriodInfo();
+            info.BudgetMasterId = strYear; info.FromDate = new DateTime(2031, 4, 1); info.ToDate = new DateTime(2031, 6, 30);
+            info.TotalAmount = 100; info.Narration = ""; info.Extra1 = ""; info.Extra2 = "";
+            string strId = new BudgetPeriodSP().BudgetPeriodAdd(info);
+            BudgetPeriodSP sp = new BudgetPeriodSP();
+            Assert.Equal(strId, sp.BudgetPeriodCheckExistance(new DateTime(2031, 6, 30), new DateTime(2031, 7, 31), strYear, ""));
+            Assert.Equal("", sp.BudgetPeriodCheckExistance(new DateTime(2031, 7, 1), new DateTime(2031, 7, 31), strYear, ""));
+            // The period being edited does not clash with itself.
+            Assert.Equal("", sp.BudgetPeriodCheckExistance(new DateTime(2031, 4, 1), new DateTime(2031, 5, 31), strYear, strId));
+        }
+    }
+}
