@@ -219,6 +219,24 @@ namespace ValtaTra
             Close();
         }
 
+        /// <summary>
+        /// Mono's combo cell shows its value (the employee id), not the item's text: the name is
+        /// looked up here.
+        /// </summary>
+        private void dgvBonus_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataTable dtblEmployee = dgvcEmployee.DataSource as DataTable;
+            if (e.ColumnIndex == dgvcEmployee.Index && e.Value != null && dtblEmployee != null)
+            {
+                DataRow[] drEmployee = dtblEmployee.Select("employeeId = '" + e.Value.ToString() + "'");
+                if (drEmployee.Length > 0)
+                {
+                    e.Value = drEmployee[0]["employeeName"].ToString();
+                    e.FormattingApplied = true;
+                }
+            }
+        }
+
         private void dgvBonus_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
         }

@@ -128,6 +128,7 @@ namespace ValtaTra
             this.dgvAllocation.Size = new System.Drawing.Size(555, 160);
             this.dgvAllocation.TabIndex = 4;
             this.dgvAllocation.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvAllocation_CellEndEdit);
+            this.dgvAllocation.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvAllocation_CellFormatting);
             this.dgvAllocation.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvAllocation_DataError);
             // 
             // dgvcLedger
@@ -176,8 +177,10 @@ namespace ValtaTra
             // 
             // btnSave
             // 
-            this.btnSave.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnSave.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnSave.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnSave.ForeColor = System.Drawing.Color.White;
             this.btnSave.Location = new System.Drawing.Point(120, 265);
             this.btnSave.Name = "btnSave";
@@ -189,8 +192,10 @@ namespace ValtaTra
             // 
             // btnClear
             // 
-            this.btnClear.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnClear.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClear.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnClear.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClear.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClear.ForeColor = System.Drawing.Color.White;
             this.btnClear.Location = new System.Drawing.Point(210, 265);
             this.btnClear.Name = "btnClear";
@@ -202,8 +207,10 @@ namespace ValtaTra
             // 
             // btnDelete
             // 
-            this.btnDelete.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnDelete.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnDelete.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnDelete.ForeColor = System.Drawing.Color.White;
             this.btnDelete.Location = new System.Drawing.Point(300, 265);
             this.btnDelete.Name = "btnDelete";
@@ -215,8 +222,10 @@ namespace ValtaTra
             // 
             // btnClose
             // 
-            this.btnClose.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnClose.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClose.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.Location = new System.Drawing.Point(390, 265);
             this.btnClose.Name = "btnClose";
@@ -238,6 +247,7 @@ namespace ValtaTra
             this.dgvcToDate,
             this.dgvcTotalAmount,
             this.dgvcNarration});
+            this.dgvRegister.AutoGenerateColumns = false;
             this.dgvRegister.ReadOnly = true;
             this.dgvRegister.RowHeadersVisible = false;
             this.dgvRegister.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;

@@ -241,6 +241,24 @@ namespace ValtaTra
             FindTotal();
         }
 
+        /// <summary>
+        /// Mono's combo cell shows its value (the ledger id), not the item's text: the ledger name
+        /// is looked up here.
+        /// </summary>
+        private void dgvAllocation_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataTable dtblLedger = dgvcLedger.DataSource as DataTable;
+            if (e.ColumnIndex == dgvcLedger.Index && e.Value != null && dtblLedger != null)
+            {
+                DataRow[] drLedger = dtblLedger.Select("ledgerId = '" + e.Value.ToString() + "'");
+                if (drLedger.Length > 0)
+                {
+                    e.Value = drLedger[0]["ledgerName"].ToString();
+                    e.FormattingApplied = true;
+                }
+            }
+        }
+
         private void dgvAllocation_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
         }

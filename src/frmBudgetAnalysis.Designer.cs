@@ -91,6 +91,7 @@ namespace ValtaTra
             this.dgvcBudget,
             this.dgvcActual,
             this.dgvcVariance});
+            this.dgvAnalysis.AutoGenerateColumns = false;
             this.dgvAnalysis.ReadOnly = true;
             this.dgvAnalysis.RowHeadersVisible = false;
             this.dgvAnalysis.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
@@ -158,8 +159,10 @@ namespace ValtaTra
             // 
             // btnClose
             // 
-            this.btnClose.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnClose.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClose.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.Location = new System.Drawing.Point(490, 370);
             this.btnClose.Name = "btnClose";

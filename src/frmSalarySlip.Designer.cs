@@ -117,8 +117,10 @@ namespace ValtaTra
             // 
             // btnShow
             // 
-            this.btnShow.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnShow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnShow.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnShow.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnShow.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnShow.ForeColor = System.Drawing.Color.White;
             this.btnShow.Location = new System.Drawing.Point(405, 45);
             this.btnShow.Name = "btnShow";
@@ -166,8 +168,10 @@ namespace ValtaTra
             // 
             // btnPrint
             // 
-            this.btnPrint.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnPrint.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnPrint.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnPrint.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnPrint.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnPrint.ForeColor = System.Drawing.Color.White;
             this.btnPrint.Location = new System.Drawing.Point(310, 365);
             this.btnPrint.Name = "btnPrint";
@@ -179,8 +183,10 @@ namespace ValtaTra
             // 
             // btnClose
             // 
-            this.btnClose.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnClose.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClose.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.Location = new System.Drawing.Point(405, 365);
             this.btnClose.Name = "btnClose";

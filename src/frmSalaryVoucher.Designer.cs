@@ -194,6 +194,7 @@ namespace ValtaTra
             this.dgvcAdvance,
             this.dgvcNetSalary,
             this.dgvcPaid});
+            this.dgvSalary.AutoGenerateColumns = false;
             this.dgvSalary.RowHeadersVisible = false;
             this.dgvSalary.Location = new System.Drawing.Point(20, 80);
             this.dgvSalary.Name = "dgvSalary";
@@ -320,8 +321,10 @@ namespace ValtaTra
             // 
             // btnSave
             // 
-            this.btnSave.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnSave.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnSave.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnSave.ForeColor = System.Drawing.Color.White;
             this.btnSave.Location = new System.Drawing.Point(300, 430);
             this.btnSave.Name = "btnSave";
@@ -333,8 +336,10 @@ namespace ValtaTra
             // 
             // btnClear
             // 
-            this.btnClear.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnClear.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClear.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnClear.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClear.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClear.ForeColor = System.Drawing.Color.White;
             this.btnClear.Location = new System.Drawing.Point(390, 430);
             this.btnClear.Name = "btnClear";
@@ -346,8 +351,10 @@ namespace ValtaTra
             // 
             // btnDelete
             // 
-            this.btnDelete.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnDelete.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnDelete.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnDelete.ForeColor = System.Drawing.Color.White;
             this.btnDelete.Location = new System.Drawing.Point(480, 430);
             this.btnDelete.Name = "btnDelete";
@@ -359,8 +366,10 @@ namespace ValtaTra
             // 
             // btnClose
             // 
-            this.btnClose.BackgroundImage = global::ValtaTra.Properties.Resources.btn_bg;
+            this.btnClose.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(116)))), ((int)(((byte)(128)))), ((int)(((byte)(89)))));
+            this.btnClose.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.Location = new System.Drawing.Point(570, 430);
             this.btnClose.Name = "btnClose";
