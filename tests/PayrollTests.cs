@@ -213,5 +213,63 @@ namespace ValtaTra.Tests
             // The period being edited does not clash with itself.
             Assert.Equal("", sp.BudgetPeriodCheckExistance(new DateTime(2031, 4, 1), new DateTime(2031, 5, 31), strYear, strId));
         }
+    
+        [Fact]
+        public void DailyAttendanceSavedFromItsFormIsReadBackAndCounted()
+        {
+            DateTime dtMonth = NewMonth();
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth, out strDesignationId);
+            PublicVariables._fromDate = dtMonth.AddMonths(-1); PublicVariables._toDate = dtMonth.AddMonths(11);
+            PublicVariables._currentDate = dtMonth.AddDays(5);
+            SettingsInfo._messageBox = true;
+            List<string> texts;
+            using (frmDailyAttedance frm = new frmDailyAttedance())
+            {
+                texts = Messages(delegate
+                {
+                    frm.Show();
+                    ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedValue = strDesignationId;
+                    DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
+                    Assert.Equal(strEmployeeId, dgv.Rows[0].Cells["employeeId"].Value.ToString());
+                    dgv.Rows[0].Cells["status"].Value = "H";
+                    ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick();
+                    frm.Close();
+                });
+            }
+            Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, texts);
+            DataTable dtbl = new AttendanceMasterSP().AttendenceViewAllByDesignationAndBranchId(strDesignationId, dtMonth.AddDays(5));
+            Assert.Equal("H", dtbl.Rows[0]["status"].ToString());
+            DataRow dr = new AttendanceMasterSP().MonthlyAttendanceByDesignationAndBranchId(strDesignationId, dtMonth).Rows[0];
+            Assert.Equal("1", dr["HalfDay"].ToString());
+            Assert.Equal("1", dr["WorkingDay"].ToString());
+        }
+
+        [Fact]
+        public void BudgetAnalysisSetsThePeriodsPostingsAgainstTheAllocation()
+        {
+            NewMonth();
+            PublicVariables._branchId = "B" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            BudgetPeriodInfo info = new BudgetPeriodInfo();
+            info.BudgetMasterId = PublicVariables._branchId; info.FromDate = new DateTime(2031, 4, 1); info.ToDate = new DateTime(2031, 4, 30);
+            info.TotalAmount = 1000; info.Narration = ""; info.Extra1 = ""; info.Extra2 = "";
+            string strPeriodId = new BudgetPeriodSP().BudgetPeriodAdd(info);
+            BudgetAllocationInfo infoAllocation = new BudgetAllocationInfo();
+            infoAllocation.PeriodId = strPeriodId; infoAllocation.GroupOrLedgerId = "1"; infoAllocation.Amount = 1000;
+            infoAllocation.Extra1 = ""; infoAllocation.Extra2 = "";
+            new BudgetAllocationSP().BudgetAllocationAdd(infoAllocation);
+            foreach (DateTime dt in new[] { new DateTime(2031, 4, 10), new DateTime(2031, 4, 30), new DateTime(2031, 5, 1) })
+            {
+                LedgerPostingInfo posting = new LedgerPostingInfo();
+                posting.Date = dt; posting.VoucherType = "Payment Voucher"; posting.VoucherNo = "1"; posting.LedgerId = "1";
+                posting.Debit = 300; posting.Credit = 0; posting.Optional = false; posting.BranchId = PublicVariables._branchId;
+                posting.Extra1 = ""; posting.Extra2 = "";
+                new LedgerPostingSP().LedgerPostingAdd(posting);
+            }
+            DataRow dr = new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows[0];
+            Assert.Equal("Cash", dr["ledgerName"].ToString());
+            Assert.Equal(600m, (decimal)dr["actual"]);
+            Assert.Equal(400m, (decimal)dr["variance"]);
+        }
     }
 }
