@@ -230,10 +230,12 @@ namespace ValtaTra
                 LedgerPostingSP spLedgerPosting = new LedgerPostingSP();
                 spLedgerPosting.LedgerPostingDeleteByVoucherTypeAndVoucherNo(strId, "Salary Voucher");
                 AccountLedgerSP spLedger = new AccountLedgerSP();
-                Post(spLedgerPosting, strId, spLedger.AccountLedgerViewByName("Salary").LedgerId, dcGross, 0);
+                if (dcGross != 0)
+                    Post(spLedgerPosting, strId, spLedger.AccountLedgerViewByName("Salary").LedgerId, dcGross, 0);
                 if (dcAdvance != 0)
                     Post(spLedgerPosting, strId, spLedger.AccountLedgerViewByName("Advance Payment").LedgerId, 0, dcAdvance);
-                Post(spLedgerPosting, strId, cmbBankOrCash.SelectedValue.ToString(), 0, dcGross - dcAdvance);
+                if (dcGross - dcAdvance != 0)
+                    Post(spLedgerPosting, strId, cmbBankOrCash.SelectedValue.ToString(), 0, dcGross - dcAdvance);
             }
             catch (Exception ex)
             {
