@@ -123,7 +123,8 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Columns currencyId, currencyName, currencySymbol, noOfDecimalPlace.
+        /// All currencies (columns currencyId, currencyName, currencySymbol, noOfDecimalPlace), for
+        /// the currency combos. On any error the caller gets an empty table.
         /// </summary>
         public DataTable CurrencyViewAll()
         {
