@@ -813,5 +813,277 @@ namespace ValtaTra
             }
             return dtCashFLow;
         }
+        /// <summary>
+        /// Receipt report: the receipt vouchers of the period (receiptMasterId first, hidden by the form).
+        /// </summary>
+        public DataTable ReceiptReportFill(DateTime fromDate, DateTime toDate, bool optional, string ledgerId, string currencyId, string branchId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+
+                SqlDataAdapter adap = new SqlDataAdapter("ReceiptReportFill", sqlcon);
+                adap.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter param = new SqlParameter();
+                param = adap.SelectCommand.Parameters.Add("@fromDate", SqlDbType.DateTime);
+                param.Value = fromDate;
+
+                param = adap.SelectCommand.Parameters.Add("@toDate", SqlDbType.DateTime);
+                param.Value = toDate;
+
+                param = adap.SelectCommand.Parameters.Add("@optional", SqlDbType.Bit);
+                param.Value = optional;
+
+                param = adap.SelectCommand.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                param.Value = ledgerId;
+
+                param = adap.SelectCommand.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                param.Value = currencyId;
+
+                param = adap.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                param.Value = branchId;
+
+                adap.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+        /// <summary>
+        /// Contra Voucher report: the contra vouchers of the period (contraMasterId first, hidden by the form).
+        /// </summary>
+        public DataTable ContraReportFill(DateTime fromDate, DateTime toDate, bool optional, string ledgerId, string currencyId, string branchId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+
+                SqlDataAdapter adap = new SqlDataAdapter("ContraReportFill", sqlcon);
+                adap.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter param = new SqlParameter();
+                param = adap.SelectCommand.Parameters.Add("@fromDate", SqlDbType.DateTime);
+                param.Value = fromDate;
+
+                param = adap.SelectCommand.Parameters.Add("@toDate", SqlDbType.DateTime);
+                param.Value = toDate;
+
+                param = adap.SelectCommand.Parameters.Add("@optional", SqlDbType.Bit);
+                param.Value = optional;
+
+                param = adap.SelectCommand.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                param.Value = ledgerId;
+
+                param = adap.SelectCommand.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                param.Value = currencyId;
+
+                param = adap.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                param.Value = branchId;
+
+                adap.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+        /// <summary>
+        /// Interest Payable/Paid report: the interest payable vouchers of the period; status "Payable", "Paid"
+        /// or "All".
+        /// </summary>
+        public DataTable InterestPayableReportFill(DateTime fromDate, DateTime toDate, bool optional, string branchId, string status, string ledgerId, string currencyId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+
+                SqlDataAdapter adap = new SqlDataAdapter("InterestPayableReportFill", sqlcon);
+                adap.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter param = new SqlParameter();
+                param = adap.SelectCommand.Parameters.Add("@fromDate", SqlDbType.DateTime);
+                param.Value = fromDate;
+
+                param = adap.SelectCommand.Parameters.Add("@toDate", SqlDbType.DateTime);
+                param.Value = toDate;
+
+                param = adap.SelectCommand.Parameters.Add("@optional", SqlDbType.Bit);
+                param.Value = optional;
+
+                param = adap.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                param.Value = branchId;
+
+                param = adap.SelectCommand.Parameters.Add("@status", SqlDbType.VarChar);
+                param.Value = status;
+
+                param = adap.SelectCommand.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                param.Value = ledgerId;
+
+                param = adap.SelectCommand.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                param.Value = currencyId;
+
+                adap.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+        /// <summary>
+        /// Bills Payable / Bills Receivable / Party Balance: the pending bills of the parties; mode is the
+        /// report's caption.
+        /// </summary>
+        public DataTable BillsReportFill(DateTime fromDate, DateTime toDate, string mode, string ledgerId, string currencyId, string branchId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+
+                SqlDataAdapter adap = new SqlDataAdapter("BillsReportFill", sqlcon);
+                adap.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter param = new SqlParameter();
+                param = adap.SelectCommand.Parameters.Add("@fromDate", SqlDbType.DateTime);
+                param.Value = fromDate;
+
+                param = adap.SelectCommand.Parameters.Add("@toDate", SqlDbType.DateTime);
+                param.Value = toDate;
+
+                param = adap.SelectCommand.Parameters.Add("@mode", SqlDbType.VarChar);
+                param.Value = mode;
+
+                param = adap.SelectCommand.Parameters.Add("@ledgerId", SqlDbType.VarChar);
+                param.Value = ledgerId;
+
+                param = adap.SelectCommand.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                param.Value = currencyId;
+
+                param = adap.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                param.Value = branchId;
+
+                adap.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+        /// <summary>
+        /// Additional Cost report: the additional-cost ledgers of the period with their amounts.
+        /// </summary>
+        public DataTable AdditionalCostReportFill(DateTime fromDate, DateTime toDate, string branchId, string currencyId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+
+                SqlDataAdapter adap = new SqlDataAdapter("AdditionalCostReportFill", sqlcon);
+                adap.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter param = new SqlParameter();
+                param = adap.SelectCommand.Parameters.Add("@fromDate", SqlDbType.DateTime);
+                param.Value = fromDate;
+
+                param = adap.SelectCommand.Parameters.Add("@toDate", SqlDbType.DateTime);
+                param.Value = toDate;
+
+                param = adap.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                param.Value = branchId;
+
+                param = adap.SelectCommand.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                param.Value = currencyId;
+
+                adap.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
+        /// <summary>
+        /// Budget Variance report: budget, actual and variance of each ledger budgeted in the period.
+        /// </summary>
+        public DataTable BudgetVarianceReportFill(string periodId, string branchId, string currencyId)
+        {
+            DataTable dtbl = new DataTable();
+            try
+            {
+                if (sqlcon.State == ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+
+                SqlDataAdapter adap = new SqlDataAdapter("BudgetVarianceReportFill", sqlcon);
+                adap.SelectCommand.CommandType = CommandType.StoredProcedure;
+
+                SqlParameter param = new SqlParameter();
+                param = adap.SelectCommand.Parameters.Add("@periodId", SqlDbType.VarChar);
+                param.Value = periodId;
+
+                param = adap.SelectCommand.Parameters.Add("@branchId", SqlDbType.VarChar);
+                param.Value = branchId;
+
+                param = adap.SelectCommand.Parameters.Add("@currencyId", SqlDbType.VarChar);
+                param.Value = currencyId;
+
+                adap.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

@@ -1,5 +1,3 @@
-using AccountingLayer;
-using BL_ACCOUNT_SUITE;
 using ValtaTra.Properties;
 using System;
 using System.Data;
@@ -7,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using DL;
-using SPreceiptAndPayment;
 namespace ValtaTra
 {
     internal class rptPayment : Form
