@@ -413,4 +413,244 @@ BEGIN
   ORDER BY t.ledgerName;
 END$$
 
+
+-- ---------------------------------------------------------------------------------------------------
+-- Day Book (rptDayBook): every voucher of the day, one row a ledger posting; vouchers that move stock only
+-- (no ledger posting) show their stock rows with the quantities.
+-- ---------------------------------------------------------------------------------------------------
+
+DROP PROCEDURE IF EXISTS Daybook$$
+CREATE PROCEDURE Daybook(IN p_date DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT d.masterId, d.Date, d.Particulars, d.`Voucher Type`, d.`Voucher No`, d.`Debit/Inward Qty`, d.`Credit/Outward Qty`
+  FROM (
+    SELECT lp.voucherNo AS masterId, DATE_FORMAT(lp.date, '%d-%b-%Y') AS Date,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = lp.ledgerId), '') AS Particulars,
+           lp.voucherType AS `Voucher Type`, lp.voucherNo AS `Voucher No`,
+           CAST(lp.debit AS DECIMAL(18,2)) AS `Debit/Inward Qty`, CAST(lp.credit AS DECIMAL(18,2)) AS `Credit/Outward Qty`,
+           lp.ledgerPostingId AS sortId, 0 AS kind
+    FROM tbl_LedgerPosting lp
+    WHERE DATE(lp.date) = DATE(p_date) AND lp.optional = IFNULL(p_optional, 0)
+      AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR lp.branchId = p_branchId)
+    UNION ALL
+    SELECT sp.voucherNo, DATE_FORMAT(sp.date, '%d-%b-%Y'),
+           IFNULL((SELECT pr.productName FROM tbl_Product pr WHERE pr.productCode = sp.productCode), sp.productCode),
+           sp.voucherType, sp.voucherNo,
+           CAST(sp.inwardQty AS DECIMAL(18,2)), CAST(sp.outwardQty AS DECIMAL(18,2)),
+           sp.stockPostingId, 1
+    FROM tbl_StockPosting sp
+    WHERE DATE(sp.date) = DATE(p_date) AND sp.optional = IFNULL(p_optional, 0)
+      AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR sp.branchId = p_branchId)
+      AND NOT EXISTS (SELECT 1 FROM tbl_LedgerPosting lp2
+                      WHERE lp2.voucherType = sp.voucherType AND lp2.voucherNo = sp.voucherNo)
+  ) d
+  ORDER BY d.kind, d.`Voucher Type`, d.masterId, d.sortId;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------
+-- Cash Flow (rptCashFlow): the money that came into and went out of the cash and bank ledgers (groups 8
+-- and 5 and their subgroups), seen from the other ledgers of each voucher: a credit to another ledger is
+-- an inflow, a debit an outflow.
+--   Summery: one row a month (Month "Jan 2026", Inflow, Outflow), narrowed to p_ledgerId or p_groupId.
+--   Condensed / Detailed / Very Detailed (and their "month Wise" forms for p_month p_year): two result
+--   sets, inflow then outflow, by primary group / ledger / voucher, each with groupId, ledgerId, masterId.
+-- ---------------------------------------------------------------------------------------------------
+
+DROP PROCEDURE IF EXISTS CashFlowSummery$$
+CREATE PROCEDURE CashFlowSummery(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50),
+  IN p_filterBy VARCHAR(50), IN p_month VARCHAR(20), IN p_year VARCHAR(10), IN p_groupId VARCHAR(50), IN p_ledgerId VARCHAR(50))
+BEGIN
+  DECLARE v_monthWise TINYINT DEFAULT 0;
+  CALL p8_GroupTree();
+  DROP TEMPORARY TABLE IF EXISTS tmp_p8_cash;
+  CREATE TEMPORARY TABLE tmp_p8_cash AS
+    SELECT CAST(l.ledgerId AS CHAR) AS ledgerId FROM tbl_AccountLedger l
+    WHERE l.groupId IN (SELECT des FROM tmp_p8_tree WHERE anc IN (5, 8));
+  DROP TEMPORARY TABLE IF EXISTS tmp_p8_vouchers;
+  CREATE TEMPORARY TABLE tmp_p8_vouchers AS
+    SELECT DISTINCT lp.voucherType, lp.voucherNo FROM tbl_LedgerPosting lp
+    WHERE lp.optional = 0 AND DATE(lp.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+      AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR lp.branchId = p_branchId)
+      AND lp.ledgerId IN (SELECT ledgerId FROM tmp_p8_cash);
+  DROP TEMPORARY TABLE IF EXISTS tmp_p8_flow;
+  CREATE TEMPORARY TABLE tmp_p8_flow AS
+    SELECT lp.date, lp.voucherType, lp.voucherNo, lp.ledgerId, l.ledgerName, l.groupId,
+           IFNULL((SELECT t.anc FROM tmp_p8_tree t JOIN tbl_AccountGroup g ON g.accountGroupId = t.anc
+                   WHERE t.des = l.groupId AND IFNULL(g.groupUnder, 0) = 0 LIMIT 1), l.groupId) AS rootId,
+           lp.credit AS inflow, lp.debit AS outflow
+    FROM tbl_LedgerPosting lp
+    JOIN tmp_p8_vouchers v ON v.voucherType = lp.voucherType AND v.voucherNo = lp.voucherNo
+    LEFT JOIN tbl_AccountLedger l ON l.ledgerId = lp.ledgerId
+    WHERE lp.optional = 0 AND lp.ledgerId NOT IN (SELECT ledgerId FROM tmp_p8_cash)
+      AND DATE(lp.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate);
+  IF IFNULL(p_ledgerId, '') <> '' THEN
+    DELETE FROM tmp_p8_flow WHERE ledgerId <> p_ledgerId;
+  ELSEIF IFNULL(p_groupId, '') <> '' THEN
+    DELETE FROM tmp_p8_flow WHERE groupId NOT IN (SELECT des FROM tmp_p8_tree WHERE anc = p_groupId);
+  END IF;
+  IF p_filterBy LIKE '%month wise' THEN
+    DELETE FROM tmp_p8_flow WHERE DATE_FORMAT(date, '%b') <> p_month OR YEAR(date) <> p_year;
+  END IF;
+
+  IF IFNULL(p_filterBy, 'Summery') IN ('', 'Summery') THEN
+    SELECT DATE_FORMAT(MIN(date), '%b %Y') AS Month,
+           CAST(SUM(inflow) AS DECIMAL(18,2)) AS Inflow, CAST(SUM(outflow) AS DECIMAL(18,2)) AS Outflow
+    FROM tmp_p8_flow
+    GROUP BY YEAR(date), MONTH(date)
+    ORDER BY YEAR(date), MONTH(date);
+  ELSEIF p_filterBy LIKE 'Condensed%' THEN
+    SELECT CAST(f.rootId AS CHAR) AS groupId, '' AS ledgerId, '' AS masterId,
+           IFNULL((SELECT g.accountGroupName FROM tbl_AccountGroup g WHERE g.accountGroupId = f.rootId), '') AS `Group Name`,
+           CAST(SUM(f.inflow) AS DECIMAL(18,2)) AS Inflow
+    FROM tmp_p8_flow f WHERE f.inflow > 0 GROUP BY f.rootId ORDER BY `Group Name`;
+    DROP TEMPORARY TABLE IF EXISTS tmp_p8_flow2;
+    CREATE TEMPORARY TABLE tmp_p8_flow2 AS SELECT * FROM tmp_p8_flow;
+    SELECT CAST(f.rootId AS CHAR) AS groupId, '' AS ledgerId, '' AS masterId,
+           IFNULL((SELECT g.accountGroupName FROM tbl_AccountGroup g WHERE g.accountGroupId = f.rootId), '') AS `Group Name`,
+           CAST(SUM(f.outflow) AS DECIMAL(18,2)) AS Outflow
+    FROM tmp_p8_flow2 f WHERE f.outflow > 0 GROUP BY f.rootId ORDER BY `Group Name`;
+  ELSEIF p_filterBy LIKE 'Detailed%' THEN
+    SELECT '' AS groupId, CAST(f.ledgerId AS CHAR) AS ledgerId, '' AS masterId, f.ledgerName AS `Account Ledger`,
+           CAST(SUM(f.inflow) AS DECIMAL(18,2)) AS Inflow
+    FROM tmp_p8_flow f WHERE f.inflow > 0 GROUP BY f.ledgerId, f.ledgerName ORDER BY f.ledgerName;
+    SELECT '' AS groupId, CAST(f.ledgerId AS CHAR) AS ledgerId, '' AS masterId, f.ledgerName AS `Account Ledger`,
+           CAST(SUM(f.outflow) AS DECIMAL(18,2)) AS Outflow
+    FROM tmp_p8_flow f WHERE f.outflow > 0 GROUP BY f.ledgerId, f.ledgerName ORDER BY f.ledgerName;
+  ELSE
+    SELECT '' AS groupId, '' AS ledgerId, f.voucherNo AS masterId, f.ledgerName AS `Account Ledger`, f.voucherNo AS `Voucher No`,
+           CAST(f.inflow AS DECIMAL(18,2)) AS Inflow, f.voucherType AS `Voucher Type`
+    FROM tmp_p8_flow f WHERE f.inflow > 0 ORDER BY f.date, f.voucherType, f.voucherNo;
+    SELECT '' AS groupId, '' AS ledgerId, f.voucherNo AS masterId, f.ledgerName AS `Account Ledger`, f.voucherNo AS `Voucher No`,
+           CAST(f.outflow AS DECIMAL(18,2)) AS Outflow, f.voucherType AS `Voucher Type`
+    FROM tmp_p8_flow f WHERE f.outflow > 0 ORDER BY f.date, f.voucherType, f.voucherNo;
+  END IF;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------
+-- Voucher reports
+-- ---------------------------------------------------------------------------------------------------
+
+DROP PROCEDURE IF EXISTS ReceiptReportFill$$
+CREATE PROCEDURE ReceiptReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_currencyId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.receiptMasterId, m.receiptNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Cash/Bank`,
+         CAST(IFNULL((SELECT SUM(d.amount) FROM tbl_ReceiptDetails d WHERE d.receiptMasterId = m.receiptMasterId), 0) AS DECIMAL(18,2)) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_ReceiptMaster m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.receiptMasterId;
+END$$
+
+DROP PROCEDURE IF EXISTS ContraReportFill$$
+CREATE PROCEDURE ContraReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
+  IN p_currencyId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT m.contraMasterId, m.contraNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Cash/Bank`,
+         m.type AS `Type`,
+         CAST(IFNULL((SELECT SUM(d.amount) FROM tbl_ContraDetails d WHERE d.contraMasterId = m.contraMasterId), 0) AS DECIMAL(18,2)) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_ContraMaster m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId
+         OR EXISTS (SELECT 1 FROM tbl_ContraDetails d WHERE d.contraMasterId = m.contraMasterId AND d.ledgerId = p_ledgerId))
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+  ORDER BY m.date, m.contraMasterId;
+END$$
+
+-- Payable: not yet paid to a cash/bank ledger (paidTo empty); Paid: paid; All: both.
+DROP PROCEDURE IF EXISTS InterestPayableReportFill$$
+CREATE PROCEDURE InterestPayableReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_branchId VARCHAR(50),
+  IN p_status VARCHAR(50), IN p_ledgerId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT m.payableId, m.payableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Account Ledger`,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.paidTo), '') AS `Paid To`,
+         CAST(IFNULL((SELECT SUM(d.amount) FROM tbl_IntrestPayableDetails d WHERE d.payableId = m.payableId), 0) AS DECIMAL(18,2)) AS `Amount`,
+         m.narration AS `Narration`
+  FROM tbl_IntrestPayable m
+  WHERE DATE(m.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate) AND m.optional = IFNULL(p_optional, 0)
+    AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR m.ledgerId = p_ledgerId)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR m.branchId = p_branchId)
+    AND (IFNULL(p_status, 'All') IN ('', 'All')
+         OR (p_status = 'Payable' AND IFNULL(m.paidTo, '') IN ('', '0'))
+         OR (p_status = 'Paid' AND IFNULL(m.paidTo, '') NOT IN ('', '0')))
+  ORDER BY m.date, m.payableId;
+END$$
+
+-- Bills Payable (bills that credit the party), Bills Receivable (bills that debit it) or Party Balance
+-- (both): each bill of the period with what the vouchers made against it have settled, and the balance.
+DROP PROCEDURE IF EXISTS BillsReportFill$$
+CREATE PROCEDURE BillsReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_mode VARCHAR(50), IN p_ledgerId VARCHAR(50),
+  IN p_currencyId VARCHAR(50), IN p_branchId VARCHAR(50))
+BEGIN
+  SELECT b.masterId, b.voucherType, b.`Voucher No`, b.`Date`, b.`Account Ledger`, b.`Bill Amount`, b.Settled,
+         CAST(b.`Bill Amount` - b.Settled AS DECIMAL(18,2)) AS Balance, b.`Dr/Cr`, b.`Due Date`
+  FROM (
+    SELECT pb.voucherNo AS masterId, pb.voucherType, pb.voucherNo AS `Voucher No`, DATE_FORMAT(pb.date, '%d-%b-%Y') AS `Date`,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = pb.ledgerId), '') AS `Account Ledger`,
+           CAST(ABS(pb.credit - pb.debit) AS DECIMAL(18,2)) AS `Bill Amount`,
+           CAST(IFNULL((SELECT SUM(CASE WHEN pb.credit > pb.debit THEN a.debit - a.credit ELSE a.credit - a.debit END)
+                        FROM tbl_PartyBalance a
+                        WHERE a.againstVoucherType = pb.voucherType AND a.againstVoucherNo = pb.voucherNo
+                          AND a.ledgerId = pb.ledgerId AND a.optional = 0), 0) AS DECIMAL(18,2)) AS Settled,
+           IF(pb.credit > pb.debit, 'Cr', 'Dr') AS `Dr/Cr`,
+           DATE_FORMAT(DATE_ADD(pb.date, INTERVAL pb.creditPeriod DAY), '%d-%b-%Y') AS `Due Date`,
+           pb.date AS sortDate, pb.partyBalanceId AS sortId
+    FROM tbl_PartyBalance pb
+    WHERE pb.againstVoucherType = 'NA' AND pb.optional = 0
+      AND DATE(pb.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+      AND (IFNULL(p_ledgerId, 'All') IN ('', 'All') OR pb.ledgerId = p_ledgerId)
+      AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR pb.branchId = p_branchId)
+      AND ((p_mode = 'Bills Payable' AND pb.credit > pb.debit)
+        OR (p_mode = 'Bills Receivable' AND pb.debit > pb.credit)
+        OR (IFNULL(p_mode, 'Party Balance') NOT IN ('Bills Payable', 'Bills Receivable') AND pb.credit <> pb.debit))
+  ) b
+  WHERE b.`Bill Amount` - b.Settled <> 0
+  ORDER BY b.sortDate, b.sortId;
+END$$
+
+-- Additional Cost: the additional-cost ledgers charged on vouchers of the period (the voucher's date from
+-- its ledger postings).
+DROP PROCEDURE IF EXISTS AdditionalCostReportFill$$
+CREATE PROCEDURE AdditionalCostReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT CAST(ac.ledgerId AS CHAR) AS ledgerId,
+         IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = ac.ledgerId), '') AS `Account Ledger`,
+         CAST(SUM(ac.debit) AS DECIMAL(18,2)) AS Debit, CAST(SUM(ac.credit) AS DECIMAL(18,2)) AS Credit,
+         CAST(SUM(ac.debit + ac.credit) AS DECIMAL(18,2)) AS Amount
+  FROM tbl_AdditionalCost ac
+  JOIN (SELECT voucherType, voucherNo, MIN(date) AS vdate FROM tbl_LedgerPosting GROUP BY voucherType, voucherNo) v
+    ON v.voucherType = ac.voucherType AND v.voucherNo = ac.voucherNo
+  WHERE DATE(v.vdate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
+    AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR ac.branchId = p_branchId)
+  GROUP BY ac.ledgerId
+  ORDER BY `Account Ledger`;
+END$$
+
+-- Budget Variance: each ledger budgeted in the period with its budget, the amount posted to it in the
+-- period's dates (its net movement, either side) and the variance (budget - actual).
+DROP PROCEDURE IF EXISTS BudgetVarianceReportFill$$
+CREATE PROCEDURE BudgetVarianceReportFill(IN p_periodId VARCHAR(50), IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
+BEGIN
+  SELECT s.ledgerId, s.`Account Ledger`, s.Budget, s.Actual, CAST(s.Budget - s.Actual AS DECIMAL(18,2)) AS Variance
+  FROM (
+    SELECT a.groupOrLedgerId AS ledgerId,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = a.groupOrLedgerId), '') AS `Account Ledger`,
+           CAST(SUM(a.amount) AS DECIMAL(18,2)) AS Budget,
+           CAST(ABS(IFNULL((SELECT SUM(lp.debit - lp.credit) FROM tbl_LedgerPosting lp
+                            WHERE lp.ledgerId = a.groupOrLedgerId AND lp.optional = 0
+                              AND DATE(lp.date) BETWEEN DATE(p.fromDate) AND DATE(p.toDate)
+                              AND (IFNULL(p_branchId, 'All') IN ('', 'All') OR lp.branchId = p_branchId)), 0)) AS DECIMAL(18,2)) AS Actual
+    FROM tbl_BudgetAllocation a JOIN tbl_BudgetPeriod p ON p.periodId = a.periodId
+    WHERE a.periodId = p_periodId
+    GROUP BY a.groupOrLedgerId, p.fromDate, p.toDate
+  ) s
+  ORDER BY s.`Account Ledger`;
+END$$
+
 DELIMITER ;
