@@ -45,6 +45,11 @@ namespace ValtaTra
                 lblAddress.Text = infoBranch.Address;
                 lblPhone.Text = "Phone : " + infoBranch.PhoneNo;
 
+                // A report without a branch filter (rptProfitAndLossDetails) passes no combo: only the heading is set.
+                if (cmbBranch == null)
+                {
+                    return;
+                }
                 DataTable dtbl = spBranch.BranchViewAllAccordingToPrivilege(strFormName);
                 int inBranchCount = dtbl.Rows.Count;
                 if (isAllBranch)
@@ -60,9 +65,11 @@ namespace ValtaTra
                     dtbl = dtblAll;
                 }
                 cmbBranch.DataSource = null;
-                cmbBranch.DataSource = dtbl;
+                // The members are set before the rows so that the branch's value-changed handler
+                // (which fills the report's other filters) already reads a branch id.
                 cmbBranch.DisplayMember = "branchName";
                 cmbBranch.ValueMember = "branchId";
+                cmbBranch.DataSource = dtbl;
                 SelectValue(cmbBranch, strBranchId != null && strBranchId != "" ? strBranchId : PublicVariables._branchId);
                 cmbBranch.Visible = inBranchCount > 1;
                 lblBranch.Visible = inBranchCount > 1;
