@@ -574,8 +574,8 @@ namespace ValtaTra
                     dgvReport.DataSource = dtbl;
                     if (dgvReport.Columns.Count > 0)
                     {
-                        dgvReport.Columns["credit"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                        dgvReport.Columns["debit"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dgvReport.Columns["Credit"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dgvReport.Columns["Debit"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     }
                 }
                 
