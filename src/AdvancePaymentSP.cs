@@ -413,5 +413,39 @@ namespace ValtaTra
             }
             return decResult;
         }
+
+        /// <summary>
+        /// Advance payment report: the advances paid to employees in the period, in a branch.
+        /// </summary>
+        public System.Data.DataTable AdvancePaymentReportFill(DateTime fromDate, DateTime toDate, string strBranchId)
+        {
+            System.Data.DataTable dtbl = new System.Data.DataTable();
+            try
+            {
+                if (sqlcon.State == System.Data.ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sda = new SqlDataAdapter("AdvancePaymentReportFill", sqlcon);
+                sda.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                SqlParameter oParam = new SqlParameter();
+                oParam = sda.SelectCommand.Parameters.Add("@fromDate", System.Data.SqlDbType.DateTime);
+                oParam.Value = fromDate;
+                oParam = sda.SelectCommand.Parameters.Add("@toDate", System.Data.SqlDbType.DateTime);
+                oParam.Value = toDate;
+                oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strBranchId;
+                sda.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

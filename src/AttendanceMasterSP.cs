@@ -279,5 +279,37 @@ namespace ValtaTra
             }
             return dtbl;
         }
+
+        /// <summary>
+        /// Attendance report: each employee's days present, absent and on half day in the month, in a branch.
+        /// </summary>
+        public System.Data.DataTable AttendanceReportFill(DateTime dtMonth, string strBranchId)
+        {
+            System.Data.DataTable dtbl = new System.Data.DataTable();
+            try
+            {
+                if (sqlcon.State == System.Data.ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sda = new SqlDataAdapter("AttendanceReportFill", sqlcon);
+                sda.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                SqlParameter oParam = new SqlParameter();
+                oParam = sda.SelectCommand.Parameters.Add("@month", System.Data.SqlDbType.DateTime);
+                oParam.Value = dtMonth;
+                oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strBranchId;
+                sda.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

@@ -1082,5 +1082,41 @@ namespace ValtaTra
             }
             return value;
         }
+
+        /// <summary>
+        /// Stock report of one mode (the Stock Reports menu item's text: Negative Stock, Minimum Level, Maximum Level, Reorder Level, Damaged, Unused, Fast Moving, Slow Moving) for a branch; the period counts for the modes that look at movements.
+        /// </summary>
+        public System.Data.DataTable StockReportFill(string strReportType, DateTime fromDate, DateTime toDate, string strBranchId)
+        {
+            System.Data.DataTable dtbl = new System.Data.DataTable();
+            try
+            {
+                if (sqlcon.State == System.Data.ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sda = new SqlDataAdapter("StockReportFill", sqlcon);
+                sda.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                SqlParameter oParam = new SqlParameter();
+                oParam = sda.SelectCommand.Parameters.Add("@reportType", System.Data.SqlDbType.VarChar);
+                oParam.Value = strReportType;
+                oParam = sda.SelectCommand.Parameters.Add("@fromDate", System.Data.SqlDbType.DateTime);
+                oParam.Value = fromDate;
+                oParam = sda.SelectCommand.Parameters.Add("@toDate", System.Data.SqlDbType.DateTime);
+                oParam.Value = toDate;
+                oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strBranchId;
+                sda.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

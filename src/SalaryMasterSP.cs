@@ -691,5 +691,39 @@ namespace ValtaTra
 
 
         #endregion
+
+        /// <summary>
+        /// Monthly salary report: what each employee was paid by the salary vouchers of the month, in a branch and currency.
+        /// </summary>
+        public System.Data.DataTable SalaryReportFill(DateTime dtMonth, string strBranchId, string strCurrencyId)
+        {
+            System.Data.DataTable dtbl = new System.Data.DataTable();
+            try
+            {
+                if (sqlcon.State == System.Data.ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sda = new SqlDataAdapter("SalaryReportFill", sqlcon);
+                sda.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                SqlParameter oParam = new SqlParameter();
+                oParam = sda.SelectCommand.Parameters.Add("@month", System.Data.SqlDbType.DateTime);
+                oParam.Value = dtMonth;
+                oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strBranchId;
+                oParam = sda.SelectCommand.Parameters.Add("@currencyId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strCurrencyId;
+                sda.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

@@ -332,5 +332,45 @@ namespace ValtaTra
             }
             return isResult;
         }
+
+        /// <summary>
+        /// Tax report: the tax of the purchase and sales vouchers of the period, of one voucher type or All.
+        /// </summary>
+        public System.Data.DataTable TaxReportFill(DateTime fromDate, DateTime toDate, bool isOptional, string strVoucherType, string strBranchId, string strCurrencyId)
+        {
+            System.Data.DataTable dtbl = new System.Data.DataTable();
+            try
+            {
+                if (sqlcon.State == System.Data.ConnectionState.Closed)
+                {
+                    sqlcon.Open();
+                }
+                SqlDataAdapter sda = new SqlDataAdapter("TaxReportFill", sqlcon);
+                sda.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                SqlParameter oParam = new SqlParameter();
+                oParam = sda.SelectCommand.Parameters.Add("@fromDate", System.Data.SqlDbType.DateTime);
+                oParam.Value = fromDate;
+                oParam = sda.SelectCommand.Parameters.Add("@toDate", System.Data.SqlDbType.DateTime);
+                oParam.Value = toDate;
+                oParam = sda.SelectCommand.Parameters.Add("@optional", System.Data.SqlDbType.Bit);
+                oParam.Value = isOptional;
+                oParam = sda.SelectCommand.Parameters.Add("@voucherType", System.Data.SqlDbType.VarChar);
+                oParam.Value = strVoucherType;
+                oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strBranchId;
+                oParam = sda.SelectCommand.Parameters.Add("@currencyId", System.Data.SqlDbType.VarChar);
+                oParam.Value = strCurrencyId;
+                sda.Fill(dtbl);
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+            finally
+            {
+                sqlcon.Close();
+            }
+            return dtbl;
+        }
     }
 }

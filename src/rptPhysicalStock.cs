@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DBase;
 using System.Data.SqlClient;
 
 using System.Drawing.Printing;
-using Common_Functions_Dll;
-using DALHelper;
-using SMO;
 
 
 namespace ValtaTra
