@@ -78,7 +78,7 @@ namespace ValtaTra
                         string strBranchId = cmbBranch.SelectedValue.ToString();
                         string strCurrencyId = cmbCurrency.SelectedValue.ToString();
                         dgvReport.DataSource = null;
-                        DataTable dtbl = SPBonusDeductionMaster.BonusDeductionReportFill(PublicVariables._fromDate, PublicVariables._toDate, new DateTime(dtpMonth.Value.Year, dtpMonth.Value.Month, 1), "All", strCurrencyId, strBranchId, cmbType.Text == "Bonus");
+                        DataTable dtbl = SPBonusDeductionMaster.BonusDeductionReportFill(PublicVariables._fromDate, PublicVariables._toDate, new DateTime(dtpMonth.Value.Year, dtpMonth.Value.Month, 1), "", strCurrencyId, strBranchId, cmbType.Text == "Bonus");
                         dgvReport.DataSource = dtbl;
                         if (dgvReport.Columns.Contains("bonusDeductionMasterId")) dgvReport.Columns["bonusDeductionMasterId"].Visible = false;
                         if (dgvReport.Columns.Contains("Amount")) dgvReport.Columns["Amount"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;

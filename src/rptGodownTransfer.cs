@@ -78,7 +78,7 @@ namespace ValtaTra
                     {
                         string strBranchId = cmbBranch.SelectedValue.ToString();
                         dgvReport.DataSource = null;
-                        DataTable dtbl = SPTransferMaster.GodownTransferReportFill(DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text), cbxOptional.Checked, "All", "All", strBranchId, "All", txtProductCode.Text.Trim());
+                        DataTable dtbl = SPTransferMaster.GodownTransferReportFill(DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text), cbxOptional.Checked, "", "", strBranchId, txtProductCode.Text.Trim() == "" ? "Voucher" : "Details", txtProductCode.Text.Trim());
                         dgvReport.DataSource = dtbl;
                         if (dgvReport.Columns.Contains("transferMasterId")) dgvReport.Columns["transferMasterId"].Visible = false;
                         if (dgvReport.Rows.Count > 0)

@@ -192,7 +192,7 @@ namespace ValtaTra
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.TabIndex = 129;
             this.lblTotal.Text = "Total :";
-            this.lblTotal.Visible = true;
+            this.lblTotal.Visible = false;
             // lblSum
             this.lblSum.AutoEllipsis = true;
             this.lblSum.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -202,7 +202,7 @@ namespace ValtaTra
             this.lblSum.Size = new System.Drawing.Size(144, 13);
             this.lblSum.TabIndex = 130;
             this.lblSum.Text = "0.00";
-            this.lblSum.Visible = true;
+            this.lblSum.Visible = false;
             // lblBranch
             this.lblBranch.AutoSize = true;
             this.lblBranch.Location = new System.Drawing.Point(6, 566);

@@ -100,8 +100,6 @@ namespace ValtaTra
                         dgvReport.DataSource = null;
                         DataTable dtbl = SPSalesMaster.StockAndSaleReportFill(DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text), ComboValue(cmbGroup), txtProductCode.Text.Trim(), strBranchId, strCurrencyId);
                         dgvReport.DataSource = dtbl;
-                        if (dgvReport.Columns.Contains("Sales Amount")) dgvReport.Columns["Sales Amount"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                        lblSum.Text = ColumnSum(dtbl, "Sales Amount").ToString("0.00");
                         if (dgvReport.Rows.Count > 0)
                         {
                             dgvReport.Rows[0].Selected = true;
@@ -113,24 +111,6 @@ namespace ValtaTra
             {
                 DravitroMessage.Show("SSRT2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
-        }
-
-        /// <summary>
-        /// Sums a column of the report table; an empty table gives 0.
-        /// </summary>
-        private decimal ColumnSum(DataTable dtbl, string strColumn)
-        {
-            decimal decSum = 0;
-            if (dtbl.Columns.Contains(strColumn))
-            {
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decimal decValue = 0;
-                    decimal.TryParse(dr[strColumn].ToString(), out decValue);
-                    decSum = decSum + decValue;
-                }
-            }
-            return decSum;
         }
 
         public void DropDownCombo(KeyEventArgs e)

@@ -327,6 +327,7 @@ namespace ValtaTra
             "Purchase Invoice",
             "Purchase Return",
             "Sales Invoice",
+            "Package Sale",
             "Sales Return"});
             this.cmbVoucherType.Location = new System.Drawing.Point(94, 152);
             this.cmbVoucherType.Name = "cmbVoucherType";

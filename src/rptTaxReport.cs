@@ -260,6 +260,14 @@ namespace ValtaTra
                             frm.CallFromTaxReport(this, strMasterId);
                             Enabled = false;
                         }
+                        else if (strType == "Package Sale")
+                        {
+                            frmPackageSale frm = new frmPackageSale();
+                            frm.MdiParent = MdiParent;
+                            frm.Show();
+                            frm.CallFromTaxReport(this, strMasterId);
+                            Enabled = false;
+                        }
                         else if (strType == "Sales Return")
                         {
                             frmSalesReturn frm = new frmSalesReturn();
