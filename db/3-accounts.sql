@@ -1770,13 +1770,12 @@ DELIMITER ;
 -- party, amount and Type ('True' for a sales invoice made by package sale). A master table is read
 -- by its first column (the id), its number column (the first *No column other than voucherNo),
 -- date, ledgerId, totalAmount, branchId and a salesman column when it has them.
-DROP TABLE IF EXISTS tbl_VoucherSearchSource;
-CREATE TABLE tbl_VoucherSearchSource (
+CREATE TABLE IF NOT EXISTS tbl_VoucherSearchSource (
   voucherType VARCHAR(100) NOT NULL PRIMARY KEY,
   tableName VARCHAR(100) NOT NULL,
   sortOrder INT NOT NULL
 );
-INSERT INTO tbl_VoucherSearchSource (voucherType, tableName, sortOrder) VALUES
+INSERT IGNORE INTO tbl_VoucherSearchSource (voucherType, tableName, sortOrder) VALUES
  ('Contra Voucher', 'tbl_ContraMaster', 1), ('Payment Voucher', 'tbl_PaymentMaster', 2), ('Receipt Voucher', 'tbl_ReceiptMaster', 3),
  ('Journal Voucher', 'tbl_JournelMaster', 4), ('Interest Payable', 'tbl_IntrestPayable', 5), ('Interest Receivable', 'tbl_IntrestReceivable', 6),
  ('PDC Payable', 'tbl_PDCPayable', 7), ('PDC Receivable', 'tbl_PDCReceivable', 8), ('Purchase Order', 'tbl_PurchaseOrderMaster', 9),
