@@ -1775,15 +1775,16 @@ CREATE TABLE IF NOT EXISTS tbl_VoucherSearchSource (
   tableName VARCHAR(100) NOT NULL,
   sortOrder INT NOT NULL
 );
-INSERT IGNORE INTO tbl_VoucherSearchSource (voucherType, tableName, sortOrder) VALUES
+INSERT INTO tbl_VoucherSearchSource (voucherType, tableName, sortOrder) VALUES
  ('Contra Voucher', 'tbl_ContraMaster', 1), ('Payment Voucher', 'tbl_PaymentMaster', 2), ('Receipt Voucher', 'tbl_ReceiptMaster', 3),
  ('Journal Voucher', 'tbl_JournelMaster', 4), ('Interest Payable', 'tbl_IntrestPayable', 5), ('Interest Receivable', 'tbl_IntrestReceivable', 6),
  ('PDC Payable', 'tbl_PDCPayable', 7), ('PDC Receivable', 'tbl_PDCReceivable', 8), ('Purchase Order', 'tbl_PurchaseOrderMaster', 9),
  ('Material Receipt', 'tbl_MaterialReceiptMaster', 10), ('Rejection Out', 'tbl_RejectionOutMaster', 11), ('Purchase Invoice', 'tbl_PurchaseMaster', 12),
  ('Purchase Return', 'tbl_PurchaseReturnMaster', 13), ('Sales Order', 'tbl_SalesOrderMaster', 14), ('Delivery Note', 'tbl_DeliveryNoteMaster', 15),
  ('Rejection In', 'tbl_RejectionInMaster', 16), ('Sales Invoice', 'tbl_SalesMaster', 17), ('Sales Return', 'tbl_SalesReturnMaster', 18),
- ('Petty Sales', 'tbl_CounterSaleMaster', 19), ('Physical Stock', 'tbl_PhysicalStockMaster', 20), ('Damage Stock', 'tbl_DamagelStockMaster', 21),
- ('Manufacturing Journal', 'tbl_ManufacturingJournalMaster', 22), ('Stock Transfer', 'tbl_TransferMaster', 23), ('Vat Journal', 'tbl_VatJournalMaster', 24);
+ ('Petty Sales', 'tbl_CounterSaleMaster', 19), ('Physical Stock', 'tbl_PhysicalStockMaster', 20), ('Damage Stock', 'tbl_DamageStockMaster', 21),
+ ('Manufacturing Journal', 'tbl_ManufacturingJournalMaster', 22), ('Stock Transfer', 'tbl_TransferMaster', 23), ('Vat Journal', 'tbl_VatJournalMaster', 24)
+ON DUPLICATE KEY UPDATE tableName = VALUES(tableName), sortOrder = VALUES(sortOrder);
 
 DELIMITER $$
 
