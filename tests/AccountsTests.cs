@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -218,6 +221,79 @@ namespace ValtaTra.Tests
 
             sp.IntrestParameterSettingsDelete(settings.VoucherNo, "Payment Voucher");
             Assert.Equal("", sp.InterestParameterReferenceCheckForSave(settings.VoucherNo, "Payment Voucher", settings.LedgerId));
+        }
+
+        /// <summary>Runs body with every DravitroMessage answered Yes/OK; returns the texts shown.</summary>
+        private static List<string> Answering(Action body)
+        {
+            List<string> shown = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is DravitroMessage && form.Visible)
+                    {
+                        shown.Add(form.Controls["lblText"].Text);
+                        form.DialogResult = form.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            try { body(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// The journal screen refuses debits and credits that differ, saves a balanced voucher with
+        /// one posting a line, and its register reopens it for deleting.
+        /// </summary>
+        [Fact]
+        public void JournalVoucherScreenSavesOnlyBalancedVouchers()
+        {
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13);
+            PublicVariables._currencyId = "72";
+            string strNarration = "AccountsTests " + Guid.NewGuid().ToString("N");
+            using (frmJournalVoucher frm = new frmJournalVoucher())
+            {
+                frm.Show();
+                DataGridView dgv = Find<DataGridView>(frm, "dgvVoucher");
+                dgv.Rows.Add("1", "90", "", "");
+                dgv.Rows.Add("3", "", "80", "");
+                Find<TextBox>(frm, "txtNarration").Text = strNarration;
+                Assert.Contains("Debit and credit totals are not equal", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                dgv.Rows[1].Cells["Credit"].Value = "90";
+                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+            }
+            DataRow[] rows = new JournelMasterSP().JournalRegisterFill(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13), false).Select("Narration = '" + strNarration + "'");
+            Assert.Single(rows);
+            string strMasterId = rows[0][0].ToString();
+            Assert.Equal(90m, decimal.Parse(rows[0]["Amount"].ToString()));
+            DataRow[] postings = new BankReconciliationSP().BankReconciliationFill("3", new DateTime(2026, 12, 13)).Select("voucherType = 'Journal Voucher' AND voucherNo = '" + strMasterId + "'");
+            Assert.Single(postings);
+            Assert.Equal(90m, decimal.Parse(postings[0]["credit"].ToString()));
+
+            using (frmJournalRegister register = new frmJournalRegister())
+            using (frmJournalVoucher frm = new frmJournalVoucher())
+            {
+                register.Show();
+                frm.Show();
+                frm.CallThisFormFromRegister(register, strMasterId);
+                Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
+                Assert.Equal(strNarration, Find<TextBox>(frm, "txtNarration").Text);
+                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+            }
+            Assert.Empty(new JournelMasterSP().JournalRegisterFill(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13), false).Select("Narration = '" + strNarration + "'"));
         }
     }
 }
