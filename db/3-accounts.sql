@@ -68,7 +68,7 @@ CREATE PROCEDURE LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(IN p_vouche
 BEGIN
   SELECT IFNULL((SELECT lp.ledgerId FROM tbl_LedgerPosting lp
                  INNER JOIN tbl_AccountLedger al ON al.ledgerId = lp.ledgerId
-                 INNER JOIN tbl_AccountGroup ag ON ag.accountGroupId = al.accountGroupId
+                 INNER JOIN tbl_AccountGroup ag ON ag.accountGroupId = al.groupId
                  WHERE lp.voucherType = p_voucherType AND lp.voucherNo = p_voucherNo
                    AND ag.accountGroupName IN ('Cash-in Hand', 'Bank Account', 'Bank OD A/C')
                  ORDER BY lp.ledgerPostingId LIMIT 1), '') AS ledgerId;
@@ -1306,7 +1306,7 @@ BEGIN
   WHERE (p_branchId IS NULL OR branchId = p_branchId) AND DATE(toDate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate);
 END$$
 
--- One clearing line for each Duties & Taxes ledger (group 25 and groups under it) with a balance
+-- One clearing line for each Duties & Taxes ledger (group 12 and groups under it) with a balance
 -- from its postings in the period: a debit balance (input tax) comes back as a credit, a credit
 -- balance (output tax) as a debit. VAT journal postings themselves are left out.
 DROP PROCEDURE IF EXISTS VatRefundableOrPayable$$
@@ -1318,7 +1318,7 @@ BEGIN
   FROM (SELECT al.ledgerId, al.ledgerName, SUM(lp.debit - lp.credit) AS balance
         FROM tbl_AccountLedger al
         INNER JOIN tbl_LedgerPosting lp ON lp.ledgerId = al.ledgerId
-        WHERE al.groupId IN (SELECT accountGroupId FROM tbl_AccountGroup WHERE accountGroupId = 25 OR groupUnder = 25)
+        WHERE al.groupId IN (SELECT accountGroupId FROM tbl_AccountGroup WHERE accountGroupId = 12 OR groupUnder = 12)
           AND lp.voucherType <> 'Vat Journal'
           AND DATE(lp.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
           AND (p_branchId IS NULL OR lp.branchId = p_branchId)
