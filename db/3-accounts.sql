@@ -68,7 +68,7 @@ CREATE PROCEDURE LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(IN p_vouche
 BEGIN
   SELECT IFNULL((SELECT lp.ledgerId FROM tbl_LedgerPosting lp
                  INNER JOIN tbl_AccountLedger al ON al.ledgerId = lp.ledgerId
-                 INNER JOIN tbl_AccountGroup ag ON ag.accountGroupId = al.accountGroupId
+                 INNER JOIN tbl_AccountGroup ag ON ag.accountGroupId = al.groupId
                  WHERE lp.voucherType = p_voucherType AND lp.voucherNo = p_voucherNo
                    AND ag.accountGroupName IN ('Cash-in Hand', 'Bank Account', 'Bank OD A/C')
                  ORDER BY lp.ledgerPostingId LIMIT 1), '') AS ledgerId;
@@ -635,7 +635,7 @@ END$$
 DROP PROCEDURE IF EXISTS PaymentDetailsViewAll$$
 CREATE PROCEDURE PaymentDetailsViewAll(IN p_paymentMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT d.paymentDetailsId, d.paymentMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currencyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_PaymentDetails d
+  SELECT d.paymentDetailsId, d.paymentMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currecyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_PaymentDetails d
   WHERE p_paymentMasterId IS NULL OR d.paymentMasterId = p_paymentMasterId
   ORDER BY d.paymentDetailsId;
 END$$
@@ -746,7 +746,7 @@ END$$
 DROP PROCEDURE IF EXISTS ReceiptDetailsViewAll$$
 CREATE PROCEDURE ReceiptDetailsViewAll(IN p_receiptMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
-  SELECT d.receiptDetailsId, d.receiptMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currencyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_ReceiptDetails d
+  SELECT d.receiptDetailsId, d.receiptMasterId, d.ledgerId, d.amount, d.currencyConversionId AS currecyConversionId, IFNULL((SELECT cc.currencyId FROM tbl_CurrencyConversion cc WHERE cc.currecyConversionId = d.currencyConversionId), '') AS currencyId, d.extra1, d.extra2 FROM tbl_ReceiptDetails d
   WHERE p_receiptMasterId IS NULL OR d.receiptMasterId = p_receiptMasterId
   ORDER BY d.receiptDetailsId;
 END$$
@@ -1266,18 +1266,18 @@ DROP PROCEDURE IF EXISTS PDCClearanceFill$$
 CREATE PROCEDURE PDCClearanceFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_payable TINYINT(1), IN p_status VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
   IF IFNULL(p_payable, 0) = 1 THEN
-    SELECT m.pdcPayableMasterId AS masterId, m.pdcPayableNo AS voucherNo, m.date, m.ledgerId,
-           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS ledgerName,
-           m.chequeNo, m.chequeDate, m.amount, m.status, IFNULL(m.bankId, '') AS bankId
+    SELECT m.pdcPayableMasterId AS `Master Id`, m.pdcPayableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`, m.ledgerId AS `Ledger Id`,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Ledger Name`,
+           m.chequeNo AS `Cheque No`, DATE_FORMAT(m.chequeDate, '%d-%b-%Y') AS `Cheque Date`, m.amount AS `Amount`, m.status AS `Status`, IFNULL(m.bankId, '') AS bankId
     FROM tbl_PDCPayable m
     WHERE DATE(m.chequeDate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
       AND (IFNULL(p_status, 'All') = 'All' OR m.status = p_status)
       AND (p_branchId IS NULL OR m.branchId = p_branchId)
     ORDER BY m.chequeDate, m.pdcPayableMasterId;
   ELSE
-    SELECT m.pdcReceivableMasterId AS masterId, m.pdcReceivableNo AS voucherNo, m.date, m.ledgerId,
-           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS ledgerName,
-           m.chequeNo, m.chequeDate, m.amount, m.status, IFNULL(m.bankId, '') AS bankId
+    SELECT m.pdcReceivableMasterId AS `Master Id`, m.pdcReceivableNo AS `Voucher No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`, m.ledgerId AS `Ledger Id`,
+           IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = m.ledgerId), '') AS `Ledger Name`,
+           m.chequeNo AS `Cheque No`, DATE_FORMAT(m.chequeDate, '%d-%b-%Y') AS `Cheque Date`, m.amount AS `Amount`, m.status AS `Status`, IFNULL(m.bankId, '') AS bankId
     FROM tbl_PDCReceivable m
     WHERE DATE(m.chequeDate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
       AND (IFNULL(p_status, 'All') = 'All' OR m.status = p_status)
@@ -1306,7 +1306,7 @@ BEGIN
   WHERE (p_branchId IS NULL OR branchId = p_branchId) AND DATE(toDate) BETWEEN DATE(p_fromDate) AND DATE(p_toDate);
 END$$
 
--- One clearing line for each Duties & Taxes ledger (group 25 and groups under it) with a balance
+-- One clearing line for each Duties & Taxes ledger (group 12 and groups under it) with a balance
 -- from its postings in the period: a debit balance (input tax) comes back as a credit, a credit
 -- balance (output tax) as a debit. VAT journal postings themselves are left out.
 DROP PROCEDURE IF EXISTS VatRefundableOrPayable$$
@@ -1318,7 +1318,7 @@ BEGIN
   FROM (SELECT al.ledgerId, al.ledgerName, SUM(lp.debit - lp.credit) AS balance
         FROM tbl_AccountLedger al
         INNER JOIN tbl_LedgerPosting lp ON lp.ledgerId = al.ledgerId
-        WHERE al.groupId IN (SELECT accountGroupId FROM tbl_AccountGroup WHERE accountGroupId = 25 OR groupUnder = 25)
+        WHERE al.groupId IN (SELECT accountGroupId FROM tbl_AccountGroup WHERE accountGroupId = 12 OR groupUnder = 12)
           AND lp.voucherType <> 'Vat Journal'
           AND DATE(lp.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
           AND (p_branchId IS NULL OR lp.branchId = p_branchId)
@@ -1770,8 +1770,7 @@ DELIMITER ;
 -- party, amount and Type ('True' for a sales invoice made by package sale). A master table is read
 -- by its first column (the id), its number column (the first *No column other than voucherNo),
 -- date, ledgerId, totalAmount, branchId and a salesman column when it has them.
-DROP TABLE IF EXISTS tbl_VoucherSearchSource;
-CREATE TABLE tbl_VoucherSearchSource (
+CREATE TABLE IF NOT EXISTS tbl_VoucherSearchSource (
   voucherType VARCHAR(100) NOT NULL PRIMARY KEY,
   tableName VARCHAR(100) NOT NULL,
   sortOrder INT NOT NULL
@@ -1783,8 +1782,9 @@ INSERT INTO tbl_VoucherSearchSource (voucherType, tableName, sortOrder) VALUES
  ('Material Receipt', 'tbl_MaterialReceiptMaster', 10), ('Rejection Out', 'tbl_RejectionOutMaster', 11), ('Purchase Invoice', 'tbl_PurchaseMaster', 12),
  ('Purchase Return', 'tbl_PurchaseReturnMaster', 13), ('Sales Order', 'tbl_SalesOrderMaster', 14), ('Delivery Note', 'tbl_DeliveryNoteMaster', 15),
  ('Rejection In', 'tbl_RejectionInMaster', 16), ('Sales Invoice', 'tbl_SalesMaster', 17), ('Sales Return', 'tbl_SalesReturnMaster', 18),
- ('Petty Sales', 'tbl_CounterSaleMaster', 19), ('Physical Stock', 'tbl_PhysicalStockMaster', 20), ('Damage Stock', 'tbl_DamagelStockMaster', 21),
- ('Manufacturing Journal', 'tbl_ManufacturingJournalMaster', 22), ('Stock Transfer', 'tbl_TransferMaster', 23), ('Vat Journal', 'tbl_VatJournalMaster', 24);
+ ('Petty Sales', 'tbl_CounterSaleMaster', 19), ('Physical Stock', 'tbl_PhysicalStockMaster', 20), ('Damage Stock', 'tbl_DamageStockMaster', 21),
+ ('Manufacturing Journal', 'tbl_ManufacturingJournalMaster', 22), ('Stock Transfer', 'tbl_TransferMaster', 23), ('Vat Journal', 'tbl_VatJournalMaster', 24)
+ON DUPLICATE KEY UPDATE tableName = VALUES(tableName), sortOrder = VALUES(sortOrder);
 
 DELIMITER $$
 

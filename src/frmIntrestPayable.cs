@@ -2590,7 +2590,7 @@ namespace ValtaTra
                     {
                         isClose = true;
                         FillInterestPendingForGrid(mcmbObj, dgvr.Index);
-                        DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(dgvVoucher.Columns["voucherType"].Index, dgvr.Index);
+                        DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(dgvVoucher.Columns["VoucherType"].Index, dgvr.Index);
                         dgvVoucher_CellValueChanged(sender, args);
                         isClose = false;
                     }
@@ -3126,7 +3126,7 @@ namespace ValtaTra
 
         private void dgvVoucher_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            if (mcmbObj != null) mcmbObj.Visible = false;
 
 
         
