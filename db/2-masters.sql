@@ -116,8 +116,8 @@ CREATE TABLE IF NOT EXISTS tbl_AccountLedger (
 -- Ledgers the code looks up by name (AccountLedgerViewByName) or needs on a new company.
 INSERT IGNORE INTO tbl_AccountLedger (ledgerId, ledgerName, groupId, isDefault) VALUES
  (1, 'Cash', 8, 1),
- (3, 'Sales Account', 12, 1),
- (4, 'Purchase Account', 13, 1),
+ (3, 'Sales Account', 25, 1),
+ (4, 'Purchase Account', 23, 1),
  (5, 'Forex Gain/Loss', 17, 1),
  (6, 'Advance Payment', 10, 1),
  (7, 'P D C Payable', 3, 1),
@@ -1710,7 +1710,7 @@ BEGIN
 END$$
 
 -- ---------------------------------------------------------------- Tax screen (frmTax)
--- A new tax gets its own ledger under Duties & Taxes (25), which the vouchers post the tax to.
+-- A new tax gets its own ledger under Duties & Taxes (12), which the vouchers post the tax to.
 DROP PROCEDURE IF EXISTS TaxMasterAdd$$
 CREATE PROCEDURE TaxMasterAdd(p_taxName VARCHAR(200), p_applicableOn VARCHAR(50), p_rate DECIMAL(18,5), p_calculatingMode VARCHAR(50),
     p_ledgerId VARCHAR(50), p_narration VARCHAR(500), p_isActive TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
@@ -1718,7 +1718,7 @@ BEGIN
     DECLARE v_ledgerId VARCHAR(50);
     SET v_ledgerId = NULLIF(IFNULL(p_ledgerId, ''), '');
     IF v_ledgerId IS NULL THEN
-        INSERT INTO tbl_AccountLedger (ledgerName, groupId, extraDate) VALUES (p_taxName, 25, NOW());
+        INSERT INTO tbl_AccountLedger (ledgerName, groupId, extraDate) VALUES (p_taxName, 12, NOW());
         SET v_ledgerId = LAST_INSERT_ID();
     END IF;
     INSERT INTO tbl_TaxMaster (taxName, applicableOn, rate, calculatingMode, ledgerId, narration, isActive, extraDate, extra1, extra2)
