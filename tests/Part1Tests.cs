@@ -4,10 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Xunit;
 
-// The test classes share PublicVariables and close DravitroMessage boxes through Application.OpenForms,
-// so classes running side by side close and read each other's boxes: the assembly runs them one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ValtaTra.Tests
 {
     /// <summary>
