@@ -362,5 +362,60 @@ namespace ValtaTra.Tests
                 Answering(DialogResult.OK, () => userSp.UserDelete(strId));
             }
         }
+
+        [Fact]
+        public void StartEnablesTheMenusAndShowsTheWorkingDate()
+        {
+            Session();
+            // As at a fresh start: no working date in memory yet.
+            PublicVariables._currentDate = DateTime.MinValue;
+            MDIValtaTra mdi = new MDIValtaTra();
+            try
+            {
+                List<string> shown = Answering(DialogResult.OK, () => mdi.Show());
+                Assert.Empty(shown);
+                Assert.Same(mdi, MDIValtaTra.MDIObj);
+                ToolStripMenuItem settings = null;
+                foreach (ToolStripItem item in mdi.MainMenuStrip.Items)
+                {
+                    if (item.Text == "Settings") settings = (ToolStripMenuItem)item;
+                }
+                Assert.True(settings.DropDownItems[0].Enabled);
+                // The date item (last on the menu bar) shows the working date of branch 1 inside the open year.
+                ToolStripItem dateItem = mdi.MainMenuStrip.Items[mdi.MainMenuStrip.Items.Count - 1];
+                Assert.Equal(PublicVariables._currentDate.ToString("dd-MMM-yyyy"), dateItem.Text);
+                Assert.InRange(PublicVariables._currentDate, PublicVariables._fromDate, PublicVariables._toDate);
+
+                // Login: a wrong password is refused, the right one logs user 1 in again.
+                using (frmUserLogin frm = new frmUserLogin())
+                {
+                    frm.MdiParent = mdi;
+                    frm.Show();
+                    Find<TextBox>(frm, "txtUserName").Text = "admin";
+                    Find<TextBox>(frm, "txtPassword").Text = "not the password";
+                    Assert.Equal(new[] { "Invalid user name or password" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnLogin").PerformClick()));
+                    Find<TextBox>(frm, "txtPassword").Text = new UserSP().UserView("1").Password;
+                    PublicVariables._currentUserId = "";
+                    Assert.Empty(Answering(DialogResult.OK, () => Find<Button>(frm, "btnLogin").PerformClick()));
+                    Assert.Equal("1", PublicVariables._currentUserId);
+                }
+
+                // A financial year whose start is not before its end is refused before anything is saved.
+                using (frmSaveFinancialYear frm = new frmSaveFinancialYear())
+                {
+                    frm.MdiParent = mdi;
+                    frm.CallThisFormFromMDI(false);
+                    frm.Show();
+                    Find<DateTimePicker>(frm, "dtpFromDate").Value = new DateTime(2043, 4, 1);
+                    Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2043, 3, 1);
+                    Assert.Equal(new[] { "From date should be less than to date" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                }
+            }
+            finally
+            {
+                Answering(DialogResult.OK, () => mdi.Dispose());
+                Session();
+            }
+        }
     }
 }
