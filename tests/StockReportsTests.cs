@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -38,6 +40,95 @@ namespace ValtaTra.Tests
         static DataRow Row(string strMode, string code)
         {
             return new ProductSP().StockReportFill(strMode, Day, Day, "1").Rows.Cast<DataRow>().FirstOrDefault(r => r["Product Code"].ToString() == code);
+        }
+
+        static List<string> Messages(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        texts.Add(box.Controls["lblText"].Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+                for (int i = 0; i < 5; i++) Application.DoEvents();
+            }
+            return texts;
+        }
+
+        static DataGridView Grid(Form form)
+        {
+            return (DataGridView)form.Controls.Find("dgvReport", true)[0];
+        }
+
+        /// <summary>
+        /// The Stock Reports menu hands the item's text to the open report: its grid then shows that mode.
+        /// </summary>
+        [Fact]
+        public void StockReportFormShowsTheModeTheMenuNames()
+        {
+            PublicVariables._fromDate = Day.AddDays(-30);
+            PublicVariables._toDate = Day;
+            PublicVariables._currentDate = Day;
+            string code = NewProduct(0, 0, 0);
+            Post(code, Day, 0, 3);
+            Form mdi = new Form { IsMdiContainer = true };
+            rptStockReport report = new rptStockReport();
+            List<string> messages = Messages(delegate
+            {
+                mdi.Show();
+                report.MdiParent = mdi;
+                report.Show();
+                report.CallFromMDI("Unused");
+                Assert.DoesNotContain(Grid(report).Rows.Cast<DataGridViewRow>(), r => r.Cells["Product Code"].Value.ToString() == code);
+                report.CallFromMDI("Negative Stock");
+            });
+            Assert.Empty(messages);
+            Assert.Equal("Negative Stock", report.Controls.Find("lblHeading", true)[0].Text);
+            Assert.Contains(Grid(report).Rows.Cast<DataGridViewRow>(), r => r.Cells["Product Code"].Value.ToString() == code && r.Cells["Stock"].Value.ToString() == "-3.00");
+            mdi.Close();
+        }
+
+        /// <summary>
+        /// A double-clicked advance opens in its voucher form with the report disabled; closing the voucher
+        /// gives the report back.
+        /// </summary>
+        [Fact]
+        public void AdvancePaymentReportOpensTheVoucherAndGetsItBack()
+        {
+            PublicVariables._fromDate = Day.AddDays(-30);
+            PublicVariables._toDate = Day;
+            PublicVariables._currentDate = Day;
+            AdvancePaymentInfo info = new AdvancePaymentInfo { VoucherNo = "", AdvanceNo = "SR", Date = Day, EmployeeId = "1", LedgerId = "1", Amount = 75m, Month = Day, ChequeNo = "", ChequeDate = Day, Narration = "SR form", BranchId = "1", Extra1 = "", Extra2 = "" };
+            string strId = new AdvancePaymentSP().AdvancePaymentAdd(info);
+            Form mdi = new Form { IsMdiContainer = true };
+            rptAdvancePayment report = new rptAdvancePayment();
+            bool isDisabled = false;
+            List<string> messages = Messages(delegate
+            {
+                mdi.Show();
+                report.MdiParent = mdi;
+                report.Show();
+                DataGridView dgv = Grid(report);
+                DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["advanceMasterId"].Value.ToString() == strId);
+                dgv.CurrentCell = row.Cells["Amount"];
+                typeof(rptAdvancePayment).GetMethod("dgvReport_CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(report, new object[] { dgv, new DataGridViewCellEventArgs(row.Cells["Amount"].ColumnIndex, row.Index) });
+                Application.DoEvents();
+                isDisabled = !report.Enabled;
+                Application.OpenForms["frmAdvancePayment"].Close();
+            });
+            Assert.Empty(messages);
+            Assert.True(isDisabled);
+            Assert.True(report.Enabled);
+            mdi.Close();
+            new AdvancePaymentSP().AdvancePaymentDelete(strId);
         }
 
         [Fact]
