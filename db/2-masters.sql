@@ -1017,7 +1017,7 @@ END$$
 
 -- Products whose batches expire within the days of the date given (sent as text).
 DROP PROCEDURE IF EXISTS ShortExpiryProductGet$$
-CREATE PROCEDURE ShortExpiryProductGet(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date VARCHAR(50))
+CREATE PROCEDURE ShortExpiryProductGet(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date DATETIME)
 BEGIN
     SELECT p.productCode, p.productName, bt.batchName, bt.expd, SUM(s.inwardQty - s.outwardQty) AS stock
     FROM tbl_StockPosting s
@@ -1031,7 +1031,7 @@ BEGIN
 END$$
 
 DROP PROCEDURE IF EXISTS ShortExpiryProductGetByGodown$$
-CREATE PROCEDURE ShortExpiryProductGetByGodown(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date VARCHAR(50), p_godownId VARCHAR(50))
+CREATE PROCEDURE ShortExpiryProductGetByGodown(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date DATETIME, p_godownId VARCHAR(50))
 BEGIN
     SELECT p.productCode, p.productName, bt.batchName, bt.expd, SUM(s.inwardQty - s.outwardQty) AS stock
     FROM tbl_StockPosting s
