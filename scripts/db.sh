@@ -67,7 +67,7 @@ start_standin() {
     dotnet build "$STANDIN_DIR/SqlServer.csproj" -c Release -nologo -v q >"$RUN/standin-build.log" 2>&1 \
         || { cat "$RUN/standin-build.log" >&2; return 1; }
     nohup dotnet "$STANDIN_DLL" --listen 127.0.0.1 --port "$TDS_PORT" --dbhost 127.0.0.1 --dbport "$DB_PORT" \
-        --dbuser root --dbpassword "" >"$RUN/standin.log" 2>&1 &
+        --dbuser root --dbpassword "" --dbdir "$ROOT/db" >"$RUN/standin.log" 2>&1 &
     echo $! >"$RUN/standin.pid"
     for _ in $(seq 1 60); do
         port_open "$TDS_PORT" && return 0

@@ -3,7 +3,8 @@
 // the work to MariaDB through MySqlConnector. It is not SQL Server and answers nothing by itself.
 //
 // Settings come from SqlServer.conf beside the program (key=value lines), then from the command line
-// (--key value): port, listen, dbhost, dbport, dbuser, dbpassword, verbose.
+// (--key value): port, listen, dbhost, dbport, dbuser, dbpassword, dbdir (the project's db/ folder, for new
+// company databases), verbose.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -18,6 +19,7 @@ sealed class Settings
     public int DbPort = 3306;
     public string DbUser = "root";
     public string DbPassword = "";
+    public string DbDir = "";
     public bool Verbose;
 
     public static Settings Load(string[] args)
@@ -45,6 +47,7 @@ sealed class Settings
                 case "dbport": s.DbPort = int.Parse(v); break;
                 case "dbuser": s.DbUser = v; break;
                 case "dbpassword": s.DbPassword = v; break;
+                case "dbdir": s.DbDir = v; break;
                 case "verbose": s.Verbose = v == "true" || v == "1"; break;
                 default: throw new ArgumentException("unknown setting " + k);
             }

@@ -164,6 +164,7 @@ sealed class TdsSession
         var w = new TdsWriter();
         try
         {
+            CreateCompanyDatabase();
             OpenDatabase();
         }
         catch (Exception ex)
@@ -198,6 +199,52 @@ sealed class TdsSession
             if (m.Success) return "valtatra_" + m.Groups[1].Value;
         }
         return string.IsNullOrEmpty(dbName) ? "valtatra_1" : dbName;
+    }
+
+    static readonly object creating = new();
+
+    /// <summary>
+    /// A company the program has just created names a database that does not exist yet: as SQL Server attaches a
+    /// new company's data file, the stand-in makes valtatra_&lt;companyId&gt; and loads the project's db/*.sql into it
+    /// in file-name order (the files are idempotent), with the mariadb client.
+    /// </summary>
+    void CreateCompanyDatabase()
+    {
+        if (string.IsNullOrEmpty(settings.DbDir) || !Regex.IsMatch(database, @"^valtatra_\w+$")) return;
+        lock (creating)
+        {
+            var csb = new MySqlConnectionStringBuilder
+            {
+                Server = settings.DbHost, Port = (uint)settings.DbPort, UserID = settings.DbUser, Password = settings.DbPassword,
+                AllowPublicKeyRetrieval = true,
+            };
+            using (var con = new MySqlConnection(csb.ConnectionString))
+            {
+                con.Open();
+                using var check = new MySqlCommand("SELECT COUNT(*) FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = @name", con);
+                check.Parameters.AddWithValue("@name", database);
+                if (Convert.ToInt64(check.ExecuteScalar()) > 0) return;
+                using var create = new MySqlCommand($"CREATE DATABASE `{database}` CHARACTER SET utf8mb4", con);
+                create.ExecuteNonQuery();
+            }
+            foreach (var file in Directory.GetFiles(settings.DbDir, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+            {
+                var psi = new System.Diagnostics.ProcessStartInfo("mariadb")
+                {
+                    RedirectStandardInput = true, RedirectStandardError = true, UseShellExecute = false,
+                };
+                foreach (var a in new[] { "--no-defaults", "--protocol=tcp", "--force", "-h" + settings.DbHost, "-P" + settings.DbPort, "-u" + settings.DbUser, database })
+                    psi.ArgumentList.Add(a);
+                if (settings.DbPassword != "") psi.Environment["MYSQL_PWD"] = settings.DbPassword;
+                using var p = System.Diagnostics.Process.Start(psi)!;
+                p.StandardInput.Write(File.ReadAllText(file));
+                p.StandardInput.Close();
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (err.Length > 0) Console.WriteLine($"loading {file} into {database}: {err}");
+            }
+            Console.WriteLine($"new company database {database} made from {settings.DbDir}");
+        }
     }
 
     void OpenDatabase()
