@@ -249,27 +249,35 @@ namespace ValtaTra.Tests
         public void BudgetAnalysisSetsThePeriodsPostingsAgainstTheAllocation()
         {
             NewMonth();
+            // A branch of its own, so postings of other runs do not count; the branch is set back after.
             PublicVariables._branchId = "B" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            BudgetPeriodInfo info = new BudgetPeriodInfo();
-            info.BudgetMasterId = PublicVariables._branchId; info.FromDate = new DateTime(2031, 4, 1); info.ToDate = new DateTime(2031, 4, 30);
-            info.TotalAmount = 1000; info.Narration = ""; info.Extra1 = ""; info.Extra2 = "";
-            string strPeriodId = new BudgetPeriodSP().BudgetPeriodAdd(info);
-            BudgetAllocationInfo infoAllocation = new BudgetAllocationInfo();
-            infoAllocation.PeriodId = strPeriodId; infoAllocation.GroupOrLedgerId = "1"; infoAllocation.Amount = 1000;
-            infoAllocation.Extra1 = ""; infoAllocation.Extra2 = "";
-            new BudgetAllocationSP().BudgetAllocationAdd(infoAllocation);
-            foreach (DateTime dt in new[] { new DateTime(2031, 4, 10), new DateTime(2031, 4, 30), new DateTime(2031, 5, 1) })
+            try
             {
-                LedgerPostingInfo posting = new LedgerPostingInfo();
-                posting.Date = dt; posting.VoucherType = "Payment Voucher"; posting.VoucherNo = "1"; posting.LedgerId = "1";
-                posting.Debit = 300; posting.Credit = 0; posting.Optional = false; posting.BranchId = PublicVariables._branchId;
-                posting.Extra1 = ""; posting.Extra2 = "";
-                new LedgerPostingSP().LedgerPostingAdd(posting);
+                BudgetPeriodInfo info = new BudgetPeriodInfo();
+                info.BudgetMasterId = PublicVariables._branchId; info.FromDate = new DateTime(2031, 4, 1); info.ToDate = new DateTime(2031, 4, 30);
+                info.TotalAmount = 1000; info.Narration = ""; info.Extra1 = ""; info.Extra2 = "";
+                string strPeriodId = new BudgetPeriodSP().BudgetPeriodAdd(info);
+                BudgetAllocationInfo infoAllocation = new BudgetAllocationInfo();
+                infoAllocation.PeriodId = strPeriodId; infoAllocation.GroupOrLedgerId = "1"; infoAllocation.Amount = 1000;
+                infoAllocation.Extra1 = ""; infoAllocation.Extra2 = "";
+                new BudgetAllocationSP().BudgetAllocationAdd(infoAllocation);
+                foreach (DateTime dt in new[] { new DateTime(2031, 4, 10), new DateTime(2031, 4, 30), new DateTime(2031, 5, 1) })
+                {
+                    LedgerPostingInfo posting = new LedgerPostingInfo();
+                    posting.Date = dt; posting.VoucherType = "Payment Voucher"; posting.VoucherNo = "1"; posting.LedgerId = "1";
+                    posting.Debit = 300; posting.Credit = 0; posting.Optional = false; posting.BranchId = PublicVariables._branchId;
+                    posting.Extra1 = ""; posting.Extra2 = "";
+                    new LedgerPostingSP().LedgerPostingAdd(posting);
+                }
+                DataRow dr = new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows[0];
+                Assert.Equal("Cash", dr["ledgerName"].ToString());
+                Assert.Equal(600m, (decimal)dr["actual"]);
+                Assert.Equal(400m, (decimal)dr["variance"]);
             }
-            DataRow dr = new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows[0];
-            Assert.Equal("Cash", dr["ledgerName"].ToString());
-            Assert.Equal(600m, (decimal)dr["actual"]);
-            Assert.Equal(400m, (decimal)dr["variance"]);
+            finally
+            {
+                PublicVariables._branchId = "1";
+            }
         }
     }
 }
