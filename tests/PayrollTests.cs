@@ -279,5 +279,49 @@ namespace ValtaTra.Tests
                 PublicVariables._branchId = "1";
             }
         }
+    
+        [Fact]
+        public void BonusOfAPaidMonthIsRefusedByItsForm()
+        {
+            DateTime dtMonth = NewMonth();
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth, out strDesignationId);
+            SalaryMasterInfo infoMaster = new SalaryMasterInfo();
+            infoMaster.VoucherNo = "1"; infoMaster.Date = dtMonth; infoMaster.Month = dtMonth; infoMaster.Narration = ""; infoMaster.UserId = "1";
+            infoMaster.BranchId = "1"; infoMaster.Extra1 = "1"; infoMaster.Extra2 = "";
+            new SalaryMasterSP().SalaryMasterAdd(infoMaster);
+            PublicVariables._currentDate = dtMonth;
+            List<string> texts;
+            using (frmBonus frm = new frmBonus())
+            {
+                texts = Messages(delegate
+                {
+                    frm.Show();
+                    DataGridView dgv = (DataGridView)frm.Controls.Find("dgvBonus", true)[0];
+                    int inRow = dgv.Rows.Add();
+                    dgv.Rows[inRow].Cells["dgvcEmployee"].Value = strEmployeeId;
+                    dgv.Rows[inRow].Cells["dgvcType"].Value = "Bonus";
+                    dgv.Rows[inRow].Cells["dgvcAmount"].Value = "500";
+                    ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick();
+                    frm.Close();
+                });
+            }
+            Assert.Equal(new[] { "Salary already paid for this month" }, texts);
+            Assert.Empty(new BonusDeductionMasterSP().BonusDeductionMasterIdGetByMonth(dtMonth).Rows);
+        }
+
+        [Fact]
+        public void AHolidayDateIsKeptOnceWithItsLatestName()
+        {
+            DateTime dtDay = NewMonth().AddDays(9);
+            PublicVariables._fromDate = dtDay.AddDays(-30); PublicVariables._toDate = dtDay.AddDays(30);
+            new HolidaySP().HolidayAdd(dtDay, "First");
+            new HolidaySP().HolidayAdd(dtDay, "Second");
+            DataRow[] rows = new HolidaySP().HolidayViewAll().Select();
+            Assert.Single(rows);
+            Assert.Equal("Second", rows[0]["narration"].ToString());
+            new HolidaySP().HolidayDelete(rows[0]["holidayId"].ToString());
+            Assert.Empty(new HolidaySP().HolidayViewAll().Rows);
+        }
     }
 }
