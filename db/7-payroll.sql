@@ -1086,7 +1086,7 @@ BEGIN
 END $$
 
 -- Pay slip: table 0 the employee's paid salary of the month (no row when not paid), table 1 the
--- pay heads of the setting in force.
+-- pay heads paid with it (SalaryDetails2).
 DROP PROCEDURE IF EXISTS PrintingSalarySlip $$
 CREATE PROCEDURE PrintingSalarySlip(IN p_employeeId VARCHAR(50), IN p_salaryMonth DATETIME, IN p_branchId VARCHAR(50))
 BEGIN
@@ -1103,7 +1103,14 @@ BEGIN
     WHERE d.employeeId = p_employeeId AND m.branchId = p_branchId
       AND YEAR(m.month) = YEAR(p_salaryMonth) AND MONTH(m.month) = MONTH(p_salaryMonth)
     LIMIT 1;
-    CALL PayrollPayheadsOfMonth(p_employeeId, p_salaryMonth);
+    SELECT CAST(d2.payheadId AS CHAR) AS payheadId, p.payheadName, p.type, d2.amount
+    FROM tbl_SalaryDetails2 d2
+    JOIN tbl_SalaryDetails1 d1 ON CAST(d1.salaryDetails1Id AS CHAR) = d2.salaryDetails1Id
+    JOIN tbl_SalaryMaster m ON CAST(m.salaryMasterId AS CHAR) = d1.salaryMasterId
+    LEFT JOIN tbl_Payhead p ON p.payheadId = d2.payheadId
+    WHERE d1.employeeId = p_employeeId AND m.branchId = p_branchId
+      AND YEAR(m.month) = YEAR(p_salaryMonth) AND MONTH(m.month) = MONTH(p_salaryMonth)
+    ORDER BY d2.salaryDetails2Id;
 END $$
 
 DROP PROCEDURE IF EXISTS SalaryDetails1Add $$

@@ -7,7 +7,8 @@ namespace ValtaTra
     /// <summary>
     /// Salary Voucher: pays the salary of a month to the ticked employees of a designation from a
     /// cash or bank account. One voucher a month and branch (SalaryMasterViewByMonthAndBranchId);
-    /// each employee paid has one SalaryDetails1 row (salary, bonus, deduction, loss of pay). The
+    /// each employee paid has one SalaryDetails1 row (salary, bonus, deduction, loss of pay) and
+    /// SalaryDetails2 rows of the pay heads the salary was made of. The
     /// whole voucher is posted again on each save under "Salary Voucher": the gross salary to the
     /// Salary ledger (Dr), the advances of the month back to Advance Payment (Cr) and the net
     /// paid to the cash/bank ledger (Cr). The cash/bank ledger is kept in the master's Extra1.
@@ -195,7 +196,18 @@ namespace ValtaTra
                         infoDetails.Lop = decimal.Parse(row.Cells["dgvcLop"].Value.ToString());
                         infoDetails.Extra1 = "";
                         infoDetails.Extra2 = "";
-                        SPSalaryDetails1.SalaryDetails1Add(infoDetails);
+                        string strDetails1Id = SPSalaryDetails1.SalaryDetails1Add(infoDetails);
+                        // The pay heads the salary was made of, as paid (the pay slip reads them).
+                        foreach (DataRow drPayhead in SPSalaryMaster.SalaryVoucherSalaryForEmpolyeeId(infoDetails.EmployeeId, SalaryMonth()).Rows)
+                        {
+                            SalaryDetails2Info infoPayhead = new SalaryDetails2Info();
+                            infoPayhead.SalaryDetails1Id = strDetails1Id;
+                            infoPayhead.PayheadId = drPayhead["payheadId"].ToString();
+                            infoPayhead.Amount = decimal.Parse(drPayhead["amount"].ToString());
+                            infoPayhead.Extra1 = "";
+                            infoPayhead.Extra2 = "";
+                            new SalaryDetails2SP().SalaryDetails2Add(infoPayhead);
+                        }
                     }
                 }
                 LedgerPosting(strId);

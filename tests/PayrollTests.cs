@@ -169,7 +169,9 @@ namespace ValtaTra.Tests
 
             DataSet dsSlip = new SalaryMasterSP().PrintingSalarySlip(strEmployeeId, dtMonth, "1");
             Assert.Equal(10500m + 1000m - 200m - dcLop - 2000m, (decimal)dsSlip.Tables[0].Rows[0]["netSalary"]);
-            Assert.Equal(new[] { 10000m, 1000m, 500m }, dsSlip.Tables[1].Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]).ToArray());
+            // The pay heads the voucher stores with each salary (HRA is 10 % of Basic).
+            DataTable dtblPayheads = new SalaryMasterSP().SalaryVoucherSalaryForEmpolyeeId(strEmployeeId, dtMonth);
+            Assert.Equal(new[] { 10000m, 1000m, 500m }, dtblPayheads.Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]).ToArray());
         }
 
         [Fact]
