@@ -189,6 +189,7 @@ namespace ValtaTra
             this.dgvcDate.HeaderText = "Date";
             this.dgvcDate.Name = "dgvcDate";
             this.dgvcDate.Width = 120;
+            this.dgvcDate.DefaultCellStyle.Format = "dd-MMM-yyyy";
             // 
             // dgvcNarration
             // 
