@@ -169,7 +169,9 @@ namespace ValtaTra.Tests
 
             DataSet dsSlip = new SalaryMasterSP().PrintingSalarySlip(strEmployeeId, dtMonth, "1");
             Assert.Equal(10500m + 1000m - 200m - dcLop - 2000m, (decimal)dsSlip.Tables[0].Rows[0]["netSalary"]);
-            Assert.Equal(new[] { 10000m, 1000m, 500m }, dsSlip.Tables[1].Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]).ToArray());
+            // The pay heads the voucher stores with each salary (HRA is 10 % of Basic).
+            DataTable dtblPayheads = new SalaryMasterSP().SalaryVoucherSalaryForEmpolyeeId(strEmployeeId, dtMonth);
+            Assert.Equal(new[] { 10000m, 1000m, 500m }, dtblPayheads.Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]).ToArray());
         }
 
         [Fact]
@@ -249,27 +251,79 @@ namespace ValtaTra.Tests
         public void BudgetAnalysisSetsThePeriodsPostingsAgainstTheAllocation()
         {
             NewMonth();
+            // A branch of its own, so postings of other runs do not count; the branch is set back after.
             PublicVariables._branchId = "B" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            BudgetPeriodInfo info = new BudgetPeriodInfo();
-            info.BudgetMasterId = PublicVariables._branchId; info.FromDate = new DateTime(2031, 4, 1); info.ToDate = new DateTime(2031, 4, 30);
-            info.TotalAmount = 1000; info.Narration = ""; info.Extra1 = ""; info.Extra2 = "";
-            string strPeriodId = new BudgetPeriodSP().BudgetPeriodAdd(info);
-            BudgetAllocationInfo infoAllocation = new BudgetAllocationInfo();
-            infoAllocation.PeriodId = strPeriodId; infoAllocation.GroupOrLedgerId = "1"; infoAllocation.Amount = 1000;
-            infoAllocation.Extra1 = ""; infoAllocation.Extra2 = "";
-            new BudgetAllocationSP().BudgetAllocationAdd(infoAllocation);
-            foreach (DateTime dt in new[] { new DateTime(2031, 4, 10), new DateTime(2031, 4, 30), new DateTime(2031, 5, 1) })
+            try
             {
-                LedgerPostingInfo posting = new LedgerPostingInfo();
-                posting.Date = dt; posting.VoucherType = "Payment Voucher"; posting.VoucherNo = "1"; posting.LedgerId = "1";
-                posting.Debit = 300; posting.Credit = 0; posting.Optional = false; posting.BranchId = PublicVariables._branchId;
-                posting.Extra1 = ""; posting.Extra2 = "";
-                new LedgerPostingSP().LedgerPostingAdd(posting);
+                BudgetPeriodInfo info = new BudgetPeriodInfo();
+                info.BudgetMasterId = PublicVariables._branchId; info.FromDate = new DateTime(2031, 4, 1); info.ToDate = new DateTime(2031, 4, 30);
+                info.TotalAmount = 1000; info.Narration = ""; info.Extra1 = ""; info.Extra2 = "";
+                string strPeriodId = new BudgetPeriodSP().BudgetPeriodAdd(info);
+                BudgetAllocationInfo infoAllocation = new BudgetAllocationInfo();
+                infoAllocation.PeriodId = strPeriodId; infoAllocation.GroupOrLedgerId = "1"; infoAllocation.Amount = 1000;
+                infoAllocation.Extra1 = ""; infoAllocation.Extra2 = "";
+                new BudgetAllocationSP().BudgetAllocationAdd(infoAllocation);
+                foreach (DateTime dt in new[] { new DateTime(2031, 4, 10), new DateTime(2031, 4, 30), new DateTime(2031, 5, 1) })
+                {
+                    LedgerPostingInfo posting = new LedgerPostingInfo();
+                    posting.Date = dt; posting.VoucherType = "Payment Voucher"; posting.VoucherNo = "1"; posting.LedgerId = "1";
+                    posting.Debit = 300; posting.Credit = 0; posting.Optional = false; posting.BranchId = PublicVariables._branchId;
+                    posting.Extra1 = ""; posting.Extra2 = "";
+                    new LedgerPostingSP().LedgerPostingAdd(posting);
+                }
+                DataRow dr = new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows[0];
+                Assert.Equal("Cash", dr["ledgerName"].ToString());
+                Assert.Equal(600m, (decimal)dr["actual"]);
+                Assert.Equal(400m, (decimal)dr["variance"]);
             }
-            DataRow dr = new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows[0];
-            Assert.Equal("Cash", dr["ledgerName"].ToString());
-            Assert.Equal(600m, (decimal)dr["actual"]);
-            Assert.Equal(400m, (decimal)dr["variance"]);
+            finally
+            {
+                PublicVariables._branchId = "1";
+            }
+        }
+    
+        [Fact]
+        public void BonusOfAPaidMonthIsRefusedByItsForm()
+        {
+            DateTime dtMonth = NewMonth();
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth, out strDesignationId);
+            SalaryMasterInfo infoMaster = new SalaryMasterInfo();
+            infoMaster.VoucherNo = "1"; infoMaster.Date = dtMonth; infoMaster.Month = dtMonth; infoMaster.Narration = ""; infoMaster.UserId = "1";
+            infoMaster.BranchId = "1"; infoMaster.Extra1 = "1"; infoMaster.Extra2 = "";
+            new SalaryMasterSP().SalaryMasterAdd(infoMaster);
+            PublicVariables._currentDate = dtMonth;
+            List<string> texts;
+            using (frmBonus frm = new frmBonus())
+            {
+                texts = Messages(delegate
+                {
+                    frm.Show();
+                    DataGridView dgv = (DataGridView)frm.Controls.Find("dgvBonus", true)[0];
+                    int inRow = dgv.Rows.Add();
+                    dgv.Rows[inRow].Cells["dgvcEmployee"].Value = strEmployeeId;
+                    dgv.Rows[inRow].Cells["dgvcType"].Value = "Bonus";
+                    dgv.Rows[inRow].Cells["dgvcAmount"].Value = "500";
+                    ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick();
+                    frm.Close();
+                });
+            }
+            Assert.Equal(new[] { "Salary already paid for this month" }, texts);
+            Assert.Empty(new BonusDeductionMasterSP().BonusDeductionMasterIdGetByMonth(dtMonth).Rows);
+        }
+
+        [Fact]
+        public void AHolidayDateIsKeptOnceWithItsLatestName()
+        {
+            DateTime dtDay = NewMonth().AddDays(9);
+            PublicVariables._fromDate = dtDay.AddDays(-30); PublicVariables._toDate = dtDay.AddDays(30);
+            new HolidaySP().HolidayAdd(dtDay, "First");
+            new HolidaySP().HolidayAdd(dtDay, "Second");
+            DataRow[] rows = new HolidaySP().HolidayViewAll().Select();
+            Assert.Single(rows);
+            Assert.Equal("Second", rows[0]["narration"].ToString());
+            new HolidaySP().HolidayDelete(rows[0]["holidayId"].ToString());
+            Assert.Empty(new HolidaySP().HolidayViewAll().Rows);
         }
     }
 }
