@@ -169,5 +169,43 @@ namespace ValtaTra.Tests
             Assert.Equal(130m, Sum(dtbl, "Debit/Inward Qty"));
             Assert.Equal(0, new FinancialStatementsSp().Daybook(Day, true, strBranch, "72").Rows.Count);
         }
+            static void Bill(DateTime date, string strType, string strNo, string strAgainstType, string strAgainstNo, decimal debit, decimal credit)
+        {
+            PartyBalanceInfo info = new PartyBalanceInfo();
+            info.Date = date;
+            info.LedgerId = "1";
+            info.VoucherType = strType;
+            info.VoucherNo = strNo;
+            info.AgainstVoucherType = strAgainstType;
+            info.AgainstvoucherNo = strAgainstNo;
+            info.ReferenceType = strAgainstType == "NA" ? "New" : "Against";
+            info.Debit = debit;
+            info.Credit = credit;
+            info.CreditPeriod = 10;
+            info.CurrencyConversionId = "1";
+            info.BranchId = "1";
+            info.Extra1 = info.Extra2 = "";
+            new PartyBalanceSP().PartyBalanceAdd(info);
+        }
+
+        [Fact]
+        public void BillsPayableShowWhatIsLeftOfEachBillAfterThePaymentsAgainstIt()
+        {
+            string strNo = "PI" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Bill(Day, "Purchase Invoice", strNo, "NA", "NA", 0, 500);
+            Bill(Day.AddDays(3), "Payment Voucher", "P" + strNo, "Purchase Invoice", strNo, 200, 0);
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+
+            DataRow dr = sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows.Cast<DataRow>().Single();
+            Assert.Equal(strNo, dr["masterId"].ToString());
+            Assert.Equal("Purchase Invoice", dr["voucherType"].ToString());
+            Assert.Equal(300m, decimal.Parse(dr["Balance"].ToString()));
+            Assert.Equal(Day.AddDays(10).ToString("dd-MMM-yyyy"), dr["Due Date"].ToString());
+            Assert.Empty(sp.BillsReportFill(From, To, "Bills Receivable", "All", "72", "1").Rows);
+            Assert.Single(sp.BillsReportFill(From, To, "Party Balance", "All", "72", "1").Rows);
+            // A bill paid in full leaves the list.
+            Bill(Day.AddDays(4), "Payment Voucher", "Q" + strNo, "Purchase Invoice", strNo, 300, 0);
+            Assert.Empty(sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows);
+        }
     }
 }
