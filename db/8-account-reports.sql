@@ -118,6 +118,17 @@ BEGIN
   ) q ON q.productCode = i.productCode;
 END$$
 
+-- Stock value by the company's stock calculating method (tbl_Settings: "FIFO", otherwise average cost).
+DROP PROCEDURE IF EXISTS p8_StockValueBySettings$$
+CREATE PROCEDURE p8_StockValueBySettings(IN p_date DATETIME, IN p_branchId VARCHAR(50), IN p_before TINYINT, OUT p_value DECIMAL(18,5))
+BEGIN
+  IF IFNULL((SELECT stockCalculatingMethod FROM tbl_Settings ORDER BY settingsId LIMIT 1), '') = 'FIFO' THEN
+    CALL p8_StockValueFIFO(p_date, p_branchId, p_before, p_value);
+  ELSE
+    CALL p8_StockValue(p_date, p_branchId, p_before, p_value);
+  END IF;
+END$$
+
 DROP PROCEDURE IF EXISTS StockValueOnDateByFIFO$$
 CREATE PROCEDURE StockValueOnDateByFIFO(IN p_date DATETIME, IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
 BEGIN
@@ -145,8 +156,8 @@ BEGIN
   DECLARE v_opening DECIMAL(18,5);
   DECLARE v_closing DECIMAL(18,5);
   CALL p8_LedgerTotals(p_fromDate, p_toDate, p_branchId);
-  CALL p8_StockValue(p_fromDate, p_branchId, 1, v_opening);
-  CALL p8_StockValue(p_toDate, p_branchId, 0, v_closing);
+  CALL p8_StockValueBySettings(p_fromDate, p_branchId, 1, v_opening);
+  CALL p8_StockValueBySettings(p_toDate, p_branchId, 0, v_closing);
   SELECT '' AS groupId, 'Opening Stock' AS Particulars, CAST(v_opening AS DECIMAL(18,2)) AS Expense, CAST(0 AS DECIMAL(18,2)) AS Income
   UNION ALL
   SELECT CAST(g.accountGroupId AS CHAR), g.accountGroupName,
@@ -185,7 +196,7 @@ BEGIN
   DECLARE v_closing DECIMAL(18,5);
   DECLARE v_profit DECIMAL(18,5);
   CALL p8_LedgerTotals(p_fromDate, p_toDate, p_branchId);
-  CALL p8_StockValue(p_toDate, p_branchId, 0, v_closing);
+  CALL p8_StockValueBySettings(p_toDate, p_branchId, 0, v_closing);
   SELECT IFNULL(SUM(-closing), 0) INTO v_profit FROM tmp_p8_ledger WHERE nature IN ('Income', 'Expenses');
   SET v_profit = v_profit + v_closing;
   SELECT CAST(g.accountGroupId AS CHAR) AS groupId, g.accountGroupName AS Particulars,

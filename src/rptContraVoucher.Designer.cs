@@ -223,7 +223,7 @@ namespace ValtaTra
             this.cmbLedger.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
             this.cmbLedger.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
             this.cmbLedger.FormattingEnabled = true;
-            this.cmbLedger.Location = new System.Drawing.Point(82, 152);
+            this.cmbLedger.Location = new System.Drawing.Point(100, 152);
             this.cmbLedger.Name = "cmbLedger";
             this.cmbLedger.Size = new System.Drawing.Size(250, 21);
             this.cmbLedger.TabIndex = 2;
