@@ -207,5 +207,38 @@ namespace ValtaTra.Tests
             Bill(Day.AddDays(4), "Payment Voucher", "Q" + strNo, "Purchase Invoice", strNo, 300, 0);
             Assert.Empty(sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows);
         }
+            static void Stock(string strProduct, DateTime date, decimal inward, decimal outward, decimal rate)
+        {
+            StockPostingInfo info = new StockPostingInfo();
+            info.Date = date;
+            info.VoucherType = "Purchase Invoice";
+            info.VoucherNo = "S" + strProduct;
+            info.ProductCode = strProduct;
+            info.BatchId = info.UnitId = info.GodownId = "1";
+            info.InwardQty = inward;
+            info.OutwardQty = outward;
+            info.Rate = rate;
+            info.Extra1 = info.Extra2 = "";
+            new StockPostingSP().StockPostingAdd(info);
+        }
+
+        [Fact]
+        public void StockIsValuedAtAverageCostOrByFirstInFirstOut()
+        {
+            string strProduct = "T8" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            decimal avcoBefore = sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", false);
+            decimal fifoBefore = sp.StockValueGetOnDate(Day, "FIFO", "1", "72", false);
+            Stock(strProduct, Day, 10, 0, 5);
+            Stock(strProduct, Day, 10, 0, 8);
+            Stock(strProduct, Day, 0, 5, 0);
+
+            // 15 left: at the average 6.5, or the last 10 at 8 and 5 of the first at 5.
+            Assert.Equal(97.5m, sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", false) - avcoBefore);
+            Assert.Equal(105m, sp.StockValueGetOnDate(Day, "FIFO", "1", "72", false) - fifoBefore);
+            // Opening stock: the value before the first day of the financial year leaves that day out.
+            PublicVariables._fromDate = Day;
+            Assert.Equal(avcoBefore, sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", true));
+        }
     }
 }
