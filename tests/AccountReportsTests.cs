@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -239,6 +241,39 @@ namespace ValtaTra.Tests
             // Opening stock: the value before the first day of the financial year leaves that day out.
             PublicVariables._fromDate = Day;
             Assert.Equal(avcoBefore, sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", true));
+        }
+            [Fact]
+        public void ReportFormFillsItsFiltersAndGoKeepsTheDemoLimit()
+        {
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer())
+            using (rptPdcPayable frm = new rptPdcPayable())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        shown.Add(box.Controls["lblText"].Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                frm.Show();
+                Application.DoEvents();
+                ComboBox cmbCurrency = (ComboBox)frm.Controls.Find("cmbCurrency", true)[0];
+                ComboBox cmbLedger = (ComboBox)frm.Controls.Find("cmbLedger", true)[0];
+                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                Assert.Equal("All", cmbLedger.SelectedValue.ToString());
+                Assert.NotNull(cmbCurrency.SelectedValue);
+                Assert.False(dgv.Columns["pdcPayableMasterId"].Visible);
+                Assert.Empty(shown);
+
+                ((Button)frm.Controls.Find("btnGo", true)[0]).PerformClick();
+            }
+            Assert.Equal(new[] { "Thank you for using Account Suit-Demo.To gain access please buy full version" }, shown);
         }
     }
 }
