@@ -602,7 +602,14 @@ BEGIN
   SELECT b.masterId, b.voucherType, b.`Voucher No`, b.`Date`, b.`Account Ledger`, b.`Bill Amount`, b.Settled,
          CAST(b.`Bill Amount` - b.Settled AS DECIMAL(18,2)) AS Balance, b.`Dr/Cr`, b.`Due Date`
   FROM (
-    SELECT pb.voucherNo AS masterId, pb.voucherType, pb.voucherNo AS `Voucher No`, DATE_FORMAT(pb.date, '%d-%b-%Y') AS `Date`,
+    SELECT pb.voucherNo AS masterId, pb.voucherType,
+           IFNULL(CASE pb.voucherType
+                    WHEN 'Purchase Invoice' THEN (SELECT m.invoiceNo FROM tbl_PurchaseMaster m WHERE CAST(m.purchaseMasterId AS CHAR) = pb.voucherNo)
+                    WHEN 'Sales Invoice' THEN (SELECT m.invoiceNo FROM tbl_SalesMaster m WHERE CAST(m.salesMasterId AS CHAR) = pb.voucherNo)
+                    WHEN 'Payment Voucher' THEN (SELECT m.paymentNo FROM tbl_PaymentMaster m WHERE CAST(m.paymentMasterId AS CHAR) = pb.voucherNo)
+                    WHEN 'Receipt Voucher' THEN (SELECT m.receiptNo FROM tbl_ReceiptMaster m WHERE CAST(m.receiptMasterId AS CHAR) = pb.voucherNo)
+                  END, pb.voucherNo) AS `Voucher No`,
+           DATE_FORMAT(pb.date, '%d-%b-%Y') AS `Date`,
            IFNULL((SELECT al.ledgerName FROM tbl_AccountLedger al WHERE al.ledgerId = pb.ledgerId), '') AS `Account Ledger`,
            CAST(ABS(pb.credit - pb.debit) AS DECIMAL(18,2)) AS `Bill Amount`,
            CAST(IFNULL((SELECT SUM(CASE WHEN pb.credit > pb.debit THEN a.debit - a.credit ELSE a.credit - a.debit END)
