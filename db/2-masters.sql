@@ -116,8 +116,8 @@ CREATE TABLE IF NOT EXISTS tbl_AccountLedger (
 -- Ledgers the code looks up by name (AccountLedgerViewByName) or needs on a new company.
 INSERT IGNORE INTO tbl_AccountLedger (ledgerId, ledgerName, groupId, isDefault) VALUES
  (1, 'Cash', 8, 1),
- (3, 'Sales Account', 12, 1),
- (4, 'Purchase Account', 13, 1),
+ (3, 'Sales Account', 25, 1),
+ (4, 'Purchase Account', 23, 1),
  (5, 'Forex Gain/Loss', 17, 1),
  (6, 'Advance Payment', 10, 1),
  (7, 'P D C Payable', 3, 1),
@@ -241,7 +241,7 @@ CREATE TABLE IF NOT EXISTS tbl_TaxMaster (
     taxName VARCHAR(200),
     applicableOn VARCHAR(50) NOT NULL DEFAULT 'Product',
     rate DECIMAL(18,5) NOT NULL DEFAULT 0,
-    calculatingMode VARCHAR(50) NOT NULL DEFAULT 'Bill Amount',
+    calculatingMode VARCHAR(50) NOT NULL DEFAULT 'Product',
     ledgerId VARCHAR(50) NOT NULL DEFAULT '',
     narration VARCHAR(500) NOT NULL DEFAULT '',
     isActive TINYINT(1) NOT NULL DEFAULT 1,
@@ -893,15 +893,17 @@ BEGIN
     FROM tbl_Product WHERE productName = p_productName ORDER BY productCode LIMIT 1;
 END$$
 
--- Removes the product's details of this branch and, when no branch keeps details, the product.
--- Returns True when it was removed; a product with stock postings in the branch stays (False).
+-- Removes the product's details of this branch (with its opening stock) and, when no branch keeps
+-- details, the product. Returns True when it was removed; a product with other stock postings in
+-- the branch stays (False).
 DROP PROCEDURE IF EXISTS ProductDelete$$
 CREATE PROCEDURE ProductDelete(p_productCode VARCHAR(100), p_branchId VARCHAR(50), p_isDo VARCHAR(10))
 BEGIN
-    IF EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId) THEN
+    IF EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId AND voucherType <> 'Opening Stock') THEN
         SELECT 'False';
     ELSE
         IF p_isDo IN ('True', '1') THEN
+            DELETE FROM tbl_StockPosting WHERE productCode = p_productCode AND branchId = p_branchId AND voucherType = 'Opening Stock';
             DELETE FROM tbl_ProductDetails WHERE productCode = p_productCode AND branchId = p_branchId;
             IF NOT EXISTS (SELECT 1 FROM tbl_ProductDetails WHERE productCode = p_productCode) THEN
                 DELETE FROM tbl_UnitConversion WHERE productCode = p_productCode;
@@ -915,7 +917,7 @@ END$$
 DROP PROCEDURE IF EXISTS ProductReferenceInAllBranchCheck$$
 CREATE PROCEDURE ProductReferenceInAllBranchCheck(p_productCode VARCHAR(100), p_branchId VARCHAR(50))
 BEGIN
-    SELECT IF(EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode), 'True', 'False');
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_StockPosting WHERE productCode = p_productCode AND voucherType <> 'Opening Stock'), 'True', 'False');
 END$$
 
 -- True while product codes are still free (the demo's product count is not limited here).
@@ -1015,7 +1017,7 @@ END$$
 
 -- Products whose batches expire within the days of the date given (sent as text).
 DROP PROCEDURE IF EXISTS ShortExpiryProductGet$$
-CREATE PROCEDURE ShortExpiryProductGet(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date VARCHAR(50))
+CREATE PROCEDURE ShortExpiryProductGet(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date DATETIME)
 BEGIN
     SELECT p.productCode, p.productName, bt.batchName, bt.expd, SUM(s.inwardQty - s.outwardQty) AS stock
     FROM tbl_StockPosting s
@@ -1029,7 +1031,7 @@ BEGIN
 END$$
 
 DROP PROCEDURE IF EXISTS ShortExpiryProductGetByGodown$$
-CREATE PROCEDURE ShortExpiryProductGetByGodown(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date VARCHAR(50), p_godownId VARCHAR(50))
+CREATE PROCEDURE ShortExpiryProductGetByGodown(p_startText VARCHAR(200), p_branchId VARCHAR(50), p_date DATETIME, p_godownId VARCHAR(50))
 BEGIN
     SELECT p.productCode, p.productName, bt.batchName, bt.expd, SUM(s.inwardQty - s.outwardQty) AS stock
     FROM tbl_StockPosting s
@@ -1135,7 +1137,9 @@ END$$
 DROP PROCEDURE IF EXISTS UnitViewAllByProductCode$$
 CREATE PROCEDURE UnitViewAllByProductCode(p_productCode VARCHAR(100))
 BEGIN
-    SELECT CAST(u.unitId AS CHAR) AS unitId, u.unitName, CAST(p.unitId AS CHAR) AS defaultUnitId
+    SELECT CAST(u.unitId AS CHAR) AS unitId, u.unitName, CAST(p.unitId AS CHAR) AS defaultUnitId,
+           IF(u.unitId = p.unitId, 1, IFNULL((SELECT c.conversionRate FROM tbl_UnitConversion c WHERE c.productCode = p.productCode
+                                                AND c.unitId = u.unitId ORDER BY c.unitConversionId LIMIT 1), 1)) AS conversionRate
     FROM tbl_Product p
     JOIN tbl_Unit u ON u.unitId = p.unitId OR u.unitId IN (SELECT c.unitId FROM tbl_UnitConversion c WHERE c.productCode = p.productCode)
     WHERE p.productCode = p_productCode
@@ -1178,13 +1182,15 @@ BEGIN
     FROM tbl_TaxMaster WHERE taxId = p_taxId;
 END$$
 
--- applicableOn "" = all; active taxes, plus the taxes the given voucher already uses.
+-- applicableOn "" = all; active taxes. The tax NA (1) is listed with the product taxes only,
+-- where it is the tax of products without one.
 DROP PROCEDURE IF EXISTS TaxGetByCondition$$
 CREATE PROCEDURE TaxGetByCondition(p_applicableOn VARCHAR(50), p_isActive TINYINT(1), p_voucherType VARCHAR(100), p_voucherNo VARCHAR(100))
 BEGIN
     SELECT CAST(taxId AS CHAR) AS taxId, taxName, ledgerId, calculatingMode, rate
     FROM tbl_TaxMaster
-    WHERE (IFNULL(p_applicableOn, '') = '' OR applicableOn = p_applicableOn OR taxId = 1)
+    WHERE (IFNULL(p_applicableOn, '') = '' OR applicableOn = p_applicableOn)
+      AND (taxId <> 1 OR p_applicableOn = 'Product')
       AND (isActive = IFNULL(p_isActive, 1) OR taxId = 1)
     ORDER BY taxId;
 END$$
@@ -1192,7 +1198,7 @@ END$$
 DROP PROCEDURE IF EXISTS TaxDetailsViewByTaxId$$
 CREATE PROCEDURE TaxDetailsViewByTaxId(p_taxId VARCHAR(50))
 BEGIN
-    SELECT selectedTaxId, taxDetailsId, taxId FROM tbl_TaxDetails WHERE taxId = p_taxId ORDER BY taxDetailsId;
+    SELECT CAST(selectedTaxId AS CHAR) AS selectedTaxId, taxDetailsId, taxId FROM tbl_TaxDetails WHERE taxId = p_taxId ORDER BY taxDetailsId;
 END$$
 
 -- ---------------------------------------------------------------- Currency (CurrencySP, CurrencyConversionSP)
@@ -1704,7 +1710,7 @@ BEGIN
 END$$
 
 -- ---------------------------------------------------------------- Tax screen (frmTax)
--- A new tax gets its own ledger under Duties & Taxes (25), which the vouchers post the tax to.
+-- A new tax gets its own ledger under Duties & Taxes (12), which the vouchers post the tax to.
 DROP PROCEDURE IF EXISTS TaxMasterAdd$$
 CREATE PROCEDURE TaxMasterAdd(p_taxName VARCHAR(200), p_applicableOn VARCHAR(50), p_rate DECIMAL(18,5), p_calculatingMode VARCHAR(50),
     p_ledgerId VARCHAR(50), p_narration VARCHAR(500), p_isActive TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
@@ -1712,11 +1718,11 @@ BEGIN
     DECLARE v_ledgerId VARCHAR(50);
     SET v_ledgerId = NULLIF(IFNULL(p_ledgerId, ''), '');
     IF v_ledgerId IS NULL THEN
-        INSERT INTO tbl_AccountLedger (ledgerName, groupId, extraDate) VALUES (p_taxName, 25, NOW());
+        INSERT INTO tbl_AccountLedger (ledgerName, groupId, extraDate) VALUES (p_taxName, 12, NOW());
         SET v_ledgerId = LAST_INSERT_ID();
     END IF;
     INSERT INTO tbl_TaxMaster (taxName, applicableOn, rate, calculatingMode, ledgerId, narration, isActive, extraDate, extra1, extra2)
-    VALUES (p_taxName, IFNULL(p_applicableOn, 'Product'), IFNULL(p_rate, 0), IFNULL(p_calculatingMode, 'Bill Amount'), v_ledgerId,
+    VALUES (p_taxName, IFNULL(p_applicableOn, 'Product'), IFNULL(p_rate, 0), IFNULL(p_calculatingMode, 'Product'), v_ledgerId,
         IFNULL(p_narration, ''), IFNULL(p_isActive, 1), NOW(), IFNULL(p_extra1, ''), IFNULL(p_extra2, ''));
     SELECT LAST_INSERT_ID() AS taxId;
 END$$
@@ -1726,7 +1732,7 @@ CREATE PROCEDURE TaxMasterEdit(p_taxId VARCHAR(50), p_taxName VARCHAR(200), p_ap
     p_calculatingMode VARCHAR(50), p_ledgerId VARCHAR(50), p_narration VARCHAR(500), p_isActive TINYINT(1), p_extra1 VARCHAR(200), p_extra2 VARCHAR(200))
 BEGIN
     UPDATE tbl_TaxMaster SET taxName = p_taxName, applicableOn = IFNULL(p_applicableOn, 'Product'), rate = IFNULL(p_rate, 0),
-        calculatingMode = IFNULL(p_calculatingMode, 'Bill Amount'), ledgerId = IFNULL(NULLIF(p_ledgerId, ''), ledgerId),
+        calculatingMode = IFNULL(p_calculatingMode, 'Product'), ledgerId = IFNULL(NULLIF(p_ledgerId, ''), ledgerId),
         narration = IFNULL(p_narration, ''), isActive = IFNULL(p_isActive, 1), extraDate = NOW(), extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, '')
     WHERE taxId = p_taxId AND taxId <> 1;
     UPDATE tbl_AccountLedger l JOIN tbl_TaxMaster t ON t.ledgerId = l.ledgerId SET l.ledgerName = p_taxName
@@ -1783,6 +1789,41 @@ CREATE PROCEDURE PricingLevelReferenceCheck(p_pricingLevelId VARCHAR(50))
 BEGIN
     SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE pricingLevelId = p_pricingLevelId)
            OR EXISTS (SELECT 1 FROM tbl_PriceList WHERE pricingLevelId = p_pricingLevelId), 'True', 'False');
+END$$
+
+DELIMITER ;
+
+DELIMITER $$
+
+-- Other units of a product (frmProductCreation); the product's own unit (rate 1) is kept.
+DROP PROCEDURE IF EXISTS UnitConversionAdd$$
+CREATE PROCEDURE UnitConversionAdd(p_productCode VARCHAR(100), p_unitId VARCHAR(50), p_conversionRate DECIMAL(18,5))
+BEGIN
+    INSERT INTO tbl_UnitConversion (productCode, unitId, conversionRate, extraDate) VALUES (p_productCode, p_unitId, IFNULL(p_conversionRate, 1), NOW());
+END$$
+
+DROP PROCEDURE IF EXISTS UnitConversionDeleteByProductCode$$
+CREATE PROCEDURE UnitConversionDeleteByProductCode(p_productCode VARCHAR(100))
+BEGIN
+    DELETE c FROM tbl_UnitConversion c JOIN tbl_Product p ON p.productCode = c.productCode
+    WHERE c.productCode = p_productCode AND c.unitId <> p.unitId;
+END$$
+
+DELIMITER ;
+
+DELIMITER $$
+
+-- The taxes a "Bill-Tax" bill tax is calculated on (frmTax).
+DROP PROCEDURE IF EXISTS TaxDetailsAdd$$
+CREATE PROCEDURE TaxDetailsAdd(p_taxId VARCHAR(50), p_selectedTaxId VARCHAR(50))
+BEGIN
+    INSERT INTO tbl_TaxDetails (taxId, selectedTaxId, extraDate) VALUES (p_taxId, p_selectedTaxId, NOW());
+END$$
+
+DROP PROCEDURE IF EXISTS TaxDetailsDeleteByTaxId$$
+CREATE PROCEDURE TaxDetailsDeleteByTaxId(p_taxId VARCHAR(50))
+BEGIN
+    DELETE FROM tbl_TaxDetails WHERE taxId = p_taxId;
 END$$
 
 DELIMITER ;
