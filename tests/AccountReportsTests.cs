@@ -275,5 +275,44 @@ namespace ValtaTra.Tests
             }
             Assert.Equal(new[] { "Thank you for using Account Suit-Demo.To gain access please buy full version" }, shown);
         }
+            [Fact]
+        public void ProfitAndLossOpensTheLedgersOfAGroupAndComesBackWhenTheyClose()
+        {
+            SaleAndExpense();
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            using (Timer timer = new Timer())
+            using (rptProfitAndLoss frm = new rptProfitAndLoss())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                frm.Show();
+                Application.DoEvents();
+                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                Assert.Equal("70.00", frm.Controls.Find("lblSum", true)[0].Text);
+                int row = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Particulars"].Value.ToString() == "Sales Account").Index;
+                dgv.CurrentCell = dgv.Rows[row].Cells["Particulars"];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, row) });
+                Application.DoEvents();
+
+                rptProfitAndLossDetails details = Application.OpenForms.OfType<rptProfitAndLossDetails>().Single();
+                DataGridView dgvDetails = (DataGridView)details.Controls.Find("dgvReport", true)[0];
+                DataGridViewRow drSales = dgvDetails.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ledgerId"].Value.ToString() == "3");
+                Assert.Equal(100m, decimal.Parse(drSales.Cells["credit"].Value.ToString()));
+                Assert.False(frm.Enabled);
+
+                details.Close();
+                Application.DoEvents();
+                Assert.True(frm.Enabled);
+            }
+        }
     }
 }
