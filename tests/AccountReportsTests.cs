@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -168,6 +170,149 @@ namespace ValtaTra.Tests
             Assert.Equal(4, dtbl.Rows.Count);
             Assert.Equal(130m, Sum(dtbl, "Debit/Inward Qty"));
             Assert.Equal(0, new FinancialStatementsSp().Daybook(Day, true, strBranch, "72").Rows.Count);
+        }
+            static void Bill(DateTime date, string strType, string strNo, string strAgainstType, string strAgainstNo, decimal debit, decimal credit)
+        {
+            PartyBalanceInfo info = new PartyBalanceInfo();
+            info.Date = date;
+            info.LedgerId = "1";
+            info.VoucherType = strType;
+            info.VoucherNo = strNo;
+            info.AgainstVoucherType = strAgainstType;
+            info.AgainstvoucherNo = strAgainstNo;
+            info.ReferenceType = strAgainstType == "NA" ? "New" : "Against";
+            info.Debit = debit;
+            info.Credit = credit;
+            info.CreditPeriod = 10;
+            info.CurrencyConversionId = "1";
+            info.BranchId = "1";
+            info.Extra1 = info.Extra2 = "";
+            new PartyBalanceSP().PartyBalanceAdd(info);
+        }
+
+        [Fact]
+        public void BillsPayableShowWhatIsLeftOfEachBillAfterThePaymentsAgainstIt()
+        {
+            string strNo = "PI" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Bill(Day, "Purchase Invoice", strNo, "NA", "NA", 0, 500);
+            Bill(Day.AddDays(3), "Payment Voucher", "P" + strNo, "Purchase Invoice", strNo, 200, 0);
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+
+            DataRow dr = sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows.Cast<DataRow>().Single();
+            Assert.Equal(strNo, dr["masterId"].ToString());
+            Assert.Equal("Purchase Invoice", dr["voucherType"].ToString());
+            Assert.Equal(300m, decimal.Parse(dr["Balance"].ToString()));
+            Assert.Equal(Day.AddDays(10).ToString("dd-MMM-yyyy"), dr["Due Date"].ToString());
+            Assert.Empty(sp.BillsReportFill(From, To, "Bills Receivable", "All", "72", "1").Rows);
+            Assert.Single(sp.BillsReportFill(From, To, "Party Balance", "All", "72", "1").Rows);
+            // A bill paid in full leaves the list.
+            Bill(Day.AddDays(4), "Payment Voucher", "Q" + strNo, "Purchase Invoice", strNo, 300, 0);
+            Assert.Empty(sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows);
+        }
+            static void Stock(string strProduct, DateTime date, decimal inward, decimal outward, decimal rate)
+        {
+            StockPostingInfo info = new StockPostingInfo();
+            info.Date = date;
+            info.VoucherType = "Purchase Invoice";
+            info.VoucherNo = "S" + strProduct;
+            info.ProductCode = strProduct;
+            info.BatchId = info.UnitId = info.GodownId = "1";
+            info.InwardQty = inward;
+            info.OutwardQty = outward;
+            info.Rate = rate;
+            info.Extra1 = info.Extra2 = "";
+            new StockPostingSP().StockPostingAdd(info);
+        }
+
+        [Fact]
+        public void StockIsValuedAtAverageCostOrByFirstInFirstOut()
+        {
+            string strProduct = "T8" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            decimal avcoBefore = sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", false);
+            decimal fifoBefore = sp.StockValueGetOnDate(Day, "FIFO", "1", "72", false);
+            Stock(strProduct, Day, 10, 0, 5);
+            Stock(strProduct, Day, 10, 0, 8);
+            Stock(strProduct, Day, 0, 5, 0);
+
+            // 15 left: at the average 6.5, or the last 10 at 8 and 5 of the first at 5.
+            Assert.Equal(97.5m, sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", false) - avcoBefore);
+            Assert.Equal(105m, sp.StockValueGetOnDate(Day, "FIFO", "1", "72", false) - fifoBefore);
+            // Opening stock: the value before the first day of the financial year leaves that day out.
+            PublicVariables._fromDate = Day;
+            Assert.Equal(avcoBefore, sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", true));
+        }
+            [Fact]
+        public void ReportFormFillsItsFiltersAndGoKeepsTheDemoLimit()
+        {
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer())
+            using (rptPdcPayable frm = new rptPdcPayable())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        shown.Add(box.Controls["lblText"].Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                frm.Show();
+                Application.DoEvents();
+                ComboBox cmbCurrency = (ComboBox)frm.Controls.Find("cmbCurrency", true)[0];
+                ComboBox cmbLedger = (ComboBox)frm.Controls.Find("cmbLedger", true)[0];
+                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                Assert.Equal("All", cmbLedger.SelectedValue.ToString());
+                Assert.NotNull(cmbCurrency.SelectedValue);
+                Assert.False(dgv.Columns["pdcPayableMasterId"].Visible);
+                Assert.Empty(shown);
+
+                ((Button)frm.Controls.Find("btnGo", true)[0]).PerformClick();
+            }
+            Assert.Equal(new[] { "Thank you for using Account Suit-Demo.To gain access please buy full version" }, shown);
+        }
+            [Fact]
+        public void ProfitAndLossOpensTheLedgersOfAGroupAndComesBackWhenTheyClose()
+        {
+            SaleAndExpense();
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            using (Timer timer = new Timer())
+            using (rptProfitAndLoss frm = new rptProfitAndLoss())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                    {
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                frm.Show();
+                Application.DoEvents();
+                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                Assert.Equal("70.00", frm.Controls.Find("lblSum", true)[0].Text);
+                int row = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Particulars"].Value.ToString() == "Sales Account").Index;
+                dgv.CurrentCell = dgv.Rows[row].Cells["Particulars"];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, row) });
+                Application.DoEvents();
+
+                rptProfitAndLossDetails details = Application.OpenForms.OfType<rptProfitAndLossDetails>().Single();
+                DataGridView dgvDetails = (DataGridView)details.Controls.Find("dgvReport", true)[0];
+                DataGridViewRow drSales = dgvDetails.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ledgerId"].Value.ToString() == "3");
+                Assert.Equal(100m, decimal.Parse(drSales.Cells["credit"].Value.ToString()));
+                Assert.False(frm.Enabled);
+
+                details.Close();
+                Application.DoEvents();
+                Assert.True(frm.Enabled);
+            }
         }
     }
 }
