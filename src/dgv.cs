@@ -18,6 +18,12 @@ namespace ValtaTra
 
             protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
             {
+                // A cell edited in the new row: see OnCellEndEdit.
+                if (e.RowIndex >= 0 && e.RowIndex < this.Rows.Count && this.Rows[e.RowIndex].IsNewRow && this.IsCurrentCellInEditMode && this.IsHandleCreated)
+                {
+                    this.BeginInvoke(new Action(delegate { if (e.RowIndex < this.Rows.Count) OnCellValueChanged(e); }));
+                    return;
+                }
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < this.Rows.Count)
                 {
                     DataGridViewCell cell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -28,6 +34,19 @@ namespace ValtaTra
                     dicRaised[cell] = value;
                 }
                 base.OnCellValueChanged(e);
+            }
+
+            // Mono makes an edited new row a row of its own only after CellEndEdit (.NET does it
+            // as soon as the cell is edited): until then its cells read as empty. The handlers of
+            // an edit in the new row run once the row is made.
+            protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && e.RowIndex < this.Rows.Count && this.Rows[e.RowIndex].IsNewRow && this.IsHandleCreated)
+                {
+                    this.BeginInvoke(new Action(delegate { base.OnCellEndEdit(e); }));
+                    return;
+                }
+                base.OnCellEndEdit(e);
             }
 
             protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
