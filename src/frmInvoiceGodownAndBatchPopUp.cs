@@ -1749,7 +1749,8 @@ namespace ValtaTra
         private void dgvDetails_Scroll(object sender, ScrollEventArgs e)
         {
             lstbxBatch.Visible = false;
-            mcmbObj.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
         //no scrolling allowed in the grid while any text control is open
 
