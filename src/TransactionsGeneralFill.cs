@@ -210,9 +210,9 @@ namespace ValtaTra
                 CurrencySP spCurrency = new CurrencySP();
                 DataTable dtbl = spCurrency.CurrencyViewAll();
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "currencySymbol";
                 cmb.ValueMember = "currencyId";
+                cmb.DataSource = dtbl;
                 SelectValue(cmb, PublicVariables._currencyId);
             }
             catch (Exception ex)
