@@ -1536,14 +1536,16 @@ BEGIN
 END$$
 
 -- The invoice's go-down/batch rows in the form's table layout (prdCode, id, modeId = receipt
--- row, godown, batch name, mfd, expd, qty, freeQty, unitPerQty, rate, unitPerRate, disPer).
+-- row, godown, batch name, mfd, expd, qty, freeQty, unitPerQty, rate, unitPerRate, disPer), all as
+-- text like the pop-up's table, which the form merges into it.
 DROP PROCEDURE IF EXISTS PurchaseDetails2ViewByPurchaseMasterId$$
 CREATE PROCEDURE PurchaseDetails2ViewByPurchaseMasterId(IN p_purchaseMasterId VARCHAR(50))
 BEGIN
-  SELECT d1.productCode AS prdCode, CAST(d2.purchaseDetails2Id AS CHAR) AS id, d2.receiptDetails2Id AS modeId,
-    d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
-    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
-    d2.unitId AS unitPerRate, d2.discountPercentage AS disPer
+  SELECT d1.productCode AS prdCode, CAST(d2.purchaseDetails2Id AS CHAR) AS id, CAST(d2.receiptDetails2Id AS CHAR) AS modeId,
+    CAST(d2.godownId AS CHAR) AS godown, IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.freeQty AS CHAR) AS freeQty,
+    CAST(d2.unitId AS CHAR) AS unitPerQty, CAST(d2.rate AS CHAR) AS rate,
+    CAST(d2.unitId AS CHAR) AS unitPerRate, CAST(d2.discountPercentage AS CHAR) AS disPer
   FROM tbl_PurchaseDetails2 d2
   JOIN tbl_PurchaseDetails1 d1 ON d1.purchaseDetails1Id = d2.purchaseDetails1Id
   LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
