@@ -1046,10 +1046,10 @@ END$$
 DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewByReceiptMasterId$$
 CREATE PROCEDURE MaterialReceiptDetails2ViewByReceiptMasterId(IN p_receiptMasterId VARCHAR(50))
 BEGIN
-  SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, d2.godownId AS godown,
+  SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, CAST(d2.godownId AS CHAR) AS godown,
     IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
-    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
-    d2.unitId AS unitPerRate
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.freeQty AS CHAR) AS freeQty,
+    CAST(d2.unitId AS CHAR) AS unitPerQty, CAST(d2.rate AS CHAR) AS rate, CAST(d2.unitId AS CHAR) AS unitPerRate
   FROM tbl_MaterialReceiptDetails2 d2
   JOIN tbl_MaterialReceiptDetails1 d1 ON d1.receiptDetails1Id = d2.receiptDetails1Id
   LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
@@ -2123,9 +2123,10 @@ END$$
 DROP PROCEDURE IF EXISTS RejectionOutDetails2ViewByRejectionOutMasterId$$
 CREATE PROCEDURE RejectionOutDetails2ViewByRejectionOutMasterId(IN p_rejectionOutMasterId VARCHAR(50))
 BEGIN
-  SELECT d1.productCode AS prdCode, d2.receiptDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch,
-    IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd, IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
-    d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
+  SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, CAST(d2.godownId AS CHAR) AS godown,
+    IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.freeQty AS CHAR) AS freeQty,
+    CAST(d2.unitId AS CHAR) AS unitPerQty, CAST(d2.rate AS CHAR) AS rate, CAST(d2.unitId AS CHAR) AS unitPerRate
   FROM tbl_RejectionOutDetails2 d2
   JOIN tbl_RejectionOutDetails1 d1 ON d1.rejectionOutDetails1Id = d2.rejectionOutDetails1Id
   LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId

@@ -305,8 +305,10 @@ DROP PROCEDURE IF EXISTS DamageStockDetails2ViewByMasterId$$
 CREATE PROCEDURE DamageStockDetails2ViewByMasterId(IN p_damageStockMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
   -- The go-down and batch rows of the voucher, named as the form's go-down and batch table (the form adds freeQty).
-  SELECT d1.productCode AS prdCode, d2.damageStockDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, '') AS batch,
-    b.mfd, b.expd, d2.qty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
+  SELECT d1.productCode AS prdCode, CAST(d2.damageStockDetails2Id AS CHAR) AS id, CAST(d2.godownId AS CHAR) AS godown,
+    IFNULL(b.batchName, '') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.unitId AS CHAR) AS unitPerQty,
+    CAST(d2.rate AS CHAR) AS rate, CAST(d2.unitId AS CHAR) AS unitPerRate
   FROM tbl_DamageStockDetails2 d2 JOIN tbl_DamageStockDetails1 d1 ON d1.damageStockDetails1Id = d2.damageStockDetails1Id
   LEFT JOIN tbl_Batch b ON CAST(b.batchId AS CHAR) = d2.batchId
   WHERE d1.damageStockMasterId = p_damageStockMasterId
@@ -456,8 +458,10 @@ DROP PROCEDURE IF EXISTS PhysicalStockDetails2ViewByMasterId$$
 CREATE PROCEDURE PhysicalStockDetails2ViewByMasterId(IN p_physicalStockMasterId VARCHAR(50), IN p_branchId VARCHAR(50))
 BEGIN
   -- The go-down and batch rows of the voucher, named as the form's go-down and batch table (the form adds freeQty).
-  SELECT d1.productCode AS prdCode, d2.physicalStockDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, '') AS batch,
-    b.mfd, b.expd, d2.qty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
+  SELECT d1.productCode AS prdCode, CAST(d2.physicalStockDetails2Id AS CHAR) AS id, CAST(d2.godownId AS CHAR) AS godown,
+    IFNULL(b.batchName, '') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.unitId AS CHAR) AS unitPerQty,
+    CAST(d2.rate AS CHAR) AS rate, CAST(d2.unitId AS CHAR) AS unitPerRate
   FROM tbl_PhysicalStockDetails2 d2 JOIN tbl_PhysicalStockDetails1 d1 ON d1.physicalStockDetails1Id = d2.physicalStockDetails1Id
   LEFT JOIN tbl_Batch b ON CAST(b.batchId AS CHAR) = d2.batchId
   WHERE d1.physicalStockMasterId = p_physicalStockMasterId
