@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -141,6 +142,8 @@ namespace ValtaTra.Tests
             // frmDamageStock reads these names back into its go-down and batch table.
             DataTable dtbl = new DamageStockDetails2SP().DamageStockDetails2ViewByMasterId(strId);
             Assert.Single(dtbl.Rows);
+            // Text columns, as the go-down pop-up's table that the form merges into it on edit.
+            Assert.All(dtbl.Columns.Cast<DataColumn>(), c => Assert.Equal(typeof(string), c.DataType));
             Assert.Equal(strProductCode, dtbl.Rows[0]["prdCode"].ToString());
             Assert.Equal("Primary Location", dtbl.Rows[0]["godown"].ToString());
             Assert.Equal(2m, decimal.Parse(dtbl.Rows[0]["qty"].ToString()));
