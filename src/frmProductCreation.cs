@@ -77,6 +77,9 @@ namespace ValtaTra
                 unitColumn.DataSource = dtblUnit.Copy();
                 unitColumn.ValueMember = "unitId";
                 unitColumn.DisplayMember = "unitName";
+                // Mono gives a combo column's DataSource only to rows made after it: the column goes in again for the new row.
+                dgvUnit.Columns.Remove(unitColumn);
+                dgvUnit.Columns.Insert(0, unitColumn);
 
                 TaxMasterSP SPTax = new TaxMasterSP();
                 cmbTax.DataSource = SPTax.TaxGetByCondition("Product", true, "", "");
@@ -230,6 +233,9 @@ namespace ValtaTra
                 dgvUnit.EndEdit();
                 foreach (DataGridViewRow dgvRow in dgvUnit.Rows)
                 {
+                    // Mono keeps the unit name the user picked as the cell's value; .NET keeps the unit id (ValueMember).
+                    DataRow[] drUnit = dgvRow.Cells["unitColumn"].Value == null ? new DataRow[0] : ((DataTable)unitColumn.DataSource).Select("unitName = '" + dgvRow.Cells["unitColumn"].Value.ToString().Replace("'", "''") + "'");
+                    if (drUnit.Length > 0) dgvRow.Cells["unitColumn"].Value = drUnit[0]["unitId"].ToString();
                     decimal dcRate = 0;
                     if (!dgvRow.IsNewRow && cbxMultipleUnit.Checked &&
                         (dgvRow.Cells["unitColumn"].Value == null || dgvRow.Cells["unitColumn"].Value.ToString() == cmbUnit.SelectedValue.ToString() ||
