@@ -47,6 +47,19 @@ namespace ValtaTra.Tests
             PublicVariables._currentDate = new DateTime(2026, 4, 1);
         }
 
+        /// <summary>A SQL text on company 1's connection (DBConnection with _companyId "1").</summary>
+        private class CompanyOneSql : DBConnection
+        {
+            public void Run(string strSql)
+            {
+                using (sqlcon)
+                {
+                    sqlcon.Open();
+                    new System.Data.SqlClient.SqlCommand(strSql, sqlcon).ExecuteNonQuery();
+                }
+            }
+        }
+
         private static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
@@ -158,8 +171,19 @@ namespace ValtaTra.Tests
         public void SuffixPrefixIsSavedOncePerVoucherTypeAndReadBackWithItsYear()
         {
             Session();
-            PublicVariables._yearId = "98765";
+            string strYearId = PublicVariables._yearId;
             SuffixPrefixSP suffixPrefixSp = new SuffixPrefixSP();
+            // Year 98765 of branch 1 is this test's own: rows left there by a broken run go first.
+            Action removeOwnRows = () => Answering(DialogResult.OK, () =>
+            {
+                PublicVariables._branchId = "1";
+                PublicVariables._yearId = "98765";
+                foreach (DataRow dr in suffixPrefixSp.SuffixPrefixViewAllByBranch().Rows)
+                {
+                    suffixPrefixSp.SuffixPrefixDelete(dr["suffixPrefixId"].ToString());
+                }
+            });
+            removeOwnRows();
             try
             {
                 List<string> shown;
@@ -185,13 +209,10 @@ namespace ValtaTra.Tests
             }
             finally
             {
-                Answering(DialogResult.OK, () =>
-                {
-                    foreach (DataRow dr in suffixPrefixSp.SuffixPrefixViewAllByBranch().Rows)
-                    {
-                        suffixPrefixSp.SuffixPrefixDelete(dr["suffixPrefixId"].ToString());
-                    }
-                });
+                removeOwnRows();
+                int leftRows = suffixPrefixSp.SuffixPrefixViewAllByBranch().Rows.Count;
+                PublicVariables._yearId = strYearId;
+                Assert.Equal(0, leftRows);
             }
         }
 
@@ -239,6 +260,52 @@ namespace ValtaTra.Tests
                 shown = Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick());
                 Assert.Equal(new[] { "Enter declaration" }, shown);
             }
+        }
+
+        [Fact]
+        public void CreatedCompanyIsListedAndItsOwnDatabaseAnswers()
+        {
+            Session();
+            string strYearId = PublicVariables._yearId;
+            DateTime fromDate = PublicVariables._fromDate, toDate = PublicVariables._toDate;
+            string strName = "P1Company " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string strCompanyId = "";
+            MDIValtaTra mdi = new MDIValtaTra();
+            try
+            {
+                Assert.Empty(Answering(DialogResult.OK, () => mdi.Show()));
+                frmCompanyCreate frm = new frmCompanyCreate();
+                frm.MdiParent = mdi;
+                frm.Show();
+                Find<TextBox>(frm, "txtName").Text = strName;
+                Assert.Equal(new[] { "Company created successfully" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                strCompanyId = PublicVariables._companyId;
+                Assert.NotEqual("1", strCompanyId);
+                // The session is on the new company's database now: its main branch took the company's name.
+                Assert.Equal(strName, new BranchSP().BranchView("1").BranchName);
+                PublicVariables._companyId = "1";
+                Assert.Equal(strName, new PrimaryDBSP().CompanyPathView(strCompanyId).CompanyName);
+            }
+            finally
+            {
+                PublicVariables._companyId = "1";
+                Answering(DialogResult.OK, () =>
+                {
+                    mdi.Dispose();
+                    if (strCompanyId != "" && strCompanyId != "1")
+                    {
+                        new PrimaryDBSP().CompanyPathDelete(strCompanyId);
+                        // The stand-in made database valtatra_N for the new company: it goes too.
+                        System.Data.SqlClient.SqlConnection.ClearAllPools();
+                        new CompanyOneSql().Run("DROP DATABASE IF EXISTS valtatra_" + int.Parse(strCompanyId));
+                    }
+                });
+                Session();
+                PublicVariables._yearId = strYearId;
+                PublicVariables._fromDate = fromDate;
+                PublicVariables._toDate = toDate;
+            }
+            Assert.Equal("", new PrimaryDBSP().CompanyPathView(strCompanyId).CompanyId ?? "");
         }
 
         [Fact]
@@ -375,6 +442,14 @@ namespace ValtaTra.Tests
                 List<string> shown = Answering(DialogResult.OK, () => mdi.Show());
                 Assert.Empty(shown);
                 Assert.Same(mdi, MDIValtaTra.MDIObj);
+                // A new database has no financial year: the start opens the first year's form, saved as proposed.
+                foreach (Form child in mdi.MdiChildren)
+                {
+                    if (child is frmSaveFinancialYear)
+                    {
+                        Assert.Equal(new[] { "Saved successfully" }, Answering(DialogResult.OK, () => Find<Button>(child, "btnSave").PerformClick()));
+                    }
+                }
                 ToolStripMenuItem settings = null;
                 foreach (ToolStripItem item in mdi.MainMenuStrip.Items)
                 {
