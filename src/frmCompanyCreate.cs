@@ -136,6 +136,7 @@ namespace ValtaTra
             branchSp.BranchEdit(branchInfo);
             PublicVariables._currencyId = branchInfo.CurrencyId;
             PublicVariables._currentDate = branchInfo.StartDate;
+            branchSp.BranchEditCurrentDate(PublicVariables._currentDate.ToString());
             DravitroMessage.Show("Company created successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             MDIValtaTra.MDIObj.ChangeMDIText("1");
             frmSaveFinancialYear pfrmSaveFinancialYear = new frmSaveFinancialYear();

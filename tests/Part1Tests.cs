@@ -282,7 +282,10 @@ namespace ValtaTra.Tests
                 strCompanyId = PublicVariables._companyId;
                 Assert.NotEqual("1", strCompanyId);
                 // The session is on the new company's database now: its main branch took the company's name.
-                Assert.Equal(strName, new BranchSP().BranchView("1").BranchName);
+                BranchInfo branchInfo = new BranchSP().BranchView("1");
+                Assert.Equal(strName, branchInfo.BranchName);
+                // Its working date is the books' first day, kept for the next login.
+                Assert.Equal(branchInfo.StartDate, DateTime.Parse(branchInfo.Extra1));
                 PublicVariables._companyId = "1";
                 Assert.Equal(strName, new PrimaryDBSP().CompanyPathView(strCompanyId).CompanyName);
             }
