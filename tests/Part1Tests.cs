@@ -50,12 +50,12 @@ namespace ValtaTra.Tests
         /// <summary>A SQL text on company 1's connection (DBConnection with _companyId "1").</summary>
         private class CompanyOneSql : DBConnection
         {
-            public void Run(string strSql)
+            public object Run(string strSql)
             {
                 using (sqlcon)
                 {
                     sqlcon.Open();
-                    new System.Data.SqlClient.SqlCommand(strSql, sqlcon).ExecuteNonQuery();
+                    return new System.Data.SqlClient.SqlCommand(strSql, sqlcon).ExecuteScalar();
                 }
             }
         }
@@ -269,11 +269,15 @@ namespace ValtaTra.Tests
             string strYearId = PublicVariables._yearId;
             DateTime fromDate = PublicVariables._fromDate, toDate = PublicVariables._toDate;
             string strName = "P1Company " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            string strCompanyId = "";
+            string strCompanyId = "", strOldDatabase = "";
             MDIValtaTra mdi = new MDIValtaTra();
             try
             {
                 Assert.Empty(Answering(DialogResult.OK, () => mdi.Show()));
+                // A database already there for the next id (made by hand) is not this test's to drop.
+                DataTable dtbl = new PrimaryDBSP().CompanyPathViewAll();
+                strOldDatabase = "valtatra_" + (Convert.ToInt32(dtbl.Compute("MAX(companyId)", "")) + 1);
+                strOldDatabase = new CompanyOneSql().Run("SELECT schema_name FROM information_schema.schemata WHERE schema_name = '" + strOldDatabase + "'") as string;
                 frmCompanyCreate frm = new frmCompanyCreate();
                 frm.MdiParent = mdi;
                 frm.Show();
@@ -300,7 +304,10 @@ namespace ValtaTra.Tests
                         new PrimaryDBSP().CompanyPathDelete(strCompanyId);
                         // The stand-in made database valtatra_N for the new company: it goes too.
                         System.Data.SqlClient.SqlConnection.ClearAllPools();
-                        new CompanyOneSql().Run("DROP DATABASE IF EXISTS valtatra_" + int.Parse(strCompanyId));
+                        if (strOldDatabase == null)
+                        {
+                            new CompanyOneSql().Run("DROP DATABASE IF EXISTS valtatra_" + int.Parse(strCompanyId));
+                        }
                     }
                 });
                 Session();
