@@ -146,6 +146,66 @@ namespace ValtaTra.Tests
             Assert.True(new SalesMasterSP().SalesMasterDelete(dtblSecond.Rows[0][0].ToString()));
         }
 
+        static string AddInvoice(string strParty, string strDnId, string strDnLineId, decimal dQty, bool isOptional, out string strLineId)
+        {
+            SalesMasterInfo info = new SalesMasterInfo();
+            info.InvoiceNo = ""; info.Date = Day; info.CreditPeriod = 0; info.LedgerId = strParty; info.PricingLevelId = "1";
+            info.EmployeeId = ""; info.SalesAccount = "10"; info.DeliveryNoteMasterId = strDnId; info.OrderMasterId = "NA";
+            info.Optional = isOptional; info.Narration = ""; info.CustomerName = ""; info.CurrecyConversionId = "1"; info.TaxType = "NA";
+            info.TaxId1 = ""; info.TaxId2 = ""; info.TotalAmount = dQty * 5; info.LrNo = ""; info.TransportCompany = "";
+            info.Extra1 = ""; info.Extra2 = "";
+            string strId = new SalesMasterSP().SalesMasterAdd(info).Rows[0][0].ToString();
+            SalesDetails1Info line = new SalesDetails1Info();
+            line.SalesMasterId = strId; line.DeliveryNoteDetails1Id = strDnLineId; line.OrderDetails1Id = ""; line.ProductCode = "P1";
+            line.Qty = dQty; line.Rate = 5; line.UnitId = "1"; line.TaxId = "1"; line.TaxType = "Excluded"; line.Amount = dQty * 5;
+            line.PackageSaleId = ""; line.Extra1 = ""; line.Extra2 = "";
+            strLineId = new SalesDetails1SP().SalesDetails1Add(line);
+            return strId;
+        }
+
+        [Fact]
+        public void InvoiceAgainstDeliveryNoteAndReturnTakeWhatIsLeft()
+        {
+            string strParty = NewParty();
+            string strDnLineId, strSiLineId;
+            string strDnId = AddDeliveryNote(strParty, "", "", 10, out strDnLineId);
+            string strSiId = AddInvoice(strParty, strDnId, strDnLineId, 10, false, out strSiLineId);
+
+            // Fully invoiced: a new invoice is offered nothing, the invoice being edited sees its 10 again.
+            Assert.Empty(new DeliveryNoteMasterSP().GetDeliveryNoteNoCorrespondingtoLedgerAndBranchByNotInCurrSI(strParty, "").Rows);
+            Assert.Single(new DeliveryNoteMasterSP().GetDeliveryNoteNoCorrespondingtoLedgerAndBranchByNotInCurrSI(strParty, strSiId).Rows);
+            DataTable dtblEdit = new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteMasterIdWithRemainingByNotInCurrSI(strDnId, strSiId);
+            Assert.Equal(10m, decimal.Parse(dtblEdit.Rows[0].ItemArray[3].ToString()));
+
+            SalesReturnMasterInfo ret = new SalesReturnMasterInfo();
+            ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strSiId; ret.LedgerId = strParty; ret.SalesAccount = "10";
+            ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
+            ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
+            string strSrId = new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
+            SalesReturnDetails1Info rline = new SalesReturnDetails1Info();
+            rline.ReturnMasterId = strSrId; rline.SalesDetails1Id = strSiLineId; rline.ProductCode = "P1"; rline.Qty = 3; rline.Rate = 5;
+            rline.UnitId = "1"; rline.TaxId = "1"; rline.TaxType = "Excluded"; rline.Amount = 15; rline.Extra1 = ""; rline.Extra2 = "";
+            new SalesReturnDetails1SP().SalesReturnDetails1Add(rline);
+
+            Assert.Equal(7m, decimal.Parse(new SalesDetails1SP().SIDtls1ViewBySIMasterIdWithRemainingByNotInCurrSR(strSiId, "").Rows[0]["qty"].ToString()));
+            Assert.Equal(10m, decimal.Parse(new SalesDetails1SP().SIDtls1ViewBySIMasterIdWithRemainingByNotInCurrSR(strSiId, strSrId).Rows[0]["qty"].ToString()));
+            Assert.True(new SalesDetails1SP().SalesDetails1ReferenceCheck(strSiLineId));
+        }
+
+        [Fact]
+        public void OptionalInvoicesShowOnlyWhenAskedFor()
+        {
+            string strParty = NewParty();
+            string strLine;
+            AddInvoice(strParty, "NA", "", 2, true, out strLine);
+            AddInvoice(strParty, "NA", "", 4, false, out strLine);
+
+            Assert.Single(new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, strParty, "", "").Rows);
+            DataTable dtbl = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, true, strParty, "", "");
+            Assert.Equal(2, dtbl.Rows.Count);
+            Assert.Equal("NA", dtbl.Rows[0]["salesMode"].ToString());
+        }
+
         [Fact]
         public void PettySaleSumsAProductOverItsGodowns()
         {
