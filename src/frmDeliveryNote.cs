@@ -3238,14 +3238,13 @@ namespace ValtaTra
                         }
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
-                            if (strUnitQty != "" && strUnitQty != infoProduct.UnitId)
+                            if (strUnitQty != "")
                             {
                                 // Choosing a quantity unit converts the quantity into the
                                 // product's base unit, then resets the unit cell to that base
                                 // unit, so the saved unit is the base unit. Example: conversion 12
                                 // and quantity 24 give quantity 2 and amount 2 × rate. Resetting
-                                // the cell raises this event again for the base unit, which the
-                                // base-unit check lets pass.
+                                // the cell raises this event again for the base unit.
                                 dclOQ = SPUnitConversion.UnitConversionRateView(strProductCode, strUnitQty);
                                 if (dclQty != 0)
                                 {

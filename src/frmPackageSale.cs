@@ -4326,14 +4326,13 @@ namespace ValtaTra
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
 
-                            if (qty != "" && qty != objProdutInfo.UnitId)
+                            if (qty != "")
                             {
                                 // The entered quantity is divided by the unit's conversion value,
                                 // and the unit cell is reset to the product's base unit. For
                                 // example, quantity 24 with a value of 12 becomes 2, and gv
                                 // becomes 24 × rate / 12. Writing the unit cell raises this event
-                                // again for unitPerQty with the base unit, which the base-unit check
-                                // lets pass.
+                                // again for unitPerQty with the base unit.
                                 value = SPUnitConversion.UnitConversionRateView(productCode, qty);
                                 if (quantity != 0)
                                 {

@@ -2445,7 +2445,7 @@ namespace ValtaTra
                         }
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
-                            if (unitPerQty != "" && unitPerQty != Info.UnitId)
+                            if (unitPerQty != "")
                             {
                                 if (quantity != 0)
                                 {

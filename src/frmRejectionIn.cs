@@ -2439,7 +2439,7 @@ namespace ValtaTra
                         }
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
-                            if (strUnitPerQty != "" && strUnitPerQty != pInfo.UnitId)
+                            if (strUnitPerQty != "")
                             {
                                 // The quantity typed in the chosen unit is converted to the
                                 // product's own unit by dividing by the conversion factor. The

@@ -5908,7 +5908,7 @@ namespace ValtaTra
                         }
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
-                            if (unitPerQty != "" && unitPerQty != objPrdInfo.UnitId)
+                            if (unitPerQty != "")
                             {
                                 conRate = SPUnitConversion.UnitConversionRateView(prdId, unitPerQty);
                                 if (Qty != 0)

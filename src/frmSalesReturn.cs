@@ -4014,7 +4014,7 @@ namespace ValtaTra
 
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
-                            if (quantityUnit != "" && quantityUnit != infoProduct.UnitId)
+                            if (quantityUnit != "")
                             {
                                 // Quantity is held in the product's own unit. The entered figure
                                 // is divided by the chosen unit's factor, and the unit cell is put
