@@ -10,6 +10,35 @@ namespace ValtaTra
         /// </summary>
         public class DataGridViewEnter : DataGridView
         {
+            /// <summary>
+            /// The value each cell had when CellValueChanged was last raised for it.
+            /// </summary>
+            readonly System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]> lastValue = new System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]>();
+
+            /// <summary>
+            /// .NET raises CellValueChanged only when a cell gets a value that is not Equal to the
+            /// old one; Mono raises it for every other object, even an equal one. The forms write
+            /// cells back from their own CellValueChanged handlers (a unit reset to the product's
+            /// unit, a date rewritten as text), which under Mono raised the event without end. An
+            /// equal value is therefore not passed on, as under .NET.
+            /// </summary>
+            protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < Rows.Count)
+                {
+                    DataGridViewCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    object value = cell.Value;
+                    object[] last;
+                    if (lastValue.TryGetValue(cell, out last) && object.Equals(last[0], value))
+                    {
+                        return;
+                    }
+                    lastValue.Remove(cell);
+                    lastValue.Add(cell, new object[] { value });
+                }
+                base.OnCellValueChanged(e);
+            }
+
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 // Masking off modifiers makes Shift+Enter and Ctrl+Backspace take the same paths

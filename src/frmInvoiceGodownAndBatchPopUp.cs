@@ -1748,8 +1748,11 @@ namespace ValtaTra
 
         private void dgvDetails_Scroll(object sender, ScrollEventArgs e)
         {
-            lstbxBatch.Visible = false;
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before these exist.
+            if (lstbxBatch != null)
+                lstbxBatch.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
         //no scrolling allowed in the grid while any text control is open
 

@@ -1266,8 +1266,11 @@ namespace ValtaTra
 
         private void dgvDetails_Scroll(object sender, ScrollEventArgs e)
         {
-            lstbxBatch.Visible = false;
-            mcmbObj.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before these exist.
+            if (lstbxBatch != null)
+                lstbxBatch.Visible = false;
+            if (mcmbObj != null)
+                mcmbObj.Visible = false;
         }
 
         private void dgvDetails_KeyDown(object sender, KeyEventArgs e)
