@@ -6,8 +6,8 @@ namespace ValtaTra
 {
     /// <summary>
     /// Sales Invoice Register: the sales invoices of a period (optionally of one party), listed through
-    /// SalesMasterSP.SalesInvoiceRegisterFill. A double-click opens the voucher in frmSalesInvoice, which brings this
-    /// register back and refills it when it closes.
+    /// SalesMasterSP.SalesInvoiceRegisterFill. A double-click opens the voucher in frmSalesInvoice (a package sale in
+    /// frmPackageSale), which brings this register back and refills it when it closes.
     /// </summary>
     internal partial class frmSalesInvoiceRegister : Form
     {
@@ -78,6 +78,30 @@ namespace ValtaTra
                 if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["salesMasterId"].Value != null)
                 {
                     string strId = dgvRegister.Rows[e.RowIndex].Cells["salesMasterId"].Value.ToString();
+                    if ((dgvRegister.Rows[e.RowIndex].Cells["salesMode"].Value ?? "").ToString() == "Package Sale")
+                    {
+                        // A package sale opens in its own form, which brings this register back too.
+                        frmPackageSale frmPackage = Application.OpenForms["frmPackageSale"] as frmPackageSale;
+                        if (frmPackage == null)
+                        {
+                            frmPackage = new frmPackageSale();
+                            frmPackage.WindowState = FormWindowState.Normal;
+                            frmPackage.MdiParent = this.MdiParent;
+                            frmPackage.Show();
+                        }
+                        else
+                        {
+                            frmPackage.MdiParent = this.MdiParent;
+                            if (frmPackage.WindowState == FormWindowState.Minimized)
+                                frmPackage.WindowState = FormWindowState.Normal;
+                            frmPackage.Activate();
+                            frmPackage.ClearSalesInvoice();
+                        }
+                        frmPackage.CallFromSalesInvoiceRegister(this, strId);
+                        frmPackage.BringToFront();
+                        this.Enabled = false;
+                        return;
+                    }
                     frmSalesInvoice frm = Application.OpenForms["frmSalesInvoice"] as frmSalesInvoice;
                     if (frm == null)
                     {
