@@ -10,33 +10,30 @@ namespace ValtaTra
         /// </summary>
         public class DataGridViewEnter : DataGridView
         {
-            /// <summary>
-            /// The value each cell had when CellValueChanged was last raised for it.
-            /// </summary>
-            readonly System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]> lastValue = new System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewCell, object[]>();
+            // Mono raises CellValueChanged whenever a cell is given another object, .NET only when
+            // the new value differs (Equals). Handlers that give their own cell the same value
+            // again (the unit columns of the voucher grids) then call themselves without end under
+            // Mono. The value each cell last raised is kept, and an equal value is passed over.
+            System.Collections.Generic.Dictionary<DataGridViewCell, object> dicRaised = new System.Collections.Generic.Dictionary<DataGridViewCell, object>();
 
-            /// <summary>
-            /// .NET raises CellValueChanged only when a cell gets a value that is not Equal to the
-            /// old one; Mono raises it for every other object, even an equal one. The forms write
-            /// cells back from their own CellValueChanged handlers (a unit reset to the product's
-            /// unit, a date rewritten as text), which under Mono raised the event without end. An
-            /// equal value is therefore not passed on, as under .NET.
-            /// </summary>
             protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
             {
-                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < Rows.Count)
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < this.Rows.Count)
                 {
-                    DataGridViewCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    DataGridViewCell cell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     object value = cell.Value;
-                    object[] last;
-                    if (lastValue.TryGetValue(cell, out last) && object.Equals(last[0], value))
-                    {
+                    object last;
+                    if (dicRaised.TryGetValue(cell, out last) && Equals(last, value))
                         return;
-                    }
-                    lastValue.Remove(cell);
-                    lastValue.Add(cell, new object[] { value });
+                    dicRaised[cell] = value;
                 }
                 base.OnCellValueChanged(e);
+            }
+
+            protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+            {
+                dicRaised.Clear();
+                base.OnRowsRemoved(e);
             }
 
             protected override bool ProcessDialogKey(Keys keyData)

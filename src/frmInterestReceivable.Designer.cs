@@ -2233,10 +2233,10 @@ namespace ValtaTra
                 //Remove the white spaces
                 txtNarration.Text = txtNarration.Text.Trim();
 
-                //checking any record exist in the Interest payable table
-                IntrestPayableSP SpIntrestPayable = new IntrestPayableSP();
+                //checking any record exist in the Interest receivable table
+                IntrestReceivableSP SpIntrestPayable = new IntrestReceivableSP();
                 System.Data.DataTable dtIntrestPayable = new System.Data.DataTable();
-                dtIntrestPayable = SpIntrestPayable.IntrestPayableViewAll();
+                dtIntrestPayable = SpIntrestPayable.IntrestReceivableViewAll();
                 if (!isInEditMode && dtIntrestPayable.Rows.Count >= 30)
                 {
                     boEveythingOk = false;
@@ -2590,7 +2590,7 @@ namespace ValtaTra
                     {
                         isClose = true;
                         FillInterestPendingForGrid(mcmbObj, dgvr.Index);
-                        DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(dgvVoucher.Columns["voucherType"].Index, dgvr.Index);
+                        DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(dgvVoucher.Columns["VoucherType"].Index, dgvr.Index);
                         dgvVoucher_CellValueChanged(sender, args);
                         isClose = false;
                     }
@@ -3126,7 +3126,7 @@ namespace ValtaTra
 
         private void dgvVoucher_Scroll(object sender, ScrollEventArgs e)
         {
-            mcmbObj.Visible = false;
+            if (mcmbObj != null) mcmbObj.Visible = false;
 
 
         
