@@ -210,9 +210,12 @@ namespace ValtaTra
                 CurrencySP spCurrency = new CurrencySP();
                 DataTable dtbl = spCurrency.CurrencyViewAll();
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
+                // The members are named before the rows arrive: the voucher forms write the combo's
+                // text into their total labels when the selection changes, and bound first, Mono
+                // gives them "System.Data.DataRowView" and no second change.
                 cmb.DisplayMember = "currencySymbol";
                 cmb.ValueMember = "currencyId";
+                cmb.DataSource = dtbl;
                 SelectValue(cmb, PublicVariables._currencyId);
             }
             catch (Exception ex)

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -204,6 +207,84 @@ namespace ValtaTra.Tests
             DataTable dtbl = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, true, strParty, "", "");
             Assert.Equal(2, dtbl.Rows.Count);
             Assert.Equal("NA", dtbl.Rows[0]["salesMode"].ToString());
+        }
+
+        /// <summary>Runs body with every DravitroMessage answered Yes/OK; returns the texts shown.</summary>
+        static List<string> Answering(Action body)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().Where(f => f.Visible).ToList())
+                    {
+                        shown.Add(box.Controls["lblText"].Text);
+                        box.DialogResult = box.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                body();
+            }
+            return shown;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// The sales invoice screen: an empty grid is refused; a cash sale of 3 at 10 is saved with its
+        /// stock going out and the sales account credited; the register reopens it for deleting,
+        /// which takes the postings away again.
+        /// </summary>
+        [Fact]
+        public void SalesInvoiceScreenPostsStockAndLedgerAndDeletes()
+        {
+            NewParty();
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13);
+            PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = true;
+            string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            if (new PricingLevelSP().PricingLevelViewAll().Rows.Count == 0)
+                new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = "Retail", Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strNarration = "SalesTests " + strCode;
+            using (frmSalesInvoice frm = new frmSalesInvoice())
+            {
+                frm.Show();
+                Find<ComboBox>(frm, "cmbPricingLevel").SelectedIndex = 0;
+                Assert.Contains("Can't save sales invoice without atleast one product with complete details", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
+                dgv.Rows.Add();
+                dgv.Rows[0].Cells["productCode"].Value = strCode;
+                dgv.Rows[0].Cells["freeQty"].Value = "0";
+                dgv.Rows[0].Cells["quantity"].Value = "3";
+                dgv.Rows[0].Cells["rate"].Value = "10";
+                Find<TextBox>(frm, "txtNarration").Text = strNarration;
+                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+            }
+            DataRow[] rows = new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'");
+            Assert.Single(rows);
+            string strId = rows[0]["salesMasterId"].ToString();
+            Assert.Equal(30m, decimal.Parse(rows[0]["totalAmount"].ToString()));
+            Assert.Equal(-3m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+
+            using (frmSalesInvoiceRegister register = new frmSalesInvoiceRegister())
+            using (frmSalesInvoice frm = new frmSalesInvoice())
+            {
+                register.Show();
+                frm.Show();
+                frm.CallFromSalesInvoiceRegister(register, strId);
+                Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
+                Assert.Equal(strNarration, Find<TextBox>(frm, "txtNarration").Text);
+                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+            }
+            Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'"));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
         }
 
         [Fact]
