@@ -144,9 +144,12 @@ namespace ValtaTra.Tests
             ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strId; ret.LedgerId = strParty; ret.SalesAccount = "10";
             ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
             ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
-            new SalesReturnMasterSP().SalesReturnMasterAdd(ret);
+            string strReturnId = new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
             Assert.False(new SalesMasterSP().SalesMasterDelete(strId));
             Assert.True(new SalesMasterSP().SalesMasterDelete(dtblSecond.Rows[0][0].ToString()));
+            // Leaves no invoice behind: the demo's 30-invoice limit counts every saved one.
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strReturnId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strId));
         }
 
         static string AddInvoice(string strParty, string strDnId, string strDnLineId, decimal dQty, bool isOptional, out string strLineId)
@@ -193,6 +196,8 @@ namespace ValtaTra.Tests
             Assert.Equal(7m, decimal.Parse(new SalesDetails1SP().SIDtls1ViewBySIMasterIdWithRemainingByNotInCurrSR(strSiId, "").Rows[0]["qty"].ToString()));
             Assert.Equal(10m, decimal.Parse(new SalesDetails1SP().SIDtls1ViewBySIMasterIdWithRemainingByNotInCurrSR(strSiId, strSrId).Rows[0]["qty"].ToString()));
             Assert.True(new SalesDetails1SP().SalesDetails1ReferenceCheck(strSiLineId));
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
         }
 
         [Fact]
@@ -200,13 +205,15 @@ namespace ValtaTra.Tests
         {
             string strParty = NewParty();
             string strLine;
-            AddInvoice(strParty, "NA", "", 2, true, out strLine);
-            AddInvoice(strParty, "NA", "", 4, false, out strLine);
+            string strOptional = AddInvoice(strParty, "NA", "", 2, true, out strLine);
+            string strRegular = AddInvoice(strParty, "NA", "", 4, false, out strLine);
 
             Assert.Single(new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, strParty, "", "").Rows);
             DataTable dtbl = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, true, strParty, "", "");
             Assert.Equal(2, dtbl.Rows.Count);
             Assert.Equal("NA", dtbl.Rows[0]["salesMode"].ToString());
+            new SalesMasterSP().SalesMasterDelete(strOptional);
+            new SalesMasterSP().SalesMasterDelete(strRegular);
         }
 
         /// <summary>Runs body with every DravitroMessage answered Yes/OK; returns the texts shown.</summary>
