@@ -233,10 +233,14 @@ namespace ValtaTra
             {
                 PricingLevelSP spPricingLevel = new PricingLevelSP();
                 DataTable dtbl = spPricingLevel.PricingLevelViewAll();
+                // The sales vouchers look levels up in this table by pricingLevelId (the order or
+                // delivery note's level), so the list's columns go by the field names.
+                dtbl.Columns["Pricing Level Id"].ColumnName = "pricingLevelId";
+                dtbl.Columns["Pricing Level Name"].ColumnName = "pricingLevelName";
                 cmb.DataSource = null;
                 cmb.DataSource = dtbl;
-                cmb.DisplayMember = "Pricing Level Name";
-                cmb.ValueMember = "Pricing Level Id";
+                cmb.DisplayMember = "pricingLevelName";
+                cmb.ValueMember = "pricingLevelId";
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)
