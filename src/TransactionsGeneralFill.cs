@@ -210,6 +210,9 @@ namespace ValtaTra
                 CurrencySP spCurrency = new CurrencySP();
                 DataTable dtbl = spCurrency.CurrencyViewAll();
                 cmb.DataSource = null;
+                // The members are named before the rows arrive: the voucher forms write the combo's
+                // text into their total labels when the selection changes, and bound first, Mono
+                // gives them "System.Data.DataRowView" and no second change.
                 cmb.DisplayMember = "currencySymbol";
                 cmb.ValueMember = "currencyId";
                 cmb.DataSource = dtbl;
@@ -230,10 +233,14 @@ namespace ValtaTra
             {
                 PricingLevelSP spPricingLevel = new PricingLevelSP();
                 DataTable dtbl = spPricingLevel.PricingLevelViewAll();
+                // The sales vouchers look levels up in this table by pricingLevelId (the order or
+                // delivery note's level), so the list's columns go by the field names.
+                dtbl.Columns["Pricing Level Id"].ColumnName = "pricingLevelId";
+                dtbl.Columns["Pricing Level Name"].ColumnName = "pricingLevelName";
                 cmb.DataSource = null;
                 cmb.DataSource = dtbl;
-                cmb.DisplayMember = "Pricing Level Name";
-                cmb.ValueMember = "Pricing Level Id";
+                cmb.DisplayMember = "pricingLevelName";
+                cmb.ValueMember = "pricingLevelId";
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)

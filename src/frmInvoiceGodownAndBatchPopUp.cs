@@ -1748,7 +1748,9 @@ namespace ValtaTra
 
         private void dgvDetails_Scroll(object sender, ScrollEventArgs e)
         {
-            lstbxBatch.Visible = false;
+            // Mono raises Scroll while the designer lays the grid out, before these exist.
+            if (lstbxBatch != null)
+                lstbxBatch.Visible = false;
             if (mcmbObj != null)
                 mcmbObj.Visible = false;
         }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -141,9 +144,154 @@ namespace ValtaTra.Tests
             ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strId; ret.LedgerId = strParty; ret.SalesAccount = "10";
             ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
             ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
-            new SalesReturnMasterSP().SalesReturnMasterAdd(ret);
+            string strReturnId = new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
             Assert.False(new SalesMasterSP().SalesMasterDelete(strId));
             Assert.True(new SalesMasterSP().SalesMasterDelete(dtblSecond.Rows[0][0].ToString()));
+            // Leaves no invoice behind: the demo's 30-invoice limit counts every saved one.
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strReturnId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strId));
+        }
+
+        static string AddInvoice(string strParty, string strDnId, string strDnLineId, decimal dQty, bool isOptional, out string strLineId)
+        {
+            SalesMasterInfo info = new SalesMasterInfo();
+            info.InvoiceNo = ""; info.Date = Day; info.CreditPeriod = 0; info.LedgerId = strParty; info.PricingLevelId = "1";
+            info.EmployeeId = ""; info.SalesAccount = "10"; info.DeliveryNoteMasterId = strDnId; info.OrderMasterId = "NA";
+            info.Optional = isOptional; info.Narration = ""; info.CustomerName = ""; info.CurrecyConversionId = "1"; info.TaxType = "NA";
+            info.TaxId1 = ""; info.TaxId2 = ""; info.TotalAmount = dQty * 5; info.LrNo = ""; info.TransportCompany = "";
+            info.Extra1 = ""; info.Extra2 = "";
+            string strId = new SalesMasterSP().SalesMasterAdd(info).Rows[0][0].ToString();
+            SalesDetails1Info line = new SalesDetails1Info();
+            line.SalesMasterId = strId; line.DeliveryNoteDetails1Id = strDnLineId; line.OrderDetails1Id = ""; line.ProductCode = "P1";
+            line.Qty = dQty; line.Rate = 5; line.UnitId = "1"; line.TaxId = "1"; line.TaxType = "Excluded"; line.Amount = dQty * 5;
+            line.PackageSaleId = ""; line.Extra1 = ""; line.Extra2 = "";
+            strLineId = new SalesDetails1SP().SalesDetails1Add(line);
+            return strId;
+        }
+
+        [Fact]
+        public void InvoiceAgainstDeliveryNoteAndReturnTakeWhatIsLeft()
+        {
+            string strParty = NewParty();
+            string strDnLineId, strSiLineId;
+            string strDnId = AddDeliveryNote(strParty, "", "", 10, out strDnLineId);
+            string strSiId = AddInvoice(strParty, strDnId, strDnLineId, 10, false, out strSiLineId);
+
+            // Fully invoiced: a new invoice is offered nothing, the invoice being edited sees its 10 again.
+            Assert.Empty(new DeliveryNoteMasterSP().GetDeliveryNoteNoCorrespondingtoLedgerAndBranchByNotInCurrSI(strParty, "").Rows);
+            Assert.Single(new DeliveryNoteMasterSP().GetDeliveryNoteNoCorrespondingtoLedgerAndBranchByNotInCurrSI(strParty, strSiId).Rows);
+            DataTable dtblEdit = new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteMasterIdWithRemainingByNotInCurrSI(strDnId, strSiId);
+            Assert.Equal(10m, decimal.Parse(dtblEdit.Rows[0].ItemArray[3].ToString()));
+
+            SalesReturnMasterInfo ret = new SalesReturnMasterInfo();
+            ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strSiId; ret.LedgerId = strParty; ret.SalesAccount = "10";
+            ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
+            ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
+            string strSrId = new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
+            SalesReturnDetails1Info rline = new SalesReturnDetails1Info();
+            rline.ReturnMasterId = strSrId; rline.SalesDetails1Id = strSiLineId; rline.ProductCode = "P1"; rline.Qty = 3; rline.Rate = 5;
+            rline.UnitId = "1"; rline.TaxId = "1"; rline.TaxType = "Excluded"; rline.Amount = 15; rline.Extra1 = ""; rline.Extra2 = "";
+            new SalesReturnDetails1SP().SalesReturnDetails1Add(rline);
+
+            Assert.Equal(7m, decimal.Parse(new SalesDetails1SP().SIDtls1ViewBySIMasterIdWithRemainingByNotInCurrSR(strSiId, "").Rows[0]["qty"].ToString()));
+            Assert.Equal(10m, decimal.Parse(new SalesDetails1SP().SIDtls1ViewBySIMasterIdWithRemainingByNotInCurrSR(strSiId, strSrId).Rows[0]["qty"].ToString()));
+            Assert.True(new SalesDetails1SP().SalesDetails1ReferenceCheck(strSiLineId));
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
+        }
+
+        [Fact]
+        public void OptionalInvoicesShowOnlyWhenAskedFor()
+        {
+            string strParty = NewParty();
+            string strLine;
+            string strOptional = AddInvoice(strParty, "NA", "", 2, true, out strLine);
+            string strRegular = AddInvoice(strParty, "NA", "", 4, false, out strLine);
+
+            Assert.Single(new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, strParty, "", "").Rows);
+            DataTable dtbl = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, true, strParty, "", "");
+            Assert.Equal(2, dtbl.Rows.Count);
+            Assert.Equal("NA", dtbl.Rows[0]["salesMode"].ToString());
+            new SalesMasterSP().SalesMasterDelete(strOptional);
+            new SalesMasterSP().SalesMasterDelete(strRegular);
+        }
+
+        /// <summary>Runs body with every DravitroMessage answered Yes/OK; returns the texts shown.</summary>
+        static List<string> Answering(Action body)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().Where(f => f.Visible).ToList())
+                    {
+                        shown.Add(box.Controls["lblText"].Text);
+                        box.DialogResult = box.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                body();
+            }
+            return shown;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// The sales invoice screen: an empty grid is refused; a cash sale of 3 at 10 is saved with its
+        /// stock going out and the sales account credited; the register reopens it for deleting,
+        /// which takes the postings away again.
+        /// </summary>
+        [Fact]
+        public void SalesInvoiceScreenPostsStockAndLedgerAndDeletes()
+        {
+            NewParty();
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13);
+            PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = true;
+            string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            if (new PricingLevelSP().PricingLevelViewAll().Rows.Count == 0)
+                new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = "Retail", Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strNarration = "SalesTests " + strCode;
+            using (frmSalesInvoice frm = new frmSalesInvoice())
+            {
+                frm.Show();
+                Find<ComboBox>(frm, "cmbPricingLevel").SelectedIndex = 0;
+                Assert.Contains("Can't save sales invoice without atleast one product with complete details", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
+                dgv.Rows.Add();
+                dgv.Rows[0].Cells["productCode"].Value = strCode;
+                dgv.Rows[0].Cells["freeQty"].Value = "0";
+                dgv.Rows[0].Cells["quantity"].Value = "3";
+                dgv.Rows[0].Cells["rate"].Value = "10";
+                Find<TextBox>(frm, "txtNarration").Text = strNarration;
+                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+            }
+            DataRow[] rows = new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'");
+            Assert.Single(rows);
+            string strId = rows[0]["salesMasterId"].ToString();
+            Assert.Equal(30m, decimal.Parse(rows[0]["totalAmount"].ToString()));
+            Assert.Equal(-3m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+
+            using (frmSalesInvoiceRegister register = new frmSalesInvoiceRegister())
+            using (frmSalesInvoice frm = new frmSalesInvoice())
+            {
+                register.Show();
+                frm.Show();
+                frm.CallFromSalesInvoiceRegister(register, strId);
+                Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
+                Assert.Equal(strNarration, Find<TextBox>(frm, "txtNarration").Text);
+                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+            }
+            Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'"));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
         }
 
         [Fact]
