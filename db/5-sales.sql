@@ -2283,7 +2283,7 @@ END$$
 -- ---------------------------------------------------------------------------------------------
 -- Sales reports. Amounts are shown in the chosen currency (the stored amounts are in the company
 -- currency; each voucher's conversion rate turns them back). p_voucherwise lists each invoice,
--- otherwise one row a market, salesman or product.
+-- otherwise one row a market (the area frmMarket keeps in the ledger's marketId), salesman or product.
 DROP PROCEDURE IF EXISTS MarketwiseSalesReportFill$$
 CREATE PROCEDURE MarketwiseSalesReportFill(
   IN p_fromdate DATETIME, IN p_todate DATETIME, IN p_areaId VARCHAR(50), IN p_marketId VARCHAR(50),
@@ -2292,10 +2292,10 @@ BEGIN
   SELECT IF(IFNULL(p_voucherwise, 0) = 1, m.salesMasterId, '') AS salesMasterId,
     IF(IFNULL(p_voucherwise, 0) = 1, m.invoiceNo, '') AS `Invoice No`,
     IF(IFNULL(p_voucherwise, 0) = 1, DATE_FORMAT(m.date, '%d-%b-%Y'), '') AS `Date`,
-    IFNULL(mk.marketName, '') AS `Market`, ROUND(SUM(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1)), 2) AS `Amount`
+    IFNULL(mk.areaName, '') AS `Market`, ROUND(SUM(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1)), 2) AS `Amount`
   FROM tbl_SalesMaster m
   JOIN tbl_AccountLedger l ON l.ledgerId = m.ledgerId
-  LEFT JOIN tbl_Market mk ON mk.marketId = l.marketId
+  LEFT JOIN tbl_Area mk ON mk.areaId = l.marketId
   LEFT JOIN tbl_CurrencyConversion cc ON cc.currecyConversionId = m.currecyConversionId
   WHERE DATE(m.date) BETWEEN DATE(p_fromdate) AND DATE(p_todate)
     AND (IFNULL(p_marketId, '') IN ('', 'All', '0') OR l.marketId = p_marketId)
