@@ -2034,7 +2034,7 @@ CREATE PROCEDURE SalesReturnReportFill(
   IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_optional TINYINT(1), IN p_ledgerId VARCHAR(50),
   IN p_branchId VARCHAR(50), IN p_salesMasterId VARCHAR(50), IN p_currencyId VARCHAR(50), IN p_salesManId VARCHAR(50))
 BEGIN
-  SELECT m.returnMasterId, m.returnNo AS `Return No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
+  SELECT m.returnMasterId, CAST(m.branchId AS CHAR) AS branchId, m.returnNo AS `Return No`, DATE_FORMAT(m.date, '%d-%b-%Y') AS `Date`,
     l.ledgerName AS `Cash/Party`, IFNULL(p.invoiceNo, '') AS `Invoice No`, IFNULL(e.employeeName, '') AS `Sales Man`,
     m.narration AS `Narration`,
     ROUND(m.totalAmount / IFNULL(NULLIF(cc.rate, 0), 1), 2) AS `Amount`
