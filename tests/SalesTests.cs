@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,7 +14,7 @@ namespace ValtaTra.Tests
     /// </summary>
     public class SalesTests
     {
-        static readonly DateTime Day = new DateTime(2031, 6, 3);
+        static readonly DateTime Day = new DateTime(2026, 12, 13);
 
         static string NewParty()
         {
@@ -27,7 +28,7 @@ namespace ValtaTra.Tests
         {
             SalesOrderMasterInfo info = new SalesOrderMasterInfo();
             info.OrderNo = strNo; info.Date = Day; info.DueDate = Day; info.LedgerId = strParty;
-            info.PricingLevelId = "1"; info.EmployeeId = "7"; info.Narration = ""; info.CurrecyConversionId = "1";
+            info.PricingLevelId = "1"; info.EmployeeId = "7"; info.Narration = strParty; info.CurrecyConversionId = "1";
             info.TotalAmount = dQty * 5; info.Extra1 = ""; info.Extra2 = "";
             string strId = new SalesOrderMasterSP().SalesOrderMasterAdd(info).Rows[0][0].ToString();
             SalesOrderDetails1Info line = new SalesOrderDetails1Info();
@@ -42,7 +43,7 @@ namespace ValtaTra.Tests
         {
             DeliveryNoteMasterInfo info = new DeliveryNoteMasterInfo();
             info.DeliverNoteNo = ""; info.Date = Day; info.LedgerId = strParty; info.OrderMasterId = strOrderId;
-            info.PricingLevelId = "1"; info.EmployeeId = ""; info.Narration = ""; info.CurrecyConversionId = "1";
+            info.PricingLevelId = "1"; info.EmployeeId = ""; info.Narration = strParty; info.CurrecyConversionId = "1";
             info.TotalAmount = dQty * 5; info.LrNo = ""; info.TransportCompany = ""; info.Extra1 = ""; info.Extra2 = "";
             string strId = new DeliveryNoteMasterSP().DeliveryNoteMasterAdd(info).Rows[0][0].ToString();
             DeliveryNoteDetails1Info line = new DeliveryNoteDetails1Info();
@@ -64,7 +65,7 @@ namespace ValtaTra.Tests
             // frmDeliveryNote reads the currency by position 17, the rest by name.
             Assert.Equal("1", dtbl.Rows[0]["pricingLevelId"].ToString());
             Assert.Equal("7", dtbl.Rows[0]["employeeId"].ToString());
-            Assert.Equal(dtbl.Columns.IndexOf("currencyId"), 17);
+            Assert.Equal(17, dtbl.Columns.IndexOf("currencyId"));
             DataTable dtblReg = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, strParty);
             Assert.Single(dtblReg.Rows);
             Assert.Equal(50m, decimal.Parse(dtblReg.Rows[0]["totalAmount"].ToString()));
@@ -93,21 +94,27 @@ namespace ValtaTra.Tests
             Assert.Empty(dtblOrders.Rows);
         }
 
-        [Fact]
-        public void RejectionInTakesFromWhatTheDeliveryNoteLeft()
+        static string AddRejectionIn(string strParty, string strDnId, string strDnLineId)
         {
-            string strParty = NewParty();
-            string strDnLineId;
-            string strDnId = AddDeliveryNote(strParty, "", "", 10, out strDnLineId);
             RejectionInMasterInfo info = new RejectionInMasterInfo();
             info.RejectionInNo = ""; info.DeliveryNoteMasterId = strDnId; info.Date = Day; info.LedgerId = strParty;
-            info.PricingLevelId = "1"; info.EmployeeId = ""; info.Narration = ""; info.CurrecyConversionId = "1";
+            info.PricingLevelId = "1"; info.EmployeeId = ""; info.Narration = strParty; info.CurrecyConversionId = "1";
             info.TotalAmount = 20; info.LrNo = ""; info.TransportCompany = ""; info.Extra1 = ""; info.Extra2 = "";
             string strRiId = new RejectionInMasterSP().RejectionInMasterAdd(info).Rows[0][0].ToString();
             RejectionInDetails1Info line = new RejectionInDetails1Info();
             line.RejectionInMasterId = strRiId; line.DeliveryNoteDetails1Id = strDnLineId; line.ProductCode = "P1";
             line.Qty = 4; line.FreeQty = 0; line.Rate = 5; line.UnitId = "1"; line.Amount = 20; line.Extra1 = ""; line.Extra2 = "";
             new RejectionInDetails1SP().RejectionInDetails1Add(line);
+            return strRiId;
+        }
+
+        [Fact]
+        public void RejectionInTakesFromWhatTheDeliveryNoteLeft()
+        {
+            string strParty = NewParty();
+            string strDnLineId;
+            string strDnId = AddDeliveryNote(strParty, "", "", 10, out strDnLineId);
+            string strRiId = AddRejectionIn(strParty, strDnId, strDnLineId);
 
             Assert.Equal(6m, new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteDetails1IdWithRemaining(strDnLineId, "").Qty);
             Assert.Equal(10m, new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteDetails1IdWithRemaining(strDnLineId, strRiId).Qty);
@@ -140,16 +147,21 @@ namespace ValtaTra.Tests
             Assert.Equal("Ann", dtbl.Rows[0]["customerName"].ToString());
             Assert.Equal("n", dtbl.Rows[0]["Refer"].ToString());
 
-            SalesReturnMasterInfo ret = new SalesReturnMasterInfo();
-            ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strId; ret.LedgerId = strParty; ret.SalesAccount = "10";
-            ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
-            ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
-            string strReturnId = new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
+            string strReturnId = AddReturn(strParty, strId);
             Assert.False(new SalesMasterSP().SalesMasterDelete(strId));
             Assert.True(new SalesMasterSP().SalesMasterDelete(dtblSecond.Rows[0][0].ToString()));
             // Leaves no invoice behind: the demo's 30-invoice limit counts every saved one.
             new SalesReturnMasterSP().SalesReturnMasterDelete(strReturnId);
             Assert.True(new SalesMasterSP().SalesMasterDelete(strId));
+        }
+
+        static string AddReturn(string strParty, string strSiId)
+        {
+            SalesReturnMasterInfo ret = new SalesReturnMasterInfo();
+            ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strSiId; ret.LedgerId = strParty; ret.SalesAccount = "10";
+            ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = strParty; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
+            ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
+            return new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
         }
 
         static string AddInvoice(string strParty, string strDnId, string strDnLineId, decimal dQty, bool isOptional, out string strLineId)
@@ -183,11 +195,7 @@ namespace ValtaTra.Tests
             DataTable dtblEdit = new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteMasterIdWithRemainingByNotInCurrSI(strDnId, strSiId);
             Assert.Equal(10m, decimal.Parse(dtblEdit.Rows[0].ItemArray[3].ToString()));
 
-            SalesReturnMasterInfo ret = new SalesReturnMasterInfo();
-            ret.ReturnNo = ""; ret.Date = Day; ret.SalesMasterId = strSiId; ret.LedgerId = strParty; ret.SalesAccount = "10";
-            ret.PricingLevelId = "1"; ret.EmployeeId = ""; ret.Narration = ""; ret.CurrecyConversionId = "1"; ret.TaxType = "NA";
-            ret.TaxId1 = ""; ret.TaxId2 = ""; ret.LrNo = ""; ret.TransportCompany = ""; ret.Extra1 = ""; ret.Extra2 = "";
-            string strSrId = new SalesReturnMasterSP().SalesReturnMasterAdd(ret).Rows[0][0].ToString();
+            string strSrId = AddReturn(strParty, strSiId);
             SalesReturnDetails1Info rline = new SalesReturnDetails1Info();
             rline.ReturnMasterId = strSrId; rline.SalesDetails1Id = strSiLineId; rline.ProductCode = "P1"; rline.Qty = 3; rline.Rate = 5;
             rline.UnitId = "1"; rline.TaxId = "1"; rline.TaxType = "Excluded"; rline.Amount = 15; rline.Extra1 = ""; rline.Extra2 = "";
@@ -241,6 +249,82 @@ namespace ValtaTra.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>The screens' settings: year 2026-27, today = Day.</summary>
+        static string Screens()
+        {
+            string strParty = NewParty();
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = true;
+            return strParty;
+        }
+
+        /// <summary>A new product with no stock.</summary>
+        static string NewProduct()
+        {
+            Screens();
+            string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            if (new PricingLevelSP().PricingLevelViewAll().Rows.Count == 0)
+                new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = "Retail", Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            return strCode;
+        }
+
+        /// <summary>Types 3 of the product at 10 into the first grid row (freeQty where the grid has it).</summary>
+        static void FillLine(Form frm, string strCode, string strFree)
+        {
+            DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
+            dgv.Rows.Add();
+            dgv.Rows[0].Cells["productCode"].Value = strCode;
+            if (strFree != null)
+                dgv.Rows[0].Cells["freeQty"].Value = strFree;
+            dgv.Rows[0].Cells["quantity"].Value = "3";
+            dgv.Rows[0].Cells["rate"].Value = "10";
+        }
+
+        /// <summary>
+        /// Opens register TRegister as the menu does, double-clicks the row whose strColumn is strId,
+        /// and hands the voucher form this opened to check; no message may show on the way.
+        /// </summary>
+        static void OpenFromRegister<TRegister, TVoucher>(string strColumn, string strId, Action<TVoucher> check)
+            where TRegister : Form, new() where TVoucher : Form
+        {
+            using (TRegister register = new TRegister())
+            {
+                Assert.Empty(Answering(() =>
+                {
+                    register.Show();
+                    DataGridView dgv = Find<DataGridView>(register, "dgvRegister");
+                    DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[strColumn].Value) == strId);
+                    typeof(TRegister).GetMethod("dgvRegister_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(register, new object[] { dgv, new DataGridViewCellEventArgs(0, row.Index) });
+                }));
+                using (TVoucher frm = Application.OpenForms.OfType<TVoucher>().Single())
+                {
+                    Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
+                    check(frm);
+                }
+            }
+        }
+
+        [Fact]
+        public void OrderDeliveryAndRejectionInRegistersOpenTheirVoucher()
+        {
+            string strParty = Screens();
+            string strOrderLine, strDnLine;
+            string strOrderId = AddOrder(strParty, "", 10, out strOrderLine);
+            OpenFromRegister<frmSalesOrderRegister, frmSalesOrder>("orderMasterId", strOrderId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            string strDnId = AddDeliveryNote(strParty, "", "", 4, out strDnLine);
+            OpenFromRegister<frmDeliveryNoteRegister, frmDeliveryNote>("deliveryNoteMasterId", strDnId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            string strRiId = AddRejectionIn(strParty, strDnId, strDnLine);
+            OpenFromRegister<frmRejectionInRegister, frmRejectionIn>("rejectionInMasterId", strRiId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
+        }
+
         /// <summary>
         /// The sales invoice screen: an empty grid is refused; a cash sale of 3 at 10 is saved with its
         /// stock going out and the sales account credited; the register reopens it for deleting,
@@ -249,28 +333,14 @@ namespace ValtaTra.Tests
         [Fact]
         public void SalesInvoiceScreenPostsStockAndLedgerAndDeletes()
         {
-            NewParty();
-            PublicVariables._fromDate = new DateTime(2026, 4, 1);
-            PublicVariables._toDate = new DateTime(2027, 3, 31);
-            PublicVariables._currentDate = new DateTime(2026, 12, 13);
-            PublicVariables._currencyId = "72";
-            SettingsInfo._messageBox = true;
-            string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            if (new PricingLevelSP().PricingLevelViewAll().Rows.Count == 0)
-                new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = "Retail", Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strCode = NewProduct();
             string strNarration = "SalesTests " + strCode;
             using (frmSalesInvoice frm = new frmSalesInvoice())
             {
                 frm.Show();
                 Find<ComboBox>(frm, "cmbPricingLevel").SelectedIndex = 0;
                 Assert.Contains("Can't save sales invoice without atleast one product with complete details", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
-                DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
-                dgv.Rows.Add();
-                dgv.Rows[0].Cells["productCode"].Value = strCode;
-                dgv.Rows[0].Cells["freeQty"].Value = "0";
-                dgv.Rows[0].Cells["quantity"].Value = "3";
-                dgv.Rows[0].Cells["rate"].Value = "10";
+                FillLine(frm, strCode, "0");
                 Find<TextBox>(frm, "txtNarration").Text = strNarration;
                 Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
             }
