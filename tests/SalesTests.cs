@@ -364,6 +364,46 @@ namespace ValtaTra.Tests
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
         }
 
+        /// <summary>
+        /// The petty sales screen: 3 at 10 is saved with the stock going out and the cash ledger debited (Post ticked);
+        /// the register reopens it and its Delete takes both away.
+        /// </summary>
+        [Fact]
+        public void PettySalesScreenPostsStockAndCash()
+        {
+            string strCode = NewProduct();
+            using (frmPettySales frm = new frmPettySales())
+            {
+                frm.Show();
+                FillLine(frm, strCode, null);
+                Find<TextBox>(frm, "txtNarration").Text = strCode;
+                Find<CheckBox>(frm, "cbxPost").Checked = true;
+                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+            }
+            DataRow[] rows = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'");
+            string strId = rows.Single()["counterMasterId"].ToString();
+            Assert.Equal(30m, decimal.Parse(rows[0]["totalAmount"].ToString()));
+            Assert.Equal(-3m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            Assert.Equal(new AccountLedgerSP().AccountLedgerViewByName("Cash").LedgerId, new LedgerPostingSP().LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(strId, "Petty Sales"));
+
+            OpenFromRegister<frmPettySaleRegister, frmPettySales>("counterMasterId", strId, frm =>
+                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick())));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            Assert.Equal("", new LedgerPostingSP().LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(strId, "Petty Sales"));
+        }
+
+        [Fact]
+        public void PackageSaleSaveShowsTheDemoNotice()
+        {
+            Screens();
+            using (frmPackageSale frm = new frmPackageSale())
+            {
+                frm.Show();
+                Assert.Equal(new[] { "Thank you for using Account Suit-Demo.To gain access please buy full version" },
+                    Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+            }
+        }
+
         [Fact]
         public void PettySaleSumsAProductOverItsGodowns()
         {
