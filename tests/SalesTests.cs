@@ -310,7 +310,7 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
-        public void OrderDeliveryAndRejectionInRegistersOpenTheirVoucher()
+        public void VoucherRegistersOpenTheVoucherTheyList()
         {
             string strParty = Screens();
             string strOrderLine, strDnLine;
@@ -320,6 +320,12 @@ namespace ValtaTra.Tests
             OpenFromRegister<frmDeliveryNoteRegister, frmDeliveryNote>("deliveryNoteMasterId", strDnId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
             string strRiId = AddRejectionIn(strParty, strDnId, strDnLine);
             OpenFromRegister<frmRejectionInRegister, frmRejectionIn>("rejectionInMasterId", strRiId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            string strSiLine;
+            string strSiId = AddInvoice(strParty, "NA", "", 2, false, out strSiLine);
+            string strSrId = AddReturn(strParty, strSiId);
+            OpenFromRegister<frmSalesReturnRegister, frmSalesReturn>("returnMasterId", strSrId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
             new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
             Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
             Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
@@ -362,6 +368,7 @@ namespace ValtaTra.Tests
             }
             Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'"));
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
         /// <summary>
@@ -390,6 +397,7 @@ namespace ValtaTra.Tests
                 Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick())));
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
             Assert.Equal("", new LedgerPostingSP().LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(strId, "Petty Sales"));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
         [Fact]
