@@ -67,8 +67,6 @@ namespace ValtaTra
                 this.frmPettySales = frm;
                 dSalesRate = dRate;
                 DoWhenComingFromOtherForm(strCode, dtbl);
-                if (!SettingsInfo._freeQuantity)
-                    dgvDetails.Columns["freeQty"].Visible = false;
             }
             catch (Exception ex)
             {

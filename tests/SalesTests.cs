@@ -400,6 +400,43 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
+        /// <summary>With godowns kept, the petty line's Details pop-up picks the godown the stock leaves.</summary>
+        [Fact]
+        public void PettyGodownPopUpPicksTheGodown()
+        {
+            string strCode = NewProduct();
+            bool isGodown = SettingsInfo._maintainGodown;
+            SettingsInfo._maintainGodown = true;
+            try
+            {
+                using (frmPettySales frm = new frmPettySales())
+                {
+                    frm.Show();
+                    FillLine(frm, strCode, null);
+                    DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
+                    Assert.Empty(Answering(() => typeof(frmPettySales).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
+                    frmPettyGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmPettyGodownAndBatchPopUp>().Single();
+                    DataGridView dgvDetails = Find<DataGridView>(popUp, "dgvDetails");
+                    dgvDetails.Rows[0].Cells["godown"].Value = "1";
+                    dgvDetails.Rows[0].Cells["qty"].Value = "4";
+                    dgvDetails.Rows[0].Cells["rate"].Value = "10";
+                    Assert.Empty(Answering(() => Find<Button>(popUp, "btnSave").PerformClick()));
+                    Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
+                    Find<CheckBox>(frm, "cbxPost").Checked = true;
+                    Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                }
+            }
+            finally
+            {
+                SettingsInfo._maintainGodown = isGodown;
+            }
+            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, "1", "1"));
+            DataRow row = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("totalAmount = 40").Last();
+            new CounterSaleMasterSP().CounterSaleMasterDelete(row["counterMasterId"].ToString());
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
         [Fact]
         public void PackageSaleSaveShowsTheDemoNotice()
         {
