@@ -418,12 +418,13 @@ namespace ValtaTra.Tests
                         .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
                     frmPettyGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmPettyGodownAndBatchPopUp>().Single();
                     DataGridView dgvDetails = Find<DataGridView>(popUp, "dgvDetails");
+                    dgvDetails.Rows.Add();
                     dgvDetails.Rows[0].Cells["godown"].Value = "1";
                     dgvDetails.Rows[0].Cells["qty"].Value = "4";
                     dgvDetails.Rows[0].Cells["rate"].Value = "10";
                     Assert.Empty(Answering(() => Find<Button>(popUp, "btnSave").PerformClick()));
                     Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
-                    Find<CheckBox>(frm, "cbxPost").Checked = true;
+                    Find<TextBox>(frm, "txtNarration").Text = strCode;
                     Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
                 }
             }
@@ -432,8 +433,9 @@ namespace ValtaTra.Tests
                 SettingsInfo._maintainGodown = isGodown;
             }
             Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, "1", "1"));
-            DataRow row = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("totalAmount = 40").Last();
-            new CounterSaleMasterSP().CounterSaleMasterDelete(row["counterMasterId"].ToString());
+            string strId = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'").Single()["counterMasterId"].ToString();
+            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Petty Sales", "1");
+            new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
