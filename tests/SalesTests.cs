@@ -400,23 +400,26 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
-        /// <summary>With godowns kept, the petty line's Details pop-up picks the godown the stock leaves.</summary>
-        [Fact]
-        public void PettyGodownPopUpPicksTheGodown()
+        /// <summary>
+        /// With godowns kept, saves 4 at 10 of a new product through screen TScreen, the quantity taken from
+        /// its Details pop-up (godown 1), which the grid's godownOrBatch cell opens; returns the product.
+        /// </summary>
+        static string SaveThroughGodownPopUp<TScreen, TPopUp>(Action<TScreen> prepare) where TScreen : Form, new() where TPopUp : Form
         {
             string strCode = NewProduct();
             bool isGodown = SettingsInfo._maintainGodown;
             SettingsInfo._maintainGodown = true;
             try
             {
-                using (frmPettySales frm = new frmPettySales())
+                using (TScreen frm = new TScreen())
                 {
                     frm.Show();
-                    FillLine(frm, strCode, null);
+                    prepare(frm);
+                    FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
                     DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
-                    Assert.Empty(Answering(() => typeof(frmPettySales).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    Assert.Empty(Answering(() => typeof(TScreen).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
-                    frmPettyGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmPettyGodownAndBatchPopUp>().Single();
+                    TPopUp popUp = Application.OpenForms.OfType<TPopUp>().Single();
                     DataGridView dgvDetails = Find<DataGridView>(popUp, "dgvDetails");
                     dgvDetails.Rows.Add();
                     dgvDetails.Rows[0].Cells["godown"].Value = "1";
@@ -433,9 +436,23 @@ namespace ValtaTra.Tests
                 SettingsInfo._maintainGodown = isGodown;
             }
             Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, "1", "1"));
+            return strCode;
+        }
+
+        [Fact]
+        public void GodownPopUpsPickTheGodownTheStockLeaves()
+        {
+            string strCode = SaveThroughGodownPopUp<frmPettySales, frmPettyGodownAndBatchPopUp>(frm => { });
             string strId = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'").Single()["counterMasterId"].ToString();
             new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Petty Sales", "1");
             new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+
+            strCode = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>(frm => Find<ComboBox>(frm, "cmbPricingLevel").SelectedIndex = 0);
+            strId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strCode + "'").Single()["salesMasterId"].ToString();
+            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Sales Invoice", "1");
+            new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strId, "Sales Invoice");
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strId));
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
