@@ -272,9 +272,13 @@ namespace ValtaTra.Tests
             return strCode;
         }
 
-        /// <summary>Types 3 of the product at 10 into the first grid row (freeQty where the grid has it).</summary>
+        /// <summary>
+        /// Types 3 of the product at 10 into the first grid row (freeQty where the grid has it) and
+        /// the product code as narration.
+        /// </summary>
         static void FillLine(Form frm, string strCode, string strFree)
         {
+            Find<TextBox>(frm, "txtNarration").Text = strCode;
             DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
             dgv.Rows.Add();
             dgv.Rows[0].Cells["productCode"].Value = strCode;
@@ -282,6 +286,19 @@ namespace ValtaTra.Tests
                 dgv.Rows[0].Cells["freeQty"].Value = strFree;
             dgv.Rows[0].Cells["quantity"].Value = "3";
             dgv.Rows[0].Cells["rate"].Value = "10";
+        }
+
+        /// <summary>Opens screen TScreen (first pricing level picked where it has one), runs steps and saves.</summary>
+        static void SaveOnScreen<TScreen>(Action<TScreen> steps) where TScreen : Form, new()
+        {
+            using (TScreen frm = new TScreen())
+            {
+                frm.Show();
+                foreach (ComboBox cmb in frm.Controls.Find("cmbPricingLevel", true))
+                    cmb.SelectedIndex = 0;
+                steps(frm);
+                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+            }
         }
 
         /// <summary>
@@ -340,16 +357,12 @@ namespace ValtaTra.Tests
         public void SalesInvoiceScreenPostsStockAndLedgerAndDeletes()
         {
             string strCode = NewProduct();
-            string strNarration = "SalesTests " + strCode;
-            using (frmSalesInvoice frm = new frmSalesInvoice())
+            string strNarration = strCode;
+            SaveOnScreen<frmSalesInvoice>(frm =>
             {
-                frm.Show();
-                Find<ComboBox>(frm, "cmbPricingLevel").SelectedIndex = 0;
                 Assert.Contains("Can't save sales invoice without atleast one product with complete details", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
                 FillLine(frm, strCode, "0");
-                Find<TextBox>(frm, "txtNarration").Text = strNarration;
-                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
-            }
+            });
             DataRow[] rows = new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'");
             Assert.Single(rows);
             string strId = rows[0]["salesMasterId"].ToString();
@@ -379,14 +392,11 @@ namespace ValtaTra.Tests
         public void PettySalesScreenPostsStockAndCash()
         {
             string strCode = NewProduct();
-            using (frmPettySales frm = new frmPettySales())
+            SaveOnScreen<frmPettySales>(frm =>
             {
-                frm.Show();
                 FillLine(frm, strCode, null);
-                Find<TextBox>(frm, "txtNarration").Text = strCode;
                 Find<CheckBox>(frm, "cbxPost").Checked = true;
-                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
-            }
+            });
             DataRow[] rows = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'");
             string strId = rows.Single()["counterMasterId"].ToString();
             Assert.Equal(30m, decimal.Parse(rows[0]["totalAmount"].ToString()));
@@ -404,17 +414,15 @@ namespace ValtaTra.Tests
         /// With godowns kept, saves 4 at 10 of a new product through screen TScreen, the quantity taken from
         /// its Details pop-up (godown 1), which the grid's godownOrBatch cell opens; returns the product.
         /// </summary>
-        static string SaveThroughGodownPopUp<TScreen, TPopUp>(Action<TScreen> prepare) where TScreen : Form, new() where TPopUp : Form
+        static string SaveThroughGodownPopUp<TScreen, TPopUp>() where TScreen : Form, new() where TPopUp : Form
         {
             string strCode = NewProduct();
             bool isGodown = SettingsInfo._maintainGodown;
             SettingsInfo._maintainGodown = true;
             try
             {
-                using (TScreen frm = new TScreen())
+                SaveOnScreen<TScreen>(frm =>
                 {
-                    frm.Show();
-                    prepare(frm);
                     FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
                     DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
                     Assert.Empty(Answering(() => typeof(TScreen).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -427,9 +435,7 @@ namespace ValtaTra.Tests
                     dgvDetails.Rows[0].Cells["rate"].Value = "10";
                     Assert.Empty(Answering(() => Find<Button>(popUp, "btnSave").PerformClick()));
                     Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
-                    Find<TextBox>(frm, "txtNarration").Text = strCode;
-                    Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
-                }
+                });
             }
             finally
             {
@@ -442,13 +448,13 @@ namespace ValtaTra.Tests
         [Fact]
         public void GodownPopUpsPickTheGodownTheStockLeaves()
         {
-            string strCode = SaveThroughGodownPopUp<frmPettySales, frmPettyGodownAndBatchPopUp>(frm => { });
+            string strCode = SaveThroughGodownPopUp<frmPettySales, frmPettyGodownAndBatchPopUp>();
             string strId = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'").Single()["counterMasterId"].ToString();
             new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Petty Sales", "1");
             new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
             Assert.True(new ProductSP().ProductDelete(strCode, true));
 
-            strCode = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>(frm => Find<ComboBox>(frm, "cmbPricingLevel").SelectedIndex = 0);
+            strCode = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>();
             strId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strCode + "'").Single()["salesMasterId"].ToString();
             new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Sales Invoice", "1");
             new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strId, "Sales Invoice");
