@@ -450,15 +450,56 @@ namespace ValtaTra.Tests
         {
             string strCode = SaveThroughGodownPopUp<frmPettySales, frmPettyGodownAndBatchPopUp>();
             string strId = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'").Single()["counterMasterId"].ToString();
-            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Petty Sales", "1");
+            DropPostings(strId, "Petty Sales");
             new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
             Assert.True(new ProductSP().ProductDelete(strCode, true));
 
             strCode = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>();
-            strId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strCode + "'").Single()["salesMasterId"].ToString();
-            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Sales Invoice", "1");
-            new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strId, "Sales Invoice");
+            DropInvoice(strCode);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>Removes a voucher's stock and ledger postings, as its screen's Delete does.</summary>
+        static void DropPostings(string strId, string strType)
+        {
+            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, strType, "1");
+            new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strId, strType);
+        }
+
+        static void DropInvoice(string strNarration)
+        {
+            string strId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strNarration + "'").Single()["salesMasterId"].ToString();
+            DropPostings(strId, "Sales Invoice");
             Assert.True(new SalesMasterSP().SalesMasterDelete(strId));
+        }
+
+        /// <summary>
+        /// The sales return screen: picking a cash invoice of 3 fills its line, and saving brings
+        /// the 3 back into stock.
+        /// </summary>
+        [Fact]
+        public void SalesReturnScreenTakesTheInvoiceLineBackIntoStock()
+        {
+            string strCode = NewProduct();
+            SaveOnScreen<frmSalesInvoice>(frm => FillLine(frm, strCode, "0"));
+            string strSiId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strCode + "'").Single()["salesMasterId"].ToString();
+            SaveOnScreen<frmSalesReturn>(frm =>
+            {
+                // Cash is picked again: Mono raises no SelectedValueChanged for the default pick, so
+                // the invoice list is filled only when the party is chosen.
+                ComboBox cmbParty = Find<ComboBox>(frm, "cmbCashOrParty");
+                string strCash = cmbParty.SelectedValue.ToString();
+                cmbParty.SelectedIndex = -1;
+                cmbParty.SelectedValue = strCash;
+                Find<ComboBox>(frm, "cmbInvoiceNo").SelectedValue = strSiId;
+                Assert.Equal(3m, decimal.Parse(Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString()));
+                Find<TextBox>(frm, "txtNarration").Text = strCode;
+            });
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            string strSrId = new SalesReturnMasterSP().SalesReturnRegisterFill(Day, Day, false, "", "").Select("narration = '" + strCode + "'").Single()["returnMasterId"].ToString();
+            DropPostings(strSrId, "Sales Return");
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
+            DropInvoice(strCode);
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
