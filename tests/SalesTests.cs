@@ -15,6 +15,7 @@ namespace ValtaTra.Tests
     public class SalesTests
     {
         static readonly DateTime Day = new DateTime(2026, 12, 13);
+        const string DemoNotice = "Thank you for using Account Suit-Demo.To gain access please buy full version";
 
         static string NewParty()
         {
@@ -510,9 +511,34 @@ namespace ValtaTra.Tests
             using (frmPackageSale frm = new frmPackageSale())
             {
                 frm.Show();
-                Assert.Equal(new[] { "Thank you for using Account Suit-Demo.To gain access please buy full version" },
+                Assert.Equal(new[] { DemoNotice },
                     Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
             }
+        }
+
+        /// <summary>The demo keeps 30 petty sales: with 30 stored, Save shows the notice and stores nothing.</summary>
+        [Fact]
+        public void PettySalesStopsAtThirtyInTheDemo()
+        {
+            string strCode = NewProduct();
+            List<string> added = new List<string>();
+            for (int i = new CounterSaleMasterSP().CounterSaleMasterViewAll().Rows.Count; i < 30; i++)
+                added.Add(new CounterSaleMasterSP().CounterSaleMasterAdd(new CounterSaleMasterInfo { CounterSaleNo = "", Date = Day, Narration = "", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString());
+            try
+            {
+                using (frmPettySales frm = new frmPettySales())
+                {
+                    frm.Show();
+                    FillLine(frm, strCode, null);
+                    Assert.Equal(new[] { DemoNotice }, Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                }
+            }
+            finally
+            {
+                added.ForEach(strId => new CounterSaleMasterSP().CounterSaleMasterDelete(strId));
+            }
+            Assert.Empty(new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'"));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
         [Fact]
