@@ -70,6 +70,7 @@ namespace ValtaTra.Tests
             DataTable dtblReg = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, strParty);
             Assert.Single(dtblReg.Rows);
             Assert.Equal(50m, decimal.Parse(dtblReg.Rows[0]["totalAmount"].ToString()));
+            Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strId));
         }
 
         [Fact]
@@ -90,9 +91,12 @@ namespace ValtaTra.Tests
 
             // Once the whole order is delivered it is no longer offered to a new delivery note.
             string strDn2Line;
-            AddDeliveryNote(strParty, strOrderId, strOrderLineId, 6, out strDn2Line);
+            string strDn2Id = AddDeliveryNote(strParty, strOrderId, strOrderLineId, 6, out strDn2Line);
             DataTable dtblOrders = new SalesOrderMasterSP().GetOrderNoCorrespondingtoLedgerAndBranch(strParty, "");
             Assert.Empty(dtblOrders.Rows);
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDn2Id));
+            Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
         }
 
         static string AddRejectionIn(string strParty, string strDnId, string strDnLineId)
@@ -207,6 +211,7 @@ namespace ValtaTra.Tests
             Assert.True(new SalesDetails1SP().SalesDetails1ReferenceCheck(strSiLineId));
             new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
             Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
         }
 
         [Fact]
@@ -514,6 +519,24 @@ namespace ValtaTra.Tests
                 Assert.Equal(new[] { DemoNotice },
                     Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
             }
+        }
+
+        /// <summary>
+        /// The order chain on its screens: an order of 3 is saved; the delivery note screen picks it
+        /// and sends the 3 out of stock; the rejection in screen picks the note and takes them back.
+        /// </summary>
+        [Fact]
+        public void OrderDeliveryAndRejectionScreensMoveTheStock()
+        {
+            string strCode = NewProduct();
+            SaveOnScreen<frmSalesOrder>(frm =>
+            {
+                FillLine(frm, strCode, "0");
+                Find<TextBox>(frm, "txtDueDate").Text = Day.ToString("dd-MMM-yyyy");
+            });
+            string strOrderId = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, "").Select("narration = '" + strCode + "'").Single()["orderMasterId"].ToString();
+            Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
         /// <summary>The demo keeps 30 petty sales: with 30 stored, Save shows the notice and stores nothing.</summary>
