@@ -480,6 +480,20 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// Picks voucher strId in combo strCombo of a screen after picking its party (Cash) again: Mono
+        /// raises no SelectedValueChanged for the default pick, so the list fills only when the party is chosen.
+        /// </summary>
+        static void PickFrom(Form frm, string strCombo, string strId, string strNarration)
+        {
+            ComboBox cmbParty = Find<ComboBox>(frm, "cmbCashOrParty");
+            string strCash = cmbParty.SelectedValue.ToString();
+            cmbParty.SelectedIndex = -1;
+            cmbParty.SelectedValue = strCash;
+            Find<ComboBox>(frm, strCombo).SelectedValue = strId;
+            Find<TextBox>(frm, "txtNarration").Text = strNarration;
+        }
+
+        /// <summary>
         /// The sales return screen: picking a cash invoice of 3 fills its line, and saving brings
         /// the 3 back into stock.
         /// </summary>
@@ -491,15 +505,8 @@ namespace ValtaTra.Tests
             string strSiId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strCode + "'").Single()["salesMasterId"].ToString();
             SaveOnScreen<frmSalesReturn>(frm =>
             {
-                // Cash is picked again: Mono raises no SelectedValueChanged for the default pick, so
-                // the invoice list is filled only when the party is chosen.
-                ComboBox cmbParty = Find<ComboBox>(frm, "cmbCashOrParty");
-                string strCash = cmbParty.SelectedValue.ToString();
-                cmbParty.SelectedIndex = -1;
-                cmbParty.SelectedValue = strCash;
-                Find<ComboBox>(frm, "cmbInvoiceNo").SelectedValue = strSiId;
+                PickFrom(frm, "cmbInvoiceNo", strSiId, strCode);
                 Assert.Equal(3m, decimal.Parse(Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString()));
-                Find<TextBox>(frm, "txtNarration").Text = strCode;
             });
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
             string strSrId = new SalesReturnMasterSP().SalesReturnRegisterFill(Day, Day, false, "", "").Select("narration = '" + strCode + "'").Single()["returnMasterId"].ToString();
@@ -535,6 +542,17 @@ namespace ValtaTra.Tests
                 Find<TextBox>(frm, "txtDueDate").Text = Day.ToString("dd-MMM-yyyy");
             });
             string strOrderId = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, "").Select("narration = '" + strCode + "'").Single()["orderMasterId"].ToString();
+            SaveOnScreen<frmDeliveryNote>(frm => PickFrom(frm, "cmbOrderNo", strOrderId, strCode));
+            Assert.Equal(-3m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
+            SaveOnScreen<frmRejectionIn>(frm => PickFrom(frm, "cmbDeliveryNoteNo", strDnId, strCode));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            string strRiId = new RejectionInMasterSP().RejectionInRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["rejectionInMasterId"].ToString();
+
+            DropPostings(strRiId, "Rejection In");
+            new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
+            DropPostings(strDnId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
             Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
