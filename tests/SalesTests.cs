@@ -363,29 +363,23 @@ namespace ValtaTra.Tests
         public void SalesInvoiceScreenPostsStockAndLedgerAndDeletes()
         {
             string strCode = NewProduct();
-            string strNarration = strCode;
             SaveOnScreen<frmSalesInvoice>(frm =>
             {
                 Assert.Contains("Can't save sales invoice without atleast one product with complete details", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
                 FillLine(frm, strCode, "0");
             });
-            DataRow[] rows = new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'");
+            DataRow[] rows = new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strCode + "'");
             Assert.Single(rows);
             string strId = rows[0]["salesMasterId"].ToString();
             Assert.Equal(30m, decimal.Parse(rows[0]["totalAmount"].ToString()));
             Assert.Equal(-3m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
 
-            using (frmSalesInvoiceRegister register = new frmSalesInvoiceRegister())
-            using (frmSalesInvoice frm = new frmSalesInvoice())
+            OpenFromRegister<frmSalesInvoiceRegister, frmSalesInvoice>("salesMasterId", strId, frm =>
             {
-                register.Show();
-                frm.Show();
-                frm.CallFromSalesInvoiceRegister(register, strId);
-                Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
-                Assert.Equal(strNarration, Find<TextBox>(frm, "txtNarration").Text);
+                Assert.Equal(strCode, Find<TextBox>(frm, "txtNarration").Text);
                 Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
-            }
-            Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strNarration + "'"));
+            });
+            Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strCode + "'"));
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
@@ -417,14 +411,16 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
-        /// With godowns kept, saves 4 at 10 of a new product through screen TScreen, the quantity taken from
+        /// With godowns kept (and negative stock let through), saves 4 at 10 of a new product through screen TScreen, the quantity taken from
         /// its Details pop-up (godown 1), which the grid's godownOrBatch cell opens; returns the product.
         /// </summary>
         static string SaveThroughGodownPopUp<TScreen, TPopUp>() where TScreen : Form, new() where TPopUp : Form
         {
             string strCode = NewProduct();
             bool isGodown = SettingsInfo._maintainGodown;
+            string strNegative = SettingsInfo._negativeStockStatus;
             SettingsInfo._maintainGodown = true;
+            SettingsInfo._negativeStockStatus = "Ignore";
             try
             {
                 SaveOnScreen<TScreen>(frm =>
@@ -446,6 +442,7 @@ namespace ValtaTra.Tests
             finally
             {
                 SettingsInfo._maintainGodown = isGodown;
+                SettingsInfo._negativeStockStatus = strNegative;
             }
             Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, "1", "1"));
             return strCode;
