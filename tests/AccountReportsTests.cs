@@ -67,6 +67,64 @@ namespace ValtaTra.Tests
             return dr["ledgerId"].ToString();
         }
 
+        /// <summary>
+        /// A payment voucher of 40 from cash (ledger 1) to the salary ledger, saved and posted as frmPayment does.
+        /// </summary>
+        string CashPayment()
+        {
+            PaymentMasterInfo master = new PaymentMasterInfo();
+            master.PaymentNo = master.Narration = master.Extra1 = master.Extra2 = "";
+            master.Date = Day;
+            master.LedgerId = "1";
+            master.UserId = master.BranchId = "1";
+            string strId = new PaymentMasterSP().PaymentMasterAdd(master).Rows[0][0].ToString();
+            PaymentDetailsInfo details = new PaymentDetailsInfo();
+            details.PaymentMasterId = strId;
+            details.LedgerId = ExpenseLedger();
+            details.Amount = 40;
+            details.CurrencyConversionId = "1";
+            details.Extra1 = details.Extra2 = "";
+            new PaymentDetailsSP().PaymentDetailsAdd(details);
+            Post("Payment Voucher", strId, details.LedgerId, 40, 0, Day);
+            Post("Payment Voucher", strId, "1", 0, 40, Day);
+            return strId;
+        }
+
+        static decimal Cell(DataTable dtbl, string strKey, string strValue, string strColumn)
+        {
+            return dtbl.Rows.Cast<DataRow>().Where(r => r[strKey].ToString() == strValue).Sum(r => decimal.Parse(r[strColumn].ToString()));
+        }
+
+        [Fact]
+        public void CashPaymentShowsInThePaymentReportCashBookLedgersAndFundFlow()
+        {
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            Func<DataTable>[] reports = {
+                () => sp.AccountGroupGetUnderGroup(From, To, "1", "72", "8"),
+                () => sp.AccountGroupReportFill(From, To, "1", "72"),
+                () => sp.AccountLedgerReportFill(From, To, "1", "72"),
+                () => sp.FundFlow(From, To, "1", "72").Tables[0] };
+            DataTable[] before = reports.Select(f => f()).ToArray();
+            string strId = CashPayment();
+            try
+            {
+                DataTable[] after = reports.Select(f => f()).ToArray();
+                DataRow dr = new PaymentMasterSP().PaymentReportFill(From, To, false, "1", "72", "1").Rows.Cast<DataRow>().Single(r => r[0].ToString() == strId);
+                Assert.Equal(40m, decimal.Parse(dr["Amount"].ToString()));
+                // Cash book: cash in hand (group 8) paid 40; account group and ledger reports the same.
+                Assert.Equal(40m, Cell(after[0], "groupId", "8", "Credit") - Cell(before[0], "groupId", "8", "Credit"));
+                Assert.Equal(40m, Cell(after[1], "groupId", "8", "Credit") - Cell(before[1], "groupId", "8", "Credit"));
+                Assert.Equal(-40m, Cell(after[1], "groupId", "8", "Closing") - Cell(before[1], "groupId", "8", "Closing"));
+                Assert.Equal(40m, Cell(after[2], "ledgerId", "1", "Credit") - Cell(before[2], "ledgerId", "1", "Credit"));
+                // Fund flow: the expense lowers the profit, so the funds by 40.
+                Assert.Equal(-40m, Sum(after[3], "Inflow") - Sum(after[3], "Outflow") - Sum(before[3], "Inflow") + Sum(before[3], "Outflow"));
+            }
+            finally
+            {
+                new PaymentMasterSP().PaymentVoucherDeleteDetails(strId);
+            }
+        }
+
         static decimal Sum(DataTable dtbl, string strColumn)
         {
             return dtbl.Rows.Cast<DataRow>().Sum(r => decimal.Parse(r[strColumn].ToString()));
