@@ -125,6 +125,111 @@ namespace ValtaTra.Tests
             }
         }
 
+        static decimal Amount(DataTable dtbl, string strId)
+        {
+            return decimal.Parse(dtbl.Rows.Cast<DataRow>().Single(r => r[0].ToString() == strId)["Amount"].ToString());
+        }
+
+        [Fact]
+        public void VoucherReportsListEachVoucherOfThePeriodWithItsAmount()
+        {
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            ReceiptMasterInfo receipt = new ReceiptMasterInfo();
+            receipt.ReceiptNo = receipt.Narration = receipt.Extra1 = receipt.Extra2 = "";
+            receipt.Date = Day;
+            receipt.LedgerId = receipt.UserId = receipt.BranchId = "1";
+            string strReceipt = new ReceiptMasterSP().ReceiptMasterAdd(receipt).Rows[0][0].ToString();
+            ReceiptDetailsInfo receiptDetails = new ReceiptDetailsInfo();
+            receiptDetails.ReceiptMasterId = strReceipt;
+            receiptDetails.LedgerId = "3";
+            receiptDetails.Amount = 60;
+            receiptDetails.CurrencyConversionId = "1";
+            receiptDetails.Extra1 = receiptDetails.Extra2 = "";
+            new ReceiptDetailsSP().ReceiptDetailsAdd(receiptDetails);
+
+            ContraMasterInfo contra = new ContraMasterInfo();
+            contra.ContraNo = contra.Narration = contra.Extra1 = contra.Extra2 = "";
+            contra.Date = Day;
+            contra.Type = "Deposit";
+            contra.LedgerId = contra.UserId = contra.BranchId = "1";
+            string strContra = new ContraMasterSP().ContraMasterAdd(contra).Rows[0][0].ToString();
+            ContraDetailsInfo contraDetails = new ContraDetailsInfo();
+            contraDetails.ContraMasterId = strContra;
+            contraDetails.LedgerId = "2";
+            contraDetails.Amount = 15;
+            contraDetails.ChequeNo = contraDetails.Extra1 = contraDetails.Extra2 = "";
+            contraDetails.ChequeDate = Day;
+            new ContraDetailsSP().ContraDetailsAdd(contraDetails);
+
+            JournelMasterInfo journal = new JournelMasterInfo();
+            journal.JournalNo = journal.Narration = journal.Extra1 = journal.Extra2 = "";
+            journal.Date = Day;
+            journal.UserId = journal.BranchId = "1";
+            string strJournal = new JournelMasterSP().JournelMasterAdd(journal).Rows[0][0].ToString();
+            JournelDetailsInfo journalDetails = new JournelDetailsInfo();
+            journalDetails.JournalMasterId = strJournal;
+            journalDetails.CurrencyConversionId = "1";
+            journalDetails.Extra1 = journalDetails.Extra2 = "";
+            journalDetails.LedgerId = "1";
+            journalDetails.Debit = 25;
+            new JournelDetailsSP().JournelDetailsAdd(journalDetails);
+            journalDetails.LedgerId = "3";
+            journalDetails.Debit = 0;
+            journalDetails.Credit = 25;
+            new JournelDetailsSP().JournelDetailsAdd(journalDetails);
+
+            IntrestPayableInfo payable = new IntrestPayableInfo();
+            payable.PayableNo = payable.Narration = payable.PaidTo = payable.Extra1 = payable.Extra2 = "";
+            payable.Date = Day;
+            payable.LedgerId = payable.UserId = payable.BranchId = "1";
+            string strPayable = new IntrestPayableSP().IntrestPayableAdd(payable).Rows[0][0].ToString();
+            IntrestPayableDetailsInfo payableDetails = new IntrestPayableDetailsInfo();
+            payableDetails.PayableId = strPayable;
+            payableDetails.ParameterId = payableDetails.CurrencyConversionId = "1";
+            payableDetails.Amount = 7;
+            payableDetails.Extra1 = payableDetails.Extra2 = "";
+            new IntrestPayableDetailsSP().IntrestPayableDetailsAdd(payableDetails);
+
+            IntrestReceivableInfo receivable = new IntrestReceivableInfo();
+            receivable.ReceivableNo = receivable.Narration = receivable.PaidTo = receivable.Extra1 = receivable.Extra2 = "";
+            receivable.Date = Day;
+            receivable.LedgerId = receivable.UserId = receivable.BranchId = "1";
+            string strReceivable = new IntrestReceivableSP().IntrestReceivableAdd(receivable).Rows[0][0].ToString();
+            IntrestReceivableDetailsInfo receivableDetails = new IntrestReceivableDetailsInfo();
+            receivableDetails.ReceivableId = strReceivable;
+            receivableDetails.ParameterId = receivableDetails.CurrecyConversionId = "1";
+            receivableDetails.Amount = 9;
+            receivableDetails.Extra1 = receivableDetails.Extra2 = "";
+            new IntrestReceivableDetailsSP().IntrestReceivableDetailsAdd(receivableDetails);
+
+            PDCReceivableInfo pdc = new PDCReceivableInfo();
+            pdc.PdcReceivableNo = pdc.ChequeNo = pdc.Narration = pdc.Extra1 = pdc.Extra2 = "";
+            pdc.Date = pdc.ChequeDate = Day;
+            pdc.LedgerId = pdc.UserId = pdc.BranchId = pdc.BankId = "1";
+            pdc.Amount = 11;
+            pdc.Status = "Pending";
+            string strPdc = new PDCReceivableSP().PDCReceivableAdd(pdc).Rows[0][0].ToString();
+            try
+            {
+                Assert.Equal(60m, Amount(sp.ReceiptReportFill(From, To, false, "All", "72", "1"), strReceipt));
+                Assert.Equal(15m, Amount(sp.ContraReportFill(From, To, false, "2", "72", "1"), strContra));
+                Assert.Equal(25m, Amount(new JournelMasterSP().JournalReportFill(From, To, false, "72", "1"), strJournal));
+                Assert.Equal(7m, Amount(sp.InterestPayableReportFill(From, To, false, "1", "Payable", "All", "72"), strPayable));
+                Assert.Empty(sp.InterestPayableReportFill(From, To, false, "1", "Paid", "All", "72").Select("payableId = " + strPayable));
+                Assert.Equal(9m, Amount(new IntrestReceivableSP().InterestReceivableReportFill(From, To, false, "1", "All", "1", "72", "Ledger", Day), strReceivable));
+                Assert.Equal(11m, Amount(new PDCReceivableSP().PDCReceivableReportFill(From, To, false, "1", "72", "1"), strPdc));
+            }
+            finally
+            {
+                new ReceiptMasterSP().ReceiptVoucherDeleteDetails(strReceipt);
+                new ContraMasterSP().ContraVoucherDeleteDetails(strContra);
+                new JournelMasterSP().JournalVoucherDeleteDetails(strJournal);
+                new IntrestPayableSP().InterestPayableDeleteDetails(strPayable);
+                new IntrestReceivableSP().InterestReceivableDeleteDetails(strReceivable);
+                new PDCReceivableSP().PDCReceivableDeleteDetails(strPdc);
+            }
+        }
+
         static decimal Sum(DataTable dtbl, string strColumn)
         {
             return dtbl.Rows.Cast<DataRow>().Sum(r => decimal.Parse(r[strColumn].ToString()));
