@@ -230,6 +230,52 @@ namespace ValtaTra.Tests
             }
         }
 
+        [Fact]
+        public void BudgetVarianceAndAdditionalCostTakeTheCostPostedInThePeriod()
+        {
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            string strLedger = ExpenseLedger();
+            BudgetPeriodInfo period = new BudgetPeriodInfo();
+            period.BudgetMasterId = "";
+            period.FromDate = From;
+            period.ToDate = To;
+            period.TotalAmount = 100;
+            period.Narration = period.Extra1 = period.Extra2 = "";
+            string strPeriod = new BudgetPeriodSP().BudgetPeriodAdd(period);
+            BudgetAllocationInfo allocation = new BudgetAllocationInfo();
+            allocation.PeriodId = strPeriod;
+            allocation.GroupOrLedgerId = strLedger;
+            allocation.Amount = 100;
+            allocation.Extra1 = allocation.Extra2 = "";
+            new BudgetAllocationSP().BudgetAllocationAdd(allocation);
+            decimal costBefore = Cell(sp.AdditionalCostReportFill(From, To, "1", "72"), "ledgerId", strLedger, "Amount");
+            string strNo = "T8" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Post("Purchase Invoice", strNo, strLedger, 40, 0, Day);
+            AdditionalCostInfo cost = new AdditionalCostInfo();
+            cost.VoucherType = "Purchase Invoice";
+            cost.VoucherNo = strNo;
+            cost.LedgerId = strLedger;
+            cost.Debit = 40;
+            cost.BranchId = "1";
+            cost.Extra1 = cost.Extra2 = "";
+            new AdditionalCostSP().AdditionalCostAdd(cost);
+            try
+            {
+                DataRow dr = sp.BudgetVarianceReportFill(strPeriod, "1", "72").Rows.Cast<DataRow>().Single();
+                Assert.Equal(100m, decimal.Parse(dr["Budget"].ToString()));
+                Assert.Equal(40m, decimal.Parse(dr["Actual"].ToString()));
+                Assert.Equal(60m, decimal.Parse(dr["Variance"].ToString()));
+                Assert.Equal(40m, Cell(sp.AdditionalCostReportFill(From, To, "1", "72"), "ledgerId", strLedger, "Amount") - costBefore);
+            }
+            finally
+            {
+                new AdditionalCostSP().AdditionalCostDeleteByVcouherTypeAndVoucherNo("Purchase Invoice", strNo);
+                new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strNo, "Purchase Invoice");
+                new BudgetAllocationSP().BudgetAllocationDelete(strPeriod);
+                new BudgetPeriodSP().BudgetPeriodDelete(strPeriod);
+            }
+        }
+
         static decimal Sum(DataTable dtbl, string strColumn)
         {
             return dtbl.Rows.Cast<DataRow>().Sum(r => decimal.Parse(r[strColumn].ToString()));
