@@ -276,6 +276,45 @@ namespace ValtaTra.Tests
             }
         }
 
+        [Fact]
+        public void CashBookAsTheMenuOpensItShowsTheCashPaidInThePeriod()
+        {
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            string strId = CashPayment();
+            List<string> shown = new List<string>();
+            try
+            {
+                using (Timer timer = new Timer())
+                using (rptCashbook frm = new rptCashbook())
+                {
+                    timer.Interval = 100;
+                    timer.Tick += delegate
+                    {
+                        foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                        {
+                            shown.Add(box.Controls["lblText"].Text);
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    frm.CallFromMDI(true);
+                    frm.Show();
+                    Application.DoEvents();
+                    DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                    Assert.Equal("Cash Book", frm.Text);
+                    Assert.Equal("8", dgv.Rows[0].Cells["groupId"].Value.ToString());
+                    Assert.Equal(40m, decimal.Parse(dgv.Rows[0].Cells["Credit"].Value.ToString()));
+                    Assert.StartsWith("Total Credit : 40.00", frm.Controls.Find("lblCreditTotal", true)[0].Text);
+                }
+                Assert.Empty(shown);
+            }
+            finally
+            {
+                new PaymentMasterSP().PaymentVoucherDeleteDetails(strId);
+            }
+        }
+
         static decimal Sum(DataTable dtbl, string strColumn)
         {
             return dtbl.Rows.Cast<DataRow>().Sum(r => decimal.Parse(r[strColumn].ToString()));
