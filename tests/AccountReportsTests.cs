@@ -209,6 +209,13 @@ namespace ValtaTra.Tests
             pdc.Amount = 11;
             pdc.Status = "Pending";
             string strPdc = new PDCReceivableSP().PDCReceivableAdd(pdc).Rows[0][0].ToString();
+            PDCPayableInfo pdcPayable = new PDCPayableInfo();
+            pdcPayable.PdcPayableNo = pdcPayable.ChequeNo = pdcPayable.Narration = pdcPayable.Extra1 = pdcPayable.Extra2 = "";
+            pdcPayable.Date = pdcPayable.ChequeDate = Day;
+            pdcPayable.LedgerId = pdcPayable.UserId = pdcPayable.BranchId = pdcPayable.BankId = "1";
+            pdcPayable.Amount = 13;
+            pdcPayable.Status = "Pending";
+            string strPdcPayable = new PDCPayableSP().PDCPayableAdd(pdcPayable).Rows[0][0].ToString();
             try
             {
                 Assert.Equal(60m, Amount(sp.ReceiptReportFill(From, To, false, "All", "72", "1"), strReceipt));
@@ -218,6 +225,7 @@ namespace ValtaTra.Tests
                 Assert.Empty(sp.InterestPayableReportFill(From, To, false, "1", "Paid", "All", "72").Select("payableId = " + strPayable));
                 Assert.Equal(9m, Amount(new IntrestReceivableSP().InterestReceivableReportFill(From, To, false, "1", "All", "1", "72", "Ledger", Day), strReceivable));
                 Assert.Equal(11m, Amount(new PDCReceivableSP().PDCReceivableReportFill(From, To, false, "1", "72", "1"), strPdc));
+                Assert.Equal(13m, Amount(new PDCPayableSP().PDCPayableReportFill(From, To, false, "1", "72", "1"), strPdcPayable));
             }
             finally
             {
@@ -227,6 +235,7 @@ namespace ValtaTra.Tests
                 new IntrestPayableSP().InterestPayableDeleteDetails(strPayable);
                 new IntrestReceivableSP().InterestReceivableDeleteDetails(strReceivable);
                 new PDCReceivableSP().PDCReceivableDeleteDetails(strPdc);
+                new PDCPayableSP().PDCPayableDeleteDetails(strPdcPayable);
             }
         }
 
