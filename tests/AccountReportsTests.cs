@@ -12,9 +12,16 @@ namespace ValtaTra.Tests
     /// MariaDB. Each test posts its vouchers in a financial year of its own (postings take the session
     /// branch), so other tests' postings stay out.
     /// </summary>
-    public class AccountReportsTests
+    public class AccountReportsTests : IDisposable
     {
         DateTime Day, From, To;
+        string strSale = "T8S" + Guid.NewGuid().ToString("N").Substring(0, 8), strPayment = "T8P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        List<Action> cleanup = new List<Action>();
+
+        public void Dispose()
+        {
+            cleanup.ForEach(a => a());
+        }
 
         public AccountReportsTests()
         {
@@ -53,10 +60,12 @@ namespace ValtaTra.Tests
         string SaleAndExpense()
         {
             string strBranch = "1";
-            Post("Sales Invoice", "81", "1", 100, 0, Day);
-            Post("Sales Invoice", "81", "3", 0, 100, Day);
-            Post("Payment Voucher", "82", ExpenseLedger(), 30, 0, Day);
-            Post("Payment Voucher", "82", "1", 0, 30, Day);
+            cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strSale, "Sales Invoice"));
+            cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strPayment, "Payment Voucher"));
+            Post("Sales Invoice", strSale, "1", 100, 0, Day);
+            Post("Sales Invoice", strSale, "3", 0, 100, Day);
+            Post("Payment Voucher", strPayment, ExpenseLedger(), 30, 0, Day);
+            Post("Payment Voucher", strPayment, "1", 0, 30, Day);
             return strBranch;
         }
 
@@ -377,7 +386,7 @@ namespace ValtaTra.Tests
             Assert.Equal(100m, decimal.Parse(drCash["debit"].ToString()));
             Assert.Equal(30m, decimal.Parse(drCash["credit"].ToString()));
             Assert.Equal(new[] { "Sales Invoice", "Payment Voucher" }, dtblVouchers.Rows.Cast<DataRow>().Select(r => r["voucherType"].ToString()).ToArray());
-            Assert.Equal("81", dtblVouchers.Rows[0]["masterId"].ToString());
+            Assert.Equal(strSale, dtblVouchers.Rows[0]["masterId"].ToString());
         }
 
         [Fact]
@@ -392,7 +401,7 @@ namespace ValtaTra.Tests
             Assert.Equal(100m, decimal.Parse(dtblMonths.Rows[0]["Inflow"].ToString()));
             Assert.Equal(30m, decimal.Parse(dtblMonths.Rows[0]["Outflow"].ToString()));
             Assert.Equal("Sales Invoice", dsVouchers.Tables[0].Rows[0]["Voucher Type"].ToString());
-            Assert.Equal("82", dsVouchers.Tables[1].Rows[0]["masterId"].ToString());
+            Assert.Equal(strPayment, dsVouchers.Tables[1].Rows[0]["masterId"].ToString());
         }
 
         [Fact]
@@ -451,6 +460,7 @@ namespace ValtaTra.Tests
         public void BillsPayableShowWhatIsLeftOfEachBillAfterThePaymentsAgainstIt()
         {
             string strNo = "PI" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            cleanup.Add(() => new PartyBalanceSP().PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strNo, "Purchase Invoice"));
             Bill(Day, "Purchase Invoice", strNo, "NA", "NA", 0, 500);
             Bill(Day.AddDays(3), "Payment Voucher", "P" + strNo, "Purchase Invoice", strNo, 200, 0);
             FinancialStatementsSp sp = new FinancialStatementsSp();
@@ -485,6 +495,7 @@ namespace ValtaTra.Tests
         public void StockIsValuedAtAverageCostOrByFirstInFirstOut()
         {
             string strProduct = "T8" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            cleanup.Add(() => new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch("S" + strProduct, "Purchase Invoice", "1"));
             FinancialStatementsSp sp = new FinancialStatementsSp();
             decimal avcoBefore = sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", false);
             decimal fifoBefore = sp.StockValueGetOnDate(Day, "FIFO", "1", "72", false);
