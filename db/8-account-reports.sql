@@ -355,8 +355,8 @@ BEGIN
   ORDER BY g.accountGroupId;
 END$$
 
--- Cash Book (group 8) / Bank Book (group 5): the group and each group under it, with the debit
--- (received) and credit (paid) of the period of the ledgers in its subtree.
+-- Cash Book (group 8) / Bank Book (group 5): the group (its own ledgers) and each group under it (the
+-- ledgers of its subtree), with the debit (received) and credit (paid) of the period; rows do not overlap.
 DROP PROCEDURE IF EXISTS AccountGroupGetUnderGroup$$
 CREATE PROCEDURE AccountGroupGetUnderGroup(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50),
   IN p_groupId VARCHAR(50))
@@ -366,7 +366,7 @@ BEGIN
   SELECT CAST(g.accountGroupId AS CHAR) AS groupId, g.accountGroupName,
          CAST(IFNULL(SUM(t.credit), 0) AS DECIMAL(18,2)) AS Credit, CAST(IFNULL(SUM(t.debit), 0) AS DECIMAL(18,2)) AS Debit
   FROM tbl_AccountGroup g
-  JOIN tmp_p8_tree tr ON tr.anc = g.accountGroupId
+  JOIN tmp_p8_tree tr ON tr.anc = g.accountGroupId AND (g.accountGroupId <> p_groupId OR tr.des = p_groupId)
   LEFT JOIN tmp_p8_ledger t ON t.groupId = tr.des
   WHERE g.accountGroupId = p_groupId OR g.groupUnder = p_groupId
   GROUP BY g.accountGroupId, g.accountGroupName

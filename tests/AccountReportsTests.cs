@@ -333,6 +333,28 @@ namespace ValtaTra.Tests
             }
         }
 
+        [Fact]
+        public void CashBookTotalsCountTheCashOfAGroupUnderCashInHandOnce()
+        {
+            AccountGroupInfo group = new AccountGroupInfo();
+            group.AccountGroupName = "T8 petty cash " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            group.GroupUnder = "8";
+            group.Nature = "Assets";
+            group.Narration = group.Extra1 = group.Extra2 = "";
+            string strGroup = new AccountGroupSP().AccountGroupAdd(group);
+            string strLedger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = group.AccountGroupName, GroupId = strGroup, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            cleanup.Add(() => new AccountLedgerSP().AccountLedgerDelete(strLedger));
+            cleanup.Add(() => new AccountGroupSP().AccountGroupDelete(strGroup));
+            cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strPayment, "Payment Voucher"));
+            Post("Payment Voucher", strPayment, ExpenseLedger(), 40, 0, Day);
+            Post("Payment Voucher", strPayment, strLedger, 0, 40, Day);
+
+            // rptCashbook totals the Credit of every row it shows.
+            DataTable dtbl = new FinancialStatementsSp().AccountGroupGetUnderGroup(From, To, "1", "72", "8");
+            Assert.Equal(40m, Sum(dtbl, "Credit"));
+            Assert.Equal(40m, Cell(dtbl, "groupId", strGroup, "Credit"));
+        }
+
         static decimal Sum(DataTable dtbl, string strColumn)
         {
             return dtbl.Rows.Cast<DataRow>().Sum(r => decimal.Parse(r[strColumn].ToString()));
