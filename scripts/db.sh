@@ -30,15 +30,15 @@ start_db() {
         for p in $(seq 3316 3399); do port_open "$p" || { DB_PORT=$p; break; }; done
         SQL=(mariadb --no-defaults --protocol=tcp -h127.0.0.1 -P"$DB_PORT" -uroot)
     fi
-    mkdir -p "$RUN"
+    mkdir -p "$RUN/tmp"
     echo "$DB_PORT" >"$RUN/mariadb.port"
     if [ ! -d "$DATA/mysql" ]; then
         echo "db.sh: new MariaDB data folder $DATA"
-        mariadb-install-db --no-defaults --user="$(id -un)" --datadir="$DATA" \
+        mariadb-install-db --no-defaults --user="$(id -un)" --datadir="$DATA" --tmpdir="$RUN/tmp" \
             --auth-root-authentication-method=normal --skip-test-db >"$RUN/install.log" 2>&1 \
             || { cat "$RUN/install.log" >&2; return 1; }
     fi
-    nohup "$(server_bin)" --no-defaults --user="$(id -un)" --datadir="$DATA" --bind-address=127.0.0.1 \
+    nohup "$(server_bin)" --no-defaults --user="$(id -un)" --datadir="$DATA" --tmpdir="$RUN/tmp" --bind-address=127.0.0.1 \
         --port="$DB_PORT" --socket="$RUN/mariadb.sock" --pid-file="$RUN/mariadb.pid" \
         --log-error="$RUN/mariadb.log" --skip-name-resolve --character-set-server=utf8mb4 \
         --collation-server=utf8mb4_general_ci >/dev/null 2>&1 &
