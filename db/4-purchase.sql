@@ -1079,7 +1079,9 @@ DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWit
 CREATE PROCEDURE MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWithRemainin(
   IN p_receiptMasterId VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate, x.unitPerRate
+  SELECT x.prdCode, x.id, CAST(x.godown AS CHAR) AS godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, CAST(x.unitPerQty AS CHAR) AS unitPerQty, CAST(x.rate AS CHAR) AS rate,
+    CAST(x.unitPerRate AS CHAR) AS unitPerRate
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
@@ -1105,8 +1107,9 @@ END$$
 DROP PROCEDURE IF EXISTS MRDtls2ViewByMRMasterIdWithRemainingByNotInCurrPI$$
 CREATE PROCEDURE MRDtls2ViewByMRMasterIdWithRemainingByNotInCurrPI(IN p_receiptMasterId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
-    x.unitPerRate, '0' AS disPer
+  SELECT x.prdCode, '' AS id, x.modeId, CAST(x.godown AS CHAR) AS godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, CAST(x.unitPerQty AS CHAR) AS unitPerQty, CAST(x.rate AS CHAR) AS rate,
+    CAST(x.unitPerRate AS CHAR) AS unitPerRate, '0' AS disPer
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
@@ -1557,8 +1560,9 @@ END$$
 DROP PROCEDURE IF EXISTS PurchaseDetails2ViewByPurchaseMasterIdNotInCurrPR$$
 CREATE PROCEDURE PurchaseDetails2ViewByPurchaseMasterIdNotInCurrPR(IN p_purchaseMasterId VARCHAR(50), IN p_returnMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
-    x.unitPerRate, x.disPer
+  SELECT x.prdCode, '' AS id, x.modeId, CAST(x.godown AS CHAR) AS godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, CAST(x.unitPerQty AS CHAR) AS unitPerQty, CAST(x.rate AS CHAR) AS rate,
+    CAST(x.unitPerRate AS CHAR) AS unitPerRate, CAST(x.disPer AS CHAR) AS disPer
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.purchaseDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
