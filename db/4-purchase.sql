@@ -29,6 +29,7 @@ CREATE TABLE IF NOT EXISTS tbl_StockPosting (
 
 DELIMITER $$
 
+-- The forms post stock without a go-down pop-up at "Primary Location": that is go-down 1 (Primary).
 DROP PROCEDURE IF EXISTS StockPostingAdd$$
 CREATE PROCEDURE StockPostingAdd(
   IN p_date DATETIME, IN p_voucherType VARCHAR(50), IN p_voucherNo VARCHAR(50),
@@ -39,7 +40,7 @@ CREATE PROCEDURE StockPostingAdd(
 BEGIN
   INSERT INTO tbl_StockPosting (date, voucherType, voucherNo, productCode, batchId, unitId, godownId,
     inwardQty, outwardQty, rate, optional, referenceType, referenceNo, branchId, extra1, extra2)
-  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, p_godownId,
+  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, IF(p_godownId = 'Primary Location', '1', p_godownId),
     IFNULL(p_inwardQty, 0), IFNULL(p_outwardQty, 0), IFNULL(p_rate, 0), IFNULL(p_optional, 0), '', '',
     p_branchId, p_extra1, p_extra2);
   SELECT LAST_INSERT_ID();
@@ -56,7 +57,7 @@ CREATE PROCEDURE StockPostingAddAgainst(
 BEGIN
   INSERT INTO tbl_StockPosting (date, voucherType, voucherNo, productCode, batchId, unitId, godownId,
     inwardQty, outwardQty, rate, optional, referenceType, referenceNo, branchId, extra1, extra2)
-  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, p_godownId,
+  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, IF(p_godownId = 'Primary Location', '1', p_godownId),
     IFNULL(p_inwardQty, 0), IFNULL(p_outwardQty, 0), IFNULL(p_rate, 0), IFNULL(p_optional, 0),
     IFNULL(p_referenceType, ''), IFNULL(p_referenceNo, ''), p_branchId, p_extra1, p_extra2);
   SELECT LAST_INSERT_ID();
@@ -81,7 +82,7 @@ CREATE PROCEDURE ProductGetCurrentStock(
 BEGIN
   SELECT IFNULL(SUM(inwardQty - outwardQty), 0) AS currentStock
   FROM tbl_StockPosting
-  WHERE productCode = p_productCode AND godownId = p_godownId AND batchId = p_batchId
+  WHERE productCode = p_productCode AND godownId = IF(p_godownId = 'Primary Location', '1', p_godownId) AND batchId = p_batchId
     AND (p_branchId IS NULL OR IFNULL(branchId, p_branchId) = p_branchId);
 END$$
 

@@ -122,6 +122,7 @@ namespace ValtaTra.Tests
             sp.StockPostingAdd(info);
             info.InwardQty = 0;
             info.OutwardQty = 4;
+            info.GodownId = "Primary Location"; // what the forms post without a go-down pop-up: go-down 1
             info.ReferenceType = "Purchase Invoice";
             info.ReferenceNo = strInvoice;
             sp.StockPostingAddAgainst(info);
