@@ -43,7 +43,16 @@ namespace ValtaTra
             {
                 if (e.RowIndex >= 0 && e.RowIndex < this.Rows.Count && this.Rows[e.RowIndex].IsNewRow && this.IsHandleCreated)
                 {
-                    this.BeginInvoke(new Action(delegate { base.OnCellEndEdit(e); }));
+                    this.BeginInvoke(new Action(delegate
+                    {
+                        // The handlers read CurrentCell as the edited cell, as on .NET; the user may
+                        // have moved on (an arrow key) by now.
+                        DataGridViewCell cellNow = this.CurrentCell;
+                        bool isMoved = e.RowIndex < this.Rows.Count && cellNow != null && (cellNow.RowIndex != e.RowIndex || cellNow.ColumnIndex != e.ColumnIndex);
+                        if (isMoved) this.CurrentCell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                        base.OnCellEndEdit(e);
+                        if (isMoved && cellNow.DataGridView == this && cellNow.RowIndex >= 0) this.CurrentCell = cellNow;
+                    }));
                     return;
                 }
                 base.OnCellEndEdit(e);
