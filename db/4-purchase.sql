@@ -29,6 +29,7 @@ CREATE TABLE IF NOT EXISTS tbl_StockPosting (
 
 DELIMITER $$
 
+-- The forms post stock without a go-down pop-up at "Primary Location": that is go-down 1 (Primary).
 DROP PROCEDURE IF EXISTS StockPostingAdd$$
 CREATE PROCEDURE StockPostingAdd(
   IN p_date DATETIME, IN p_voucherType VARCHAR(50), IN p_voucherNo VARCHAR(50),
@@ -39,7 +40,7 @@ CREATE PROCEDURE StockPostingAdd(
 BEGIN
   INSERT INTO tbl_StockPosting (date, voucherType, voucherNo, productCode, batchId, unitId, godownId,
     inwardQty, outwardQty, rate, optional, referenceType, referenceNo, branchId, extra1, extra2)
-  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, p_godownId,
+  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, IF(p_godownId = 'Primary Location', '1', p_godownId),
     IFNULL(p_inwardQty, 0), IFNULL(p_outwardQty, 0), IFNULL(p_rate, 0), IFNULL(p_optional, 0), '', '',
     p_branchId, p_extra1, p_extra2);
   SELECT LAST_INSERT_ID();
@@ -56,7 +57,7 @@ CREATE PROCEDURE StockPostingAddAgainst(
 BEGIN
   INSERT INTO tbl_StockPosting (date, voucherType, voucherNo, productCode, batchId, unitId, godownId,
     inwardQty, outwardQty, rate, optional, referenceType, referenceNo, branchId, extra1, extra2)
-  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, p_godownId,
+  VALUES (p_date, p_voucherType, p_voucherNo, p_productCode, p_batchId, p_unitId, IF(p_godownId = 'Primary Location', '1', p_godownId),
     IFNULL(p_inwardQty, 0), IFNULL(p_outwardQty, 0), IFNULL(p_rate, 0), IFNULL(p_optional, 0),
     IFNULL(p_referenceType, ''), IFNULL(p_referenceNo, ''), p_branchId, p_extra1, p_extra2);
   SELECT LAST_INSERT_ID();
@@ -81,7 +82,7 @@ CREATE PROCEDURE ProductGetCurrentStock(
 BEGIN
   SELECT IFNULL(SUM(inwardQty - outwardQty), 0) AS currentStock
   FROM tbl_StockPosting
-  WHERE productCode = p_productCode AND godownId = p_godownId AND batchId = p_batchId
+  WHERE productCode = p_productCode AND godownId = IF(p_godownId = 'Primary Location', '1', p_godownId) AND batchId = p_batchId
     AND (p_branchId IS NULL OR IFNULL(branchId, p_branchId) = p_branchId);
 END$$
 
@@ -1079,7 +1080,9 @@ DROP PROCEDURE IF EXISTS MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWit
 CREATE PROCEDURE MaterialReceiptDetails2ViewByMaterialReceiptMasterIdWithRemainin(
   IN p_receiptMasterId VARCHAR(50), IN p_rejectionOutMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate, x.unitPerRate
+  SELECT x.prdCode, x.id, CAST(x.godown AS CHAR) AS godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, CAST(x.unitPerQty AS CHAR) AS unitPerQty, CAST(x.rate AS CHAR) AS rate,
+    CAST(x.unitPerRate AS CHAR) AS unitPerRate
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS id, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
@@ -1105,8 +1108,9 @@ END$$
 DROP PROCEDURE IF EXISTS MRDtls2ViewByMRMasterIdWithRemainingByNotInCurrPI$$
 CREATE PROCEDURE MRDtls2ViewByMRMasterIdWithRemainingByNotInCurrPI(IN p_receiptMasterId VARCHAR(50), IN p_purchaseMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
-    x.unitPerRate, '0' AS disPer
+  SELECT x.prdCode, '' AS id, x.modeId, CAST(x.godown AS CHAR) AS godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, CAST(x.unitPerQty AS CHAR) AS unitPerQty, CAST(x.rate AS CHAR) AS rate,
+    CAST(x.unitPerRate AS CHAR) AS unitPerRate, '0' AS disPer
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.receiptDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
@@ -1557,8 +1561,9 @@ END$$
 DROP PROCEDURE IF EXISTS PurchaseDetails2ViewByPurchaseMasterIdNotInCurrPR$$
 CREATE PROCEDURE PurchaseDetails2ViewByPurchaseMasterIdNotInCurrPR(IN p_purchaseMasterId VARCHAR(50), IN p_returnMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
-    x.unitPerRate, x.disPer
+  SELECT x.prdCode, '' AS id, x.modeId, CAST(x.godown AS CHAR) AS godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, CAST(x.unitPerQty AS CHAR) AS unitPerQty, CAST(x.rate AS CHAR) AS rate,
+    CAST(x.unitPerRate AS CHAR) AS unitPerRate, CAST(x.disPer AS CHAR) AS disPer
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.purchaseDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
