@@ -110,7 +110,8 @@ namespace ValtaTra.Tests
         public void ProductCreationSavesProductFoundBySearchAndPricedByDate()
         {
             string code = Unique("T");
-            string box = new UnitSP().UnitAdd(new UnitInfo { UnitName = Unique("Box"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string boxName = Unique("Box");
+            string box = new UnitSP().UnitAdd(new UnitInfo { UnitName = boxName, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
             var form = new frmProductCreation();
             var shown = Messages(() =>
             {
@@ -122,7 +123,8 @@ namespace ValtaTra.Tests
                 Find<ComboBox>(form, "cmbUnit").SelectedValue = "1";
                 Find<TextBox>(form, "txtOpeningStock").Text = "24";
                 Find<CheckBox>(form, "cbxMultipleUnit").Checked = true;
-                Find<DataGridView>(form, "dgvUnit").Rows.Add(box, "12");
+                // Mono's combo cell keeps the unit name the user picked.
+                Find<DataGridView>(form, "dgvUnit").Rows.Add(boxName, "12");
                 Click(form, "btnSave");
                 // The same code again is refused.
                 Find<TextBox>(form, "txtProductCode").Text = code;
