@@ -775,6 +775,10 @@ namespace ValtaTra
                 cmbPricingLevel.DataSource = dtblPricingLevel;
                 cmbPricingLevel.ValueMember = "Pricing Level Id";
                 cmbPricingLevel.DisplayMember = "Pricing Level Name";
+                // Mono gives a combo column's DataSource only to rows made after it: the column goes in again.
+                int inIndex = cmbPricingLevel.Index;
+                dgvPriceList.Columns.Remove(cmbPricingLevel);
+                dgvPriceList.Columns.Insert(inIndex, cmbPricingLevel);
             }
             catch(Exception ex)
             {
@@ -817,6 +821,13 @@ namespace ValtaTra
                         // The third column of the first unit row becomes the default unit that new
                         // grid rows get.
                         strDefaultUnitId =dtUnits.Rows[0].ItemArray[2].ToString();
+                    }
+                    // Mono gives a combo column's DataSource only to rows made after it: the unit columns go in again.
+                    foreach (DataGridViewComboBoxColumn dgvcmbUnit in new DataGridViewComboBoxColumn[] { unitPerQty, unitPerRate })
+                    {
+                        int inIndex = dgvcmbUnit.Index;
+                        dgvPriceList.Columns.Remove(dgvcmbUnit);
+                        dgvPriceList.Columns.Insert(inIndex, dgvcmbUnit);
                     }
                 }
                 isWork = true;
