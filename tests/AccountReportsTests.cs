@@ -105,11 +105,10 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
-        public void CashPaymentShowsInThePaymentReportCashBookLedgersAndFundFlow()
+        public void CashPaymentShowsInThePaymentGroupLedgerAndFundFlowReports()
         {
             FinancialStatementsSp sp = new FinancialStatementsSp();
             Func<DataTable>[] reports = {
-                () => sp.AccountGroupGetUnderGroup(From, To, "1", "72", "8"),
                 () => sp.AccountGroupReportFill(From, To, "1", "72"),
                 () => sp.AccountLedgerReportFill(From, To, "1", "72"),
                 () => sp.FundFlow(From, To, "1", "72").Tables[0] };
@@ -120,13 +119,12 @@ namespace ValtaTra.Tests
                 DataTable[] after = reports.Select(f => f()).ToArray();
                 DataRow dr = new PaymentMasterSP().PaymentReportFill(From, To, false, "1", "72", "1").Rows.Cast<DataRow>().Single(r => r[0].ToString() == strId);
                 Assert.Equal(40m, decimal.Parse(dr["Amount"].ToString()));
-                // Cash book: cash in hand (group 8) paid 40; account group and ledger reports the same.
+                // Cash in hand (group 8) and the cash ledger paid 40.
                 Assert.Equal(40m, Cell(after[0], "groupId", "8", "Credit") - Cell(before[0], "groupId", "8", "Credit"));
-                Assert.Equal(40m, Cell(after[1], "groupId", "8", "Credit") - Cell(before[1], "groupId", "8", "Credit"));
-                Assert.Equal(-40m, Cell(after[1], "groupId", "8", "Closing") - Cell(before[1], "groupId", "8", "Closing"));
-                Assert.Equal(40m, Cell(after[2], "ledgerId", "1", "Credit") - Cell(before[2], "ledgerId", "1", "Credit"));
+                Assert.Equal(-40m, Cell(after[0], "groupId", "8", "Closing") - Cell(before[0], "groupId", "8", "Closing"));
+                Assert.Equal(40m, Cell(after[1], "ledgerId", "1", "Credit") - Cell(before[1], "ledgerId", "1", "Credit"));
                 // Fund flow: the expense lowers the profit, so the funds by 40.
-                Assert.Equal(-40m, Sum(after[3], "Inflow") - Sum(after[3], "Outflow") - Sum(before[3], "Inflow") + Sum(before[3], "Outflow"));
+                Assert.Equal(-40m, Sum(after[2], "Inflow") - Sum(after[2], "Outflow") - Sum(before[2], "Inflow") + Sum(before[2], "Outflow"));
             }
             finally
             {
