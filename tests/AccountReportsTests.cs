@@ -12,9 +12,16 @@ namespace ValtaTra.Tests
     /// MariaDB. Each test posts its vouchers in a financial year of its own (postings take the session
     /// branch), so other tests' postings stay out.
     /// </summary>
-    public class AccountReportsTests
+    public class AccountReportsTests : IDisposable
     {
         DateTime Day, From, To;
+        string strSale = "T8S" + Guid.NewGuid().ToString("N").Substring(0, 8), strPayment = "T8P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        List<Action> cleanup = new List<Action>();
+
+        public void Dispose()
+        {
+            cleanup.ForEach(a => a());
+        }
 
         public AccountReportsTests()
         {
@@ -53,10 +60,12 @@ namespace ValtaTra.Tests
         string SaleAndExpense()
         {
             string strBranch = "1";
-            Post("Sales Invoice", "81", "1", 100, 0, Day);
-            Post("Sales Invoice", "81", "3", 0, 100, Day);
-            Post("Payment Voucher", "82", ExpenseLedger(), 30, 0, Day);
-            Post("Payment Voucher", "82", "1", 0, 30, Day);
+            cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strSale, "Sales Invoice"));
+            cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strPayment, "Payment Voucher"));
+            Post("Sales Invoice", strSale, "1", 100, 0, Day);
+            Post("Sales Invoice", strSale, "3", 0, 100, Day);
+            Post("Payment Voucher", strPayment, ExpenseLedger(), 30, 0, Day);
+            Post("Payment Voucher", strPayment, "1", 0, 30, Day);
             return strBranch;
         }
 
@@ -65,6 +74,283 @@ namespace ValtaTra.Tests
             DataTable dtbl = new FinancialStatementsSp().AccountLedgerReportFill(From, To, "1", "72");
             DataRow dr = dtbl.Rows.Cast<DataRow>().First(r => r["Account Group"].ToString() == "Indirect Expenses");
             return dr["ledgerId"].ToString();
+        }
+
+        /// <summary>
+        /// A payment voucher of 40 from cash (ledger 1) to the salary ledger, saved and posted as frmPayment does.
+        /// </summary>
+        string CashPayment()
+        {
+            PaymentMasterInfo master = new PaymentMasterInfo();
+            master.PaymentNo = master.Narration = master.Extra1 = master.Extra2 = "";
+            master.Date = Day;
+            master.LedgerId = "1";
+            master.UserId = master.BranchId = "1";
+            string strId = new PaymentMasterSP().PaymentMasterAdd(master).Rows[0][0].ToString();
+            PaymentDetailsInfo details = new PaymentDetailsInfo();
+            details.PaymentMasterId = strId;
+            details.LedgerId = ExpenseLedger();
+            details.Amount = 40;
+            details.CurrencyConversionId = "1";
+            details.Extra1 = details.Extra2 = "";
+            new PaymentDetailsSP().PaymentDetailsAdd(details);
+            Post("Payment Voucher", strId, details.LedgerId, 40, 0, Day);
+            Post("Payment Voucher", strId, "1", 0, 40, Day);
+            return strId;
+        }
+
+        static decimal Cell(DataTable dtbl, string strKey, string strValue, string strColumn)
+        {
+            return dtbl.Rows.Cast<DataRow>().Where(r => r[strKey].ToString() == strValue).Sum(r => decimal.Parse(r[strColumn].ToString()));
+        }
+
+        [Fact]
+        public void CashPaymentShowsInThePaymentGroupLedgerAndFundFlowReports()
+        {
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            Func<DataTable>[] reports = {
+                () => sp.AccountGroupReportFill(From, To, "1", "72"),
+                () => sp.AccountLedgerReportFill(From, To, "1", "72"),
+                () => sp.FundFlow(From, To, "1", "72").Tables[0] };
+            DataTable[] before = reports.Select(f => f()).ToArray();
+            string strId = CashPayment();
+            try
+            {
+                DataTable[] after = reports.Select(f => f()).ToArray();
+                DataRow dr = new PaymentMasterSP().PaymentReportFill(From, To, false, "1", "72", "1").Rows.Cast<DataRow>().Single(r => r[0].ToString() == strId);
+                Assert.Equal(40m, decimal.Parse(dr["Amount"].ToString()));
+                // Cash in hand (group 8) and the cash ledger paid 40.
+                Assert.Equal(40m, Cell(after[0], "groupId", "8", "Credit") - Cell(before[0], "groupId", "8", "Credit"));
+                Assert.Equal(-40m, Cell(after[0], "groupId", "8", "Closing") - Cell(before[0], "groupId", "8", "Closing"));
+                Assert.Equal(40m, Cell(after[1], "ledgerId", "1", "Credit") - Cell(before[1], "ledgerId", "1", "Credit"));
+                // Fund flow: the expense lowers the profit, so the funds by 40.
+                Assert.Equal(-40m, Sum(after[2], "Inflow") - Sum(after[2], "Outflow") - Sum(before[2], "Inflow") + Sum(before[2], "Outflow"));
+            }
+            finally
+            {
+                new PaymentMasterSP().PaymentVoucherDeleteDetails(strId);
+            }
+        }
+
+        static decimal Amount(DataTable dtbl, string strId)
+        {
+            return decimal.Parse(dtbl.Rows.Cast<DataRow>().Single(r => r[0].ToString() == strId)["Amount"].ToString());
+        }
+
+        [Fact]
+        public void VoucherReportsListEachVoucherOfThePeriodWithItsAmount()
+        {
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            ReceiptMasterInfo receipt = new ReceiptMasterInfo();
+            receipt.ReceiptNo = receipt.Narration = receipt.Extra1 = receipt.Extra2 = "";
+            receipt.Date = Day;
+            receipt.LedgerId = receipt.UserId = receipt.BranchId = "1";
+            string strReceipt = new ReceiptMasterSP().ReceiptMasterAdd(receipt).Rows[0][0].ToString();
+            ReceiptDetailsInfo receiptDetails = new ReceiptDetailsInfo();
+            receiptDetails.ReceiptMasterId = strReceipt;
+            receiptDetails.LedgerId = "3";
+            receiptDetails.Amount = 60;
+            receiptDetails.CurrencyConversionId = "1";
+            receiptDetails.Extra1 = receiptDetails.Extra2 = "";
+            new ReceiptDetailsSP().ReceiptDetailsAdd(receiptDetails);
+
+            ContraMasterInfo contra = new ContraMasterInfo();
+            contra.ContraNo = contra.Narration = contra.Extra1 = contra.Extra2 = "";
+            contra.Date = Day;
+            contra.Type = "Deposit";
+            contra.LedgerId = contra.UserId = contra.BranchId = "1";
+            string strContra = new ContraMasterSP().ContraMasterAdd(contra).Rows[0][0].ToString();
+            ContraDetailsInfo contraDetails = new ContraDetailsInfo();
+            contraDetails.ContraMasterId = strContra;
+            contraDetails.LedgerId = "2";
+            contraDetails.Amount = 15;
+            contraDetails.ChequeNo = contraDetails.Extra1 = contraDetails.Extra2 = "";
+            contraDetails.ChequeDate = Day;
+            new ContraDetailsSP().ContraDetailsAdd(contraDetails);
+
+            JournelMasterInfo journal = new JournelMasterInfo();
+            journal.JournalNo = journal.Narration = journal.Extra1 = journal.Extra2 = "";
+            journal.Date = Day;
+            journal.UserId = journal.BranchId = "1";
+            string strJournal = new JournelMasterSP().JournelMasterAdd(journal).Rows[0][0].ToString();
+            JournelDetailsInfo journalDetails = new JournelDetailsInfo();
+            journalDetails.JournalMasterId = strJournal;
+            journalDetails.CurrencyConversionId = "1";
+            journalDetails.Extra1 = journalDetails.Extra2 = "";
+            journalDetails.LedgerId = "1";
+            journalDetails.Debit = 25;
+            new JournelDetailsSP().JournelDetailsAdd(journalDetails);
+            journalDetails.LedgerId = "3";
+            journalDetails.Debit = 0;
+            journalDetails.Credit = 25;
+            new JournelDetailsSP().JournelDetailsAdd(journalDetails);
+
+            IntrestPayableInfo payable = new IntrestPayableInfo();
+            payable.PayableNo = payable.Narration = payable.PaidTo = payable.Extra1 = payable.Extra2 = "";
+            payable.Date = Day;
+            payable.LedgerId = payable.UserId = payable.BranchId = "1";
+            string strPayable = new IntrestPayableSP().IntrestPayableAdd(payable).Rows[0][0].ToString();
+            IntrestPayableDetailsInfo payableDetails = new IntrestPayableDetailsInfo();
+            payableDetails.PayableId = strPayable;
+            payableDetails.ParameterId = payableDetails.CurrencyConversionId = "1";
+            payableDetails.Amount = 7;
+            payableDetails.Extra1 = payableDetails.Extra2 = "";
+            new IntrestPayableDetailsSP().IntrestPayableDetailsAdd(payableDetails);
+
+            IntrestReceivableInfo receivable = new IntrestReceivableInfo();
+            receivable.ReceivableNo = receivable.Narration = receivable.PaidTo = receivable.Extra1 = receivable.Extra2 = "";
+            receivable.Date = Day;
+            receivable.LedgerId = receivable.UserId = receivable.BranchId = "1";
+            string strReceivable = new IntrestReceivableSP().IntrestReceivableAdd(receivable).Rows[0][0].ToString();
+            IntrestReceivableDetailsInfo receivableDetails = new IntrestReceivableDetailsInfo();
+            receivableDetails.ReceivableId = strReceivable;
+            receivableDetails.ParameterId = receivableDetails.CurrecyConversionId = "1";
+            receivableDetails.Amount = 9;
+            receivableDetails.Extra1 = receivableDetails.Extra2 = "";
+            new IntrestReceivableDetailsSP().IntrestReceivableDetailsAdd(receivableDetails);
+
+            PDCReceivableInfo pdc = new PDCReceivableInfo();
+            pdc.PdcReceivableNo = pdc.ChequeNo = pdc.Narration = pdc.Extra1 = pdc.Extra2 = "";
+            pdc.Date = pdc.ChequeDate = Day;
+            pdc.LedgerId = pdc.UserId = pdc.BranchId = pdc.BankId = "1";
+            pdc.Amount = 11;
+            pdc.Status = "Pending";
+            string strPdc = new PDCReceivableSP().PDCReceivableAdd(pdc).Rows[0][0].ToString();
+            PDCPayableInfo pdcPayable = new PDCPayableInfo();
+            pdcPayable.PdcPayableNo = pdcPayable.ChequeNo = pdcPayable.Narration = pdcPayable.Extra1 = pdcPayable.Extra2 = "";
+            pdcPayable.Date = pdcPayable.ChequeDate = Day;
+            pdcPayable.LedgerId = pdcPayable.UserId = pdcPayable.BranchId = pdcPayable.BankId = "1";
+            pdcPayable.Amount = 13;
+            pdcPayable.Status = "Pending";
+            string strPdcPayable = new PDCPayableSP().PDCPayableAdd(pdcPayable).Rows[0][0].ToString();
+            try
+            {
+                Assert.Equal(60m, Amount(sp.ReceiptReportFill(From, To, false, "All", "72", "1"), strReceipt));
+                Assert.Equal(15m, Amount(sp.ContraReportFill(From, To, false, "2", "72", "1"), strContra));
+                Assert.Equal(25m, Amount(new JournelMasterSP().JournalReportFill(From, To, false, "72", "1"), strJournal));
+                Assert.Equal(7m, Amount(sp.InterestPayableReportFill(From, To, false, "1", "Payable", "All", "72"), strPayable));
+                Assert.Empty(sp.InterestPayableReportFill(From, To, false, "1", "Paid", "All", "72").Select("payableId = " + strPayable));
+                Assert.Equal(9m, Amount(new IntrestReceivableSP().InterestReceivableReportFill(From, To, false, "1", "All", "1", "72", "Ledger", Day), strReceivable));
+                Assert.Equal(11m, Amount(new PDCReceivableSP().PDCReceivableReportFill(From, To, false, "1", "72", "1"), strPdc));
+                Assert.Equal(13m, Amount(new PDCPayableSP().PDCPayableReportFill(From, To, false, "1", "72", "1"), strPdcPayable));
+            }
+            finally
+            {
+                new ReceiptMasterSP().ReceiptVoucherDeleteDetails(strReceipt);
+                new ContraMasterSP().ContraVoucherDeleteDetails(strContra);
+                new JournelMasterSP().JournalVoucherDeleteDetails(strJournal);
+                new IntrestPayableSP().InterestPayableDeleteDetails(strPayable);
+                new IntrestReceivableSP().InterestReceivableDeleteDetails(strReceivable);
+                new PDCReceivableSP().PDCReceivableDeleteDetails(strPdc);
+                new PDCPayableSP().PDCPayableDeleteDetails(strPdcPayable);
+            }
+        }
+
+        [Fact]
+        public void BudgetVarianceAndAdditionalCostTakeTheCostPostedInThePeriod()
+        {
+            FinancialStatementsSp sp = new FinancialStatementsSp();
+            string strLedger = ExpenseLedger();
+            BudgetPeriodInfo period = new BudgetPeriodInfo();
+            period.BudgetMasterId = "";
+            period.FromDate = From;
+            period.ToDate = To;
+            period.TotalAmount = 100;
+            period.Narration = period.Extra1 = period.Extra2 = "";
+            string strPeriod = new BudgetPeriodSP().BudgetPeriodAdd(period);
+            BudgetAllocationInfo allocation = new BudgetAllocationInfo();
+            allocation.PeriodId = strPeriod;
+            allocation.GroupOrLedgerId = strLedger;
+            allocation.Amount = 100;
+            allocation.Extra1 = allocation.Extra2 = "";
+            new BudgetAllocationSP().BudgetAllocationAdd(allocation);
+            decimal costBefore = Cell(sp.AdditionalCostReportFill(From, To, "1", "72"), "ledgerId", strLedger, "Amount");
+            string strNo = "T8" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Post("Purchase Invoice", strNo, strLedger, 40, 0, Day);
+            AdditionalCostInfo cost = new AdditionalCostInfo();
+            cost.VoucherType = "Purchase Invoice";
+            cost.VoucherNo = strNo;
+            cost.LedgerId = strLedger;
+            cost.Debit = 40;
+            cost.BranchId = "1";
+            cost.Extra1 = cost.Extra2 = "";
+            new AdditionalCostSP().AdditionalCostAdd(cost);
+            try
+            {
+                DataRow dr = sp.BudgetVarianceReportFill(strPeriod, "1", "72").Rows.Cast<DataRow>().Single();
+                Assert.Equal(100m, decimal.Parse(dr["Budget"].ToString()));
+                Assert.Equal(40m, decimal.Parse(dr["Actual"].ToString()));
+                Assert.Equal(60m, decimal.Parse(dr["Variance"].ToString()));
+                Assert.Equal(40m, Cell(sp.AdditionalCostReportFill(From, To, "1", "72"), "ledgerId", strLedger, "Amount") - costBefore);
+            }
+            finally
+            {
+                new AdditionalCostSP().AdditionalCostDeleteByVcouherTypeAndVoucherNo("Purchase Invoice", strNo);
+                new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strNo, "Purchase Invoice");
+                new BudgetAllocationSP().BudgetAllocationDelete(strPeriod);
+                new BudgetPeriodSP().BudgetPeriodDelete(strPeriod);
+            }
+        }
+
+        [Fact]
+        public void CashBookAsTheMenuOpensItShowsTheCashPaidInThePeriod()
+        {
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            string strId = CashPayment();
+            List<string> shown = new List<string>();
+            try
+            {
+                using (Timer timer = new Timer())
+                using (rptCashbook frm = new rptCashbook())
+                {
+                    timer.Interval = 100;
+                    timer.Tick += delegate
+                    {
+                        foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
+                        {
+                            shown.Add(box.Controls["lblText"].Text);
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    frm.CallFromMDI(true);
+                    frm.Show();
+                    Application.DoEvents();
+                    DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                    Assert.Equal("Cash Book", frm.Text);
+                    Assert.Equal("8", dgv.Rows[0].Cells["groupId"].Value.ToString());
+                    Assert.Equal(40m, decimal.Parse(dgv.Rows[0].Cells["Credit"].Value.ToString()));
+                    Assert.StartsWith("Total Credit : 40.00", frm.Controls.Find("lblCreditTotal", true)[0].Text);
+                }
+                Assert.Empty(shown);
+            }
+            finally
+            {
+                new PaymentMasterSP().PaymentVoucherDeleteDetails(strId);
+            }
+        }
+
+        [Fact]
+        public void CashBookTotalsCountTheCashOfAGroupUnderCashInHandOnce()
+        {
+            AccountGroupInfo group = new AccountGroupInfo();
+            group.AccountGroupName = "T8 petty cash " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            group.GroupUnder = "8";
+            group.Nature = "Assets";
+            group.Narration = group.Extra1 = group.Extra2 = "";
+            string strGroup = new AccountGroupSP().AccountGroupAdd(group);
+            string strLedger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = group.AccountGroupName, GroupId = strGroup, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            cleanup.Add(() => new AccountLedgerSP().AccountLedgerDelete(strLedger));
+            cleanup.Add(() => new AccountGroupSP().AccountGroupDelete(strGroup));
+            cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strPayment, "Payment Voucher"));
+            Post("Payment Voucher", strPayment, ExpenseLedger(), 40, 0, Day);
+            Post("Payment Voucher", strPayment, strLedger, 0, 40, Day);
+
+            // rptCashbook totals the Credit of every row it shows.
+            DataTable dtbl = new FinancialStatementsSp().AccountGroupGetUnderGroup(From, To, "1", "72", "8");
+            Assert.Equal(40m, Sum(dtbl, "Credit"));
+            Assert.Equal(40m, Cell(dtbl, "groupId", strGroup, "Credit"));
         }
 
         static decimal Sum(DataTable dtbl, string strColumn)
@@ -120,7 +406,7 @@ namespace ValtaTra.Tests
             Assert.Equal(100m, decimal.Parse(drCash["debit"].ToString()));
             Assert.Equal(30m, decimal.Parse(drCash["credit"].ToString()));
             Assert.Equal(new[] { "Sales Invoice", "Payment Voucher" }, dtblVouchers.Rows.Cast<DataRow>().Select(r => r["voucherType"].ToString()).ToArray());
-            Assert.Equal("81", dtblVouchers.Rows[0]["masterId"].ToString());
+            Assert.Equal(strSale, dtblVouchers.Rows[0]["masterId"].ToString());
         }
 
         [Fact]
@@ -135,7 +421,7 @@ namespace ValtaTra.Tests
             Assert.Equal(100m, decimal.Parse(dtblMonths.Rows[0]["Inflow"].ToString()));
             Assert.Equal(30m, decimal.Parse(dtblMonths.Rows[0]["Outflow"].ToString()));
             Assert.Equal("Sales Invoice", dsVouchers.Tables[0].Rows[0]["Voucher Type"].ToString());
-            Assert.Equal("82", dsVouchers.Tables[1].Rows[0]["masterId"].ToString());
+            Assert.Equal(strPayment, dsVouchers.Tables[1].Rows[0]["masterId"].ToString());
         }
 
         [Fact]
@@ -194,6 +480,7 @@ namespace ValtaTra.Tests
         public void BillsPayableShowWhatIsLeftOfEachBillAfterThePaymentsAgainstIt()
         {
             string strNo = "PI" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            cleanup.Add(() => new PartyBalanceSP().PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strNo, "Purchase Invoice"));
             Bill(Day, "Purchase Invoice", strNo, "NA", "NA", 0, 500);
             Bill(Day.AddDays(3), "Payment Voucher", "P" + strNo, "Purchase Invoice", strNo, 200, 0);
             FinancialStatementsSp sp = new FinancialStatementsSp();
@@ -228,6 +515,7 @@ namespace ValtaTra.Tests
         public void StockIsValuedAtAverageCostOrByFirstInFirstOut()
         {
             string strProduct = "T8" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            cleanup.Add(() => new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch("S" + strProduct, "Purchase Invoice", "1"));
             FinancialStatementsSp sp = new FinancialStatementsSp();
             decimal avcoBefore = sp.StockValueGetOnDate(Day, "Average Cost", "1", "72", false);
             decimal fifoBefore = sp.StockValueGetOnDate(Day, "FIFO", "1", "72", false);
