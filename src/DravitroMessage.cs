@@ -99,8 +99,10 @@ namespace ValtaTra
             Label lblText = new Label();
             lblText.Name = "lblText";
             lblText.Text = text;
-            lblText.AutoSize = true;
-            lblText.MaximumSize = new Size(400, 0);
+            // Mono does not wrap an AutoSize label at its MaximumSize: the text is measured wrapped
+            // at 400 pixels and the label given that size.
+            lblText.AutoSize = false;
+            lblText.Size = TextRenderer.MeasureText(text, lblText.Font, new Size(400, 0), TextFormatFlags.WordBreak);
             lblText.Location = new Point(left, 16);
             this.Controls.Add(lblText);
 
@@ -113,7 +115,7 @@ namespace ValtaTra
                 case MessageBoxButtons.YesNoCancel: results = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }; labels = new[] { "Yes", "No", "Cancel" }; break;
                 default: results = new[] { DialogResult.OK }; labels = new[] { "OK" }; break;
             }
-            Size textSize = lblText.GetPreferredSize(new Size(400, 0));
+            Size textSize = lblText.Size;
             int top = Math.Max(16 + textSize.Height, sysIcon != null ? 44 : 0) + 16;
             int width = Math.Max(left + textSize.Width + 24, results.Length * 86 + 24);
             this.ClientSize = new Size(Math.Max(width, 200), top + 40);
