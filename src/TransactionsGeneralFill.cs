@@ -126,9 +126,11 @@ namespace ValtaTra
                 AccountLedgerSP spAccountLedger = new AccountLedgerSP();
                 DataTable dtbl = WithAllRow(spAccountLedger.AccountLedgerGetWithBalance(), "ledgerId", "ledgerName");
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
+                // Members first, then rows (as in FillCurrencyCombo): bound first, Mono raises
+                // SelectedValueChanged with a DataRowView value and none again when the members come.
                 cmb.DisplayMember = "ledgerName";
                 cmb.ValueMember = "ledgerId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)
@@ -147,9 +149,9 @@ namespace ValtaTra
                 AccountLedgerSP spAccountLedger = new AccountLedgerSP();
                 DataTable dtbl = WithAllRow(spAccountLedger.AccountLedgerGetCashBankWithBalance(strBranchId), "ledgerId", "ledgerName");
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "ledgerName";
                 cmb.ValueMember = "ledgerId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -168,9 +170,9 @@ namespace ValtaTra
                 AccountLedgerSP spAccountLedger = new AccountLedgerSP();
                 DataTable dtbl = WithAllRow(spAccountLedger.AccountLedgerGetWithBalanceForRpt(strBranchId), "ledgerId", "ledgerName");
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "ledgerName";
                 cmb.ValueMember = "ledgerId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -189,9 +191,9 @@ namespace ValtaTra
                 AccountLedgerSP spAccountLedger = new AccountLedgerSP();
                 DataTable dtbl = spAccountLedger.AccountLedgerGetByGroup(strGroupId, PublicVariables._branchId);
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "ledgerName";
                 cmb.ValueMember = "ledgerId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)
@@ -238,9 +240,9 @@ namespace ValtaTra
                 dtbl.Columns["Pricing Level Id"].ColumnName = "pricingLevelId";
                 dtbl.Columns["Pricing Level Name"].ColumnName = "pricingLevelName";
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "pricingLevelName";
                 cmb.ValueMember = "pricingLevelId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)
@@ -259,9 +261,9 @@ namespace ValtaTra
                 EmployeeSP spEmployee = new EmployeeSP();
                 DataTable dtbl = spEmployee.SalesmanViewAllByCondition("");
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "employeeName";
                 cmb.ValueMember = "employeeId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)
@@ -281,9 +283,9 @@ namespace ValtaTra
                 EmployeeSP spEmployee = new EmployeeSP();
                 DataTable dtbl = spEmployee.SalesmanViewAllByConditionForRpt("", strBranchId);
                 cmb.DataSource = null;
-                cmb.DataSource = dtbl;
                 cmb.DisplayMember = "employeeName";
                 cmb.ValueMember = "employeeId";
+                cmb.DataSource = dtbl;
                 cmb.SelectedIndex = -1;
             }
             catch (Exception ex)
