@@ -1132,6 +1132,9 @@ namespace ValtaTra
                 DataTable dtbl = SpAccountLedger.AccountLedgerGetWithBalance();
                 // DataSource is set before the display and value members, so SelectedValueChanged
                 // first sees DataRowView items. The change handlers skip that state.
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = dtbl;
 
                 //If Dt have values, select display memeber and value member

@@ -372,6 +372,9 @@ namespace ValtaTra
                 cmbCashOrParty.DataSource = null;
                 DataTable dtblLedger = new DataTable();
                 dtblLedger = SpAccountLedger.AccountLedgerGetWithBalance();
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = dtblLedger;
                 if (dtblLedger.Rows.Count > 0)
                 {

@@ -258,6 +258,9 @@ namespace ValtaTra
                 cmbCashOrParty.DataSource = null;
                 //Fill combo with accountledgers alone.
                 DataTable dtbl = SpAccountLedger.AccountLedgerGetWithBalance();
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = dtbl;
 
                 //Select cash as default.

@@ -105,6 +105,9 @@ namespace ValtaTra
             {
                 cmbCashOrParty.DataSource = null;
                 DataTable dtbl = SpAccountLedger.AccountLedgerGetWithBalance();
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = dtbl;
                 if (dtbl.Rows.Count > 0)
                 {

@@ -206,6 +206,9 @@ namespace ValtaTra
                 //filling cashorparty combo
                 cmbCashOrParty.DataSource = null;
                 DataTable _dtblCashOrParty = SpAccountLedger.AccountLedgerGetWithBalance();
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = _dtblCashOrParty;
                 if (_dtblCashOrParty.Rows.Count > 0)
                 {

@@ -624,6 +624,9 @@ namespace ValtaTra
                 // DataSource is cleared before the new table is bound.
                 cmbCashOrParty.DataSource = null;
                 System.Data.DataTable dtblBank = SpAccountLedger.AccountLedgerGetWithBalance();
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = dtblBank;
 
                 if (dtblBank.Rows.Count > 0)

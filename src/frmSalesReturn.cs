@@ -248,6 +248,9 @@ namespace ValtaTra
                 // set only when rows exist.
                 cmbCashOrParty.DataSource = null;
                 DataTable dtblAccLedger = SpAccountLedger.AccountLedgerGetWithBalance();
+                // Named before the rows (Mono raises SelectedValueChanged only then).
+                cmbCashOrParty.DisplayMember = "ledgerName";
+                cmbCashOrParty.ValueMember = "ledgerId";
                 cmbCashOrParty.DataSource = dtblAccLedger;
                 if (dtblAccLedger.Rows.Count > 0)
                 {
