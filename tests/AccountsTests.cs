@@ -295,5 +295,69 @@ namespace ValtaTra.Tests
             }
             Assert.Empty(new JournelMasterSP().JournalRegisterFill(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13), false).Select("Narration = '" + strNarration + "'"));
         }
+
+        /// <summary>
+        /// The interest payable screen lists the interest a party's voucher has earned, saves a
+        /// payment of it (party credited, paid-to ledger debited) and deletes it from its register.
+        /// </summary>
+        [Fact]
+        public void InterestPayableScreenSavesAndDeletesItsPostings()
+        {
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13);
+            PublicVariables._currencyId = "72";
+            string strName = "AccountsTests " + Guid.NewGuid().ToString("N").Substring(0, 12);
+            AccountLedgerSP spLedger = new AccountLedgerSP();
+            AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = strName, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "", InterestOrNot = true };
+            string strParty = spLedger.AccountLedgerAdd(ledger);
+            ledger.LedgerName = strName + " paid"; ledger.GroupId = "15"; ledger.InterestOrNot = false;
+            string strPaidTo = spLedger.AccountLedgerAdd(ledger);
+            string strParameter = "";
+            try
+            {
+                LedgerPostingInfo posting = new LedgerPostingInfo { Date = new DateTime(2026, 5, 1), VoucherType = "Sales Invoice", VoucherNo = strName, LedgerId = strParty, Credit = 1000, BranchId = "1", Extra1 = "", Extra2 = "" };
+                new LedgerPostingSP().LedgerPostingAdd(posting);
+                strParameter = new IntrestParameterSettingsSP().IntrestParameterSettingsAdd(new IntrestParameterSettingsInfo { VoucherType = "Sales Invoice", VoucherNo = strName, LedgerId = strParty, Date = posting.Date, BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
+                new IntrestParameterDetailsSP().IntrestParameterDetailsAdd(new IntrestParameterDetailsInfo { ParameterId = strParameter, FromDate = PublicVariables._fromDate, Todate = PublicVariables._toDate, Rate = 12, Extra1 = "", Extra2 = "" });
+                using (frmIntrestPayable frm = new frmIntrestPayable())
+                {
+                    frm.Show();
+                    Find<ComboBox>(frm, "cmbIntrestLedger").SelectedValue = strParty;
+                    Find<ComboBox>(frm, "cmbPaidTO").SelectedValue = strPaidTo;
+                    DataGridView dgv = Find<DataGridView>(frm, "dgvVoucher");
+                    dgv.CurrentCell = dgv.Rows[0].Cells["VoucherType"];
+                    dgv.BeginEdit(true);
+                    dgv.EndEdit();
+                    dgv.Rows[0].Cells["VoucherType"].Value = null;
+                    dgv.Rows[0].Cells["VoucherType"].Value = strParameter;
+                    // 1000 at 12% for the 226 days from 1 May to 13 December
+                    Assert.Equal("74.30 Rs", dgv.Rows[0].Cells["InterestAmount"].Value);
+                    dgv.Rows[0].Cells["PaidAmount"].Value = "5";
+                    Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                }
+                string strId = new IntrestPayableSP().InterestPayableRegisterFill(PublicVariables._fromDate, PublicVariables._toDate, false, strParty).Rows[0][0].ToString();
+                DataRow[] rows = new BankReconciliationSP().BankReconciliationFill(strPaidTo, PublicVariables._currentDate).Select("voucherType = 'Interest Payable' AND voucherNo = '" + strId + "'");
+                Assert.Equal(5m, decimal.Parse(rows.Single()["debit"].ToString()));
+                using (frmInterestPayableRegister register = new frmInterestPayableRegister())
+                using (frmIntrestPayable frm = new frmIntrestPayable())
+                {
+                    register.Show();
+                    frm.Show();
+                    frm.CallThisFormFromREgister(register, strId);
+                    Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
+                    Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+                }
+                Assert.Empty(new BankReconciliationSP().BankReconciliationFill(strPaidTo, PublicVariables._currentDate).Select("voucherType = 'Interest Payable'"));
+            }
+            finally
+            {
+                new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strName, "Sales Invoice");
+                new IntrestParameterDetailsSP().IntrestParameterDetailsDelete(strParameter);
+                new IntrestParameterSettingsSP().IntrestParameterSettingsDelete(strParameter);
+                spLedger.AccountLedgerDelete(strParty);
+                spLedger.AccountLedgerDelete(strPaidTo);
+            }
+        }
     }
 }
