@@ -1592,7 +1592,9 @@ namespace ValtaTra
                 {
                     if (e.RowIndex != -1 && e.ColumnIndex != -1)
                     {
-
+                        // Mono reads a new row's cells as empty until its first edit makes the row:
+                        // the quantity and units RowEnter gave it are filled in again here.
+                        dgvPriceList_RowEnter_1(sender, e);
                         if (InfoProduct.ProductCode != "" && InfoProduct.ProductCode != null)
                         {
                             UnitConversionSP SpUnitConversion = new UnitConversionSP();
@@ -2021,15 +2023,15 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Rows entered with empty cells get quantity 1 and the default unit. Only null cells are
-        /// filled, so values that were already entered are kept.
+        /// Rows entered with empty cells get quantity 1 (also over a quantity blanked while Mono read
+        /// the new row as empty) and the default unit. Values that were already entered are kept.
         /// </summary>
         private void dgvPriceList_RowEnter_1(object sender, DataGridViewCellEventArgs e)
         {
             if (strDefaultUnitId != "")
             {
                 isWork = false;
-                if (dgvPriceList[dgvPriceList.Columns["Quantity"].Index, e.RowIndex].Value == null)
+                if (dgvPriceList[dgvPriceList.Columns["Quantity"].Index, e.RowIndex].Value == null || dgvPriceList[dgvPriceList.Columns["Quantity"].Index, e.RowIndex].Value.ToString() == "")
                     dgvPriceList[dgvPriceList.Columns["Quantity"].Index, e.RowIndex].Value = "1";
                 if (dgvPriceList[dgvPriceList.Columns["unitPerQty"].Index, e.RowIndex].Value == null)
                     dgvPriceList[dgvPriceList.Columns["unitPerQty"].Index, e.RowIndex].Value = strDefaultUnitId;
