@@ -256,7 +256,6 @@ namespace ValtaTra
             this.rate.HeaderText = "Rate";
             this.rate.MaxInputLength = 10;
             this.rate.Name = "rate";
-            this.rate.ReadOnly = true;
             this.rate.Width = 150;
             // 
             // unitPerRate
@@ -264,7 +263,6 @@ namespace ValtaTra
             this.unitPerRate.FillWeight = 106.7893F;
             this.unitPerRate.HeaderText = "Unit/Rate";
             this.unitPerRate.Name = "unitPerRate";
-            this.unitPerRate.ReadOnly = true;
             this.unitPerRate.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.unitPerRate.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.unitPerRate.Width = 150;

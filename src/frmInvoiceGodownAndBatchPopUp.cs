@@ -531,6 +531,11 @@ namespace ValtaTra
                 //as unit gridcombo is not uptaed while choosing the code from elsewhere here its called using the chosen product code
                 InfoProductDetails = SPProductDetails.ProductDetailsViewByBranch(strProductCode);
                 dgvDetails.Rows.Clear();
+                // Mono raises no RowsAdded for the new row that Clear leaves.
+                if (dgvDetails.Rows[0].Cells["unitPerQty"].Value == null)
+                {
+                    dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(0, 1));
+                }
                 dgvDetails.Columns["check"].Frozen = true;
                 if (!SettingsInfo._maintainGodown)
                 {
@@ -1694,8 +1699,15 @@ namespace ValtaTra
             try
             {
                 string strColName=dgvDetails.Columns[e.ColumnIndex].Name;
+                // Mono raises no RowsAdded for the grid's new row and reads the new row's cells
+                // as empty until the row is used, so the new row takes its defaults on each entry.
+                if (dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null)
+                {
+                    dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(e.RowIndex, 1));
+                }
                 // Rate, rate unit and both discount cells can be edited only on row 0, because
-                // other rows copy them from it.
+                // other rows copy them from it. These columns are not read-only as a whole:
+                // Mono edits no cell of a read-only column.
                 if (strColName == "rate" || strColName == "unitPerRate" || strColName == "discountPer" ||strColName=="discount")
                 {
                     if (e.RowIndex == 0)
