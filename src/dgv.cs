@@ -5,6 +5,75 @@ namespace ValtaTra
     class dgv
     {
         /// <summary>
+        /// Mono gives a combo column's DataSource/DisplayMember/ValueMember to its cell template only,
+        /// shows a cell's value as it is and stores an item picked in the drop-down as its shown text.
+        /// Called once after a form fills its combo columns: the cells of every combo column with a
+        /// list become ComboCells, which take the column's list, show the name of the id they hold and
+        /// store the id of the item picked, as on .NET.
+        /// </summary>
+        public static void ComboCells(DataGridView grid)
+        {
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                DataGridViewComboBoxColumn combo = column as DataGridViewComboBoxColumn;
+                if (combo == null || combo.DataSource == null || combo.CellTemplate is ComboCell)
+                    continue;
+                ComboCell template = new ComboCell();
+                template.DataSource = combo.DataSource;
+                template.DisplayMember = combo.DisplayMember;
+                template.ValueMember = combo.ValueMember;
+                template.Style = combo.CellTemplate.Style;
+                combo.CellTemplate = template;
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    object value = row.Cells[combo.Index].Value;
+                    row.Cells[combo.Index] = (DataGridViewCell)template.Clone();
+                    if (!row.IsNewRow)
+                        row.Cells[combo.Index].Value = value;
+                }
+            }
+        }
+
+        public class ComboCell : DataGridViewComboBoxCell
+        {
+            // A grid's cell reads the list of its column (which keeps it in its template).
+            DataGridViewComboBoxColumn Column
+            {
+                get
+                {
+                    DataGridViewComboBoxColumn column = OwningColumn as DataGridViewComboBoxColumn;
+                    return column == null || column.CellTemplate == this ? null : column;
+                }
+            }
+            public override object DataSource { get { return Column == null ? base.DataSource : Column.DataSource; } set { base.DataSource = value; } }
+            public override string DisplayMember { get { return Column == null ? base.DisplayMember : Column.DisplayMember; } set { base.DisplayMember = value; } }
+            public override string ValueMember { get { return Column == null ? base.ValueMember : Column.ValueMember; } set { base.ValueMember = value; } }
+
+            // The member 'to' of the list item whose member 'from' reads as value, else null.
+            object Find(object value, string from, string to)
+            {
+                System.Collections.IList list = DataSource == null || value == null ? null : ListBindingHelper.GetList(DataSource) as System.Collections.IList;
+                if (list == null || string.IsNullOrEmpty(from) || string.IsNullOrEmpty(to))
+                    return null;
+                System.ComponentModel.PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(list);
+                if (properties[from] == null || properties[to] == null)
+                    return null;
+                foreach (object item in list)
+                    if (Convert.ToString(properties[from].GetValue(item)) == value.ToString())
+                        return properties[to].GetValue(item);
+                return null;
+            }
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+            {
+                return Find(formattedValue, DisplayMember, ValueMember) ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                return Find(value, ValueMember, DisplayMember) ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+        }
+
+        /// <summary>
         /// Grid where Enter moves to the next cell and wraps to the next row, and Backspace on an
         /// empty cell or at the caret start moves back a cell, a row or a control.
         /// </summary>

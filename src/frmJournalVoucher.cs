@@ -90,6 +90,7 @@ namespace ValtaTra
                 AccountLedger.DataSource = dtbl;
                 AccountLedger.DisplayMember = "ledgerName";
                 AccountLedger.ValueMember = "ledgerId";
+                dgv.ComboCells(dgvVoucher);
             }
             catch (Exception ex)
             {
