@@ -145,5 +145,38 @@ namespace ValtaTra.Tests
                 PublicVariables._currentUserId = strUser;
             }
         }
+
+        /// <summary>
+        /// Mono gives a combo column's list to its template only and stores an item picked as its name:
+        /// the journal's first row lists the ledgers, stores a picked ledger as its id and shows it by name.
+        /// </summary>
+        [Fact]
+        public void ComboCellOfTheFirstRowStoresTheIdPicked()
+        {
+            object value = null, shown = null;
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13);
+            PublicVariables._companyId = "1";
+            List<string> texts = Messages(delegate
+            {
+                frmJournalVoucher frm = new frmJournalVoucher();
+                frm.Show();
+                DataGridView grid = (DataGridView)frm.Controls.Find("dgvVoucher", true)[0];
+                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)grid.Rows[0].Cells["AccountLedger"];
+                if (cell.DataSource != null)
+                {
+                    // What Mono's CommitEdit stores for the text picked in the new row.
+                    value = cell.ParseFormattedValue("Cash", cell.InheritedStyle, null, null);
+                    grid.Rows.Add();
+                    grid.Rows[0].Cells["AccountLedger"].Value = "1";
+                    shown = grid.Rows[0].Cells["AccountLedger"].FormattedValue;
+                }
+                frm.Hide();
+            });
+            Assert.Empty(texts);
+            Assert.Equal("1", Convert.ToString(value));
+            Assert.Equal("Cash", shown);
+        }
     }
 }
