@@ -7,8 +7,8 @@ namespace ValtaTra
         /// <summary>
         /// Mono gives a combo column's DataSource/DisplayMember/ValueMember to its cell template only,
         /// shows a cell's value as it is and stores an item picked in the drop-down as its shown text.
-        /// Called once after a form fills its combo columns: the cells of every combo column with a
-        /// list become ComboCells, which take the column's list, show the name of the id they hold and
+        /// Called once after a form fills its combo columns: the cells of every combo column
+        /// become ComboCells, which take the column's list, show the name of the id they hold and
         /// store the id of the item picked, as on .NET.
         /// </summary>
         public static void ComboCells(DataGridView grid)
@@ -16,9 +16,10 @@ namespace ValtaTra
             foreach (DataGridViewColumn column in grid.Columns)
             {
                 DataGridViewComboBoxColumn combo = column as DataGridViewComboBoxColumn;
-                if (combo == null || combo.DataSource == null || combo.CellTemplate is ComboCell)
+                if (combo == null || combo.CellTemplate is ComboCell)
                     continue;
                 ComboCell template = new ComboCell();
+                template.Items.AddRange(combo.Items);
                 template.DataSource = combo.DataSource;
                 template.DisplayMember = combo.DisplayMember;
                 template.ValueMember = combo.ValueMember;
@@ -36,16 +37,18 @@ namespace ValtaTra
 
         public class ComboCell : DataGridViewComboBoxCell
         {
-            // A grid's cell reads the list of its column (which keeps it in its template).
+            // A grid's cell reads the list of its column (which keeps it in its template), unless the
+            // cell was given a list of its own.
+            bool isOwnList;
             DataGridViewComboBoxColumn Column
             {
                 get
                 {
                     DataGridViewComboBoxColumn column = OwningColumn as DataGridViewComboBoxColumn;
-                    return column == null || column.CellTemplate == this ? null : column;
+                    return column == null || column.CellTemplate == this || isOwnList ? null : column;
                 }
             }
-            public override object DataSource { get { return Column == null ? base.DataSource : Column.DataSource; } set { base.DataSource = value; } }
+            public override object DataSource { get { return Column == null ? base.DataSource : Column.DataSource; } set { base.DataSource = value; isOwnList = false; isOwnList = Column != null; } }
             public override string DisplayMember { get { return Column == null ? base.DisplayMember : Column.DisplayMember; } set { base.DisplayMember = value; } }
             public override string ValueMember { get { return Column == null ? base.ValueMember : Column.ValueMember; } set { base.ValueMember = value; } }
 

@@ -2362,6 +2362,7 @@ namespace ValtaTra
                 {
                     ofPayHead.ValueMember = "payheadId";
                     ofPayHead.DisplayMember = "Payhead Name";
+                    dgv.ComboCells(dgvMaster);
                 }
             }
             catch (Exception ExceptionFillOfPayHead)
@@ -2451,6 +2452,7 @@ namespace ValtaTra
                 amtOrPer.DataSource = dtblAmtOrPerOption;
                 amtOrPer.DisplayMember = "AmtOrPer";
                 amtOrPer.ValueMember = "AmtOrPer";
+                dgv.ComboCells(dgvMaster);
             }
             catch (Exception ExceptionAmtOrPer)
             {

@@ -983,6 +983,7 @@ namespace ValtaTra
 			    Currency.DataSource = (DataTable)cmb.DataSource;
 			    Currency.DisplayMember = "currencySymbol";
 			    Currency.ValueMember = "currencyId";
+			    dgv.ComboCells(dgvVoucher);
             }
               catch(Exception exp)
             {

@@ -430,6 +430,7 @@ namespace ValtaTra
                 Currency.DataSource = (DataTable)cmb.DataSource;
                 Currency.DisplayMember = "currencySymbol";
                 Currency.ValueMember = "currencyId";
+                dgv.ComboCells(dgvVoucher);
             }
             catch (Exception ex)
             {
