@@ -39,7 +39,6 @@ namespace ValtaTra
         private void BindCellAndCombo(DataTable dtbl, MultiColumnComboBox cmb, DataGridView dgv, int inColumnIndex, int inRowIndex, string strDisplayMember, string strValueMember)
         {
             DataGridViewComboBoxCell dgvcmbCell = (DataGridViewComboBoxCell)dgv[inColumnIndex, inRowIndex];
-            ValtaTra.dgv.ComboCells(dgv);
             dgvcmbCell.DataSource = null;
             cmb.DataSource = null;
             dgvcmbCell.DataSource = dtbl;
