@@ -779,6 +779,7 @@ namespace ValtaTra
                 int inIndex = cmbPricingLevel.Index;
                 dgvPriceList.Columns.Remove(cmbPricingLevel);
                 dgvPriceList.Columns.Insert(inIndex, cmbPricingLevel);
+                dgv.ComboCells(dgvPriceList);
             }
             catch(Exception ex)
             {
@@ -829,6 +830,7 @@ namespace ValtaTra
                         dgvPriceList.Columns.Remove(dgvcmbUnit);
                         dgvPriceList.Columns.Insert(inIndex, dgvcmbUnit);
                     }
+                    dgv.ComboCells(dgvPriceList);
                 }
                 isWork = true;
             }

@@ -307,6 +307,7 @@ namespace ValtaTra.Tests
             PublicVariables._toDate = new DateTime(2027, 3, 31);
             PublicVariables._currentDate = new DateTime(2026, 12, 13);
             PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = false;
             string strName = "AccountsTests " + Guid.NewGuid().ToString("N").Substring(0, 12);
             AccountLedgerSP spLedger = new AccountLedgerSP();
             AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = strName, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "", InterestOrNot = true };
