@@ -55,6 +55,7 @@ namespace ValtaTra
         /// rate into row 0 and OkRowChecking leaves the check cell alone.
         /// </summary>
         bool isToSet = false;
+        bool isLoaded = false;
         bool isFromDeliveryNote = false;
         bool isFromDamageStock = false;
         bool isFromPhysicalStock = false;
@@ -390,10 +391,16 @@ namespace ValtaTra
                 //Fill comboboxes
                 strDefaultGdnId = objTransactionsGeneralFill.FillGodownToGridComboColumn(godown);
                 strDefaultUnitId = objTransactionsGeneralFill.FillUnitsOfProductToGridComboColumn(dgvDetails, strProductCode);
+                dgv.ComboCells(dgvDetails);
                 InfoProductDetails = SPProductDetails.ProductDetailsViewByBranch(strProductCode);
 
                 // Clears the grid so loading starts from the single new row only.
                 dgvDetails.Rows.Clear();//if it is not done,one blank row will remain
+                // Mono raises no RowsAdded for the new row that Clear leaves.
+                if (dgvDetails.Rows[0].Cells["unitPerQty"].Value == null)
+                {
+                    dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(0, 1));
+                }
                 dgvDetails.Columns["check"].Frozen = true;
                 if (!SettingsInfo._maintainGodown)
                 {
@@ -1121,6 +1128,11 @@ namespace ValtaTra
         /// </summary>
         private void frmGodownAndBatchPopUp_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when the shown pop-up is made an MDI child; the grid filled
+            // by then is kept.
+            if (isLoaded)
+                return;
+            isLoaded = true;
             InitialSettings();
             InitialFocusToGrid();
         }
@@ -1270,7 +1282,9 @@ namespace ValtaTra
         {
             try
             {
-                if (e.RowIndex != -1 && e.ColumnIndex != -1)
+                // Mono reads the cells of the grid's new row as empty (the checks below would blank
+                // its rate): they wait until the row is made, when the change is raised again.
+                if (e.RowIndex != -1 && e.ColumnIndex != -1 && !(dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null))
                 {
                     if (!isNoValuechange)
                     {
@@ -1563,8 +1577,18 @@ namespace ValtaTra
             try
             {
                 string strColumnName = dgvDetails.Columns[e.ColumnIndex].Name;
+                // Mono raises no RowsAdded for the grid's new row, reads the new row's cells as
+                // empty until the row is used and makes the row again once the pop-up becomes an MDI
+                // child, so the new row takes its defaults (row 0 its starting rate) on each entry.
+                if (dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null)
+                {
+                    isToSet = e.RowIndex == 0;
+                    dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(e.RowIndex, 1));
+                    isToSet = false;
+                }
                 #region rate and unit rate
                 // Rate and rate unit can be edited on row 0 only, because other rows copy them.
+                // These columns are not read-only as a whole: Mono edits no cell of a read-only column.
                 if (strColumnName == "rate" || strColumnName == "unitPerRate")
                 {
                     if (e.RowIndex == 0)
@@ -2309,7 +2333,6 @@ namespace ValtaTra
             this.rate.HeaderText = "Rate";
             this.rate.MaxInputLength = 10;
             this.rate.Name = "rate";
-            this.rate.ReadOnly = true;
             this.rate.Width = 150;
             // 
             // unitPerRate
@@ -2317,7 +2340,6 @@ namespace ValtaTra
             this.unitPerRate.FillWeight = 106.7893F;
             this.unitPerRate.HeaderText = "Unit/Rate";
             this.unitPerRate.Name = "unitPerRate";
-            this.unitPerRate.ReadOnly = true;
             this.unitPerRate.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.unitPerRate.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.unitPerRate.Width = 150;
