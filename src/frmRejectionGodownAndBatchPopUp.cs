@@ -42,6 +42,7 @@ namespace ValtaTra
         string[] strArrOfRemove = new string[100];
 
         bool isToSet = false;
+        bool isLoaded = false;
         bool isRemove = false;
 
         string strUnitPerQtyId = "";
@@ -264,6 +265,7 @@ namespace ValtaTra
             {
                 strDefaultGdnId = objTransactionsGeneralFill.FillGodownToGridComboColumn(godown);
                 strDefaultUnitId = objTransactionsGeneralFill.FillUnitsOfProductToGridComboColumn(dgvDetails, strProductCode);
+                dgv.ComboCells(dgvDetails);
                 InfoProductDetails = SPProductDetails.ProductDetailsViewByBranch(strProductCode);
 
                 dgvDetails.Rows.Clear();
@@ -922,6 +924,11 @@ namespace ValtaTra
         /// </summary>
         private void frmGodownAndBatchPopUp_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when the shown pop-up is made an MDI child; the rows filled
+            // by then are kept.
+            if (isLoaded)
+                return;
+            isLoaded = true;
             InitialSettings();
             InitialFocusToGrid();
         }
