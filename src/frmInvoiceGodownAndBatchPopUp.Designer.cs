@@ -432,6 +432,7 @@ namespace ValtaTra
         private int inArrOfRemoveIndex = 0;
         private string[] strArrOfRemove = new string[100];
         private bool isToSet = false;
+        private bool isLoaded = false;
         private bool isFromPRPI = false;
         private decimal dSalesRate = 0;
         private bool isFromSRSI = false;

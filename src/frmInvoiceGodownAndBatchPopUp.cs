@@ -527,6 +527,7 @@ namespace ValtaTra
                 // The returned id becomes the default unit. RowsAdded and the unit-conversion
                 // branches both fall back to it.
                 strDefaultUnitId = objTransactionsGeneralFill.FillUnitsOfProductToGridComboColumn(dgvDetails, strProductCode);//filling combo grid with the branch depending unit as these
+                dgv.ComboCells(dgvDetails);
 
                 //as unit gridcombo is not uptaed while choosing the code from elsewhere here its called using the chosen product code
                 InfoProductDetails = SPProductDetails.ProductDetailsViewByBranch(strProductCode);
@@ -1190,6 +1191,11 @@ namespace ValtaTra
 
         private void frmGodownAndBatchPopUp_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when the shown pop-up is made an MDI child; the grid filled
+            // by then is kept.
+            if (isLoaded)
+                return;
+            isLoaded = true;
             InitialSettings();
             InitialFocusToGrid();
         }
@@ -1339,7 +1345,9 @@ namespace ValtaTra
         {
             try
             {
-                if (e.RowIndex != -1 && e.ColumnIndex != -1)
+                // Mono reads the cells of the grid's new row as empty (the checks below would blank
+                // its rate): they wait until the row is made, when the change is raised again.
+                if (e.RowIndex != -1 && e.ColumnIndex != -1 && !(dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null))
                 {   
                         // isNoValuechange is set while the code copies values across rows, so
                         // those writes do not set off this handler again.
@@ -1699,11 +1707,14 @@ namespace ValtaTra
             try
             {
                 string strColName=dgvDetails.Columns[e.ColumnIndex].Name;
-                // Mono raises no RowsAdded for the grid's new row and reads the new row's cells
-                // as empty until the row is used, so the new row takes its defaults on each entry.
+                // Mono raises no RowsAdded for the grid's new row, reads the new row's cells as
+                // empty until the row is used and makes the row again once the pop-up becomes an MDI
+                // child, so the new row takes its defaults (row 0 its starting rate) on each entry.
                 if (dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null)
                 {
+                    isToSet = e.RowIndex == 0;
                     dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(e.RowIndex, 1));
+                    isToSet = false;
                 }
                 // Rate, rate unit and both discount cells can be edited only on row 0, because
                 // other rows copy them from it. These columns are not read-only as a whole:
