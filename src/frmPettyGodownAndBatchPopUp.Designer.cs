@@ -289,7 +289,6 @@ namespace ValtaTra
             this.rate.HeaderText = "Rate";
             this.rate.MaxInputLength = 10;
             this.rate.Name = "rate";
-            this.rate.ReadOnly = true;
             this.rate.Width = 150;
             // 
             // unitPerRate

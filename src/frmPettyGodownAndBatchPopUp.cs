@@ -35,6 +35,7 @@ namespace ValtaTra
         int inArrOfRemoveIndex = 0;
         string[] strArrOfRemove = new string[100];
         bool isToSet = false;
+        bool isLoaded = false;
         bool isFromPurchaseInvoice = false;
         bool isFromPRPI = false;
         decimal dSalesRate = 0;
@@ -203,8 +204,14 @@ namespace ValtaTra
                 // them into new rows, so this must run before rows are added.
                 strDefaultGdnId = objTransactionsGeneralFill.FillGodownToGridComboColumn(godown);                
                 strDefaultUnitId = objTransactionsGeneralFill.FillUnitsOfProductToGridComboColumn(dgvDetails, strProductCode);
+                dgv.ComboCells(dgvDetails);
                 InfoProductDetails = SPProductDetails.ProductDetailsViewByBranch(strProductCode);
                 dgvDetails.Rows.Clear();
+                // Mono raises no RowsAdded for the new row that Clear leaves.
+                if (dgvDetails.Rows[0].Cells["unitPerQty"].Value == null)
+                {
+                    dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(0, 1));
+                }
                 dgvDetails.Columns["check"].Frozen = true;
                 if (!SettingsInfo._maintainGodown)
                 {
@@ -877,6 +884,11 @@ namespace ValtaTra
 
         private void frmGodownAndBatchPopUp_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when the shown pop-up is made an MDI child; the grid filled
+            // by then is kept.
+            if (isLoaded)
+                return;
+            isLoaded = true;
             InitialSettings();
             InitialFocusToGrid();
         }
@@ -1016,7 +1028,9 @@ namespace ValtaTra
         {
             try
             {
-                if (e.RowIndex != -1 && e.ColumnIndex != -1)
+                // Mono reads the cells of the grid's new row as empty (the checks below would blank
+                // its rate): they wait until the row is made, when the change is raised again.
+                if (e.RowIndex != -1 && e.ColumnIndex != -1 && !(dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null))
                 {
                     if (!isNoValueChange)
                     {
@@ -1214,11 +1228,21 @@ namespace ValtaTra
             try
             {
                 string strClmnName = dgvDetails.Columns[e.ColumnIndex].Name;
+                // Mono raises no RowsAdded for the grid's new row, reads the new row's cells as
+                // empty until the row is used and makes the row again once the pop-up becomes an MDI
+                // child, so the new row takes its defaults (row 0 its starting rate) on each entry.
+                if (dgvDetails.Rows[e.RowIndex].IsNewRow && dgvDetails.Rows[e.RowIndex].Cells["unitPerQty"].Value == null)
+                {
+                    isToSet = e.RowIndex == 0;
+                    dgvDetails_RowsAdded(dgvDetails, new DataGridViewRowsAddedEventArgs(e.RowIndex, 1));
+                    isToSet = false;
+                }
                 #region Rate
 
                 if (strClmnName == "rate")
                 {
                     // Only row 0's rate can be edited. Other rows show the rate copied from it.
+                    // The column is not read-only as a whole: Mono edits no cell of a read-only column.
                     if (e.RowIndex == 0)
                     {
                         dgvDetails.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
