@@ -34,7 +34,7 @@ namespace ValtaTra
         /// <summary>
         /// Variable to check form is in edit mode or not
         /// </summary>
-        private bool isInEditMode = false;
+        protected bool isInEditMode = false;
         /// <summary>
         /// variable to check whether the close button clicked or not
         /// </summary>
@@ -99,6 +99,13 @@ namespace ValtaTra
         /// Variable for textboxcellediting control
         /// </summary>
         private System.Windows.Forms.DataGridViewTextBoxEditingControl TextBoxControl;
+        /// <summary>
+        /// The side this screen works on: true here, false on the interest payable screen
+        /// (frmIntrestPayable), which also sets its own voucher type and error code prefix
+        /// </summary>
+        protected bool isReceivable = true;
+        protected string strVoucherType = "Interest Receivable";
+        protected string strErrorCode = "IR";
 
         public frmInterestReceivable()
         {
@@ -759,7 +766,7 @@ namespace ValtaTra
         private dgv.DataGridViewEnter dgvVoucher;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label5;
+        protected System.Windows.Forms.Label label5;
         private MultiColumnComboBox cmbPaidTO;
         private System.Windows.Forms.Label lblMainBalance;
         private System.Windows.Forms.Label label9;
@@ -771,7 +778,7 @@ namespace ValtaTra
         private System.Windows.Forms.DataGridViewComboBoxColumn VoucherType;
         private System.Windows.Forms.DataGridViewTextBoxColumn voucherNo;
         private System.Windows.Forms.DataGridViewTextBoxColumn InterestAmount;
-        private System.Windows.Forms.DataGridViewTextBoxColumn PaidAmount;
+        protected System.Windows.Forms.DataGridViewTextBoxColumn PaidAmount;
         private System.Windows.Forms.DataGridViewTextBoxColumn ParameterId;
         private System.Windows.Forms.DataGridViewTextBoxColumn details1Id;
 
@@ -780,7 +787,7 @@ namespace ValtaTra
         /// <summary>
         /// This method will clear all the controls
         /// </summary>
-        public void ClearFunction()
+        public virtual void ClearFunction()
         {
             isClose = true;
             //To Set the Min and Max Date
@@ -830,7 +837,7 @@ namespace ValtaTra
             isInEditMode = false;
             FillPaidToCombo();
             FillInterestEnabledLedgersCombo();
-            objGeneral.GenerateVoucherNumber(txtVoucherNo, "Interest Receivable");
+            objGeneral.GenerateVoucherNumber(txtVoucherNo, strVoucherType);
             dgvVoucher.Rows.Clear();
             stroldPaidToId = "";
             btnClear.Text = "Clear";
@@ -871,7 +878,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR1:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "1:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -884,7 +891,7 @@ namespace ValtaTra
             try
             {
                 cmbPaidTO.DataSource = null;
-                System.Data.DataTable dtbl = SpAccountLedger.AccountLedgerGetInterestPaidToOrReceivedTo(false);
+                System.Data.DataTable dtbl = SpAccountLedger.AccountLedgerGetInterestPaidToOrReceivedTo(!isReceivable);
                 cmbPaidTO.DataSource = dtbl;
                 cmbPaidTO.DisplayMember = "ledgerName";
                 cmbPaidTO.ValueMember = "ledgerId";
@@ -894,7 +901,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR2:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "2:" + ex.Message, "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -927,7 +934,7 @@ namespace ValtaTra
                 else if (cmbPaidTO.SelectedValue == null)
                 {
                     boEveythingOk = false;
-                    DravitroMessage.Show("Select receiving account", "Account Suit-Demo",
+                    DravitroMessage.Show(isReceivable ? "Select receiving account" : "Select paying account", "Account Suit-Demo",
                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                     cmbPaidTO.Focus();
                 }
@@ -1021,7 +1028,7 @@ namespace ValtaTra
                     }
                     else
                     {
-                        DravitroMessage.Show("Can't save interest receivable voucher without atleast one ledger with complete details", "Account Suit-Demo",
+                        DravitroMessage.Show("Can't save " + strVoucherType.ToLower() + " voucher without atleast one ledger with complete details", "Account Suit-Demo",
                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
 
                         boEveythingOk = false;
@@ -1048,7 +1055,7 @@ namespace ValtaTra
                                 }
                                 IntrestParameterSettingsSP SpIntParamterSettings = new IntrestParameterSettingsSP();
                                 System.Data.DataTable DtblParameterTotalAmount = new System.Data.DataTable();
-                                DtblParameterTotalAmount = SpIntParamterSettings.InterestGetTotalVoucherAmountByParameterId(strParameterId, true);
+                                DtblParameterTotalAmount = SpIntParamterSettings.InterestGetTotalVoucherAmountByParameterId(strParameterId, isReceivable);
 
                                 decimal decInTerestTotal = 0;
                                 decimal decParitalReceivePayableDetails = 0;
@@ -1062,7 +1069,7 @@ namespace ValtaTra
                                     DateTime dtVoucherDueDate = dtVoucherDate.AddDays(inCreditPeriod);
                                     decimal decVoucherAmount = decimal.Parse(dr1["Credit"].ToString());
                                     System.Data.DataTable DtblParitalReceivePayableDetails = new System.Data.DataTable();
-                                    DtblParitalReceivePayableDetails = SpIntParamterSettings.InterestGetInterestToPayOrReceiveByParameterId(strParameterId, true);
+                                    DtblParitalReceivePayableDetails = SpIntParamterSettings.InterestGetInterestToPayOrReceiveByParameterId(strParameterId, isReceivable);
                                     decimal decTotalPrt = 0;//this variable is for total partial paid/received amount for each voucher
 
                                     //first find partial paid/received amount of each voucher
@@ -1093,7 +1100,7 @@ namespace ValtaTra
                                     decParitalReceivePayableDetails = decParitalReceivePayableDetails + TotalAmount;
 
                                     //find advance paid/received amount
-                                    decimal decTotalPaidAdvance = SpIntParamterSettings.InterestPaidGetPaidDetailsOfAParameter(strParameterId, true);
+                                    decimal decTotalPaidAdvance = SpIntParamterSettings.InterestPaidGetPaidDetailsOfAParameter(strParameterId, isReceivable);
                                     decParitalReceivePayableDetails = decParitalReceivePayableDetails - decTotalPaidAdvance;
 
                                     decParitalReceivePayableDetails = Math.Round(decParitalReceivePayableDetails, inNoOfDecimalPlace);
@@ -1104,7 +1111,7 @@ namespace ValtaTra
                                     {
                                         IntrestReceivableDetailsInfo infoTemp = new IntrestReceivableDetailsInfo();
                                         IntrestReceivableDetailsSP spTemp = new IntrestReceivableDetailsSP();
-                                        infoTemp = spTemp.IntrestReceivableDetailsViewByMasterIdAndParameterId(strMasterIdForEdit, strParameterId);
+                                        infoTemp = DetailsViewByMasterIdAndParameterId(strMasterIdForEdit, strParameterId);
                                         if (infoTemp != null)
                                         {
                                             decParitalReceivePayableDetails = decParitalReceivePayableDetails + infoTemp.Amount;
@@ -1117,7 +1124,7 @@ namespace ValtaTra
                                     if (decPaidAmount > decParitalReceivePayableDetails)
                                     {
                                         boEveythingOk = false;
-                                        DravitroMessage.Show("Received amount exceeds the total interest to receive", "Account Suit-Demo",
+                                        DravitroMessage.Show(isReceivable ? "Received amount exceeds the total interest to receive" : "Paid amount exceeds the total interest to pay", "Account Suit-Demo",
                                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                                         dgvVoucher.Focus();
                                         dr.Cells["PaidAmount"].Selected = true;
@@ -1137,7 +1144,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 boEveythingOk = false;
-                DravitroMessage.Show("IR3:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "3:" + ex.Message, "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             return boEveythingOk;
@@ -1215,9 +1222,9 @@ namespace ValtaTra
                     {
                         //checking privilage of the current user
                         CheckUserPrivilege obj = new CheckUserPrivilege();
-                        if (obj.CheckPrivilage("Interest Receivable", "Delete"))
+                        if (obj.CheckPrivilage(strVoucherType, "Delete"))
                         {
-                            SpIntrestReceivable.InterestReceivableDeleteDetails(strMasterIdForEdit);
+                            VoucherDelete(strMasterIdForEdit);
                             DravitroMessage.Show("Deleted successfully", "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                             if (isInEditMode)
@@ -1237,9 +1244,9 @@ namespace ValtaTra
                 {
                     //checking privilage of the current user
                     CheckUserPrivilege obj = new CheckUserPrivilege();
-                    if (obj.CheckPrivilage("Interest Receivable", "Delete"))
+                    if (obj.CheckPrivilage(strVoucherType, "Delete"))
                     {
-                        SpIntrestReceivable.InterestReceivableDeleteDetails(strMasterIdForEdit);
+                        VoucherDelete(strMasterIdForEdit);
                         DravitroMessage.Show("Deleted successfully", "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                         if (isInEditMode)
@@ -1280,7 +1287,7 @@ namespace ValtaTra
                     dtbl.Columns.Add(dclm);
                     IntrestParameterSettingsSP SpIntParamterSettings = new IntrestParameterSettingsSP();
                     System.Data.DataTable DtblParameterTotalAmount = new System.Data.DataTable();
-                    DtblParameterTotalAmount = SpIntParamterSettings.InterestGetTotalVcouherAmount(cmbIntrestLedger.SelectedValue.ToString(), true);
+                    DtblParameterTotalAmount = SpIntParamterSettings.InterestGetTotalVcouherAmount(cmbIntrestLedger.SelectedValue.ToString(), isReceivable);
                     foreach (DataRow dr1 in DtblParameterTotalAmount.Rows)
                     {
                         string strCurrencySymbol = dr1["currencySymbol"].ToString();
@@ -1292,7 +1299,7 @@ namespace ValtaTra
                         DateTime dtVoucherDueDate = dtVoucherDate.AddDays(inCreditPeriod);
                         decimal decVoucherAmount = decimal.Parse(dr1["Credit"].ToString());
                         System.Data.DataTable DtblParitalReceivePayableDetails = new System.Data.DataTable();
-                        DtblParitalReceivePayableDetails = SpIntParamterSettings.InterestGetPaidAmountOfVoucher(cmbIntrestLedger.SelectedValue.ToString(), dr1["voucherType"].ToString(), dr1["voucherNo"].ToString(), true);
+                        DtblParitalReceivePayableDetails = SpIntParamterSettings.InterestGetPaidAmountOfVoucher(cmbIntrestLedger.SelectedValue.ToString(), dr1["voucherType"].ToString(), dr1["voucherNo"].ToString(), isReceivable);
                         decimal decInTerestTotal = 0;
                         decimal decParitalReceivePayableDetails = 0;
                         decimal decTotalPrt = 0;
@@ -1321,7 +1328,7 @@ namespace ValtaTra
                         TotalAmount = (PartialRemainAmount * (decimal)intotaldays * (decCrTotal / 100)) / 365;
                         decParitalReceivePayableDetails = decParitalReceivePayableDetails + TotalAmount;
                         //find advance paid/received amount
-                        decimal decTotalPaidAdvance = SpIntParamterSettings.InterestPaidGetPaidDetailsOfAParameter(stringrdIdForRate, true);
+                        decimal decTotalPaidAdvance = SpIntParamterSettings.InterestPaidGetPaidDetailsOfAParameter(stringrdIdForRate, isReceivable);
                         decParitalReceivePayableDetails = decParitalReceivePayableDetails - decTotalPaidAdvance;
 
                         //In edit mode, display the amount that is paid in the current edit mode also
@@ -1329,7 +1336,7 @@ namespace ValtaTra
                         {
                             IntrestReceivableDetailsInfo infoTemp = new IntrestReceivableDetailsInfo();
                             IntrestReceivableDetailsSP spTemp = new IntrestReceivableDetailsSP();
-                            infoTemp = spTemp.IntrestReceivableDetailsViewByMasterIdAndParameterId(strMasterIdForEdit, stringrdIdForRate);
+                            infoTemp = DetailsViewByMasterIdAndParameterId(strMasterIdForEdit, stringrdIdForRate);
                             if (infoTemp != null)
                             {
                                 decParitalReceivePayableDetails = decParitalReceivePayableDetails + infoTemp.Amount;
@@ -1409,7 +1416,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR4:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "4:" + ex.Message, "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1448,17 +1455,17 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR5:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "5:" + ex.Message, "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
 
-        public void DoLedgerPosting(string strLedgerId, string strPaidTo, decimal dcAmount, string voucherNo)
+        public virtual void DoLedgerPosting(string strLedgerId, string strPaidTo, decimal dcAmount, string voucherNo)
         {
             LedgerPostingSP SpLedgerPosting = new LedgerPostingSP();
             LedgerPostingInfo iLedgerPosting = new LedgerPostingInfo();
             //debit interest ledger = amount
-            iLedgerPosting.VoucherType = "Interest Receivable";
+            iLedgerPosting.VoucherType = strVoucherType;
             iLedgerPosting.Debit = dcAmount;
             iLedgerPosting.Credit = 0;
             iLedgerPosting.Extra1 = "";
@@ -1471,7 +1478,7 @@ namespace ValtaTra
 
             //credit receive to
             iLedgerPosting = new LedgerPostingInfo();
-            iLedgerPosting.VoucherType = "Interest Receivable";
+            iLedgerPosting.VoucherType = strVoucherType;
             iLedgerPosting.Debit = 0;
             iLedgerPosting.Credit = dcAmount;
             iLedgerPosting.Extra1 = "";
@@ -1507,13 +1514,13 @@ namespace ValtaTra
                 //if in save mode, add master and the newly added masterid is added to dtblintreceivableMaster for using later
                 if (!isInEditMode)
                 {
-                    dtblRVMaster = SpIntrestReceivableSP.IntrestReceivableAdd(InfoIntrestReceivableSP);
+                    dtblRVMaster = VoucherAdd(InfoIntrestReceivableSP);
                 }
                 //if in edit mode, edit the master
                 else
                 {
                     InfoIntrestReceivableSP.ReceivableId = strMasterIdForEdit;
-                    SpIntrestReceivableSP.IntrestReceivableEdit(InfoIntrestReceivableSP);
+                    VoucherEdit(InfoIntrestReceivableSP);
                 }
 
                 IntrestReceivableDetailsInfo InfoIntrestReceivableDetailsSP = new IntrestReceivableDetailsInfo();
@@ -1528,7 +1535,7 @@ namespace ValtaTra
                     for (indexint = 0; strArrOfRemove[indexint] != null; indexint++)
                     {
 
-                        SpIntrestReceivableDetailsSP.IntrestReceivableDetailsDelete(strArrOfRemove[indexint]);
+                        DetailsDelete(strArrOfRemove[indexint]);
                     }
                 }
                 //if in addmode the newly added row's master id is retrived form the data table returned by add
@@ -1541,7 +1548,7 @@ namespace ValtaTra
                 if (isInEditMode)
                 {
                     LedgerPostingSP sPPosting = new LedgerPostingSP();
-                    sPPosting.LedgerPostingDeleteByVoucherTypeAndVoucherNo(InfoIntrestReceivableDetailsSP.ReceivableId, "Interest Receivable");
+                    sPPosting.LedgerPostingDeleteByVoucherTypeAndVoucherNo(InfoIntrestReceivableDetailsSP.ReceivableId, strVoucherType);
                 }
 
                 //initializing the variables
@@ -1577,13 +1584,13 @@ namespace ValtaTra
                                 {
                                     //Edit detils
                                     InfoIntrestReceivableDetailsSP.ReceivableDetailsId = dgvr.Cells["details1Id"].Value.ToString();
-                                    SpIntrestReceivableDetailsSP.IntrestReceivableDetailsEdit(InfoIntrestReceivableDetailsSP);
+                                    DetailsEdit(InfoIntrestReceivableDetailsSP);
 
                                 }
                                 else
                                 {
                                     //Add details
-                                    SpIntrestReceivableDetailsSP.IntrestReceivableDetailsAdd(InfoIntrestReceivableDetailsSP);
+                                    DetailsAdd(InfoIntrestReceivableDetailsSP);
 
                                 }
 
@@ -1632,7 +1639,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR6:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "6:" + ex.Message, "Account Suit-Demo",
                                 DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1687,7 +1694,7 @@ namespace ValtaTra
             IntrestReceivableDetailsSP SpInterestReceivableDetails = new IntrestReceivableDetailsSP();
             IntrestReceivableInfo infoInterestReceivable = new IntrestReceivableInfo();
             //To retrive the interest details
-            infoInterestReceivable = SpInterestReceivable.IntrestReceivableView(strMasterIdForEdit);
+            infoInterestReceivable = VoucherView(strMasterIdForEdit);
             //Assign group properties
             txtVoucherNo.Text = infoInterestReceivable.ReceivableNo;
             dtpDate.Value = infoInterestReceivable.Date;
@@ -1699,7 +1706,7 @@ namespace ValtaTra
 
             //To retrive the details 
             System.Data.DataTable dtblDetails = new System.Data.DataTable();
-            dtblDetails = SpInterestReceivableDetails.IntrestReceivableDetailsViewAll(strMasterIdForEdit);
+            dtblDetails = DetailsViewAll(strMasterIdForEdit);
 
             int inRowCount = 0;
             for (int in1 = 0; in1 < dtblDetails.Rows.Count; in1++)
@@ -1725,6 +1732,63 @@ namespace ValtaTra
                 inRowCount++;
             }
             if (dgvVoucher.CurrentCell != null) dgvVoucher.CurrentCell = null;
+        }
+
+        /// <summary>
+        /// The voucher tables of this screen: interest receivable here; frmIntrestPayable turns
+        /// them to the interest payable tables
+        /// </summary>
+        protected virtual System.Data.DataTable VoucherViewAll()
+        {
+            return new IntrestReceivableSP().IntrestReceivableViewAll();
+        }
+
+        protected virtual System.Data.DataTable VoucherAdd(IntrestReceivableInfo info)
+        {
+            return new IntrestReceivableSP().IntrestReceivableAdd(info);
+        }
+
+        protected virtual void VoucherEdit(IntrestReceivableInfo info)
+        {
+            new IntrestReceivableSP().IntrestReceivableEdit(info);
+        }
+
+        protected virtual IntrestReceivableInfo VoucherView(string strId)
+        {
+            return new IntrestReceivableSP().IntrestReceivableView(strId);
+        }
+
+        protected virtual void VoucherDelete(string strId)
+        {
+            new IntrestReceivableSP().InterestReceivableDeleteDetails(strId);
+        }
+
+        protected virtual void DetailsAdd(IntrestReceivableDetailsInfo info)
+        {
+            new IntrestReceivableDetailsSP().IntrestReceivableDetailsAdd(info);
+        }
+
+        protected virtual void DetailsEdit(IntrestReceivableDetailsInfo info)
+        {
+            new IntrestReceivableDetailsSP().IntrestReceivableDetailsEdit(info);
+        }
+
+        protected virtual void DetailsDelete(string strDetailsId)
+        {
+            new IntrestReceivableDetailsSP().IntrestReceivableDetailsDelete(strDetailsId);
+        }
+
+        /// <summary>
+        /// The details of a voucher, each with its id in column receivableDetailsId
+        /// </summary>
+        protected virtual System.Data.DataTable DetailsViewAll(string strId)
+        {
+            return new IntrestReceivableDetailsSP().IntrestReceivableDetailsViewAll(strId);
+        }
+
+        protected virtual IntrestReceivableDetailsInfo DetailsViewByMasterIdAndParameterId(string strId, string strParameterId)
+        {
+            return new IntrestReceivableDetailsSP().IntrestReceivableDetailsViewByMasterIdAndParameterId(strId, strParameterId);
         }
         #endregion
 
@@ -1755,7 +1819,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR8:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "8:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1785,7 +1849,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR8:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "8:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1815,7 +1879,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR8:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "8:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1845,7 +1909,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR8:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "8:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1875,7 +1939,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR8:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "8:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -1905,7 +1969,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR42:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "42:" + ex.Message, "Account Suit-Demo",
                                DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2236,7 +2300,7 @@ namespace ValtaTra
                 //checking any record exist in the Interest receivable table
                 IntrestReceivableSP SpIntrestPayable = new IntrestReceivableSP();
                 System.Data.DataTable dtIntrestPayable = new System.Data.DataTable();
-                dtIntrestPayable = SpIntrestPayable.IntrestReceivableViewAll();
+                dtIntrestPayable = VoucherViewAll();
                 if (!isInEditMode && dtIntrestPayable.Rows.Count >= 30)
                 {
                     boEveythingOk = false;
@@ -2299,7 +2363,7 @@ namespace ValtaTra
                         if (boEveythingOk)
                         {
                             CheckUserPrivilege obj = new CheckUserPrivilege();
-                            if (obj.CheckPrivilage("Interest Receivable",
+                            if (obj.CheckPrivilage(strVoucherType,
                                 strMasterIdForEdit == "" ? "Add" : "Edit"))
                             {
                                 //To save or update(if in edit mode) the voucher
@@ -2316,7 +2380,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR19:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "19:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2337,7 +2401,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR20:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "20:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
 
@@ -2359,7 +2423,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR21:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "21:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2391,7 +2455,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR22:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "22:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2476,7 +2540,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR23:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "23:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
 
@@ -2525,7 +2589,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 this.Enabled = true;
-                DravitroMessage.Show("IR24:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "24:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2561,7 +2625,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR25:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "25:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2600,7 +2664,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR26:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "26:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2619,7 +2683,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR27:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "27:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2637,7 +2701,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR28:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "28:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2659,7 +2723,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR29:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "29:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
 
@@ -2715,7 +2779,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR30:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "30:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2735,7 +2799,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR31:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "31:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2774,7 +2838,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR32:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "32:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2812,7 +2876,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR33:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "33:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2839,7 +2903,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR34:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "34:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -2944,7 +3008,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR35:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "35:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -3007,7 +3071,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR36:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "36:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -3039,7 +3103,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR37:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "37:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -3061,7 +3125,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR39:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "39:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -3084,7 +3148,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR40:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "40:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
@@ -3104,7 +3168,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("IR41:" + ex.Message, "Account Suit-Demo",
+                DravitroMessage.Show(strErrorCode + "41:" + ex.Message, "Account Suit-Demo",
                                       DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
 
