@@ -2697,6 +2697,7 @@ namespace ValtaTra
         {
             try
             {
+                dgv.ComboCells(dgvVoucher);
                 ClearFunction();
             }
             catch (Exception ex)
