@@ -223,35 +223,6 @@ namespace ValtaTra.Tests
             Assert.Equal("", sp.InterestParameterReferenceCheckForSave(settings.VoucherNo, "Payment Voucher", settings.LedgerId));
         }
 
-        /// <summary>Runs body with every DravitroMessage answered Yes/OK; returns the texts shown.</summary>
-        private static List<string> Answering(Action body)
-        {
-            List<string> shown = new List<string>();
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is DravitroMessage && form.Visible)
-                    {
-                        shown.Add(form.Controls["lblText"].Text);
-                        form.DialogResult = form.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
-                        break;
-                    }
-                }
-            };
-            timer.Start();
-            try { body(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return shown;
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         /// <summary>
         /// The journal screen refuses debits and credits that differ, saves a balanced voucher with
         /// one posting a line, and its register reopens it for deleting.
@@ -267,13 +238,13 @@ namespace ValtaTra.Tests
             using (frmJournalVoucher frm = new frmJournalVoucher())
             {
                 frm.Show();
-                DataGridView dgv = Find<DataGridView>(frm, "dgvVoucher");
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvVoucher");
                 dgv.Rows.Add("1", "90", "", "");
                 dgv.Rows.Add("3", "", "80", "");
-                Find<TextBox>(frm, "txtNarration").Text = strNarration;
-                Assert.Contains("Debit and credit totals are not equal", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                Ui.Find<TextBox>(frm, "txtNarration").Text = strNarration;
+                Assert.Contains("Debit and credit totals are not equal", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
                 dgv.Rows[1].Cells["Credit"].Value = "90";
-                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Contains("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
             }
             DataRow[] rows = new JournelMasterSP().JournalRegisterFill(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13), false).Select("Narration = '" + strNarration + "'");
             Assert.Single(rows);
@@ -289,9 +260,9 @@ namespace ValtaTra.Tests
                 register.Show();
                 frm.Show();
                 frm.CallThisFormFromRegister(register, strMasterId);
-                Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
-                Assert.Equal(strNarration, Find<TextBox>(frm, "txtNarration").Text);
-                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+                Assert.Equal("Update", Ui.Find<Button>(frm, "btnSave").Text);
+                Assert.Equal(strNarration, Ui.Find<TextBox>(frm, "txtNarration").Text);
+                Assert.Contains("Deleted successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnDelete").PerformClick()));
             }
             Assert.Empty(new JournelMasterSP().JournalRegisterFill(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13), false).Select("Narration = '" + strNarration + "'"));
         }
@@ -324,9 +295,9 @@ namespace ValtaTra.Tests
                 using (frmIntrestPayable frm = new frmIntrestPayable())
                 {
                     frm.Show();
-                    Find<ComboBox>(frm, "cmbIntrestLedger").SelectedValue = strParty;
-                    Find<ComboBox>(frm, "cmbPaidTO").SelectedValue = strPaidTo;
-                    DataGridView dgv = Find<DataGridView>(frm, "dgvVoucher");
+                    Ui.Find<ComboBox>(frm, "cmbIntrestLedger").SelectedValue = strParty;
+                    Ui.Find<ComboBox>(frm, "cmbPaidTO").SelectedValue = strPaidTo;
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvVoucher");
                     dgv.CurrentCell = dgv.Rows[0].Cells["VoucherType"];
                     dgv.BeginEdit(true);
                     dgv.EndEdit();
@@ -335,7 +306,7 @@ namespace ValtaTra.Tests
                     // 1000 at 12% for the 226 days from 1 May to 13 December
                     Assert.Equal("74.30 Rs", dgv.Rows[0].Cells["InterestAmount"].Value);
                     dgv.Rows[0].Cells["PaidAmount"].Value = "5";
-                    Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                    Assert.Contains("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
                 }
                 string strId = new IntrestPayableSP().InterestPayableRegisterFill(PublicVariables._fromDate, PublicVariables._toDate, false, strParty).Rows[0][0].ToString();
                 DataRow[] rows = new BankReconciliationSP().BankReconciliationFill(strPaidTo, PublicVariables._currentDate).Select("voucherType = 'Interest Payable' AND voucherNo = '" + strId + "'");
@@ -346,8 +317,8 @@ namespace ValtaTra.Tests
                     register.Show();
                     frm.Show();
                     frm.CallThisFormFromREgister(register, strId);
-                    Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
-                    Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+                    Assert.Equal("Update", Ui.Find<Button>(frm, "btnSave").Text);
+                    Assert.Contains("Deleted successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnDelete").PerformClick()));
                 }
                 Assert.Empty(new BankReconciliationSP().BankReconciliationFill(strPaidTo, PublicVariables._currentDate).Select("voucherType = 'Interest Payable'"));
             }

@@ -28,35 +28,9 @@ namespace ValtaTra.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        /// <summary>Runs the action; message boxes it shows are recorded and answered (Yes where offered).</summary>
-        static List<string> Messages(Action action)
-        {
-            var texts = new List<string>();
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var box in Application.OpenForms.OfType<DravitroMessage>().ToList())
-                    {
-                        texts.Add(box.Controls["lblText"].Text);
-                        Control[] yes = box.Controls.Find("btnYes", true);
-                        if (yes.Length > 0) ((Button)yes[0]).PerformClick(); else box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
-
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         static void Click(Form form, string button)
         {
-            Find<Button>(form, button).PerformClick();
+            Ui.Find<Button>(form, button).PerformClick();
         }
 
         static void DoubleClickRow(DataGridView dgv, Func<DataGridViewRow, bool> match, string handler, Form form)
@@ -71,14 +45,14 @@ namespace ValtaTra.Tests
         {
             string name = Unique("Box");
             var form = new frmMasterCreation();
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 form.CallFromMDI(null, "Unit");
-                Find<TextBox>(form, "txtName").Text = name;
+                Ui.Find<TextBox>(form, "txtName").Text = name;
                 Click(form, "btnSave");
-                var dgv = Find<DataGridView>(form, "dgvRegister");
+                var dgv = Ui.Find<DataGridView>(form, "dgvRegister");
                 DoubleClickRow(dgv, r => r.Cells["name"].Value.ToString() == name, "dgvRegister_CellDoubleClick", form);
-                Find<TextBox>(form, "txtName").Text = name + "X";
+                Ui.Find<TextBox>(form, "txtName").Text = name + "X";
                 Click(form, "btnSave");
                 DoubleClickRow(dgv, r => r.Cells["name"].Value.ToString() == name + "X", "dgvRegister_CellDoubleClick", form);
                 Click(form, "btnDelete");
@@ -93,12 +67,12 @@ namespace ValtaTra.Tests
         public void MasterCreationRefusesNameInUseAndDeletingTheFixedGoDown()
         {
             var form = new frmMasterCreation();
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 form.CallFromMDI(null, "Go-down");
-                Find<TextBox>(form, "txtName").Text = "Primary";
+                Ui.Find<TextBox>(form, "txtName").Text = "Primary";
                 Click(form, "btnSave");
-                var dgv = Find<DataGridView>(form, "dgvRegister");
+                var dgv = Ui.Find<DataGridView>(form, "dgvRegister");
                 DoubleClickRow(dgv, r => r.Cells["id"].Value.ToString() == "1", "dgvRegister_CellDoubleClick", form);
                 Click(form, "btnDelete");
                 form.Close();
@@ -113,28 +87,28 @@ namespace ValtaTra.Tests
             string boxName = Unique("Box");
             string box = new UnitSP().UnitAdd(new UnitInfo { UnitName = boxName, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
             var form = new frmProductCreation();
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 form.Show();
-                Find<TextBox>(form, "txtProductCode").Text = code;
-                Find<TextBox>(form, "txtProductName").Text = "Pencil " + code;
-                Find<TextBox>(form, "txtPurchaseRate").Text = "4";
-                Find<TextBox>(form, "txtSalesRate").Text = "6.5";
-                Find<ComboBox>(form, "cmbUnit").SelectedValue = "1";
-                Find<TextBox>(form, "txtOpeningStock").Text = "24";
-                Find<CheckBox>(form, "cbxMultipleUnit").Checked = true;
+                Ui.Find<TextBox>(form, "txtProductCode").Text = code;
+                Ui.Find<TextBox>(form, "txtProductName").Text = "Pencil " + code;
+                Ui.Find<TextBox>(form, "txtPurchaseRate").Text = "4";
+                Ui.Find<TextBox>(form, "txtSalesRate").Text = "6.5";
+                Ui.Find<ComboBox>(form, "cmbUnit").SelectedValue = "1";
+                Ui.Find<TextBox>(form, "txtOpeningStock").Text = "24";
+                Ui.Find<CheckBox>(form, "cbxMultipleUnit").Checked = true;
                 // Mono's combo cell keeps the unit name the user picked.
-                Find<DataGridView>(form, "dgvUnit").Rows.Add(boxName, "12");
+                Ui.Find<DataGridView>(form, "dgvUnit").Rows.Add(boxName, "12");
                 Click(form, "btnSave");
                 // The same code again is refused.
-                Find<TextBox>(form, "txtProductCode").Text = code;
-                Find<TextBox>(form, "txtProductName").Text = "Other";
+                Ui.Find<TextBox>(form, "txtProductCode").Text = code;
+                Ui.Find<TextBox>(form, "txtProductName").Text = "Other";
                 Click(form, "btnSave");
                 form.Close();
             });
             Assert.Equal(new[] { "Saved successfully", "Product code already exists" }, shown);
 
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {
                 var sp = new ProductSP();
                 DataTable byName = sp.ProductSearch("Product Name", "Pencil " + code, false, "1", true);
@@ -169,19 +143,19 @@ namespace ValtaTra.Tests
             string code = Unique("P");
             string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
             string selected = null;
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 var product = new frmProductCreation();
                 product.Show();
-                Find<TextBox>(product, "txtProductCode").Text = code;
-                Find<TextBox>(product, "txtProductName").Text = code;
-                Find<TextBox>(product, "txtSalesRate").Text = "10";
+                Ui.Find<TextBox>(product, "txtProductCode").Text = code;
+                Ui.Find<TextBox>(product, "txtProductName").Text = code;
+                Ui.Find<TextBox>(product, "txtSalesRate").Text = "10";
                 Click(product, "btnSave");
                 product.FillControlsForEdit(code);
                 Click(product, "btnPriceList");
                 var priceList = Application.OpenForms.OfType<frmPriceList>().Single();
-                selected = (string)Find<ComboBox>(priceList, "cmbProduct").SelectedValue;
-                var dgv = Find<DataGridView>(priceList, "dgvPriceList");
+                selected = (string)Ui.Find<ComboBox>(priceList, "cmbProduct").SelectedValue;
+                var dgv = Ui.Find<DataGridView>(priceList, "dgvPriceList");
                 dgv.Rows.Add();
                 dgv.Rows[0].Cells["cmbPricingLevel"].Value = level;
                 dgv.Rows[0].Cells["Quantity"].Value = "1";
@@ -194,7 +168,7 @@ namespace ValtaTra.Tests
             Assert.Equal(new[] { "Saved successfully", "Saved successfully" }, shown);
             Assert.Equal(code, selected);
 
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {                // The rate keeps the currency's decimals.
                 Assert.Equal(8.5m, new ProductSP().ProductRateForSale(code, level, PublicVariables._currentDate));
 
@@ -210,15 +184,15 @@ namespace ValtaTra.Tests
             string name = Unique("Local Debtors ");
             var form = new frmAccountGroup();
             bool fixedSavable = true;
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 form.Show();
-                Find<TextBox>(form, "txtGroupName").Text = name;
-                Find<ComboBox>(form, "cmbUnder").SelectedValue = "28";
-                Find<ComboBox>(form, "cmbNature").Text = "Income";
+                Ui.Find<TextBox>(form, "txtGroupName").Text = name;
+                Ui.Find<ComboBox>(form, "cmbUnder").SelectedValue = "28";
+                Ui.Find<ComboBox>(form, "cmbNature").Text = "Income";
                 Click(form, "btnSave");
                 form.FillControlsForEdit("28");
-                fixedSavable = Find<Button>(form, "btnSave").Enabled || Find<Button>(form, "btnDelete").Enabled;
+                fixedSavable = Ui.Find<Button>(form, "btnSave").Enabled || Ui.Find<Button>(form, "btnDelete").Enabled;
                 form.Close();
             });
             Assert.Equal(new[] { "Saved successfully" }, shown);
@@ -234,7 +208,7 @@ namespace ValtaTra.Tests
         public void AccountLedgerIsAddedReadEditedAndDeletedButDefaultLedgerStays()
         {
             // Errors reach a message box, which fails the test instead of waiting.
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {
                 var sp = new AccountLedgerSP();
                 string name = Unique("Party ");
@@ -271,7 +245,7 @@ namespace ValtaTra.Tests
         public void VouchersTakeTheLatestExchangeRateOnOrBeforeTheirDate()
         {
             // Errors reach a message box, which fails the test instead of waiting.
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {
                 var spCurrency = new CurrencySP();
                 var sp = new CurrencyConversionSP();
@@ -301,7 +275,7 @@ namespace ValtaTra.Tests
         public void PendingBillsOfAPartyLeaveOutWhatTheEditedVoucherSettled()
         {
             // Errors reach a message box, which fails the test instead of waiting.
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {
                 var sp = new PartyBalanceSP();
                 string ledger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = Unique("Supplier "), GroupId = "29", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
@@ -336,19 +310,19 @@ namespace ValtaTra.Tests
             string vat = Unique("VAT ");
             string cess = Unique("Cess ");
             var form = new frmTax();
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 form.Show();
-                Find<TextBox>(form, "txtTaxName").Text = vat;
-                Find<TextBox>(form, "txtRate").Text = "10";
+                Ui.Find<TextBox>(form, "txtTaxName").Text = vat;
+                Ui.Find<TextBox>(form, "txtRate").Text = "10";
                 Click(form, "btnSave");
                 form.FillTaxesCalculatedOn();
-                Find<TextBox>(form, "txtTaxName").Text = cess;
-                Find<ComboBox>(form, "cmbApplicableOn").Text = "Bill";
-                Find<TextBox>(form, "txtRate").Text = "1";
-                Find<ComboBox>(form, "cmbCalculatingMode").Text = "Bill-Tax";
+                Ui.Find<TextBox>(form, "txtTaxName").Text = cess;
+                Ui.Find<ComboBox>(form, "cmbApplicableOn").Text = "Bill";
+                Ui.Find<TextBox>(form, "txtRate").Text = "1";
+                Ui.Find<ComboBox>(form, "cmbCalculatingMode").Text = "Bill-Tax";
                 Click(form, "btnSave");
-                var taxes = Find<CheckedListBox>(form, "clbTaxes");
+                var taxes = Ui.Find<CheckedListBox>(form, "clbTaxes");
                 taxes.SetItemChecked(taxes.Items.Cast<DataRowView>().ToList().FindIndex(r => r["taxName"].ToString() == vat), true);
                 Click(form, "btnSave");
                 form.Close();
@@ -373,7 +347,7 @@ namespace ValtaTra.Tests
         public void TaxOpensItsLedgerAndCannotBeDeletedWhileAProductUsesIt()
         {
             // Errors reach a message box, which fails the test instead of waiting.
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {
                 var sp = new TaxMasterSP();
                 string name = Unique("VAT ");

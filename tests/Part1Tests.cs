@@ -12,33 +12,6 @@ namespace ValtaTra.Tests
     /// </summary>
     public class Part1Tests
     {
-        private static readonly List<string> messages = new List<string>();
-
-        /// <summary>Runs body with every DravitroMessage answered by answer; returns the texts shown.</summary>
-        private static List<string> Answering(DialogResult answer, Action body)
-        {
-            messages.Clear();
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    // Only this test's boxes: other test classes may run at the same time on other threads.
-                    if (form is DravitroMessage && !form.InvokeRequired && form.Visible)
-                    {
-                        messages.Add(form.Controls["lblText"].Text);
-                        form.DialogResult = answer;
-                        break;
-                    }
-                }
-            };
-            timer.Start();
-            try { body(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return new List<string>(messages);
-        }
-
         private static void Session()
         {
             PublicVariables._companyId = "1";
@@ -60,16 +33,11 @@ namespace ValtaTra.Tests
             }
         }
 
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void LoginAcceptsOnlyTheExactPasswordAndAdminStays()
         {
             Session();
-            List<string> shown = Answering(DialogResult.OK, () =>
+            List<string> shown = Ui.Messages(() =>
             {
                 UserSP userSp = new UserSP();
                 string strName = "p1user" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -94,7 +62,7 @@ namespace ValtaTra.Tests
                 Assert.Equal("", userSp.UserCheckLogin(strName, "Secret"));
                 userSp.UserDelete("1");
                 Assert.Equal("1", userSp.UserCheckLogin("admin", userSp.UserView("1").Password));
-            });
+            }, DialogResult.OK);
             Assert.Empty(shown);
         }
 
@@ -104,7 +72,7 @@ namespace ValtaTra.Tests
             Session();
             FinancialYearSP yearSp = new FinancialYearSP();
             string strYearId = "";
-            List<string> shown = Answering(DialogResult.OK, () =>
+            List<string> shown = Ui.Messages(() =>
             {
                 FinancialYearInfo info = new FinancialYearInfo();
                 info.FromDate = new DateTime(2041, 4, 1);
@@ -125,7 +93,7 @@ namespace ValtaTra.Tests
                 {
                     yearSp.FinancialYearDelete(strYearId);
                 }
-            });
+            }, DialogResult.OK);
             Assert.NotEqual("", strYearId);
             Assert.Empty(shown);
         }
@@ -134,7 +102,7 @@ namespace ValtaTra.Tests
         public void PrivilegesOfAUserAreRewrittenWithTheirDetails()
         {
             Session();
-            List<string> shown = Answering(DialogResult.OK, () =>
+            List<string> shown = Ui.Messages(() =>
             {
                 PrivilegeSP privilegeSp = new PrivilegeSP();
                 PrivilegeDetailsSP detailsSp = new PrivilegeDetailsSP();
@@ -163,7 +131,7 @@ namespace ValtaTra.Tests
                 privilegeSp.PrivilegeDelete("987654", "1");
                 Assert.Equal(0, privilegeSp.PrivilegeViewAllByUserID("987654", "1").Rows.Count);
                 Assert.Equal("", detailsSp.PrivilegeDetailsViewByprivilegeId(strPrivilegeId).PrivilegeDetailsId ?? "");
-            });
+            }, DialogResult.OK);
             Assert.Empty(shown);
         }
 
@@ -174,7 +142,7 @@ namespace ValtaTra.Tests
             string strYearId = PublicVariables._yearId;
             SuffixPrefixSP suffixPrefixSp = new SuffixPrefixSP();
             // Year 98765 of branch 1 is this test's own: rows left there by a broken run go first.
-            Action removeOwnRows = () => Answering(DialogResult.OK, () =>
+            Action removeOwnRows = () => Ui.Messages(() =>
             {
                 PublicVariables._branchId = "1";
                 PublicVariables._yearId = "98765";
@@ -182,7 +150,7 @@ namespace ValtaTra.Tests
                 {
                     suffixPrefixSp.SuffixPrefixDelete(dr["suffixPrefixId"].ToString());
                 }
-            });
+            }, DialogResult.OK);
             removeOwnRows();
             try
             {
@@ -190,14 +158,14 @@ namespace ValtaTra.Tests
                 using (frmSuffixPreffix frm = new frmSuffixPreffix())
                 {
                     frm.Show();
-                    Find<ComboBox>(frm, "cmbVoucherType").Text = "Payment Voucher";
-                    Find<TextBox>(frm, "txtPrefix").Text = "PV/";
-                    Find<TextBox>(frm, "txtStartIndex").Text = "7";
-                    shown = Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick());
+                    Ui.Find<ComboBox>(frm, "cmbVoucherType").Text = "Payment Voucher";
+                    Ui.Find<TextBox>(frm, "txtPrefix").Text = "PV/";
+                    Ui.Find<TextBox>(frm, "txtStartIndex").Text = "7";
+                    shown = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK);
                     Assert.Equal(new[] { "Saved successfully" }, shown);
 
-                    Find<ComboBox>(frm, "cmbVoucherType").Text = "Payment Voucher";
-                    shown = Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick());
+                    Ui.Find<ComboBox>(frm, "cmbVoucherType").Text = "Payment Voucher";
+                    shown = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK);
                     Assert.Equal(new[] { "Settings already exist for this voucher type" }, shown);
                 }
                 DataTable dtbl = suffixPrefixSp.SuffixPrefixViewAllByVoucherType("Payment Voucher");
@@ -221,7 +189,7 @@ namespace ValtaTra.Tests
         {
             Session();
             InvoiceDeclarationSP declarationSp = new InvoiceDeclarationSP();
-            List<string> shown = Answering(DialogResult.OK, () =>
+            List<string> shown = Ui.Messages(() =>
             {
                 InvoiceDeclarationInfo info = new InvoiceDeclarationInfo();
                 info.BranchId = "1";
@@ -243,21 +211,21 @@ namespace ValtaTra.Tests
                 {
                     declarationSp.InvoiceDeclarationDelete(strId);
                 }
-            });
+            }, DialogResult.OK);
             Assert.Empty(shown);
 
             // The form refuses a range that ends before it starts, and an empty text, before saving.
             using (frmInvoiceDeclaration frm = new frmInvoiceDeclaration())
             {
                 frm.Show();
-                Find<DateTimePicker>(frm, "dtpFromDate").Value = new DateTime(2051, 6, 10);
-                Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2051, 6, 1);
-                Find<TextBox>(frm, "txtDeclaration").Text = "Part1Tests";
-                shown = Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick());
+                Ui.Find<DateTimePicker>(frm, "dtpFromDate").Value = new DateTime(2051, 6, 10);
+                Ui.Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2051, 6, 1);
+                Ui.Find<TextBox>(frm, "txtDeclaration").Text = "Part1Tests";
+                shown = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK);
                 Assert.Equal(new[] { "From date should be less than to date" }, shown);
-                Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2051, 6, 30);
-                Find<TextBox>(frm, "txtDeclaration").Text = " ";
-                shown = Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick());
+                Ui.Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2051, 6, 30);
+                Ui.Find<TextBox>(frm, "txtDeclaration").Text = " ";
+                shown = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK);
                 Assert.Equal(new[] { "Enter declaration" }, shown);
             }
         }
@@ -273,7 +241,7 @@ namespace ValtaTra.Tests
             MDIValtaTra mdi = new MDIValtaTra();
             try
             {
-                Assert.Empty(Answering(DialogResult.OK, () => mdi.Show()));
+                Assert.Empty(Ui.Messages(() => mdi.Show(), DialogResult.OK));
                 // A database already there for the next id (made by hand) is not this test's to drop.
                 DataTable dtbl = new PrimaryDBSP().CompanyPathViewAll();
                 strOldDatabase = "valtatra_" + (Convert.ToInt32(dtbl.Compute("MAX(companyId)", "")) + 1);
@@ -281,8 +249,8 @@ namespace ValtaTra.Tests
                 frmCompanyCreate frm = new frmCompanyCreate();
                 frm.MdiParent = mdi;
                 frm.Show();
-                Find<TextBox>(frm, "txtName").Text = strName;
-                Assert.Equal(new[] { "Company created successfully" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                Ui.Find<TextBox>(frm, "txtName").Text = strName;
+                Assert.Equal(new[] { "Company created successfully" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
                 strCompanyId = PublicVariables._companyId;
                 Assert.NotEqual("1", strCompanyId);
                 // The session is on the new company's database now: its main branch took the company's name.
@@ -296,7 +264,7 @@ namespace ValtaTra.Tests
             finally
             {
                 PublicVariables._companyId = "1";
-                Answering(DialogResult.OK, () =>
+                Ui.Messages(() =>
                 {
                     mdi.Dispose();
                     if (strCompanyId != "" && strCompanyId != "1")
@@ -309,7 +277,7 @@ namespace ValtaTra.Tests
                             new CompanyOneSql().Run("DROP DATABASE IF EXISTS valtatra_" + int.Parse(strCompanyId));
                         }
                     }
-                });
+                }, DialogResult.OK);
                 Session();
                 PublicVariables._yearId = strYearId;
                 PublicVariables._fromDate = fromDate;
@@ -324,11 +292,11 @@ namespace ValtaTra.Tests
             Session();
             CompanyPathInfo info = null;
             DataTable dtbl = null;
-            List<string> shown = Answering(DialogResult.OK, () =>
+            List<string> shown = Ui.Messages(() =>
             {
                 info = new PrimaryDBSP().CompanyPathView("1");
                 dtbl = new PrimaryDBSP().CompanyPathViewAll();
-            });
+            }, DialogResult.OK);
             Assert.Empty(shown);
             Assert.Equal("1", info.CompanyId);
             Assert.Single(dtbl.Select("companyId = 1"));
@@ -341,7 +309,7 @@ namespace ValtaTra.Tests
             BranchSP branchSp = new BranchSP();
             string strName = "P1Branch " + Guid.NewGuid().ToString("N").Substring(0, 6);
             string strBranchId = "";
-            List<string> shown = Answering(DialogResult.OK, () =>
+            List<string> shown = Ui.Messages(() =>
             {
                 BranchInfo info = new BranchInfo();
                 info.BranchId = "";
@@ -365,7 +333,7 @@ namespace ValtaTra.Tests
                 Assert.False(branchSp.CheckExistanceOfBranchName(strName, false));
                 branchSp.BranchDelete("1");
                 Assert.True(branchSp.BranchView("1").MainBranch);
-            });
+            }, DialogResult.OK);
             Assert.NotEqual("", strBranchId);
             Assert.Empty(shown);
         }
@@ -378,11 +346,11 @@ namespace ValtaTra.Tests
             using (frmReminder frm = new frmReminder())
             {
                 frm.Show();
-                Find<TextBox>(frm, "txtNarration").Text = strText;
-                List<string> shown = Answering(DialogResult.Yes, () => Find<Button>(frm, "btnSave").PerformClick());
+                Ui.Find<TextBox>(frm, "txtNarration").Text = strText;
+                List<string> shown = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick());
                 Assert.DoesNotContain(shown, m => m.StartsWith("R"));
-                Find<CheckBox>(frm, "cbxAll").Checked = true;
-                DataGridView dgv = Find<DataGridView>(frm, "dgvRegister");
+                Ui.Find<CheckBox>(frm, "cbxAll").Checked = true;
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvRegister");
                 string strId = "";
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
@@ -394,7 +362,7 @@ namespace ValtaTra.Tests
                         }
                     }
                 }
-                Answering(DialogResult.OK, () => new ReminderSP().ReminderDelete(strId));
+                Ui.Messages(() => new ReminderSP().ReminderDelete(strId), DialogResult.OK);
                 Assert.NotEqual("", strId);
             }
         }
@@ -406,7 +374,7 @@ namespace ValtaTra.Tests
             UserSP userSp = new UserSP();
             string strName = "p1pw" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string strId = "";
-            Answering(DialogResult.OK, () =>
+            Ui.Messages(() =>
             {
                 UserInfo info = new UserInfo();
                 info.UserName = strName;
@@ -414,21 +382,21 @@ namespace ValtaTra.Tests
                 info.Extra1 = "";
                 info.Extra2 = "";
                 strId = userSp.UserAdd(info);
-            });
+            }, DialogResult.OK);
             PublicVariables._currentUserId = strId;
             try
             {
                 using (frmChangePassword frm = new frmChangePassword())
                 {
                     frm.Show();
-                    Find<TextBox>(frm, "txtOldPassword").Text = "wrong";
-                    Assert.Equal(new[] { "Old password is incorrect" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
-                    Find<TextBox>(frm, "txtOldPassword").Text = "old";
-                    Find<TextBox>(frm, "txtNewPassword").Text = "new";
-                    Find<TextBox>(frm, "txtConfirmPassword").Text = "neW";
-                    Assert.Equal(new[] { "Passwords do not match" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
-                    Find<TextBox>(frm, "txtConfirmPassword").Text = "new";
-                    Assert.Equal(new[] { "Password changed successfully" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                    Ui.Find<TextBox>(frm, "txtOldPassword").Text = "wrong";
+                    Assert.Equal(new[] { "Old password is incorrect" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
+                    Ui.Find<TextBox>(frm, "txtOldPassword").Text = "old";
+                    Ui.Find<TextBox>(frm, "txtNewPassword").Text = "new";
+                    Ui.Find<TextBox>(frm, "txtConfirmPassword").Text = "neW";
+                    Assert.Equal(new[] { "Passwords do not match" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
+                    Ui.Find<TextBox>(frm, "txtConfirmPassword").Text = "new";
+                    Assert.Equal(new[] { "Password changed successfully" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
                 }
                 Assert.Equal(strId, userSp.UserCheckLogin(strName, "new"));
                 Assert.Equal("", userSp.UserCheckLogin(strName, "old"));
@@ -436,7 +404,7 @@ namespace ValtaTra.Tests
             finally
             {
                 PublicVariables._currentUserId = "1";
-                Answering(DialogResult.OK, () => userSp.UserDelete(strId));
+                Ui.Messages(() => userSp.UserDelete(strId), DialogResult.OK);
             }
         }
 
@@ -449,7 +417,7 @@ namespace ValtaTra.Tests
             MDIValtaTra mdi = new MDIValtaTra();
             try
             {
-                List<string> shown = Answering(DialogResult.OK, () => mdi.Show());
+                List<string> shown = Ui.Messages(() => mdi.Show(), DialogResult.OK);
                 Assert.Empty(shown);
                 Assert.Same(mdi, MDIValtaTra.MDIObj);
                 // A new database has no financial year: the start opens the first year's form, saved as proposed.
@@ -457,7 +425,7 @@ namespace ValtaTra.Tests
                 {
                     if (child is frmSaveFinancialYear)
                     {
-                        Assert.Equal(new[] { "Saved successfully" }, Answering(DialogResult.OK, () => Find<Button>(child, "btnSave").PerformClick()));
+                        Assert.Equal(new[] { "Saved successfully" }, Ui.Messages(() => Ui.Find<Button>(child, "btnSave").PerformClick(), DialogResult.OK));
                     }
                 }
                 ToolStripMenuItem settings = null;
@@ -476,12 +444,12 @@ namespace ValtaTra.Tests
                 {
                     frm.MdiParent = mdi;
                     frm.Show();
-                    Find<TextBox>(frm, "txtUserName").Text = "admin";
-                    Find<TextBox>(frm, "txtPassword").Text = "not the password";
-                    Assert.Equal(new[] { "Invalid user name or password" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnLogin").PerformClick()));
-                    Find<TextBox>(frm, "txtPassword").Text = new UserSP().UserView("1").Password;
+                    Ui.Find<TextBox>(frm, "txtUserName").Text = "admin";
+                    Ui.Find<TextBox>(frm, "txtPassword").Text = "not the password";
+                    Assert.Equal(new[] { "Invalid user name or password" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnLogin").PerformClick(), DialogResult.OK));
+                    Ui.Find<TextBox>(frm, "txtPassword").Text = new UserSP().UserView("1").Password;
                     PublicVariables._currentUserId = "";
-                    Assert.Empty(Answering(DialogResult.OK, () => Find<Button>(frm, "btnLogin").PerformClick()));
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(frm, "btnLogin").PerformClick(), DialogResult.OK));
                     Assert.Equal("1", PublicVariables._currentUserId);
                 }
 
@@ -491,14 +459,14 @@ namespace ValtaTra.Tests
                     frm.MdiParent = mdi;
                     frm.CallThisFormFromMDI(false);
                     frm.Show();
-                    Find<DateTimePicker>(frm, "dtpFromDate").Value = new DateTime(2043, 4, 1);
-                    Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2043, 3, 1);
-                    Assert.Equal(new[] { "From date should be less than to date" }, Answering(DialogResult.OK, () => Find<Button>(frm, "btnSave").PerformClick()));
+                    Ui.Find<DateTimePicker>(frm, "dtpFromDate").Value = new DateTime(2043, 4, 1);
+                    Ui.Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2043, 3, 1);
+                    Assert.Equal(new[] { "From date should be less than to date" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
                 }
             }
             finally
             {
-                Answering(DialogResult.OK, () => mdi.Dispose());
+                Ui.Messages(() => mdi.Dispose(), DialogResult.OK);
                 Session();
             }
         }

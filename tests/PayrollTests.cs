@@ -23,31 +23,6 @@ namespace ValtaTra.Tests
             lock (Rnd) return new DateTime(2060 + Rnd.Next(0, 900), Rnd.Next(1, 13), 1);
         }
 
-        /// <summary>
-        /// Runs the action while a timer answers every DravitroMessage box (Yes where asked, else
-        /// OK) and returns the texts of those boxes.
-        /// </summary>
-        static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
-                    {
-                        texts.Add(box.Controls["lblText"].Text);
-                        Button btn = (Button)(box.Controls["btnYes"] ?? box.Controls["btnOK"]);
-                        btn.PerformClick();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
-
         static string AddPayhead(string strName, string strType)
         {
             PayheadInfo info = new PayheadInfo();
@@ -185,9 +160,9 @@ namespace ValtaTra.Tests
                 frm.Show();
                 frm.Controls.Find("txtPayHeadName", true)[0].Text = strName;
                 ((ComboBox)frm.Controls.Find("cmbType", true)[0]).SelectedIndex = 1;
-                texts = Messages(delegate { ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick(); });
+                texts = Ui.Messages(delegate { ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick(); });
                 frm.Controls.Find("txtPayHeadName", true)[0].Text = strName;
-                texts.AddRange(Messages(delegate { ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick(); }));
+                texts.AddRange(Ui.Messages(delegate { ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick(); }));
                 frm.Close();
             }
             Assert.Equal(new[] { "Do you want to save?", "Saved successfully", "Pay head already exists" }, texts);
@@ -228,7 +203,7 @@ namespace ValtaTra.Tests
             List<string> texts;
             using (frmDailyAttedance frm = new frmDailyAttedance())
             {
-                texts = Messages(delegate
+                texts = Ui.Messages(delegate
                 {
                     frm.Show();
                     ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedValue = strDesignationId;
@@ -296,7 +271,7 @@ namespace ValtaTra.Tests
             List<string> texts;
             using (frmBonus frm = new frmBonus())
             {
-                texts = Messages(delegate
+                texts = Ui.Messages(delegate
                 {
                     frm.Show();
                     DataGridView dgv = (DataGridView)frm.Controls.Find("dgvBonus", true)[0];

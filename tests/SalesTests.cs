@@ -230,31 +230,6 @@ namespace ValtaTra.Tests
             new SalesMasterSP().SalesMasterDelete(strRegular);
         }
 
-        /// <summary>Runs body with every DravitroMessage answered Yes/OK; returns the texts shown.</summary>
-        static List<string> Answering(Action body)
-        {
-            List<string> shown = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().Where(f => f.Visible).ToList())
-                    {
-                        shown.Add(box.Controls["lblText"].Text);
-                        box.DialogResult = box.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                body();
-            }
-            return shown;
-        }
-
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         /// <summary>The screens' settings: year 2026-27, today = Day.</summary>
         static string Screens()
         {
@@ -284,8 +259,8 @@ namespace ValtaTra.Tests
         /// </summary>
         static void FillLine(Form frm, string strCode, string strFree)
         {
-            Find<TextBox>(frm, "txtNarration").Text = strCode;
-            DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
+            Ui.Find<TextBox>(frm, "txtNarration").Text = strCode;
+            DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
             dgv.Rows.Add();
             dgv.Rows[0].Cells["productCode"].Value = strCode;
             if (strFree != null)
@@ -303,7 +278,7 @@ namespace ValtaTra.Tests
                 foreach (ComboBox cmb in frm.Controls.Find("cmbPricingLevel", true))
                     cmb.SelectedIndex = 0;
                 steps(frm);
-                Assert.Contains("Saved successfully", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Contains("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
             }
         }
 
@@ -316,17 +291,17 @@ namespace ValtaTra.Tests
         {
             using (TRegister register = new TRegister())
             {
-                Assert.Empty(Answering(() =>
+                Assert.Empty(Ui.Messages(() =>
                 {
                     register.Show();
-                    DataGridView dgv = Find<DataGridView>(register, "dgvRegister");
+                    DataGridView dgv = Ui.Find<DataGridView>(register, "dgvRegister");
                     DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[strColumn].Value) == strId);
                     typeof(TRegister).GetMethod("dgvRegister_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(register, new object[] { dgv, new DataGridViewCellEventArgs(0, row.Index) });
                 }));
                 using (TVoucher frm = Application.OpenForms.OfType<TVoucher>().Single())
                 {
-                    Assert.Equal("Update", Find<Button>(frm, "btnSave").Text);
+                    Assert.Equal("Update", Ui.Find<Button>(frm, "btnSave").Text);
                     check(frm);
                 }
             }
@@ -338,15 +313,15 @@ namespace ValtaTra.Tests
             string strParty = Screens();
             string strOrderLine, strDnLine;
             string strOrderId = AddOrder(strParty, "", 10, out strOrderLine);
-            OpenFromRegister<frmSalesOrderRegister, frmSalesOrder>("orderMasterId", strOrderId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            OpenFromRegister<frmSalesOrderRegister, frmSalesOrder>("orderMasterId", strOrderId, frm => Assert.Equal(strParty, Ui.Find<TextBox>(frm, "txtNarration").Text));
             string strDnId = AddDeliveryNote(strParty, "", "", 4, out strDnLine);
-            OpenFromRegister<frmDeliveryNoteRegister, frmDeliveryNote>("deliveryNoteMasterId", strDnId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            OpenFromRegister<frmDeliveryNoteRegister, frmDeliveryNote>("deliveryNoteMasterId", strDnId, frm => Assert.Equal(strParty, Ui.Find<TextBox>(frm, "txtNarration").Text));
             string strRiId = AddRejectionIn(strParty, strDnId, strDnLine);
-            OpenFromRegister<frmRejectionInRegister, frmRejectionIn>("rejectionInMasterId", strRiId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            OpenFromRegister<frmRejectionInRegister, frmRejectionIn>("rejectionInMasterId", strRiId, frm => Assert.Equal(strParty, Ui.Find<TextBox>(frm, "txtNarration").Text));
             string strSiLine;
             string strSiId = AddInvoice(strParty, "NA", "", 2, false, out strSiLine);
             string strSrId = AddReturn(strParty, strSiId);
-            OpenFromRegister<frmSalesReturnRegister, frmSalesReturn>("returnMasterId", strSrId, frm => Assert.Equal(strParty, Find<TextBox>(frm, "txtNarration").Text));
+            OpenFromRegister<frmSalesReturnRegister, frmSalesReturn>("returnMasterId", strSrId, frm => Assert.Equal(strParty, Ui.Find<TextBox>(frm, "txtNarration").Text));
             new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
             Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
             new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
@@ -365,7 +340,7 @@ namespace ValtaTra.Tests
             string strCode = NewProduct();
             SaveOnScreen<frmSalesInvoice>(frm =>
             {
-                Assert.Contains("Can't save sales invoice without atleast one product with complete details", Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Contains("Can't save sales invoice without atleast one product with complete details", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
                 FillLine(frm, strCode, "0");
             });
             DataRow[] rows = new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strCode + "'");
@@ -376,8 +351,8 @@ namespace ValtaTra.Tests
 
             OpenFromRegister<frmSalesInvoiceRegister, frmSalesInvoice>("salesMasterId", strId, frm =>
             {
-                Assert.Equal(strCode, Find<TextBox>(frm, "txtNarration").Text);
-                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick()));
+                Assert.Equal(strCode, Ui.Find<TextBox>(frm, "txtNarration").Text);
+                Assert.Contains("Deleted successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnDelete").PerformClick()));
             });
             Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strCode + "'"));
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
@@ -395,7 +370,7 @@ namespace ValtaTra.Tests
             SaveOnScreen<frmPettySales>(frm =>
             {
                 FillLine(frm, strCode, null);
-                Find<CheckBox>(frm, "cbxPost").Checked = true;
+                Ui.Find<CheckBox>(frm, "cbxPost").Checked = true;
             });
             DataRow[] rows = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strCode + "'");
             string strId = rows.Single()["counterMasterId"].ToString();
@@ -404,7 +379,7 @@ namespace ValtaTra.Tests
             Assert.Equal(new AccountLedgerSP().AccountLedgerViewByName("Cash").LedgerId, new LedgerPostingSP().LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(strId, "Petty Sales"));
 
             OpenFromRegister<frmPettySaleRegister, frmPettySales>("counterMasterId", strId, frm =>
-                Assert.Contains("Deleted successfully", Answering(() => Find<Button>(frm, "btnDelete").PerformClick())));
+                Assert.Contains("Deleted successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnDelete").PerformClick())));
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
             Assert.Equal("", new LedgerPostingSP().LedgerPostingGetCashBankIdByVoucherTypeAndVoucherNo(strId, "Petty Sales"));
             Assert.True(new ProductSP().ProductDelete(strCode, true));
@@ -426,16 +401,16 @@ namespace ValtaTra.Tests
                 SaveOnScreen<TScreen>(frm =>
                 {
                     FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
-                    DataGridView dgv = Find<DataGridView>(frm, "dgvProduct");
-                    Assert.Empty(Answering(() => typeof(TScreen).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                    Assert.Empty(Ui.Messages(() => typeof(TScreen).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
                     TPopUp popUp = Application.OpenForms.OfType<TPopUp>().Single();
-                    DataGridView dgvDetails = Find<DataGridView>(popUp, "dgvDetails");
+                    DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
                     dgvDetails.Rows.Add();
                     dgvDetails.Rows[0].Cells["godown"].Value = "1";
                     dgvDetails.Rows[0].Cells["qty"].Value = "4";
                     dgvDetails.Rows[0].Cells["rate"].Value = "10";
-                    Assert.Empty(Answering(() => Find<Button>(popUp, "btnSave").PerformClick()));
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
                     Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
                 });
             }
@@ -482,12 +457,12 @@ namespace ValtaTra.Tests
         /// </summary>
         static void PickFrom(Form frm, string strCombo, string strId, string strNarration)
         {
-            ComboBox cmbParty = Find<ComboBox>(frm, "cmbCashOrParty");
+            ComboBox cmbParty = Ui.Find<ComboBox>(frm, "cmbCashOrParty");
             string strCash = cmbParty.SelectedValue.ToString();
             cmbParty.SelectedIndex = -1;
             cmbParty.SelectedValue = strCash;
-            Find<ComboBox>(frm, strCombo).SelectedValue = strId;
-            Find<TextBox>(frm, "txtNarration").Text = strNarration;
+            Ui.Find<ComboBox>(frm, strCombo).SelectedValue = strId;
+            Ui.Find<TextBox>(frm, "txtNarration").Text = strNarration;
         }
 
         /// <summary>
@@ -503,7 +478,7 @@ namespace ValtaTra.Tests
             SaveOnScreen<frmSalesReturn>(frm =>
             {
                 PickFrom(frm, "cmbInvoiceNo", strSiId, strCode);
-                Assert.Equal(3m, decimal.Parse(Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString()));
+                Assert.Equal(3m, decimal.Parse(Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString()));
             });
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
             string strSrId = new SalesReturnMasterSP().SalesReturnRegisterFill(Day, Day, false, "", "").Select("narration = '" + strCode + "'").Single()["returnMasterId"].ToString();
@@ -521,7 +496,7 @@ namespace ValtaTra.Tests
             {
                 frm.Show();
                 Assert.Equal(new[] { DemoNotice },
-                    Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                    Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
             }
         }
 
@@ -536,7 +511,7 @@ namespace ValtaTra.Tests
             SaveOnScreen<frmSalesOrder>(frm =>
             {
                 FillLine(frm, strCode, "0");
-                Find<TextBox>(frm, "txtDueDate").Text = Day.ToString("dd-MMM-yyyy");
+                Ui.Find<TextBox>(frm, "txtDueDate").Text = Day.ToString("dd-MMM-yyyy");
             });
             string strOrderId = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, "").Select("narration = '" + strCode + "'").Single()["orderMasterId"].ToString();
             SaveOnScreen<frmDeliveryNote>(frm => PickFrom(frm, "cmbOrderNo", strOrderId, strCode));
@@ -568,7 +543,7 @@ namespace ValtaTra.Tests
                 {
                     frm.Show();
                     FillLine(frm, strCode, null);
-                    Assert.Equal(new[] { DemoNotice }, Answering(() => Find<Button>(frm, "btnSave").PerformClick()));
+                    Assert.Equal(new[] { DemoNotice }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
                 }
             }
             finally

@@ -11,29 +11,6 @@ namespace ValtaTra.Tests
     /// </summary>
     public class SharedRulesTests
     {
-        /// <summary>
-        /// Runs the action while a timer closes every DravitroMessage box it shows (a modal box would
-        /// otherwise wait for a click) and returns the texts of those boxes.
-        /// </summary>
-        static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
-                    {
-                        texts.Add(box.Controls["lblText"].Text);
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
 
         static void FinancialYear()
         {
@@ -112,7 +89,7 @@ namespace ValtaTra.Tests
                 PublicVariables._branchId = "1";
                 string strForm = "SharedRulesTests " + Guid.NewGuid().ToString("N").Substring(0, 8);
                 string strOtherUser = new Random().Next(1000, 100000).ToString();
-                List<string> messages = Messages(delegate
+                List<string> messages = Ui.Messages(delegate
                 {
                     PrivilegeInfo infoPrivilege = new PrivilegeInfo();
                     infoPrivilege.BranchId = "1";
@@ -158,7 +135,7 @@ namespace ValtaTra.Tests
             PublicVariables._toDate = new DateTime(2027, 3, 31);
             PublicVariables._currentDate = new DateTime(2026, 12, 13);
             PublicVariables._companyId = "1";
-            List<string> texts = Messages(delegate
+            List<string> texts = Ui.Messages(delegate
             {
                 frmJournalVoucher frm = new frmJournalVoucher();
                 frm.Show();

@@ -20,27 +20,6 @@ namespace ValtaTra.Tests
             PublicVariables._branchId = "1";
         }
 
-        /// <summary>Runs the action and gives the texts of the DravitroMessage boxes it showed.</summary>
-        static List<string> Messages(Action action)
-        {
-            var texts = new List<string>();
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    // Only boxes of this test's thread: tests of other classes run at the same time.
-                    foreach (var box in Application.OpenForms.OfType<DravitroMessage>().Where(f => !f.InvokeRequired).ToList())
-                    {
-                        texts.Add(box.Controls["lblText"].Text);
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
-
         class Connection : DBConnection
         {
             public SqlConnection Sql { get { return sqlcon; } }
@@ -54,7 +33,7 @@ namespace ValtaTra.Tests
             string id = null;
             PricingLevelInfo view = null, edited = null;
             DataTable all = null, afterDelete = null;
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 id = sp.PricingLevelAdd(new PricingLevelInfo { PricingLevelName = name, Narration = "Café ñ", BranchId = "1", Extra1 = "", Extra2 = "" });
                 all = sp.PricingLevelViewAll();
@@ -80,7 +59,7 @@ namespace ValtaTra.Tests
         {
             var sp = new PricingLevelSP();
             string id = "x";
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
                 id = sp.PricingLevelAdd(new PricingLevelInfo { PricingLevelName = new string('a', 300), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" }));
             Assert.Equal("", id);
             Assert.Single(shown);
@@ -121,7 +100,7 @@ namespace ValtaTra.Tests
             SettingsInfo settings = null;
             BranchInfo branch = null, moved = null;
             DataTable years = null, quickLaunch = null, privileges = null;
-            var shown = Messages(() =>
+            var shown = Ui.Messages(() =>
             {
                 settings = new SettingsSP().SettingsViewByBranchId1("1");
                 years = new FinancialYearSP().FinancialYearViewAll();

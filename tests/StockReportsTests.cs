@@ -42,27 +42,6 @@ namespace ValtaTra.Tests
             return new ProductSP().StockReportFill(strMode, Day, Day, "1").Rows.Cast<DataRow>().FirstOrDefault(r => r["Product Code"].ToString() == code);
         }
 
-        static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (DravitroMessage box in Application.OpenForms.OfType<DravitroMessage>().ToList())
-                    {
-                        texts.Add(box.Controls["lblText"].Text);
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-                for (int i = 0; i < 5; i++) Application.DoEvents();
-            }
-            return texts;
-        }
-
         static DataGridView Grid(Form form)
         {
             return (DataGridView)form.Controls.Find("dgvReport", true)[0];
@@ -81,7 +60,7 @@ namespace ValtaTra.Tests
             Post(code, Day, 0, 3);
             Form mdi = new Form { IsMdiContainer = true };
             rptStockReport report = new rptStockReport();
-            List<string> messages = Messages(delegate
+            List<string> messages = Ui.Messages(delegate
             {
                 mdi.Show();
                 report.MdiParent = mdi;
@@ -111,7 +90,7 @@ namespace ValtaTra.Tests
             Form mdi = new Form { IsMdiContainer = true };
             rptAdvancePayment report = new rptAdvancePayment();
             bool isDisabled = false;
-            List<string> messages = Messages(delegate
+            List<string> messages = Ui.Messages(delegate
             {
                 mdi.Show();
                 report.MdiParent = mdi;
