@@ -278,7 +278,7 @@ namespace ValtaTra.Tests
             PublicVariables._toDate = new DateTime(2027, 3, 31);
             PublicVariables._currentDate = new DateTime(2026, 12, 13);
             PublicVariables._currencyId = "72";
-            SettingsInfo._messageBox = false;
+            SettingsInfo._messageBox = true;
             string strName = "AccountsTests " + Guid.NewGuid().ToString("N").Substring(0, 12);
             AccountLedgerSP spLedger = new AccountLedgerSP();
             AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = strName, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "", InterestOrNot = true };
@@ -301,6 +301,8 @@ namespace ValtaTra.Tests
                     dgv.CurrentCell = dgv.Rows[0].Cells["VoucherType"];
                     dgv.BeginEdit(true);
                     dgv.EndEdit();
+                    // the grid ends an edit of its new row once messages run (dgv.cs), as it does between a user's clicks
+                    Application.DoEvents();
                     dgv.Rows[0].Cells["VoucherType"].Value = null;
                     dgv.Rows[0].Cells["VoucherType"].Value = strParameter;
                     // 1000 at 12% for the 226 days from 1 May to 13 December
