@@ -34,7 +34,7 @@ namespace ValtaTra
             DravitroMessage.Show(strErrorCode + inNumber + ":" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
         }
 
-        public void InitialDateSettings()
+        public virtual void InitialDateSettings()
         {
             try
             {
@@ -246,6 +246,19 @@ namespace ValtaTra
         }
         #endregion
 
+        /// <summary>
+        /// The period an export names: the report's dates.
+        /// </summary>
+        protected virtual DateTime ExportFrom
+        {
+            get { return DateTime.Parse(dtpFrom.Text); }
+        }
+
+        protected virtual DateTime ExportTo
+        {
+            get { return DateTime.Parse(dtpTo.Text); }
+        }
+
         public void ExportOrPrint()
         {
             try
@@ -262,12 +275,12 @@ namespace ValtaTra
                 else if (strFormat == "Export to Excel")
                 {
                     ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Excel", DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text));
+                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Excel", ExportFrom, ExportTo);
                 }
                 else if (strFormat == "Export to Html")
                 {
                     ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Html", DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text));
+                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Html", ExportFrom, ExportTo);
                 }
             }
             catch (Exception ex)

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace ValtaTra
@@ -9,40 +7,18 @@ namespace ValtaTra
     /// <summary>
     /// Branch to branch transfers of the period, product by product.
     /// </summary>
-    partial class rptBranchTransfer : Form
+    partial class rptBranchTransfer : ReportForm
     {
-        ReportCommonFunctions objCommon = new ReportCommonFunctions();
-        ComboValidation objComboValidation = new ComboValidation();
         TransferMasterSP SPTransferMaster = new TransferMasterSP();
-        DataGridViewPrinter MyDataGridViewPrinter;
-        frmProgress frmCompanyProgress = new frmProgress();
-        string strFormat = "";
-        bool isformClose = false;
 
         public rptBranchTransfer()
         {
             InitializeComponent();
+            strErrorCode = "BTRT";
+            isPrintHeadingUpper = true;
         }
 
-        public void InitialDateSettings()
-        {
-            try
-            {
-                dtpFrom.MinDate = PublicVariables._fromDate;
-                dtpFrom.MaxDate = PublicVariables._toDate;
-                dtpTo.MinDate = PublicVariables._fromDate;
-                dtpTo.MaxDate = PublicVariables._toDate;
-                dtpFrom.Value = PublicVariables._fromDate;
-                dtpTo.Value = PublicVariables._toDate;
-                objCommon.InitialSEttings(lblName, lblAdress, lblPhone, cmbBranch, lblBranch, this.Text + "Z", false, "");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        public void FillFilters()
+        public override void FillFilters()
         {
             try
             {
@@ -52,23 +28,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("BTRT14:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(14, ex);
             }
         }
 
-        /// <summary>
-        /// The value of a filter combo; nothing selected (or a combo still binding) means "All".
-        /// </summary>
-        private string ComboValue(ComboBox cmb)
-        {
-            if (cmb.SelectedValue == null || cmb.SelectedValue.ToString() == "System.Data.DataRowView" || cmb.SelectedValue.ToString() == "")
-            {
-                return "All";
-            }
-            return cmb.SelectedValue.ToString();
-        }
-
-        public void FillGrid()
+        public override void FillGrid()
         {
             try
             {
@@ -90,118 +54,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("BTRT2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(2, ex);
             }
         }
-
-        public void DropDownCombo(KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                SendKeys.Send("{F4}");
-            }
-        }
-
-        #region keydown
-        private void cmb_KeyDown(object sender, KeyEventArgs e)
-        {
-            DropDownCombo(e);
-        }
-
-        private void dgvReport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                cmbExport.Focus();
-                e.Handled = true;
-            }
-        }
-
-        private void cmbExport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                DropDownCombo(e);
-            }
-            else if (e.KeyCode == Keys.Return)
-            {
-                btnGo.Focus();
-            }
-        }
-        #endregion
 
         #region Events
-        private void rptBranchTransfer_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                InitialDateSettings();
-                cmbExport.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT5:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void rptBranchTransfer_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
-        }
-
-        private void rptBranchTransfer_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            isformClose = true;
-        }
-
-        /// <summary>
-        /// Every filter refreshes the grid when it changes.
-        /// </summary>
-        private void filter_Changed(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void cmbFilter_Leave(object sender, EventArgs e)
-        {
-            try
-            {
-                ComboBox cmb = (ComboBox)sender;
-                objComboValidation.CheckCollection(cmb);
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void cmbBranch_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FillFilters();
-            FillGrid();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT8:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnGo_Click(object sender, EventArgs e)
-        {
-            DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-        }
-
         private void dgvReport_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             try
@@ -211,92 +68,9 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 Enabled = true;
-                DravitroMessage.Show("BTRT9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(9, ex);
             }
         }
         #endregion
-
-        public void ExportOrPrint()
-        {
-            try
-            {
-                if (strFormat == "Print")
-                {
-                    if (SetupThePrinting())
-                    {
-                        PrintPreviewDialog MyPrintPreviewDialog = new PrintPreviewDialog();
-                        MyPrintPreviewDialog.Document = printDoc;
-                        MyPrintPreviewDialog.ShowDialog();
-                    }
-                }
-                else if (strFormat == "Export to Excel")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Excel", DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text));
-                }
-                else if (strFormat == "Export to Html")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Html", DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text));
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
-        {
-            bool moreDataGridViewPages = MyDataGridViewPrinter.DrawDataGridView(e.Graphics);
-            if (moreDataGridViewPages)
-                e.HasMorePages = true;
-        }
-
-        private void bwrk1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-            try
-            {
-                ExportOrPrint();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT19:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void bwrk1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            try
-            {
-                if (frmCompanyProgress != null)
-                    if (frmCompanyProgress.Visible)
-                        frmCompanyProgress.Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("BTRT20:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private bool SetupThePrinting()
-        {
-            PrintDialog MyPrintDialog = new PrintDialog();
-            MyPrintDialog.AllowCurrentPage = false;
-            MyPrintDialog.AllowPrintToFile = false;
-            MyPrintDialog.AllowSelection = false;
-            MyPrintDialog.AllowSomePages = false;
-            MyPrintDialog.PrintToFile = false;
-            MyPrintDialog.ShowHelp = false;
-            MyPrintDialog.ShowNetwork = false;
-            if (MyPrintDialog.ShowDialog() != DialogResult.OK)
-                return false;
-            printDoc.DocumentName = lblHeading.Text;
-            printDoc.PrinterSettings = MyPrintDialog.PrinterSettings;
-            printDoc.DefaultPageSettings = MyPrintDialog.PrinterSettings.DefaultPageSettings;
-            printDoc.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
-            MyDataGridViewPrinter = new DataGridViewPrinter(dgvReport, printDoc, false, true, lblHeading.Text.ToUpper(), lblName.Text, lblAdress.Text, lblPhone.Text, new Font("Arial", 18, FontStyle.Bold, GraphicsUnit.Point), Color.Black, true);
-            return true;
-        }
     }
 }

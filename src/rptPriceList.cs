@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace ValtaTra
@@ -9,22 +7,18 @@ namespace ValtaTra
     /// <summary>
     /// Price list report: each product's rates at each pricing level on a date, for a product group or one product code.
     /// </summary>
-    partial class rptPriceList : Form
+    partial class rptPriceList : ReportForm
     {
-        ReportCommonFunctions objCommon = new ReportCommonFunctions();
-        ComboValidation objComboValidation = new ComboValidation();
         PriceListSP SPPriceList = new PriceListSP();
-        DataGridViewPrinter MyDataGridViewPrinter;
-        frmProgress frmCompanyProgress = new frmProgress();
-        string strFormat = "";
-        bool isformClose = false;
 
         public rptPriceList()
         {
             InitializeComponent();
+            strErrorCode = "PLRT";
+            isPrintHeadingUpper = true;
         }
 
-        public void InitialDateSettings()
+        public override void InitialDateSettings()
         {
             try
             {
@@ -35,11 +29,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PLRT1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(1, ex);
             }
         }
 
-        public void FillFilters()
+        public override void FillFilters()
         {
             try
             {
@@ -51,7 +45,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PLRT14:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(14, ex);
             }
         }
 
@@ -72,19 +66,7 @@ namespace ValtaTra
             cmbGroup.SelectedIndex = 0;
         }
 
-        /// <summary>
-        /// The value of a filter combo; nothing selected (or a combo still binding) means "All".
-        /// </summary>
-        private string ComboValue(ComboBox cmb)
-        {
-            if (cmb.SelectedValue == null || cmb.SelectedValue.ToString() == "System.Data.DataRowView" || cmb.SelectedValue.ToString() == "")
-            {
-                return "All";
-            }
-            return cmb.SelectedValue.ToString();
-        }
-
-        public void FillGrid()
+        public override void FillGrid()
         {
             try
             {
@@ -106,118 +88,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PLRT2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(2, ex);
             }
         }
-
-        public void DropDownCombo(KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                SendKeys.Send("{F4}");
-            }
-        }
-
-        #region keydown
-        private void cmb_KeyDown(object sender, KeyEventArgs e)
-        {
-            DropDownCombo(e);
-        }
-
-        private void dgvReport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                cmbExport.Focus();
-                e.Handled = true;
-            }
-        }
-
-        private void cmbExport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                DropDownCombo(e);
-            }
-            else if (e.KeyCode == Keys.Return)
-            {
-                btnGo.Focus();
-            }
-        }
-        #endregion
 
         #region Events
-        private void rptPriceList_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                InitialDateSettings();
-                cmbExport.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PLRT5:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void rptPriceList_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
-        }
-
-        private void rptPriceList_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            isformClose = true;
-        }
-
-        /// <summary>
-        /// Every filter refreshes the grid when it changes.
-        /// </summary>
-        private void filter_Changed(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void cmbFilter_Leave(object sender, EventArgs e)
-        {
-            try
-            {
-                ComboBox cmb = (ComboBox)sender;
-                objComboValidation.CheckCollection(cmb);
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PLRT10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void cmbBranch_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FillFilters();
-            FillGrid();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PLRT8:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnGo_Click(object sender, EventArgs e)
-        {
-            DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-        }
-
         private void dgvReport_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             try
@@ -227,92 +102,14 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 Enabled = true;
-                DravitroMessage.Show("PLRT9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(9, ex);
             }
         }
         #endregion
 
-        public void ExportOrPrint()
+        protected override DateTime ExportFrom
         {
-            try
-            {
-                if (strFormat == "Print")
-                {
-                    if (SetupThePrinting())
-                    {
-                        PrintPreviewDialog MyPrintPreviewDialog = new PrintPreviewDialog();
-                        MyPrintPreviewDialog.Document = printDoc;
-                        MyPrintPreviewDialog.ShowDialog();
-                    }
-                }
-                else if (strFormat == "Export to Excel")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Excel", DateTime.Parse(dtpTo.Text), DateTime.Parse(dtpTo.Text));
-                }
-                else if (strFormat == "Export to Html")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Html", DateTime.Parse(dtpTo.Text), DateTime.Parse(dtpTo.Text));
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PLRT4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
-        {
-            bool moreDataGridViewPages = MyDataGridViewPrinter.DrawDataGridView(e.Graphics);
-            if (moreDataGridViewPages)
-                e.HasMorePages = true;
-        }
-
-        private void bwrk1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-            try
-            {
-                ExportOrPrint();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PLRT19:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void bwrk1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            try
-            {
-                if (frmCompanyProgress != null)
-                    if (frmCompanyProgress.Visible)
-                        frmCompanyProgress.Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PLRT20:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private bool SetupThePrinting()
-        {
-            PrintDialog MyPrintDialog = new PrintDialog();
-            MyPrintDialog.AllowCurrentPage = false;
-            MyPrintDialog.AllowPrintToFile = false;
-            MyPrintDialog.AllowSelection = false;
-            MyPrintDialog.AllowSomePages = false;
-            MyPrintDialog.PrintToFile = false;
-            MyPrintDialog.ShowHelp = false;
-            MyPrintDialog.ShowNetwork = false;
-            if (MyPrintDialog.ShowDialog() != DialogResult.OK)
-                return false;
-            printDoc.DocumentName = lblHeading.Text;
-            printDoc.PrinterSettings = MyPrintDialog.PrinterSettings;
-            printDoc.DefaultPageSettings = MyPrintDialog.PrinterSettings.DefaultPageSettings;
-            printDoc.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
-            MyDataGridViewPrinter = new DataGridViewPrinter(dgvReport, printDoc, false, true, lblHeading.Text.ToUpper(), lblName.Text, lblAdress.Text, lblPhone.Text, new Font("Arial", 18, FontStyle.Bold, GraphicsUnit.Point), Color.Black, true);
-            return true;
+            get { return DateTime.Parse(dtpTo.Text); }
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace ValtaTra
@@ -9,22 +7,18 @@ namespace ValtaTra
     /// <summary>
     /// Salary of a month: what each employee was paid by the salary vouchers of that month.
     /// </summary>
-    partial class rptSalary : Form
+    partial class rptSalary : ReportForm
     {
-        ReportCommonFunctions objCommon = new ReportCommonFunctions();
-        ComboValidation objComboValidation = new ComboValidation();
         SalaryMasterSP SPSalaryMaster = new SalaryMasterSP();
-        DataGridViewPrinter MyDataGridViewPrinter;
-        frmProgress frmCompanyProgress = new frmProgress();
-        string strFormat = "";
-        bool isformClose = false;
 
         public rptSalary()
         {
             InitializeComponent();
+            strErrorCode = "SLRT";
+            isPrintHeadingUpper = true;
         }
 
-        public void InitialDateSettings()
+        public override void InitialDateSettings()
         {
             try
             {
@@ -35,11 +29,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("SLRT1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(1, ex);
             }
         }
 
-        public void FillFilters()
+        public override void FillFilters()
         {
             try
             {
@@ -50,23 +44,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("SLRT14:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(14, ex);
             }
         }
 
-        /// <summary>
-        /// The value of a filter combo; nothing selected (or a combo still binding) means "All".
-        /// </summary>
-        private string ComboValue(ComboBox cmb)
-        {
-            if (cmb.SelectedValue == null || cmb.SelectedValue.ToString() == "System.Data.DataRowView" || cmb.SelectedValue.ToString() == "")
-            {
-                return "All";
-            }
-            return cmb.SelectedValue.ToString();
-        }
-
-        public void FillGrid()
+        public override void FillGrid()
         {
             try
             {
@@ -92,136 +74,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("SLRT2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(2, ex);
             }
         }
-
-        /// <summary>
-        /// Sums a column of the report table; an empty table gives 0.
-        /// </summary>
-        private decimal ColumnSum(DataTable dtbl, string strColumn)
-        {
-            decimal decSum = 0;
-            if (dtbl.Columns.Contains(strColumn))
-            {
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decimal decValue = 0;
-                    decimal.TryParse(dr[strColumn].ToString(), out decValue);
-                    decSum = decSum + decValue;
-                }
-            }
-            return decSum;
-        }
-
-        public void DropDownCombo(KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                SendKeys.Send("{F4}");
-            }
-        }
-
-        #region keydown
-        private void cmb_KeyDown(object sender, KeyEventArgs e)
-        {
-            DropDownCombo(e);
-        }
-
-        private void dgvReport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                cmbExport.Focus();
-                e.Handled = true;
-            }
-        }
-
-        private void cmbExport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                DropDownCombo(e);
-            }
-            else if (e.KeyCode == Keys.Return)
-            {
-                btnGo.Focus();
-            }
-        }
-        #endregion
 
         #region Events
-        private void rptSalary_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                InitialDateSettings();
-                cmbExport.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SLRT5:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void rptSalary_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
-        }
-
-        private void rptSalary_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            isformClose = true;
-        }
-
-        /// <summary>
-        /// Every filter refreshes the grid when it changes.
-        /// </summary>
-        private void filter_Changed(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void cmbFilter_Leave(object sender, EventArgs e)
-        {
-            try
-            {
-                ComboBox cmb = (ComboBox)sender;
-                objComboValidation.CheckCollection(cmb);
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SLRT10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void cmbBranch_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FillFilters();
-            FillGrid();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SLRT8:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnGo_Click(object sender, EventArgs e)
-        {
-            DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-        }
-
         private void dgvReport_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             try
@@ -231,92 +88,18 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 Enabled = true;
-                DravitroMessage.Show("SLRT9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(9, ex);
             }
         }
         #endregion
 
-        public void ExportOrPrint()
+        protected override DateTime ExportFrom
         {
-            try
-            {
-                if (strFormat == "Print")
-                {
-                    if (SetupThePrinting())
-                    {
-                        PrintPreviewDialog MyPrintPreviewDialog = new PrintPreviewDialog();
-                        MyPrintPreviewDialog.Document = printDoc;
-                        MyPrintPreviewDialog.ShowDialog();
-                    }
-                }
-                else if (strFormat == "Export to Excel")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Excel", PublicVariables._fromDate, PublicVariables._toDate);
-                }
-                else if (strFormat == "Export to Html")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Html", PublicVariables._fromDate, PublicVariables._toDate);
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SLRT4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            get { return PublicVariables._fromDate; }
         }
-
-        private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
+        protected override DateTime ExportTo
         {
-            bool moreDataGridViewPages = MyDataGridViewPrinter.DrawDataGridView(e.Graphics);
-            if (moreDataGridViewPages)
-                e.HasMorePages = true;
-        }
-
-        private void bwrk1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-            try
-            {
-                ExportOrPrint();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SLRT19:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void bwrk1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            try
-            {
-                if (frmCompanyProgress != null)
-                    if (frmCompanyProgress.Visible)
-                        frmCompanyProgress.Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SLRT20:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private bool SetupThePrinting()
-        {
-            PrintDialog MyPrintDialog = new PrintDialog();
-            MyPrintDialog.AllowCurrentPage = false;
-            MyPrintDialog.AllowPrintToFile = false;
-            MyPrintDialog.AllowSelection = false;
-            MyPrintDialog.AllowSomePages = false;
-            MyPrintDialog.PrintToFile = false;
-            MyPrintDialog.ShowHelp = false;
-            MyPrintDialog.ShowNetwork = false;
-            if (MyPrintDialog.ShowDialog() != DialogResult.OK)
-                return false;
-            printDoc.DocumentName = lblHeading.Text;
-            printDoc.PrinterSettings = MyPrintDialog.PrinterSettings;
-            printDoc.DefaultPageSettings = MyPrintDialog.PrinterSettings.DefaultPageSettings;
-            printDoc.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
-            MyDataGridViewPrinter = new DataGridViewPrinter(dgvReport, printDoc, false, true, lblHeading.Text.ToUpper(), lblName.Text, lblAdress.Text, lblPhone.Text, new Font("Arial", 18, FontStyle.Bold, GraphicsUnit.Point), Color.Black, true);
-            return true;
+            get { return PublicVariables._toDate; }
         }
     }
 }
