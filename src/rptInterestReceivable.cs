@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace ValtaTra
@@ -10,38 +8,26 @@ namespace ValtaTra
     /// Interest Receivable/Received report: the interest receivable vouchers of the period. Double-clicking
     /// a row opens frmInterestReceivable, which refreshes this report through FillGrid when it closes.
     /// </summary>
-    partial class rptInterestReceivable : Form
+    partial class rptInterestReceivable : ReportForm
     {
-        ReportCommonFunctions objCommon = new ReportCommonFunctions();
         TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        ComboValidation objComboValidation = new ComboValidation();
         FinancialStatementsSp SpFinance = new FinancialStatementsSp();
-        DataGridViewPrinter MyDataGridViewPrinter;
-        frmProgress frmCompanyProgress = new frmProgress();
-        string strFormat = "";
-        bool isformClose = false;
 
         public rptInterestReceivable()
         {
             InitializeComponent();
+            strErrorCode = "RIR";
         }
 
-        public void InitialDateSettings()
+        public override void FillFilters()
         {
-            try
-            {
-                dtpFrom.MinDate = PublicVariables._fromDate;
-                dtpFrom.MaxDate = PublicVariables._toDate;
-                dtpTo.MinDate = PublicVariables._fromDate;
-                dtpTo.MaxDate = PublicVariables._toDate;
-                dtpFrom.Value = PublicVariables._fromDate;
-                dtpTo.Value = PublicVariables._toDate;
-                objCommon.InitialSEttings(lblName, lblAdress, lblPhone, cmbBranch, lblBranch, this.Text + "Z", false, "");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            FillLedger();
+            FillCurrency();
+        }
+
+        protected override void LoadFilters()
+        {
+            cmbStatus.SelectedIndex = 0;
         }
 
         public void FillLedger()
@@ -55,26 +41,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("RIR14:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(14, ex);
             }
         }
 
-        public void FillCurrency()
-        {
-            try
-            {
-                if (cmbBranch.SelectedValue != null && cmbBranch.SelectedValue.ToString() != "System.Data.DataRowView")
-                {
-                    objCommon.FillCurrencyPRoperToBranch(cmbCurrency, cmbBranch.SelectedValue.ToString());
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR15:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        public void FillGrid()
+        public override void FillGrid()
         {
             try
             {
@@ -98,161 +69,11 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("RIR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(2, ex);
             }
         }
-
-        /// <summary>
-        /// Sums a column of the report table; an empty table gives 0.
-        /// </summary>
-        private decimal ColumnSum(DataTable dtbl, string strColumn)
-        {
-            decimal decSum = 0;
-            if (dtbl.Columns.Contains(strColumn))
-            {
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decimal decValue = 0;
-                    decimal.TryParse(dr[strColumn].ToString(), out decValue);
-                    decSum = decSum + decValue;
-                }
-            }
-            return decSum;
-        }
-
-        public void DropDownCombo(KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                SendKeys.Send("{F4}");
-            }
-        }
-
-        #region keydown
-        private void dtpFrom_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                dtpTo.Focus();
-            }
-        }
-
-        private void dtpTo_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                dgvReport.Focus();
-            }
-            else if (e.KeyCode == Keys.Back)
-            {
-                dtpFrom.Focus();
-            }
-        }
-
-        private void cmb_KeyDown(object sender, KeyEventArgs e)
-        {
-            DropDownCombo(e);
-        }
-
-        private void dgvReport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                cmbExport.Focus();
-                e.Handled = true;
-            }
-        }
-
-        private void cmbExport_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Space)
-            {
-                DropDownCombo(e);
-            }
-            else if (e.KeyCode == Keys.Return)
-            {
-                btnGo.Focus();
-            }
-        }
-        #endregion
 
         #region Events
-        private void rptInterestReceivable_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                cmbStatus.SelectedIndex = 0;
-                InitialDateSettings();
-                cmbExport.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR5:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void rptInterestReceivable_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
-        }
-
-        private void dtpFrom_ValueChanged(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void dtpTo_ValueChanged(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void btnRefresh_Click(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void cmbCurrency_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void cmbBranch_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FillLedger();
-            FillCurrency();
-            FillGrid();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                this.Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR8:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnGo_Click(object sender, EventArgs e)
-        {
-            DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-        }
-
-        private void rptInterestReceivable_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            isformClose = true;
-        }
-
-        private void cmbLedger_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
         private void cmbLedger_Leave(object sender, EventArgs e)
         {
             try
@@ -265,18 +86,8 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("RIR10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(10, ex);
             }
-        }
-
-        private void cbxOptional_CheckedChanged(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void cmbStatus_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            FillGrid();
         }
 
         private void dgvReport_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -300,90 +111,9 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 this.Enabled = true;
-                DravitroMessage.Show("RIR9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                ShowError(9, ex);
             }
         }
         #endregion
-
-        public void ExportOrPrint()
-        {
-            try
-            {
-                if (strFormat == "Print")
-                {
-                    if (SetupThePrinting())
-                    {
-                        PrintPreviewDialog oDlg = new PrintPreviewDialog();
-                        oDlg.Document = printDoc;
-                        oDlg.ShowDialog();
-                    }
-                }
-                else if (strFormat == "Export to Excel")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Excel", DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text));
-                }
-                else if (strFormat == "Export to Html")
-                {
-                    ExportToExcel objExport = new ExportToExcel();
-                    objExport.ExportExcel(dgvReport, lblHeading.Text, 0, 0, "Html", DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text));
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
-        {
-            bool bContinue = MyDataGridViewPrinter.DrawDataGridView(e.Graphics);
-            if (bContinue) e.HasMorePages = true;
-        }
-
-        private void bwrk1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-            try
-            {
-                ExportOrPrint();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR19:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void bwrk1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            try
-            {
-                if (frmCompanyProgress != null)
-                    if (frmCompanyProgress.Visible) frmCompanyProgress.Close();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("RIR20:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private bool SetupThePrinting()
-        {
-            PrintDialog MyPrintDialog = new PrintDialog();
-            MyPrintDialog.AllowCurrentPage = false;
-            MyPrintDialog.AllowPrintToFile = false;
-            MyPrintDialog.AllowSelection = false;
-            MyPrintDialog.AllowSomePages = false;
-            MyPrintDialog.PrintToFile = false;
-            MyPrintDialog.ShowHelp = false;
-            MyPrintDialog.ShowNetwork = false;
-            if (MyPrintDialog.ShowDialog() != DialogResult.OK)
-                return false;
-            printDoc.DocumentName = lblHeading.Text;
-            printDoc.PrinterSettings = MyPrintDialog.PrinterSettings;
-            printDoc.DefaultPageSettings = MyPrintDialog.PrinterSettings.DefaultPageSettings;
-            printDoc.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
-            MyDataGridViewPrinter = new DataGridViewPrinter(dgvReport, printDoc, false, true, lblHeading.Text, lblName.Text, lblAdress.Text, lblPhone.Text, new Font("Arial", 18, FontStyle.Bold, GraphicsUnit.Point), Color.Black, true);
-            return true;
-        }
     }
 }
