@@ -1,6 +1,4 @@
-using System;
 using System.Data;
-using System.Windows.Forms;
 
 namespace ValtaTra
 {
@@ -8,154 +6,21 @@ namespace ValtaTra
     /// Interest Payable Register: the vouchers saved between two dates, for one ledger or all. A double-click on a row
     /// opens the voucher in frmIntrestPayable for editing; that form refreshes this grid when it closes.
     /// </summary>
-    internal partial class frmInterestPayableRegister : Form
+    internal class frmInterestPayableRegister : VoucherRegister
     {
         public frmInterestPayableRegister()
         {
-            InitializeComponent();
+            Name = "frmInterestPayableRegister";
+            Text = "Interest Payable Register";
+            strCode = "IPR";
         }
-        /// <summary>
-        /// Lists the ledgers to filter by, with "All" (id "") first.
-        /// </summary>
-        public void FillLedgerCombo()
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                DataTable dtbl = new AccountLedgerSP().AccountLedgerViewAll();
-                DataRow dr = dtbl.NewRow();
-                dr["ledgerId"] = "";
-                dr["ledgerName"] = "All";
-                dtbl.Rows.InsertAt(dr, 0);
-                cmbLedger.DataSource = dtbl;
-                cmbLedger.DisplayMember = "ledgerName";
-                cmbLedger.ValueMember = "ledgerId";
-                cmbLedger.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("IPR4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new IntrestPayableSP().InterestPayableRegisterFill(dtpFromDate.Value, dtpToDate.Value, cbxOptional.Checked, strLedgerId);
         }
-
-        /// <summary>
-        /// Fills the grid from the register procedure. Column 0 holds the voucher's master id and
-        /// stays hidden.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(string strId)
         {
-            try
-            {
-                string strLedgerId = "";
-                if (cmbLedger.SelectedValue != null)
-                {
-                    strLedgerId = cmbLedger.SelectedValue.ToString();
-                }
-                DataTable dtbl = new IntrestPayableSP().InterestPayableRegisterFill(dtpFromDate.Value, dtpToDate.Value, cbxOptional.Checked, strLedgerId);
-                dgvRegister.DataSource = dtbl;
-                if (dgvRegister.Columns.Count > 0)
-                {
-                    dgvRegister.Columns[0].Visible = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("IPR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// Opens the voucher of the current row in frmIntrestPayable (one such screen at a time) and
-        /// disables this register until that form closes.
-        /// </summary>
-        public void OpenVoucher()
-        {
-            try
-            {
-                if (dgvRegister.CurrentRow != null && dgvRegister.CurrentRow.Index >= 0)
-                {
-                    string strId = dgvRegister.CurrentRow.Cells[0].Value.ToString();
-                    frmIntrestPayable frm = new frmIntrestPayable();
-                    frmIntrestPayable frmOpened = Application.OpenForms["frmIntrestPayable"] as frmIntrestPayable;
-                    if (frmOpened == null)
-                    {
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                        frm.CallThisFormFromREgister(this, strId);
-                    }
-                    else
-                    {
-                        frmOpened.MdiParent = this.MdiParent;
-                        if (frmOpened.WindowState == FormWindowState.Minimized)
-                        {
-                            frmOpened.WindowState = FormWindowState.Normal;
-                        }
-                        else
-                        {
-                            frmOpened.Activate();
-                        }
-                        frmOpened.ClearFunction();
-                        frmOpened.CallThisFormFromREgister(this, strId);
-                        frmOpened.BringToFront();
-                    }
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("IPR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        private void frmInterestPayableRegister_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                FillLedgerCombo();
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("IPR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            if (dtpFromDate.Value.Date > dtpToDate.Value.Date)
-            {
-                DravitroMessage.Show("From date should be less than to date", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                dtpFromDate.Focus();
-            }
-            else
-            {
-                FillGrid();
-            }
-        }
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex >= 0)
-            {
-                OpenVoucher();
-            }
-        }
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                e.Handled = true;
-                OpenVoucher();
-            }
-        }
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-        private void frmInterestPayableRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
+            ShowVoucher<frmIntrestPayable>("frmIntrestPayable", frm => frm.ClearFunction(), frm => frm.CallThisFormFromREgister(this, strId));
         }
     }
 }

@@ -1,6 +1,4 @@
-using System;
 using System.Data;
-using System.Windows.Forms;
 
 namespace ValtaTra
 {
@@ -8,154 +6,21 @@ namespace ValtaTra
     /// Contra Register: the vouchers saved between two dates, for one ledger or all. A double-click on a row
     /// opens the voucher in frmContraVoucher for editing; that form refreshes this grid when it closes.
     /// </summary>
-    internal partial class frmcontraRegister : Form
+    internal class frmcontraRegister : VoucherRegister
     {
         public frmcontraRegister()
         {
-            InitializeComponent();
+            Name = "frmcontraRegister";
+            Text = "Contra Register";
+            strCode = "CR";
         }
-        /// <summary>
-        /// Lists the ledgers to filter by, with "All" (id "") first.
-        /// </summary>
-        public void FillLedgerCombo()
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                DataTable dtbl = new AccountLedgerSP().AccountLedgerViewAll();
-                DataRow dr = dtbl.NewRow();
-                dr["ledgerId"] = "";
-                dr["ledgerName"] = "All";
-                dtbl.Rows.InsertAt(dr, 0);
-                cmbLedger.DataSource = dtbl;
-                cmbLedger.DisplayMember = "ledgerName";
-                cmbLedger.ValueMember = "ledgerId";
-                cmbLedger.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("CR4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new ContraMasterSP().ContraRegisterFill(dtpFromDate.Value, dtpToDate.Value, cbxOptional.Checked, strLedgerId);
         }
-
-        /// <summary>
-        /// Fills the grid from the register procedure. Column 0 holds the voucher's master id and
-        /// stays hidden.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(string strId)
         {
-            try
-            {
-                string strLedgerId = "";
-                if (cmbLedger.SelectedValue != null)
-                {
-                    strLedgerId = cmbLedger.SelectedValue.ToString();
-                }
-                DataTable dtbl = new ContraMasterSP().ContraRegisterFill(dtpFromDate.Value, dtpToDate.Value, cbxOptional.Checked, strLedgerId);
-                dgvRegister.DataSource = dtbl;
-                if (dgvRegister.Columns.Count > 0)
-                {
-                    dgvRegister.Columns[0].Visible = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("CR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        /// <summary>
-        /// Opens the voucher of the current row in frmContraVoucher (one such screen at a time) and
-        /// disables this register until that form closes.
-        /// </summary>
-        public void OpenVoucher()
-        {
-            try
-            {
-                if (dgvRegister.CurrentRow != null && dgvRegister.CurrentRow.Index >= 0)
-                {
-                    string strId = dgvRegister.CurrentRow.Cells[0].Value.ToString();
-                    frmContraVoucher frm = new frmContraVoucher();
-                    frmContraVoucher frmOpened = Application.OpenForms["frmContraVoucher"] as frmContraVoucher;
-                    if (frmOpened == null)
-                    {
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                        frm.CallThisFormFromREgister(this, strId);
-                    }
-                    else
-                    {
-                        frmOpened.MdiParent = this.MdiParent;
-                        if (frmOpened.WindowState == FormWindowState.Minimized)
-                        {
-                            frmOpened.WindowState = FormWindowState.Normal;
-                        }
-                        else
-                        {
-                            frmOpened.Activate();
-                        }
-                        frmOpened.ClearFunction();
-                        frmOpened.CallThisFormFromREgister(this, strId);
-                        frmOpened.BringToFront();
-                    }
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("CR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        private void frmcontraRegister_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                FillLedgerCombo();
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("CR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            if (dtpFromDate.Value.Date > dtpToDate.Value.Date)
-            {
-                DravitroMessage.Show("From date should be less than to date", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                dtpFromDate.Focus();
-            }
-            else
-            {
-                FillGrid();
-            }
-        }
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex >= 0)
-            {
-                OpenVoucher();
-            }
-        }
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                e.Handled = true;
-                OpenVoucher();
-            }
-        }
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-        private void frmcontraRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
+            ShowVoucher<frmContraVoucher>("frmContraVoucher", frm => frm.ClearFunction(), frm => frm.CallThisFormFromREgister(this, strId));
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace ValtaTra
 {
-    partial class frmInterestPayableRegister
+    partial class VoucherRegister
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -194,7 +194,7 @@ namespace ValtaTra
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.btnClose.TabIndex = 7;
             // 
-            // frmInterestPayableRegister
+            // VoucherRegister
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -204,11 +204,11 @@ namespace ValtaTra
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.KeyPreview = true;
             this.MaximizeBox = false;
-            this.Name = "frmInterestPayableRegister";
+            this.Name = "VoucherRegister";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Interest Payable Register";
-            this.Load += new System.EventHandler(this.frmInterestPayableRegister_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmInterestPayableRegister_KeyDown);
+            this.Text = "Register";
+            this.Load += new System.EventHandler(this.VoucherRegister_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.VoucherRegister_KeyDown);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvRegister)).EndInit();
@@ -221,12 +221,12 @@ namespace ValtaTra
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label lblFromDate;
-        private System.Windows.Forms.DateTimePicker dtpFromDate;
+        protected System.Windows.Forms.DateTimePicker dtpFromDate;
         private System.Windows.Forms.Label lblToDate;
-        private System.Windows.Forms.DateTimePicker dtpToDate;
-        private System.Windows.Forms.Label lblLedger;
-        private System.Windows.Forms.ComboBox cmbLedger;
-        private System.Windows.Forms.CheckBox cbxOptional;
+        protected System.Windows.Forms.DateTimePicker dtpToDate;
+        protected System.Windows.Forms.Label lblLedger;
+        protected System.Windows.Forms.ComboBox cmbLedger;
+        protected System.Windows.Forms.CheckBox cbxOptional;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.DataGridView dgvRegister;
