@@ -34,7 +34,7 @@ namespace ValtaTra
         /// <summary>
         /// Variable to check form is in edit mode or not
         /// </summary>
-        protected bool isInEditMode = false;
+        private bool isInEditMode = false;
         /// <summary>
         /// variable to check whether the close button clicked or not
         /// </summary>
@@ -58,7 +58,7 @@ namespace ValtaTra
         /// <summary>
         /// Object of interest receivable register
         /// </summary>
-        private frmInteresReceivableRegister frmregister;
+        private VoucherRegister frmregister;
         /// <summary>
         /// Object of Voucher search
         /// </summary>
@@ -82,7 +82,7 @@ namespace ValtaTra
         /// <summary>
         /// Object of interest for interest report to call this form
         /// </summary>
-        private rptInterestReceivable objRptReport;
+        private ReportForm objRptReport;
         /// <summary>
         /// variable to keep track of date picker previous date
         /// </summary>
@@ -787,7 +787,7 @@ namespace ValtaTra
         /// <summary>
         /// This method will clear all the controls
         /// </summary>
-        public virtual void ClearFunction()
+        public void ClearFunction()
         {
             isClose = true;
             //To Set the Min and Max Date
@@ -1799,7 +1799,7 @@ namespace ValtaTra
         /// </summary>
         /// <param name="frm"></param>
         /// <param name="strid"></param>
-        public void CallThisFormFromREgister(frmInteresReceivableRegister frm, string strid)
+        public void CallThisFormFromREgister(VoucherRegister frm, string strid)
         {
             try
             {
@@ -1919,7 +1919,7 @@ namespace ValtaTra
         /// </summary>
         /// <param name="frm"></param>
         /// <param name="strid"></param>
-        public void CallFromReport(rptInterestReceivable frm, string strid)
+        public void CallFromReport(ReportForm frm, string strid)
         {
             try
             {

@@ -1,6 +1,4 @@
-using System;
 using System.Data;
-using System.Windows.Forms;
 
 namespace ValtaTra
 {
@@ -11,15 +9,6 @@ namespace ValtaTra
     /// </summary>
     internal class frmIntrestPayable : frmInterestReceivable
     {
-        /// <summary>
-        /// Object of interest payable register
-        /// </summary>
-        private frmInterestPayableRegister frmregister;
-        /// <summary>
-        /// Object of interest for interest report to call this form
-        /// </summary>
-        private rptInterestPayble objRptReport;
-
         public frmIntrestPayable()
         {
             isReceivable = false;
@@ -152,25 +141,6 @@ namespace ValtaTra
         }
         #endregion
 
-        #region Callers of the payable side
-        /// <summary>
-        /// To access from  register  and edit the details
-        /// </summary>
-        public void CallThisFormFromREgister(frmInterestPayableRegister frm, string strid)
-        {
-            CallThisFormFromREgister((frmInteresReceivableRegister)null, strid);
-            frmregister = frm;
-        }
-
-        /// <summary>
-        /// To access from Interest Payable report and edit the details
-        /// </summary>
-        public void CallFromReport(rptInterestPayble frm, string strid)
-        {
-            CallFromReport((rptInterestReceivable)null, strid);
-            objRptReport = frm;
-        }
-
         /// <summary>
         /// To access from voucher search form and edit the details
         /// </summary>
@@ -178,62 +148,5 @@ namespace ValtaTra
         {
             CallThisFormVoucherSearch(frm, strid);
         }
-
-        /// <summary>
-        /// New (in edit mode) closes the payable register or report it was called from, as the
-        /// receivable screen closes its own
-        /// </summary>
-        public override void ClearFunction()
-        {
-            if (isInEditMode)
-            {
-                if (frmregister != null)
-                {
-                    frmregister.Close();
-                    frmregister = null;
-                }
-
-                if (objRptReport != null)
-                {
-                    objRptReport.Close();
-                    objRptReport = null;
-                }
-            }
-            base.ClearFunction();
-        }
-
-        /// <summary>
-        /// Closing an edited voucher gives the payable register or report back, refreshed
-        /// </summary>
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            base.OnFormClosing(e);
-            try
-            {
-                if (isInEditMode)
-                {
-                    if (frmregister != null)
-                    {
-                        frmregister.Enabled = true;
-                        frmregister.FillGrid();
-                        frmregister.Activate();
-                        frmregister.BringToFront();
-                    }
-                    else if (objRptReport != null)
-                    {
-                        objRptReport.Enabled = true;
-                        objRptReport.FillGrid();
-                        objRptReport.Activate();
-                        objRptReport.BringToFront();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show(strErrorCode + "36:" + ex.Message, "Account Suit-Demo",
-                                      DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-        #endregion
     }
 }
