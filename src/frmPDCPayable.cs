@@ -9,6 +9,8 @@ namespace ValtaTra
     /// issued to a party. A saved cheque stands as "Pending" until PDC clearance marks it
     /// cleared or bounced. On save the party ledger is debited and the "P D C Payable" ledger
     /// credited with the amount, voucher type "PDC Payable", the master id as voucher number.
+    /// frmPDCReceivable is this screen for received cheques: it gives its own voucher type, message
+    /// code, procedures and postings through the protected members here.
     /// </summary>
     internal partial class frmPDCPayable : Form
     {
@@ -17,7 +19,9 @@ namespace ValtaTra
             InitializeComponent();
         }
 
-        private frmPDCPayableRegister frmregister;
+        protected VoucherRegister frmregister;
+        protected string strVoucherType = "PDC Payable";
+        protected string strCode = "PDCP";
         private frmVoucherSearch frmsearch;
         private rptProfitAndLossDetails objrptDetailed = null;
         private rptDayBook objRptDayBook = null;
@@ -25,7 +29,7 @@ namespace ValtaTra
         private string strMasterIdForEdit = "";
         private bool isInEditMode = false;
         private General objGeneral = new General();
-        private AccountLedgerSP SpAccountLedger = new AccountLedgerSP();
+        protected AccountLedgerSP SpAccountLedger = new AccountLedgerSP();
 
         #region current form methods
 
@@ -66,7 +70,7 @@ namespace ValtaTra
             isInEditMode = false;
             strMasterIdForEdit = "";
             FillCombos();
-            objGeneral.GenerateVoucherNumber(txtVoucherNo, "PDC Payable");
+            objGeneral.GenerateVoucherNumber(txtVoucherNo, strVoucherType);
             btnClear.Text = "Clear";
             btnSave.Text = "Save";
             btnDelete.Enabled = false;
@@ -94,7 +98,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PDCP1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                DravitroMessage.Show(strCode + "1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
         public bool EverythingOk()
@@ -124,7 +128,7 @@ namespace ValtaTra
         {
             LedgerPostingSP SpLedgerPosting = new LedgerPostingSP();
             LedgerPostingInfo InfLedgerPosting = new LedgerPostingInfo();
-            InfLedgerPosting.VoucherType = "PDC Payable";
+            InfLedgerPosting.VoucherType = strVoucherType;
             InfLedgerPosting.VoucherNo = strVoucherNo;
             InfLedgerPosting.LedgerId = strLedgerId;
             InfLedgerPosting.Debit = dcDebit;
@@ -136,11 +140,46 @@ namespace ValtaTra
             InfLedgerPosting.Extra2 = "";
             SpLedgerPosting.LedgerPostingAdd(InfLedgerPosting);
         }
+        /// <summary>
+        /// The party ledger debited, the "P D C Payable" ledger credited.
+        /// </summary>
+        protected virtual void PostPdc(string strPartyId, decimal dcAmount, string strMasterId)
+        {
+            AccountLedgerInfo InfPdcLedger = SpAccountLedger.AccountLedgerViewByName("P D C Payable");
+            DoLedgerPosting(strPartyId, dcAmount, 0, strMasterId);
+            DoLedgerPosting(InfPdcLedger.LedgerId, 0, dcAmount, strMasterId);
+        }
+        protected virtual DataTable PdcAdd(PDCPayableInfo InfPdc)
+        {
+            return new PDCPayableSP().PDCPayableAdd(InfPdc);
+        }
+        protected virtual void PdcEdit(PDCPayableInfo InfPdc)
+        {
+            new PDCPayableSP().PDCPayableEdit(InfPdc);
+        }
+        protected virtual PDCPayableInfo PdcView(string strMasterId)
+        {
+            return new PDCPayableSP().PDCPayableView(strMasterId);
+        }
+        protected virtual bool PdcReferenceCheck(string strMasterId)
+        {
+            return new PDCPayableSP().PDCPayableReferenceCheck(strMasterId);
+        }
+        protected virtual void PdcDelete(string strMasterId)
+        {
+            new PDCPayableSP().PDCPayableDeleteDetails(strMasterId);
+        }
+        /// <summary>
+        /// The vouchers saved so far, for the demo's cap.
+        /// </summary>
+        protected virtual int PdcCount()
+        {
+            return new PDCPayableSP().PDCPayableViewAll().Rows.Count;
+        }
         public void SaveOrEdit()
         {
             try
             {
-                PDCPayableSP SpPdc = new PDCPayableSP();
                 PDCPayableInfo InfPdc = new PDCPayableInfo();
                 InfPdc.PdcPayableNo = txtVoucherNo.Text;
                 InfPdc.Date = dtpDate.Value;
@@ -160,19 +199,17 @@ namespace ValtaTra
                 string strMasterId;
                 if (!isInEditMode)
                 {
-                    dt = SpPdc.PDCPayableAdd(InfPdc);
+                    dt = PdcAdd(InfPdc);
                     strMasterId = dt.Rows[0].ItemArray[0].ToString();
                 }
                 else
                 {
                     InfPdc.PdcPayableMasterId = strMasterIdForEdit;
-                    SpPdc.PDCPayableEdit(InfPdc);
+                    PdcEdit(InfPdc);
                     strMasterId = strMasterIdForEdit;
-                    new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strMasterId, "PDC Payable");
+                    new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strMasterId, strVoucherType);
                 }
-                AccountLedgerInfo InfPdcLedger = SpAccountLedger.AccountLedgerViewByName("P D C Payable");
-                DoLedgerPosting(InfPdc.LedgerId, InfPdc.Amount, 0, strMasterId);
-                DoLedgerPosting(InfPdcLedger.LedgerId, 0, InfPdc.Amount, strMasterId);
+                PostPdc(InfPdc.LedgerId, InfPdc.Amount, strMasterId);
                 if (!isInEditMode)
                 {
                     if (dt.Rows[0].ItemArray[1].ToString() != txtVoucherNo.Text)
@@ -190,7 +227,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PDCP2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                DravitroMessage.Show(strCode + "2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
         /// <summary>
@@ -200,19 +237,18 @@ namespace ValtaTra
         {
             try
             {
-                PDCPayableSP SpPdc = new PDCPayableSP();
                 if (DravitroMessage.Show("Do you want to delete?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question, DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
                 {
                     CheckUserPrivilege cuser = new CheckUserPrivilege();
-                    if (cuser.CheckPrivilage("PDC Payable", "Delete"))
+                    if (cuser.CheckPrivilage(strVoucherType, "Delete"))
                     {
-                        if (SpPdc.PDCPayableReferenceCheck(strMasterIdForEdit))
+                        if (PdcReferenceCheck(strMasterIdForEdit))
                         {
                             DravitroMessage.Show("Can't delete,reference exist", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                         }
                         else
                         {
-                            SpPdc.PDCPayableDeleteDetails(strMasterIdForEdit);
+                            PdcDelete(strMasterIdForEdit);
                             DravitroMessage.Show("Deleted successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                             Close();
                         }
@@ -225,7 +261,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PDCP3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                DravitroMessage.Show(strCode + "3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
 
@@ -235,7 +271,7 @@ namespace ValtaTra
 
         public void FillPdcDetails()
         {
-            PDCPayableInfo InfPdc = new PDCPayableSP().PDCPayableView(strMasterIdForEdit);
+            PDCPayableInfo InfPdc = PdcView(strMasterIdForEdit);
             txtVoucherNo.Text = InfPdc.PdcPayableNo;
             dtpDate.Value = InfPdc.Date;
             cmbAccountLedger.SelectedValue = InfPdc.LedgerId;
@@ -275,27 +311,27 @@ namespace ValtaTra
         public void CallThisFormFromRegister(frmPDCPayableRegister frm, string strid)
         {
             frmregister = frm;
-            LoadForEdit(strid, "PDCP4:");
+            LoadForEdit(strid, strCode + "4:");
         }
         public void CallThisFormFromVoucherSearch(frmVoucherSearch frm, string strid)
         {
             frmsearch = frm;
-            LoadForEdit(strid, "PDCP5:");
+            LoadForEdit(strid, strCode + "5:");
         }
         public void CallFromDetailedReport(rptProfitAndLossDetails frm, string strid)
         {
             objrptDetailed = frm;
-            LoadForEdit(strid, "PDCP6:");
+            LoadForEdit(strid, strCode + "6:");
         }
         public void CallFromDayBook(rptDayBook frm, string strid)
         {
             objRptDayBook = frm;
-            LoadForEdit(strid, "PDCP7:");
+            LoadForEdit(strid, strCode + "7:");
         }
         public void CallFromCashFlow(rptCashFlow frm, string strid)
         {
             objRptCashFlow = frm;
-            LoadForEdit(strid, "PDCP8:");
+            LoadForEdit(strid, strCode + "8:");
         }
 
         #endregion call this form methods
@@ -310,7 +346,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PDCP9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                DravitroMessage.Show(strCode + "9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
         /// <summary>
@@ -321,8 +357,7 @@ namespace ValtaTra
             try
             {
                 txtNarration.Text = txtNarration.Text.Trim();
-                PDCPayableSP SpPdc = new PDCPayableSP();
-                if (!isInEditMode && SpPdc.PDCPayableViewAll().Rows.Count >= 30)
+                if (!isInEditMode && PdcCount() >= 30)
                 {
                     DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                     return;
@@ -349,9 +384,9 @@ namespace ValtaTra
                         }
                     }
                     CheckUserPrivilege cuser = new CheckUserPrivilege();
-                    if (cuser.CheckPrivilage("PDC Payable", (strMasterIdForEdit == "" ? "Add" : "Edit")))
+                    if (cuser.CheckPrivilage(strVoucherType, (strMasterIdForEdit == "" ? "Add" : "Edit")))
                     {
-                        if (isInEditMode && SpPdc.PDCPayableReferenceCheck(strMasterIdForEdit))
+                        if (isInEditMode && PdcReferenceCheck(strMasterIdForEdit))
                         {
                             DravitroMessage.Show("Can't update,reference exist", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                         }
@@ -368,7 +403,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PDCP10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                DravitroMessage.Show(strCode + "10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
         private void btnClear_Click(object sender, EventArgs e)
@@ -430,7 +465,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                DravitroMessage.Show("PDCP11:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                DravitroMessage.Show(strCode + "11:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
         /// <summary>
