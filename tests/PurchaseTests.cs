@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -193,6 +197,68 @@ namespace ValtaTra.Tests
             new PurchaseReturnDetails1SP().PurchaseReturnDetails1Add(returnLine);
             Assert.Equal(3m, decimal.Parse(new PurchaseDetails1SP().PIDtls1ViewByPIMasterIdWithRemainingByNotInCurrPR(strInvoice, "").Rows[0]["qty"].ToString()));
             Assert.True(new PurchaseDetails1SP().PurchaseDetails1ReferenceCheck(strInvoiceLine));
+        }
+
+        /// <summary>
+        /// A receipt opened as an MDI child, as from the menu, with go-downs kept: its go-down pop-up takes 4 at 12 in
+        /// go-down 1 with row 0's rate editable, and shows the row again, go-down by name, when opened again (Mono
+        /// loads the pop-up once more as it becomes an MDI child, which must not drop the rows passed in).
+        /// </summary>
+        [Fact]
+        public void ReceiptGodownPopUpKeepsItsRowsUnderTheMainWindow()
+        {
+            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            bool isGodown = SettingsInfo._maintainGodown;
+            SettingsInfo._maintainGodown = true;
+            SettingsInfo._messageBox = true;
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 4, 5);
+            PublicVariables._currencyId = "72";
+            try
+            {
+                List<string> shown = Ui.Messages(() =>
+                {
+                    using (Form mdi = new Form { IsMdiContainer = true })
+                    {
+                        mdi.Show();
+                        frmMaterialReceipt frm = new frmMaterialReceipt { MdiParent = mdi };
+                        frm.Show();
+                        DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                        dgv.Rows.Add();
+                        dgv.Rows[0].Cells["productCode"].Value = strCode;
+                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
+                        frmGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
+                        DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+                        dgvDetails.Rows.Add();
+                        dgvDetails.Rows[0].Cells["godown"].Value = "1";
+                        dgvDetails.Rows[0].Cells["qty"].Value = "4";
+                        dgvDetails.CurrentCell = dgvDetails.Rows[0].Cells["rate"];
+                        Assert.True(dgvDetails.BeginEdit(true));
+                        dgvDetails.EndEdit();
+                        dgvDetails.Rows[0].Cells["rate"].Value = "12";
+                        Ui.Find<Button>(popUp, "btnSave").PerformClick();
+                        Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
+
+                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
+                        popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
+                        dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+                        Assert.Equal("4", dgvDetails.Rows[0].Cells["qty"].Value.ToString());
+                        Assert.Equal(new GodownSP().GodownViewAll().Select("godownId = 1")[0]["godownName"].ToString(), dgvDetails.Rows[0].Cells["godown"].FormattedValue);
+                        popUp.Close();
+                        frm.Close();
+                    }
+                });
+                Assert.Empty(shown);
+            }
+            finally
+            {
+                SettingsInfo._maintainGodown = isGodown;
+                new ProductSP().ProductDelete(strCode, true);
+            }
         }
     }
 }
