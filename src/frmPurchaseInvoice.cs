@@ -2995,6 +2995,9 @@ namespace ValtaTra
                     // mode only when the invoice is against a receipt and this row came from a
                     // receipt line.
                     strOrderDtlsId = strOrderDtlsId == "" ? "NA" : strOrderDtlsId;
+                    // Under Mono a form given its MDI parent after Show raises Load again, which clears
+                    // the rows just put in, so the parent is set first.
+                    objGodownAndBatchPopUp.MdiParent = MdiParent;
                     if (cmbPurchaseMode.Text == "Against Receipt" && strOrderDtlsId != "NA")
                     {
                         objGodownAndBatchPopUp.CallFromPurchaseInvoice(this, strPrdCode, dtbl, true);
@@ -3004,7 +3007,6 @@ namespace ValtaTra
                         objGodownAndBatchPopUp.CallFromPurchaseInvoice(this, strPrdCode, dtbl, false);
                     }
                     objGodownAndBatchPopUp.Cursor = Cursors.Default;
-                    objGodownAndBatchPopUp.MdiParent = MdiParent;
                     Enabled = false;
                 }
             }

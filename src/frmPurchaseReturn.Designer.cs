@@ -37,8 +37,6 @@ namespace ValtaTra
             label16 = new Label();
             dgvProduct = new dgv.DataGridViewEnter();
             lnklblRemove = new LinkLabel();
-            label7 = new Label();
-            lblTotal = new Label();
             dgvTax = new dgv.DataGridViewEnter();
             lblTaxTotal = new Label();
             lblTaxAmt = new Label();
@@ -130,8 +128,6 @@ namespace ValtaTra
             panel2.Controls.Add(label16);
             panel2.Controls.Add(dgvProduct);
             panel2.Controls.Add(lnklblRemove);
-            panel2.Controls.Add(label7);
-            panel2.Controls.Add(lblTotal);
             panel2.Controls.Add(dgvTax);
             panel2.Controls.Add(lblTaxTotal);
             panel2.Controls.Add(lblTaxAmt);
@@ -627,24 +623,6 @@ namespace ValtaTra
             lnklblRemove.Text = "Remove";
             lnklblRemove.LinkClicked += new LinkLabelLinkClickedEventHandler(lnklblRemove_LinkClicked);
             // 
-            // label7
-            // 
-            label7.AutoSize = true;
-            label7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            label7.Location = new System.Drawing.Point(560, 400);
-            label7.Name = "label7";
-            label7.Size = new System.Drawing.Size(60, 13);
-            label7.Text = "Total :";
-            // 
-            // lblTotal
-            // 
-            lblTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            lblTotal.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            lblTotal.Location = new System.Drawing.Point(649, 400);
-            lblTotal.Name = "lblTotal";
-            lblTotal.Size = new System.Drawing.Size(131, 13);
-            lblTotal.Text = "0";
-            // 
             // dgvTax
             // 
             dgvTax.Columns.AddRange(new DataGridViewColumn[] {
@@ -984,8 +962,6 @@ namespace ValtaTra
         private System.Windows.Forms.Label label16;
         private dgv.DataGridViewEnter dgvProduct;
         private System.Windows.Forms.LinkLabel lnklblRemove;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label lblTotal;
         private dgv.DataGridViewEnter dgvTax;
         private System.Windows.Forms.Label lblTaxTotal;
         private System.Windows.Forms.Label lblTaxAmt;

@@ -4586,6 +4586,9 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
                             dtblPrdId = ds.Tables[0];
                         }
                     }
+                    // Under Mono a form given its MDI parent after Show raises Load again, which clears
+                    // the rows just put in, so the parent is set first.
+                    frmGodownAndBatchPopUp.MdiParent = MdiParent;
                     // The popup is told whether the return is tied to an invoice. It is passed
                     // true only when an invoice is selected.
                     if (cmbInvoiceNo.SelectedValue == null)
@@ -4597,7 +4600,6 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
                         frmGodownAndBatchPopUp.CallFromPurchaseReturn(this, strPrdCode, dtblPrdId, true, strPurchaseReturnIdToEdit);
                     }
                     frmGodownAndBatchPopUp.Cursor = Cursors.Default;
-                    frmGodownAndBatchPopUp.MdiParent = MdiParent;
                     Enabled = false;
                 }
             }
