@@ -1257,7 +1257,7 @@ BEGIN
   WHERE m.purchaseMasterId = p_purchaseMasterId;
 END$$
 
--- 'True' when the invoice and its lines were deleted; 'False' when a purchase return uses it.
+-- 'True' when the invoice, its lines and its additional costs were deleted; 'False' when a purchase return uses it.
 DROP PROCEDURE IF EXISTS PurchaseMasterDelete$$
 CREATE PROCEDURE PurchaseMasterDelete(IN p_purchaseMasterId VARCHAR(50))
 BEGIN
@@ -1267,6 +1267,7 @@ BEGIN
     DELETE FROM tbl_PurchaseDetails2 WHERE purchaseDetails1Id IN
       (SELECT purchaseDetails1Id FROM tbl_PurchaseDetails1 WHERE purchaseMasterId = p_purchaseMasterId);
     DELETE FROM tbl_PurchaseDetails1 WHERE purchaseMasterId = p_purchaseMasterId;
+    DELETE FROM tbl_AdditionalCost WHERE voucherType = 'Purchase Invoice' AND voucherNo = p_purchaseMasterId;
     DELETE FROM tbl_PurchaseMaster WHERE purchaseMasterId = p_purchaseMasterId;
     SELECT 'True' AS result;
   END IF;

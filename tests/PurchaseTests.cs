@@ -194,5 +194,41 @@ namespace ValtaTra.Tests
             Assert.Equal(3m, decimal.Parse(new PurchaseDetails1SP().PIDtls1ViewByPIMasterIdWithRemainingByNotInCurrPR(strInvoice, "").Rows[0]["qty"].ToString()));
             Assert.True(new PurchaseDetails1SP().PurchaseDetails1ReferenceCheck(strInvoiceLine));
         }
+
+        [Fact]
+        public void AdditionalCostsAreReadBackWithTheInvoiceAndGoWithIt()
+        {
+            PurchaseMasterInfo invoice = new PurchaseMasterInfo();
+            invoice.InvoiceNo = invoice.VendorInvoiceNo = invoice.Narration = invoice.LrNo = invoice.TransportCompany = invoice.Extra1 = invoice.Extra2 = "";
+            invoice.Date = invoice.InvoiceDate = Day;
+            invoice.LedgerId = "1";
+            invoice.PurchaseAccount = "4";
+            invoice.ReceiptMasterId = invoice.OrderMasterId = invoice.TaxType = "NA";
+            invoice.CurrecyConversionId = "1";
+            invoice.TaxId1 = invoice.TaxId2 = "1";
+            invoice.AdditionalCost = 50;
+            string strInvoice = new PurchaseMasterSP().PurchaseMasterAdd(invoice).Rows[0][0].ToString();
+            AdditionalCostSP sp = new AdditionalCostSP();
+            // As the invoice stores them: one debit row per cost ledger (34 Salary, 249 Interest Paid).
+            foreach (string strCost in new[] { "34:30", "249:20" })
+            {
+                AdditionalCostInfo cost = new AdditionalCostInfo();
+                cost.VoucherType = "Purchase Invoice";
+                cost.VoucherNo = strInvoice;
+                cost.LedgerId = strCost.Split(':')[0];
+                cost.Debit = decimal.Parse(strCost.Split(':')[1]);
+                cost.BranchId = "1";
+                cost.Extra1 = cost.Extra2 = "";
+                sp.AdditionalCostAdd(cost);
+            }
+
+            DataTable dtbl = sp.AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion("Purchase Invoice", strInvoice);
+            Assert.Equal(2, dtbl.Rows.Count);
+            Assert.Equal("249", dtbl.Rows[1]["ledgerId"].ToString());
+            Assert.Equal(20m, decimal.Parse(dtbl.Rows[1]["amount"].ToString()));
+            // Deleting the invoice takes its costs with it.
+            Assert.True(new PurchaseMasterSP().PurchaseMasterDelete(strInvoice));
+            Assert.Empty(sp.AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion("Purchase Invoice", strInvoice).Rows);
+        }
     }
 }
