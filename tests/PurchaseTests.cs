@@ -230,5 +230,41 @@ namespace ValtaTra.Tests
             Assert.True(new PurchaseMasterSP().PurchaseMasterDelete(strInvoice));
             Assert.Empty(sp.AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion("Purchase Invoice", strInvoice).Rows);
         }
+
+        [Fact]
+        public void GodownPopUpOfAnInvoiceInTheMainWindowKeepsTheRowsItIsGiven()
+        {
+            // Under Mono a pop-up given its MDI parent after Show was loaded again and lost its rows.
+            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            PublicVariables._fromDate = new DateTime(2031, 4, 1);
+            PublicVariables._toDate = new DateTime(2032, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            DataTable dtbl = new DataTable();
+            foreach (string strColumn in new[] { "prdCode", "id", "modeId", "godown", "batch", "mfd", "expd", "qty", "freeQty", "unitPerQty", "rate", "unitPerRate", "disPer" })
+                dtbl.Columns.Add(strColumn);
+            dtbl.Rows.Add(strCode, "", "NA", "1", "NA", "", "", "4", "0", "1", "10", "1", "0");
+            System.Windows.Forms.DataGridView dgvDetails = null;
+            using (System.Windows.Forms.Form mdi = new System.Windows.Forms.Form())
+            {
+                mdi.IsMdiContainer = true;
+                frmPurchaseInvoice frm = new frmPurchaseInvoice();
+                frm.MdiParent = mdi;
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    mdi.Show();
+                    frm.Show();
+                    typeof(frmPurchaseInvoice).GetField("dtblGdnAndBthDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, dtbl);
+                    Ui.Find<System.Windows.Forms.DataGridView>(frm, "dgvProduct").Rows.Add();
+                    frm.PopUpGodownAndBatch(strCode);
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form is frmInvoiceGodownAndBatchPopUp)
+                            dgvDetails = Ui.Find<System.Windows.Forms.DataGridView>(form, "dgvDetails");
+                }));
+                Assert.Equal("4", Convert.ToString(dgvDetails.Rows[0].Cells["qty"].Value));
+            }
+            new ProductSP().ProductDelete(strCode, true);
+        }
     }
 }
