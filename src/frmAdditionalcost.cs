@@ -866,6 +866,11 @@ namespace ValtaTra
         DataGridViewTextBoxEditingControl TextBoxControl;
         private void dgvVoucher_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            // Mono lays the grid's own editing combo over the ledger list put on the cell, so a
+            // ledger may be picked in it: the pick is handed to that list, which CellEndEdit reads.
+            ComboBox cmbLedger = e.Control as ComboBox;
+            if (cmbLedger != null && mcmbObj != null)
+                cmbLedger.SelectionChangeCommitted += delegate { mcmbObj.SelectedValue = cmbLedger.SelectedValue; };
             TextBoxControl = e.Control as DataGridViewTextBoxEditingControl;
             if (TextBoxControl != null)
             {
@@ -1021,6 +1026,25 @@ namespace ValtaTra
             catch (System.Exception ex)
             {
                 DravitroMessage.Show("AC15:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+        }
+    
+        /// <summary>
+        /// Mono's combo cell shows its value (the ledger id), not the item's text: the name is
+        /// looked up here in the list the cell was given.
+        /// </summary>
+        private void dgvVoucher_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxCell cell = e.RowIndex < 0 || e.ColumnIndex != dgvVoucher.Columns["AccountLedger"].Index ? null : dgvVoucher[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+            DataTable dtbl = cell == null ? null : cell.DataSource as DataTable;
+            if (dtbl != null && e.Value != null)
+            {
+                DataRow[] drLedger = dtbl.Select("ledgerId = '" + e.Value.ToString().Replace("'", "''") + "'");
+                if (drLedger.Length > 0)
+                {
+                    e.Value = drLedger[0]["ledgerName"].ToString();
+                    e.FormattingApplied = true;
+                }
             }
         }
     
@@ -1531,6 +1555,7 @@ namespace ValtaTra
             this.dgvVoucher.CellValueChanged += new DataGridViewCellEventHandler(this.dgvVoucher_CellValueChanged);
             this.dgvVoucher.Scroll += new ScrollEventHandler(this.dgvVoucher_Scroll);
             this.dgvVoucher.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(this.dgvVoucher_EditingControlShowing);
+            this.dgvVoucher.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dgvVoucher_CellFormatting);
             this.check.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             style = new DataGridViewCellStyle();
             style.BackColor = SystemColors.Control;
