@@ -266,5 +266,42 @@ namespace ValtaTra.Tests
             }
             new ProductSP().ProductDelete(strCode, true);
         }
+
+        [Fact]
+        public void AdditionalCostScreenShowsTheCostsByLedgerAndHandsTheValidOnesToTheInvoice()
+        {
+            string strName = "PT Freight " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string strLedger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strName, GroupId = "15", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            PublicVariables._fromDate = new DateTime(2031, 4, 1);
+            PublicVariables._toDate = new DateTime(2032, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = true;
+            // As the invoice hands them over: a cost of 20 on the new ledger, and a second one with no ledger.
+            DataTable dtbl = new DataTable();
+            foreach (string strColumn in new[] { "costId", "ledgerId", "branchId", "BankAccount" })
+                dtbl.Columns.Add(strColumn);
+            dtbl.Columns.Add("amount", typeof(decimal));
+            dtbl.Rows.Add("", strLedger, "", "", 20m);
+            dtbl.Rows.Add("", "", "", "", 5m);
+            using (frmPurchaseInvoice invoice = new frmPurchaseInvoice())
+            using (frmAdditionalcost frm = new frmAdditionalcost())
+            {
+                System.Windows.Forms.DataGridView dgv = Ui.Find<System.Windows.Forms.DataGridView>(frm, "dgvVoucher");
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    invoice.Show();
+                    frm.Show();
+                    frm.CallFromPIForm(invoice, dtbl, 200);
+                }));
+                Assert.Equal(strName, Convert.ToString(dgv.Rows[0].Cells["AccountLedger"].FormattedValue));
+                Assert.Equal(10m, decimal.Parse(dgv.Rows[0].Cells["Percentage"].Value.ToString()));
+                // The row without a ledger is left out once the user agrees.
+                Assert.Equal(new[] { "Rows 2 contains invalid entries. Do you want to continue?" },
+                    Ui.Messages(() => Ui.Find<System.Windows.Forms.Button>(frm, "btnSave").PerformClick()).ToArray());
+                Assert.Equal("20", Ui.Find<System.Windows.Forms.TextBox>(invoice, "txtAddtional").Text);
+            }
+            new AccountLedgerSP().AccountLedgerDelete(strLedger);
+        }
     }
 }
