@@ -11,7 +11,7 @@ namespace ValtaTra
     /// its total, the print/export row, their keys and events. Each report fills the grid in FillGrid, adds its
     /// own filters in its designer and shows its errors under its own code (strErrorCode, e.g. "RAG" gives "RAG1:").
     /// </summary>
-    partial class ReportForm : Form
+    partial class ReportForm : CallerForm
     {
         protected ReportCommonFunctions objCommon = new ReportCommonFunctions();
         protected ComboValidation objComboValidation = new ComboValidation();

@@ -11,7 +11,7 @@ namespace ValtaTra
     /// closes. Each register gives its fill call (RegisterFill), the form it opens (ShowVoucher),
     /// its name, title and message code (strCode: "PR" gives "PR1:" ... "PR4:").
     /// </summary>
-    internal partial class VoucherRegister : Form
+    internal partial class VoucherRegister : CallerForm
     {
         protected string strCode = "";
         bool isLedgerFilter = true;

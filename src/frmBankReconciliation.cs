@@ -10,7 +10,7 @@ namespace ValtaTra
     /// removes each posting's reconciliation. New payment, receipt and contra vouchers can be
     /// entered from here; they refresh this grid when they close.
     /// </summary>
-    internal partial class frmBankReconciliation : Form
+    internal partial class frmBankReconciliation : CallerForm
     {
         public frmBankReconciliation()
         {

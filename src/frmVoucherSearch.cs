@@ -11,7 +11,7 @@ namespace ValtaTra
     /// Lists vouchers of every type by date range, type, number, ledger and salesman, and opens the
     /// chosen one in its own entry screen in the MDI container.
     /// </summary>
-    class frmVoucherSearch : Form
+    class frmVoucherSearch : CallerForm
     {
         private Panel panel1;
         private Panel panel2;

@@ -6,7 +6,7 @@ using System.Drawing;
 
 namespace ValtaTra
 {
-    internal partial class rptCashFlow : Form
+    internal partial class rptCashFlow : CallerForm
     {
         frmProgress frmCompanyProgress = new frmProgress();   
         /// <summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace ValtaTra
 {
-    class rptCashbook : Form
+    class rptCashbook : CallerForm
     {
         private Panel panel2;
         private Panel panel1;

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Data.SqlClient;
 namespace ValtaTra
 {
-    partial class rptDayBook : Form
+    partial class rptDayBook : CallerForm
     {
         /// <summary>
         /// Day book report form: one day's vouchers for the selected branch and currency,

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ValtaTra
 {
-    class rptOutSatanding : Form
+    class rptOutSatanding : CallerForm
     {
         // Database variable Declaration
         SalesOrderMasterSP SPSalesOrderMaster = new SalesOrderMasterSP();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace ValtaTra
 {
-    internal class rptPayment : Form
+    internal class rptPayment : CallerForm
     {
         SalesOrderMasterSP SPSalesOrderMaster = new SalesOrderMasterSP();
         TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();

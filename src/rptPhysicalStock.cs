@@ -11,7 +11,7 @@ using System.Drawing.Printing;
 
 namespace ValtaTra
 {
-    class rptPhysicalStock : Form
+    class rptPhysicalStock : CallerForm
     {
         #region Designer
         private System.ComponentModel.IContainer components = null;

@@ -13,7 +13,7 @@ namespace ValtaTra
     /// totals. It is opened by one of the CallFrom methods, can open the source voucher of a row,
     /// and refreshes its caller on close.
     /// </summary>
-    class rptProfitAndLossDetails : Form
+    class rptProfitAndLossDetails : CallerForm
     {
         #region DECLARATIONS
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ValtaTra
 {
-    internal class rptRejectionOut : Form
+    internal class rptRejectionOut : CallerForm
     {
         private IContainer components = null;
         private Panel panel2;

@@ -29,7 +29,8 @@ namespace ValtaTra.Tests
         /// <summary>
         /// A PDC receivable opened from its register and updated on its screen credits the party and
         /// debits "P D C Receivable" under its own voucher type; deleted there, it leaves the register,
-        /// which each time comes back enabled. (Saving a new one is past the demo's 30 in the dev data.)
+        /// which each time comes back enabled; cleared there for a new voucher, it closes the register it came
+        /// from, disabled as it is. (Saving a new one is past the demo's 30 in the dev data.)
         /// </summary>
         [Fact]
         public void PdcReceivableIsUpdatedAndDeletedFromItsRegister()
@@ -64,6 +65,15 @@ namespace ValtaTra.Tests
                     Assert.Equal(9m, decimal.Parse(pdc["debit"].ToString()));
 
                     frm = OpenFromRegister<frmPDCReceivable>(register, strId);
+                    Ui.Find<Button>(frm, "btnClear").PerformClick();
+                    Application.DoEvents();
+                    Assert.True(register.IsDisposed);
+                    frm.Close();
+                }
+                using (frmPDCReceivableRegister register = new frmPDCReceivableRegister())
+                {
+                    register.Show();
+                    frmPDCReceivable frm = OpenFromRegister<frmPDCReceivable>(register, strId);
                     Assert.Contains("Deleted successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnDelete").PerformClick()));
                     Assert.True(register.Enabled);
                     Assert.DoesNotContain(Ui.Find<DataGridView>(register, "dgvRegister").Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == strId);
