@@ -29,6 +29,9 @@ namespace ValtaTra
                 {
                     object value = row.Cells[combo.Index].Value;
                     row.Cells[combo.Index] = (DataGridViewCell)template.Clone();
+                    // Mono's indexer inserts the cell before the old one instead of replacing it.
+                    if (row.Cells.Count > grid.Columns.Count)
+                        row.Cells.RemoveAt(combo.Index + 1);
                     if (!row.IsNewRow)
                         row.Cells[combo.Index].Value = value;
                 }
