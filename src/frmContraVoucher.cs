@@ -1500,6 +1500,7 @@ namespace ValtaTra
         {
             try
             {
+                dgv.ComboCells(dgvVoucher);
                 ClearFunction();
             }
             catch (Exception ex)
