@@ -2777,9 +2777,9 @@ namespace ValtaTra
                                                     {
                                                         foreach (DataGridViewRow row1 in dgvMaster.Rows)
                                                         {
-                                                            if (row.Cells["check"].Value != null)
-                                                                if (row.Cells["check"].Value.ToString() != "x")
-                                                                    if (!row.IsNewRow)
+                                                            if (row1.Cells["check"].Value != null)
+                                                                if (row1.Cells["check"].Value.ToString() != "x")
+                                                                    if (!row1.IsNewRow)
                                                                         if (row1.Cells["payheadId"].Value.ToString() == strOfPayHead)
                                                                         {
                                                                             if (row1.Cells["amtOrPer"].Value.ToString() == "Amt")

@@ -231,7 +231,7 @@ namespace ValtaTra.Tests
                 texts = Messages(delegate
                 {
                     frm.Show();
-                    ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedValue = strDesignationId;
+                    ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedIndex = 0;
                     DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
                     Assert.Equal(strEmployeeId, dgv.Rows[0].Cells["employeeId"].Value.ToString());
                     dgv.Rows[0].Cells["status"].Value = "H";
@@ -324,6 +324,42 @@ namespace ValtaTra.Tests
             Assert.Equal("Second", rows[0]["narration"].ToString());
             new HolidaySP().HolidayDelete(rows[0]["holidayId"].ToString());
             Assert.Empty(new HolidaySP().HolidayViewAll().Rows);
+        }
+
+        [Fact]
+        public void ASalaryRowWithAnAmountButNoPayHeadGetsOnlyTheFormsQuestion()
+        {
+            // The row without a pay head stands above the head a "%" row takes its part of.
+            DateTime dtMonth = NewMonth();
+            PublicVariables._currentDate = dtMonth; PublicVariables._fromDate = dtMonth.AddYears(-1); PublicVariables._toDate = dtMonth.AddYears(1);
+            SettingsInfo._messageBox = true;
+            string strTag = Guid.NewGuid().ToString("N").Substring(0, 10);
+            string strBasic = AddPayhead("B" + strTag, "Addition");
+            string strHra = AddPayhead("H" + strTag, "Addition");
+            string strSalary = null;
+            List<string> texts = Messages(delegate
+            {
+                frmEmployeeCreation frm = new frmEmployeeCreation();
+                frm.Show();
+                frm.Controls.Find("txtEmployeeCode", true)[0].Text = strTag;
+                frm.Controls.Find("txtEmployeeName", true)[0].Text = strTag;
+                ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedIndex = 0;
+                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
+                dgv.Rows.Add(3);
+                dgv.Rows[0].Cells["amount"].Value = "500";
+                dgv.Rows[1].Cells["payheadId"].Value = strBasic;
+                dgv.Rows[1].Cells["amtOrPer"].Value = "Amt";
+                dgv.Rows[1].Cells["amount"].Value = "1000";
+                dgv.Rows[2].Cells["payheadId"].Value = strHra;
+                dgv.Rows[2].Cells["amtOrPer"].Value = "%";
+                dgv.Rows[2].Cells["amount"].Value = "10";
+                dgv.Rows[2].Cells["ofPayHead"].Value = strBasic;
+                strSalary = frm.Controls.Find("lblSalary", true)[0].Text;
+                ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick();
+                frm.Close();
+            });
+            Assert.Equal(new[] { "Rows 1 contains invalid entries. Do you want to continue?", "Do you want to save?", "Saved successfully" }, texts);
+            Assert.StartsWith("1100", strSalary);
         }
     }
 }
