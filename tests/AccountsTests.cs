@@ -360,5 +360,43 @@ namespace ValtaTra.Tests
                 spLedger.AccountLedgerDelete(strPaidTo);
             }
         }
+
+        /// <summary>
+        /// A contra voucher reopened from its register shows the name of each Cash/Bank ledger and
+        /// keeps its id.
+        /// </summary>
+        [Fact]
+        public void ContraVoucherReopenedShowsItsLedgerNamesAndKeepsTheirIds()
+        {
+            PublicVariables._currentDate = dtDay; PublicVariables._fromDate = dtDay.AddYears(-1); PublicVariables._toDate = dtDay.AddYears(1);
+            ContraMasterInfo master = new ContraMasterInfo();
+            master.ContraNo = NewLedgerId(); master.Date = dtDay; master.LedgerId = "1"; master.Type = "Deposit"; master.Narration = "";
+            master.UserId = "1"; master.BranchId = "1"; master.Extra1 = ""; master.Extra2 = "";
+            string strId = new ContraMasterSP().ContraMasterAdd(master).Rows[0][0].ToString();
+            ContraDetailsInfo details = new ContraDetailsInfo();
+            details.ContraMasterId = strId; details.LedgerId = "1"; details.Amount = 40; details.ChequeNo = ""; details.ChequeDate = dtDay;
+            details.Extra1 = ""; details.Extra2 = "";
+            new ContraDetailsSP().ContraDetailsAdd(details);
+            try
+            {
+                using (frmcontraRegister register = new frmcontraRegister())
+                using (frmContraVoucher frm = new frmContraVoucher())
+                {
+                    Assert.Empty(Answering(delegate
+                    {
+                        register.Show();
+                        frm.Show();
+                        frm.CallThisFormFromREgister(register, strId);
+                    }));
+                    DataGridViewCell cell = Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["CashBank"];
+                    Assert.Equal("1", cell.Value);
+                    Assert.Equal("Cash", cell.FormattedValue);
+                }
+            }
+            finally
+            {
+                new ContraMasterSP().ContraVoucherDeleteDetails(strId);
+            }
+        }
     }
 }
