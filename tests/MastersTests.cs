@@ -395,5 +395,22 @@ namespace ValtaTra.Tests
                 Assert.Equal("", new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerId ?? "");
             }));
         }
+
+        [Fact]
+        public void PriceListOpensWithOnlyItsComboColumnsAsDropDowns()
+        {
+            Assert.Empty(Messages(() =>
+            {
+                using (var priceList = new frmPriceList())
+                {
+                    priceList.Show();
+                    var dgv = Find<DataGridView>(priceList, "dgvPriceList");
+                    DataGridViewRow row = dgv.Rows[0];
+                    Assert.Equal(dgv.Columns.Count, row.Cells.Count);
+                    foreach (DataGridViewColumn column in dgv.Columns)
+                        Assert.Equal(column is DataGridViewComboBoxColumn, row.Cells[column.Index] is DataGridViewComboBoxCell);
+                }
+            }));
+        }
     }
 }
