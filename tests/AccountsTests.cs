@@ -353,13 +353,13 @@ namespace ValtaTra.Tests
                 using (frmcontraRegister register = new frmcontraRegister())
                 using (frmContraVoucher frm = new frmContraVoucher())
                 {
-                    Assert.Empty(Answering(delegate
+                    Assert.Empty(Ui.Messages(delegate
                     {
                         register.Show();
                         frm.Show();
                         frm.CallThisFormFromREgister(register, strId);
                     }));
-                    DataGridViewCell cell = Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["CashBank"];
+                    DataGridViewCell cell = Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["CashBank"];
                     Assert.Equal("1", cell.Value);
                     Assert.Equal("Cash", cell.FormattedValue);
                 }

@@ -373,12 +373,12 @@ namespace ValtaTra.Tests
         [Fact]
         public void PriceListOpensWithOnlyItsComboColumnsAsDropDowns()
         {
-            Assert.Empty(Messages(() =>
+            Assert.Empty(Ui.Messages(() =>
             {
                 using (var priceList = new frmPriceList())
                 {
                     priceList.Show();
-                    var dgv = Find<DataGridView>(priceList, "dgvPriceList");
+                    var dgv = Ui.Find<DataGridView>(priceList, "dgvPriceList");
                     DataGridViewRow row = dgv.Rows[0];
                     Assert.Equal(dgv.Columns.Count, row.Cells.Count);
                     foreach (DataGridViewColumn column in dgv.Columns)

@@ -312,7 +312,7 @@ namespace ValtaTra.Tests
             string strBasic = AddPayhead("B" + strTag, "Addition");
             string strHra = AddPayhead("H" + strTag, "Addition");
             string strSalary = null;
-            List<string> texts = Messages(delegate
+            List<string> texts = Ui.Messages(delegate
             {
                 frmEmployeeCreation frm = new frmEmployeeCreation();
                 frm.Show();
