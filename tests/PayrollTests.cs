@@ -206,7 +206,7 @@ namespace ValtaTra.Tests
                 texts = Ui.Messages(delegate
                 {
                     frm.Show();
-                    ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedIndex = 0;
+                    ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedValue = strDesignationId;
                     DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
                     Assert.Equal(strEmployeeId, dgv.Rows[0].Cells["employeeId"].Value.ToString());
                     dgv.Rows[0].Cells["status"].Value = "H";
@@ -335,6 +335,10 @@ namespace ValtaTra.Tests
             });
             Assert.Equal(new[] { "Rows 1 contains invalid entries. Do you want to continue?", "Do you want to save?", "Saved successfully" }, texts);
             Assert.StartsWith("1100", strSalary);
+            string strEmployeeId = new EmployeeSP().EmployeeViewAll().Select("employeeCode = '" + strTag + "'").Single()["employeeId"].ToString();
+            Assert.Equal(2, new SalarySettingsDetailsSP().SalarySettingsDetailsViewAllByMasterId(new SalarySettingsSP().SalarySettingsIdGetByEmployeeId(strEmployeeId).Rows[0][0].ToString()).Rows.Count);
+            new SalarySettingsSP().SalarySettingsDelete(new SalarySettingsSP().SalarySettingsIdGetByEmployeeId(strEmployeeId).Rows[0][0].ToString());
+            new EmployeeSP().EmployeeDelete(strEmployeeId);
         }
     }
 }
