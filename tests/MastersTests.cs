@@ -386,5 +386,23 @@ namespace ValtaTra.Tests
                 }
             }));
         }
+
+        [Fact]
+        public void GoDownCellsOfATransferShowTheNameOfTheGoDownTheyHold()
+        {
+            Assert.Empty(Ui.Messages(() =>
+            {
+                using (var transfer = new frmTransfer())
+                {
+                    transfer.callfromMDI(false);
+                    transfer.Show();
+                    var dgv = Ui.Find<DataGridView>(transfer, "dgvProduct");
+                    dgv.Rows.Add();
+                    DataGridViewCell cell = dgv.Rows[0].Cells["godownTo"];
+                    cell.Value = "1";
+                    Assert.Equal("Primary", cell.FormattedValue);
+                }
+            }));
+        }
     }
 }
