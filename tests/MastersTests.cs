@@ -369,5 +369,40 @@ namespace ValtaTra.Tests
                 Assert.Equal("", new AccountLedgerSP().AccountLedgerView(view.LedgerId).LedgerId ?? "");
             }));
         }
+
+        [Fact]
+        public void PriceListOpensWithOnlyItsComboColumnsAsDropDowns()
+        {
+            Assert.Empty(Ui.Messages(() =>
+            {
+                using (var priceList = new frmPriceList())
+                {
+                    priceList.Show();
+                    var dgv = Ui.Find<DataGridView>(priceList, "dgvPriceList");
+                    DataGridViewRow row = dgv.Rows[0];
+                    Assert.Equal(dgv.Columns.Count, row.Cells.Count);
+                    foreach (DataGridViewColumn column in dgv.Columns)
+                        Assert.Equal(column is DataGridViewComboBoxColumn, row.Cells[column.Index] is DataGridViewComboBoxCell);
+                }
+            }));
+        }
+
+        [Fact]
+        public void GoDownCellsOfATransferShowTheNameOfTheGoDownTheyHold()
+        {
+            Assert.Empty(Ui.Messages(() =>
+            {
+                using (var transfer = new frmTransfer())
+                {
+                    transfer.callfromMDI(false);
+                    transfer.Show();
+                    var dgv = Ui.Find<DataGridView>(transfer, "dgvProduct");
+                    dgv.Rows.Add();
+                    DataGridViewCell cell = dgv.Rows[0].Cells["godownTo"];
+                    cell.Value = "1";
+                    Assert.Equal("Primary", cell.FormattedValue);
+                }
+            }));
+        }
     }
 }
