@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -8,122 +7,27 @@ namespace ValtaTra
     /// Physical Stock Register: the physical stock vouchers of a period, listed through
     /// PhysicalStockMasterSP.PhysicalStockRegisterFill. A double-click opens the voucher in frmPhysicalStock.
     /// </summary>
-    internal partial class frmPhysicalStockRegister : Form
+    internal class frmPhysicalStockRegister : TradeRegister
     {
-        PhysicalStockMasterSP SpMaster = new PhysicalStockMasterSP();
-        bool isLoading = true;
-
         public frmPhysicalStockRegister()
         {
-            InitializeComponent();
+            Name = "frmPhysicalStockRegister";
+            Text = "Physical Stock Register";
+            strCode = "PSR";
+            HidePartyFilter();
+            AddColumn("physicalStockMasterId", "id");
+            AddColumn("physicalStockNo", "Voucher No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("narration", "Narration");
+            AddColumn("totalAmount", "Amount", "0.00");
         }
-
-        private void frmPhysicalStockRegister_Load(object sender, EventArgs e)
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PSR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new PhysicalStockMasterSP().PhysicalStockRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked);
         }
-
-        /// <summary>
-        /// Fills the grid with the vouchers of the chosen period.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            try
-            {
-                if (isLoading)
-                    return;
-                DataTable dtbl = SpMaster.PhysicalStockRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked);
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decTotal += decimal.Parse(dr["totalAmount"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PSR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        /// <summary>
-        /// Opens the voucher of the row; the voucher form enables this register again and refills
-        /// it when it closes.
-        /// </summary>
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["physicalStockMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["physicalStockMasterId"].Value.ToString();
-                    frmPhysicalStock frm = Application.OpenForms["frmPhysicalStock"] as frmPhysicalStock;
-                    if (frm == null)
-                    {
-                        frm = new frmPhysicalStock();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearPhysicalStock();
-                    }
-                    frm.CallFromRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("PSR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmPhysicalStockRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(Application.OpenForms["frmPhysicalStock"] as frmPhysicalStock, frm => frm.ClearPhysicalStock(), frm => frm.CallFromRegister(this, strId));
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -9,147 +8,34 @@ namespace ValtaTra
     /// SalesMasterSP.SalesInvoiceRegisterFill. A double-click opens the voucher in frmSalesInvoice (a package sale in
     /// frmPackageSale), which brings this register back and refills it when it closes.
     /// </summary>
-    internal partial class frmSalesInvoiceRegister : Form
+    internal class frmSalesInvoiceRegister : TradeRegister
     {
-        SalesMasterSP SPSalesMaster = new SalesMasterSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        bool isLoading = true;
-
         public frmSalesInvoiceRegister()
         {
-            InitializeComponent();
+            Name = "frmSalesInvoiceRegister";
+            Text = "Sales Invoice Register";
+            strCode = "SIR";
+            AddColumn("salesMasterId", "id");
+            AddColumn("voucherNo", "Voucher No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("ledgerName", "Cash/Party");
+            AddColumn("salesMode", "Mode");
+            AddColumn("narration", "Narration");
+            AddColumn("totalAmount", "Amount", "0.00");
         }
-
-        private void frmSalesInvoiceRegister_Load(object sender, EventArgs e)
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                objTransactionsGeneralFill.FillCashOrPartyCombo(cmbCashOrParty);
-                cmbCashOrParty.SelectedIndex = -1;
-                cmbCashOrParty.Text = "";
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SIR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new SalesMasterSP().SalesInvoiceRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId, "", "");
         }
-
-        /// <summary>
-        /// Fills the grid from the filters; an empty party means every party.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            try
+            if ((row.Cells["salesMode"].Value ?? "").ToString() == "Package Sale")
             {
-                if (isLoading)
-                    return;
-                string strLedgerId = (cmbCashOrParty.SelectedValue == null || cmbCashOrParty.Text.Trim() == "") ? "" : cmbCashOrParty.SelectedValue.ToString();
-                DataTable dtbl = SPSalesMaster.SalesInvoiceRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId, "", "");
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decTotal += decimal.Parse(dr["totalAmount"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
+                // A package sale opens in its own form, which brings this register back too.
+                ShowVoucher(Application.OpenForms["frmPackageSale"] as frmPackageSale, frm => frm.ClearSalesInvoice(), frm => frm.CallFromSalesInvoiceRegister(this, strId));
+                return;
             }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SIR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["salesMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["salesMasterId"].Value.ToString();
-                    if ((dgvRegister.Rows[e.RowIndex].Cells["salesMode"].Value ?? "").ToString() == "Package Sale")
-                    {
-                        // A package sale opens in its own form, which brings this register back too.
-                        frmPackageSale frmPackage = Application.OpenForms["frmPackageSale"] as frmPackageSale;
-                        if (frmPackage == null)
-                        {
-                            frmPackage = new frmPackageSale();
-                            frmPackage.WindowState = FormWindowState.Normal;
-                            frmPackage.MdiParent = this.MdiParent;
-                            frmPackage.Show();
-                        }
-                        else
-                        {
-                            frmPackage.MdiParent = this.MdiParent;
-                            if (frmPackage.WindowState == FormWindowState.Minimized)
-                                frmPackage.WindowState = FormWindowState.Normal;
-                            frmPackage.Activate();
-                            frmPackage.ClearSalesInvoice();
-                        }
-                        frmPackage.CallFromSalesInvoiceRegister(this, strId);
-                        frmPackage.BringToFront();
-                        this.Enabled = false;
-                        return;
-                    }
-                    frmSalesInvoice frm = Application.OpenForms["frmSalesInvoice"] as frmSalesInvoice;
-                    if (frm == null)
-                    {
-                        frm = new frmSalesInvoice();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearSalesInvoice();
-                    }
-                    frm.CallFromSalesInvoiceRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("SIR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmSalesInvoiceRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(Application.OpenForms["frmSalesInvoice"] as frmSalesInvoice, frm => frm.ClearSalesInvoice(), frm => frm.CallFromSalesInvoiceRegister(this, strId));
         }
     }
 }

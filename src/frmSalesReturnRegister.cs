@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -9,123 +8,28 @@ namespace ValtaTra
     /// SalesReturnMasterSP.SalesReturnRegisterFill. A double-click opens the voucher in frmSalesReturn, which brings this
     /// register back and refills it when it closes.
     /// </summary>
-    internal partial class frmSalesReturnRegister : Form
+    internal class frmSalesReturnRegister : TradeRegister
     {
-        SalesReturnMasterSP SPSalesReturnMaster = new SalesReturnMasterSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        bool isLoading = true;
-
         public frmSalesReturnRegister()
         {
-            InitializeComponent();
+            Name = "frmSalesReturnRegister";
+            Text = "Sales Return Register";
+            strCode = "SRR";
+            AddColumn("returnMasterId", "id");
+            AddColumn("voucherNo", "Voucher No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("ledgerName", "Cash/Party");
+            AddColumn("invoiceNo", "Invoice No");
+            AddColumn("narration", "Narration");
+            AddColumn("totalAmount", "Amount", "0.00");
         }
-
-        private void frmSalesReturnRegister_Load(object sender, EventArgs e)
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                objTransactionsGeneralFill.FillCashOrPartyCombo(cmbCashOrParty);
-                cmbCashOrParty.SelectedIndex = -1;
-                cmbCashOrParty.Text = "";
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SRR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new SalesReturnMasterSP().SalesReturnRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId, "");
         }
-
-        /// <summary>
-        /// Fills the grid from the filters; an empty party means every party.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            try
-            {
-                if (isLoading)
-                    return;
-                string strLedgerId = (cmbCashOrParty.SelectedValue == null || cmbCashOrParty.Text.Trim() == "") ? "" : cmbCashOrParty.SelectedValue.ToString();
-                DataTable dtbl = SPSalesReturnMaster.SalesReturnRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId, "");
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decTotal += decimal.Parse(dr["totalAmount"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SRR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["returnMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["returnMasterId"].Value.ToString();
-                    frmSalesReturn frm = Application.OpenForms["frmSalesReturn"] as frmSalesReturn;
-                    if (frm == null)
-                    {
-                        frm = new frmSalesReturn();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearSalesReturn();
-                    }
-                    frm.CallFromSalesReturnRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("SRR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmSalesReturnRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(Application.OpenForms["frmSalesReturn"] as frmSalesReturn, frm => frm.ClearSalesReturn(), frm => frm.CallFromSalesReturnRegister(this, strId));
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -8,17 +7,25 @@ namespace ValtaTra
     /// Transfer Register, one form for both kinds (CallFromMDI): the branch or go-down transfers of a period,
     /// listed through TransferMasterSP.TransferRegsiterFill. A double-click opens the voucher in frmTransfer.
     /// </summary>
-    internal partial class frmTransferRegister : Form
+    internal class frmTransferRegister : TradeRegister
     {
-        TransferMasterSP SpMaster = new TransferMasterSP();
-        bool isLoading = true;
         bool isBranch = true;
 
         public frmTransferRegister()
         {
-            InitializeComponent();
+            Name = "frmTransferRegister";
+            Text = "Branch To Branch Transfer Register";
+            strCode = "TR";
+            strTotalColumn = "grandTotal";
+            HidePartyFilter();
+            AddColumn("transferMasterId", "id");
+            AddColumn("transferNo", "Voucher No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("fromName", "From");
+            AddColumn("toName", "To");
+            AddColumn("narration", "Narration");
+            AddColumn("grandTotal", "Amount", "0.00");
         }
-
 
         /// <summary>
         /// true: branch to branch transfers; false: go-down to go-down transfers. The caption is what
@@ -36,125 +43,25 @@ namespace ValtaTra
                 this.Text = "Go-down To Go-down Transfer Register";
             }
         }
-
-        private void frmTransferRegister_Load(object sender, EventArgs e)
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("TR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new TransferMasterSP().TransferRegsiterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, isBranch);
         }
-
-        /// <summary>
-        /// Fills the grid with the vouchers of the chosen period.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            try
+            // The transfer form is found by its caption, as the menu does, so the voucher
+            // opens in the mode of this register.
+            string strText = isBranch ? "Branch To Branch Transfer" : "Go-down To Go-down Transfer";
+            frmTransfer frmOpened = null;
+            for (int i = 0; i < Application.OpenForms.Count; i++)
             {
-                if (isLoading)
-                    return;
-                DataTable dtbl = SpMaster.TransferRegsiterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, isBranch);
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
+                if (Application.OpenForms[i].Text == strText)
                 {
-                    decTotal += decimal.Parse(dr["grandTotal"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("TR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        /// <summary>
-        /// Opens the voucher of the row; the voucher form enables this register again and refills
-        /// it when it closes.
-        /// </summary>
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["transferMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["transferMasterId"].Value.ToString();
-                    // The transfer form is found by its caption, as the menu does, so the voucher
-                    // opens in the mode of this register.
-                    string strText = isBranch ? "Branch To Branch Transfer" : "Go-down To Go-down Transfer";
-                    frmTransfer frm = null;
-                    for (int i = 0; i < Application.OpenForms.Count; i++)
-                    {
-                        if (Application.OpenForms[i].Text == strText)
-                        {
-                            frm = (frmTransfer)Application.OpenForms[i];
-                            break;
-                        }
-                    }
-                    if (frm == null)
-                    {
-                        frm = new frmTransfer();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.callfromMDI(isBranch);
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearFunction();
-                    }
-                    frm.CallFromRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
+                    frmOpened = (frmTransfer)Application.OpenForms[i];
+                    break;
                 }
             }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("TR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmTransferRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(frmOpened, frm => frm.ClearFunction(), frm => frm.CallFromRegister(this, strId), frm => frm.callfromMDI(isBranch));
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ValtaTra
 {
-    partial class frmSalesInvoiceRegister
+    partial class TradeRegister
     {
         #region Windows Form Designer generated code
 
@@ -25,13 +25,6 @@ namespace ValtaTra
             lblTotalAmount = new Label();
             btnClose = new Button();
             panel3 = new Panel();
-            salesMasterId = new DataGridViewTextBoxColumn();
-            voucherNo = new DataGridViewTextBoxColumn();
-            date = new DataGridViewTextBoxColumn();
-            ledgerName = new DataGridViewTextBoxColumn();
-            salesMode = new DataGridViewTextBoxColumn();
-            narration = new DataGridViewTextBoxColumn();
-            totalAmount = new DataGridViewTextBoxColumn();
             panel2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)dgvRegister).BeginInit();
             SuspendLayout();
@@ -160,14 +153,6 @@ namespace ValtaTra
             // 
             // dgvRegister
             // 
-            dgvRegister.Columns.AddRange(new DataGridViewColumn[] {
-                salesMasterId,
-                voucherNo,
-                date,
-                ledgerName,
-                salesMode,
-                narration,
-                totalAmount});
             dgvRegister.AllowUserToResizeRows = false;
             dgvRegister.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dgvRegister.BackgroundColor = System.Drawing.Color.FromArgb(198, 202, 188);
@@ -184,59 +169,6 @@ namespace ValtaTra
             dgvRegister.TabIndex = 6;
             dgvRegister.CellDoubleClick += new DataGridViewCellEventHandler(dgvRegister_CellDoubleClick);
             dgvRegister.KeyDown += new KeyEventHandler(dgvRegister_KeyDown);
-            // 
-            // salesMasterId
-            // 
-            salesMasterId.HeaderText = "id";
-            salesMasterId.Name = "salesMasterId";
-            salesMasterId.DataPropertyName = "salesMasterId";
-            salesMasterId.ReadOnly = true;
-            salesMasterId.Visible = false;
-            // 
-            // voucherNo
-            // 
-            voucherNo.HeaderText = "Voucher No";
-            voucherNo.Name = "voucherNo";
-            voucherNo.DataPropertyName = "voucherNo";
-            voucherNo.ReadOnly = true;
-            // 
-            // date
-            // 
-            date.HeaderText = "Date";
-            date.Name = "date";
-            date.DataPropertyName = "date";
-            date.ReadOnly = true;
-            date.DefaultCellStyle.Format = "dd-MMM-yyyy";
-            // 
-            // ledgerName
-            // 
-            ledgerName.HeaderText = "Cash/Party";
-            ledgerName.Name = "ledgerName";
-            ledgerName.DataPropertyName = "ledgerName";
-            ledgerName.ReadOnly = true;
-            // 
-            // salesMode
-            // 
-            salesMode.HeaderText = "Mode";
-            salesMode.Name = "salesMode";
-            salesMode.DataPropertyName = "salesMode";
-            salesMode.ReadOnly = true;
-            // 
-            // narration
-            // 
-            narration.HeaderText = "Narration";
-            narration.Name = "narration";
-            narration.DataPropertyName = "narration";
-            narration.ReadOnly = true;
-            // 
-            // totalAmount
-            // 
-            totalAmount.HeaderText = "Amount";
-            totalAmount.Name = "totalAmount";
-            totalAmount.DataPropertyName = "totalAmount";
-            totalAmount.ReadOnly = true;
-            totalAmount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            totalAmount.DefaultCellStyle.Format = "0.00";
             // 
             // label4
             // 
@@ -281,7 +213,7 @@ namespace ValtaTra
             panel3.Name = "panel3";
             panel3.Size = new System.Drawing.Size(91, 15);
             // 
-            // frmSalesInvoiceRegister
+            // TradeRegister
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -291,11 +223,11 @@ namespace ValtaTra
             FormBorderStyle = FormBorderStyle.FixedSingle;
             KeyPreview = true;
             MaximizeBox = false;
-            Name = "frmSalesInvoiceRegister";
+            Name = "TradeRegister";
             StartPosition = FormStartPosition.CenterScreen;
-            Text = "Sales Invoice Register";
-            KeyDown += new KeyEventHandler(frmSalesInvoiceRegister_KeyDown);
-            Load += new EventHandler(frmSalesInvoiceRegister_Load);
+            Text = "Register";
+            KeyDown += new KeyEventHandler(TradeRegister_KeyDown);
+            Load += new EventHandler(TradeRegister_Load);
             panel2.ResumeLayout(false);
             panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)dgvRegister).EndInit();
@@ -318,12 +250,12 @@ namespace ValtaTra
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.DateTimePicker dtpFromDate;
+        protected System.Windows.Forms.DateTimePicker dtpFromDate;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.DateTimePicker dtpToDate;
+        protected System.Windows.Forms.DateTimePicker dtpToDate;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ComboBox cmbCashOrParty;
-        private System.Windows.Forms.CheckBox cbxOptional;
+        protected System.Windows.Forms.CheckBox cbxOptional;
         private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.Panel panel7;
         private dgv.DataGridViewEnter dgvRegister;
@@ -331,12 +263,5 @@ namespace ValtaTra
         private System.Windows.Forms.Label lblTotalAmount;
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.DataGridViewTextBoxColumn salesMasterId;
-        private System.Windows.Forms.DataGridViewTextBoxColumn voucherNo;
-        private System.Windows.Forms.DataGridViewTextBoxColumn date;
-        private System.Windows.Forms.DataGridViewTextBoxColumn ledgerName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn salesMode;
-        private System.Windows.Forms.DataGridViewTextBoxColumn narration;
-        private System.Windows.Forms.DataGridViewTextBoxColumn totalAmount;
     }
 }
