@@ -1,132 +1,46 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
 namespace ValtaTra
 {
     /// <summary>
-    /// Purchase Invoice Register: the purchase invoices of a period (optionally of one party), listed through
-    /// PurchaseMasterSP.PurchaseInvoiceRegisterFill. A double-click opens the voucher in frmPurchaseInvoice, which brings this
-    /// register back and refills it when it closes.
+    /// Purchase Invoice Register: the purchase invoices of a period (optionally of one party) by voucher or invoice
+    /// date, listed through PurchaseMasterSP.PurchaseInvoiceRegisterFill. A double-click opens the voucher in
+    /// frmPurchaseInvoice, which brings this register back and refills it when it closes.
     /// </summary>
-    internal partial class frmPurchaseInvoiceRegister : Form
+    internal class frmPurchaseInvoiceRegister : TradeRegister
     {
-        PurchaseMasterSP SPPurchaseMaster = new PurchaseMasterSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        bool isLoading = true;
+        ComboBox cmbDateColumn = new ComboBox();
 
         public frmPurchaseInvoiceRegister()
         {
-            InitializeComponent();
+            Name = "frmPurchaseInvoiceRegister";
+            Text = "Purchase Invoice Register";
+            strCode = "PIR";
+            strTotalColumn = "grandTotal";
+            AddColumn("purchaseMasterId", "id");
+            AddColumn("voucherNo", "Voucher No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("invoiceNo", "Invoice No");
+            AddColumn("invoiceDate", "Invoice Date", "dd-MMM-yyyy");
+            AddColumn("ledgerName", "Cash/Party");
+            AddColumn("purchaseMode", "Mode");
+            AddColumn("grandTotal", "Amount", "0.00");
+            cmbDateColumn.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbDateColumn.Items.AddRange(new object[] { "Voucher Date", "Invoice Date" });
+            AddFilter("Date of :", 12, cmbDateColumn, 60);
         }
-
-        private void frmPurchaseInvoiceRegister_Load(object sender, EventArgs e)
+        protected override void LoadFilters()
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                cmbDateColumn.SelectedIndex = 0;
-                objTransactionsGeneralFill.FillCashOrPartyCombo(cmbCashOrParty);
-                cmbCashOrParty.SelectedIndex = -1;
-                cmbCashOrParty.Text = "";
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PIR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            cmbDateColumn.SelectedIndex = 0;
         }
-
-        /// <summary>
-        /// Fills the grid from the filters; an empty party means every party.
-        /// </summary>
-        public void FillGrid()
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                if (isLoading)
-                    return;
-                string strLedgerId = (cmbCashOrParty.SelectedValue == null || cmbCashOrParty.Text.Trim() == "") ? "" : cmbCashOrParty.SelectedValue.ToString();
-                DataTable dtbl = SPPurchaseMaster.PurchaseInvoiceRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId, cmbDateColumn.Text, "", "");
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decTotal += decimal.Parse(dr["grandTotal"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("PIR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new PurchaseMasterSP().PurchaseInvoiceRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId, cmbDateColumn.Text, "", "");
         }
-
-        private void btnSearch_Click(object sender, EventArgs e)
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            FillGrid();
-        }
-
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["purchaseMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["purchaseMasterId"].Value.ToString();
-                    frmPurchaseInvoice frm = Application.OpenForms["frmPurchaseInvoice"] as frmPurchaseInvoice;
-                    if (frm == null)
-                    {
-                        frm = new frmPurchaseInvoice();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearPurchaseInvoice();
-                    }
-                    frm.CallFromPurchaseInvoiceRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("PIR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmPurchaseInvoiceRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(Application.OpenForms["frmPurchaseInvoice"] as frmPurchaseInvoice, frm => frm.ClearPurchaseInvoice(), frm => frm.CallFromPurchaseInvoiceRegister(this, strId));
         }
     }
 }

@@ -1,133 +1,50 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
 namespace ValtaTra
 {
     /// <summary>
-    /// Purchase Order Register: the purchase orders of a period (optionally of one party), listed through
-    /// PurchaseOrderMasterSP.PurchaseOrderRegisterFill. A double-click opens the voucher in frmPurchaseOrder, which brings this
-    /// register back and refills it when it closes.
+    /// Purchase Order Register: the purchase orders of a period (optionally of one party, due on a day or cancelled),
+    /// listed through PurchaseOrderMasterSP.PurchaseOrderRegisterFill. A double-click opens the voucher in frmPurchaseOrder,
+    /// which brings this register back and refills it when it closes.
     /// </summary>
-    internal partial class frmPurchaseOrderRegister : Form
+    internal class frmPurchaseOrderRegister : TradeRegister
     {
-        PurchaseOrderMasterSP SPPurchaseOrderMaster = new PurchaseOrderMasterSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        bool isLoading = true;
+        ComboBox cmbCondition = new ComboBox();
+        DateTimePicker dtpDueOn = new DateTimePicker();
 
         public frmPurchaseOrderRegister()
         {
-            InitializeComponent();
+            Name = "frmPurchaseOrderRegister";
+            Text = "Purchase Order Register";
+            strCode = "POR";
+            AddColumn("orderMasterId", "id");
+            AddColumn("voucherNo", "Order No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("dueDate", "Due Date", "dd-MMM-yyyy");
+            AddColumn("ledgerName", "Cash/Party");
+            AddColumn("status", "Status");
+            AddColumn("narration", "Narration");
+            AddColumn("totalAmount", "Amount", "0.00");
+            cmbCondition.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbCondition.Items.AddRange(new object[] { "All", "Due On", "Cancelled" });
+            AddFilter("Show :", 12, cmbCondition, 60);
+            dtpDueOn.CustomFormat = "dd-MMM-yyyy";
+            dtpDueOn.Format = DateTimePickerFormat.Custom;
+            AddFilter("Due On :", 190, dtpDueOn, 245);
         }
-
-        private void frmPurchaseOrderRegister_Load(object sender, EventArgs e)
+        protected override void LoadFilters()
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                cmbCondition.SelectedIndex = 0;
-                dtpDueOn.Value = PublicVariables._currentDate;
-                objTransactionsGeneralFill.FillCashOrPartyCombo(cmbCashOrParty);
-                cmbCashOrParty.SelectedIndex = -1;
-                cmbCashOrParty.Text = "";
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("POR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            cmbCondition.SelectedIndex = 0;
+            dtpDueOn.Value = PublicVariables._currentDate;
         }
-
-        /// <summary>
-        /// Fills the grid from the filters; an empty party means every party.
-        /// </summary>
-        public void FillGrid()
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                if (isLoading)
-                    return;
-                string strLedgerId = (cmbCashOrParty.SelectedValue == null || cmbCashOrParty.Text.Trim() == "") ? "" : cmbCashOrParty.SelectedValue.ToString();
-                DataTable dtbl = SPPurchaseOrderMaster.PurchaseOrderRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, cmbCondition.Text, dtpDueOn.Value.Date, strLedgerId);
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decTotal += decimal.Parse(dr["totalAmount"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("POR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new PurchaseOrderMasterSP().PurchaseOrderRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, cmbCondition.Text, dtpDueOn.Value.Date, strLedgerId);
         }
-
-        private void btnSearch_Click(object sender, EventArgs e)
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            FillGrid();
-        }
-
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["orderMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["orderMasterId"].Value.ToString();
-                    frmPurchaseOrder frm = Application.OpenForms["frmPurchaseOrder"] as frmPurchaseOrder;
-                    if (frm == null)
-                    {
-                        frm = new frmPurchaseOrder();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearPurchaseOrder();
-                    }
-                    frm.CallFromPurchaseOrderRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("POR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmPurchaseOrderRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(Application.OpenForms["frmPurchaseOrder"] as frmPurchaseOrder, frm => frm.ClearPurchaseOrder(), frm => frm.CallFromPurchaseOrderRegister(this, strId));
         }
     }
 }

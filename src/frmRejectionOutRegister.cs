@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -9,123 +8,28 @@ namespace ValtaTra
     /// RejectionOutMasterSP.RejectionOutRegisterFill. A double-click opens the voucher in frmRejectionOut, which brings this
     /// register back and refills it when it closes.
     /// </summary>
-    internal partial class frmRejectionOutRegister : Form
+    internal class frmRejectionOutRegister : TradeRegister
     {
-        RejectionOutMasterSP SPRejectionOutMaster = new RejectionOutMasterSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        bool isLoading = true;
-
         public frmRejectionOutRegister()
         {
-            InitializeComponent();
+            Name = "frmRejectionOutRegister";
+            Text = "Rejection Out Register";
+            strCode = "ROR";
+            AddColumn("rejectionOutMasterId", "id");
+            AddColumn("voucherNo", "Voucher No");
+            AddColumn("date", "Date", "dd-MMM-yyyy");
+            AddColumn("ledgerName", "Cash/Party");
+            AddColumn("receiptNo", "Receipt No");
+            AddColumn("narration", "Narration");
+            AddColumn("totalAmount", "Amount", "0.00");
         }
-
-        private void frmRejectionOutRegister_Load(object sender, EventArgs e)
+        protected override DataTable RegisterFill(string strLedgerId)
         {
-            try
-            {
-                dtpFromDate.MinDate = dtpToDate.MinDate = PublicVariables._fromDate;
-                dtpFromDate.MaxDate = dtpToDate.MaxDate = PublicVariables._toDate;
-                dtpFromDate.Value = PublicVariables._fromDate;
-                dtpToDate.Value = PublicVariables._currentDate;
-                objTransactionsGeneralFill.FillCashOrPartyCombo(cmbCashOrParty);
-                cmbCashOrParty.SelectedIndex = -1;
-                cmbCashOrParty.Text = "";
-                isLoading = false;
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("ROR1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return new RejectionOutMasterSP().RejectionOutRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId);
         }
-
-        /// <summary>
-        /// Fills the grid from the filters; an empty party means every party.
-        /// </summary>
-        public void FillGrid()
+        protected override void ShowVoucher(DataGridViewRow row, string strId)
         {
-            try
-            {
-                if (isLoading)
-                    return;
-                string strLedgerId = (cmbCashOrParty.SelectedValue == null || cmbCashOrParty.Text.Trim() == "") ? "" : cmbCashOrParty.SelectedValue.ToString();
-                DataTable dtbl = SPRejectionOutMaster.RejectionOutRegisterFill(dtpFromDate.Value.Date, dtpToDate.Value.Date, cbxOptional.Checked, strLedgerId);
-                dgvRegister.AutoGenerateColumns = false;
-                dgvRegister.DataSource = dtbl;
-                decimal decTotal = 0;
-                foreach (DataRow dr in dtbl.Rows)
-                {
-                    decTotal += decimal.Parse(dr["totalAmount"].ToString());
-                }
-                lblTotalAmount.Text = decTotal.ToString("0.00");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("ROR2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void btnSearch_Click(object sender, EventArgs e)
-        {
-            FillGrid();
-        }
-
-        private void dgvRegister_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex >= 0 && dgvRegister.Rows[e.RowIndex].Cells["rejectionOutMasterId"].Value != null)
-                {
-                    string strId = dgvRegister.Rows[e.RowIndex].Cells["rejectionOutMasterId"].Value.ToString();
-                    frmRejectionOut frm = Application.OpenForms["frmRejectionOut"] as frmRejectionOut;
-                    if (frm == null)
-                    {
-                        frm = new frmRejectionOut();
-                        frm.WindowState = FormWindowState.Normal;
-                        frm.MdiParent = this.MdiParent;
-                        frm.Show();
-                    }
-                    else
-                    {
-                        frm.MdiParent = this.MdiParent;
-                        if (frm.WindowState == FormWindowState.Minimized)
-                            frm.WindowState = FormWindowState.Normal;
-                        frm.Activate();
-                        frm.ClearRejectionOut();
-                    }
-                    frm.CallFromRejectionOutRegister(this, strId);
-                    frm.BringToFront();
-                    this.Enabled = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Enabled = true;
-                DravitroMessage.Show("ROR3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter && dgvRegister.CurrentRow != null)
-            {
-                e.Handled = true;
-                dgvRegister_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, dgvRegister.CurrentRow.Index));
-            }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void frmRejectionOutRegister_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            ShowVoucher(Application.OpenForms["frmRejectionOut"] as frmRejectionOut, frm => frm.ClearRejectionOut(), frm => frm.CallFromRejectionOutRegister(this, strId));
         }
     }
 }
