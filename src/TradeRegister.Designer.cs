@@ -218,8 +218,8 @@ namespace ValtaTra
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(792, 580);
-            Controls.Add(panel8);
             Controls.Add(panel2);
+            Controls.Add(panel8);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             KeyPreview = true;
             MaximizeBox = false;

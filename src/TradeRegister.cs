@@ -26,14 +26,13 @@ namespace ValtaTra
             InitializeComponent();
         }
         /// <summary>
-        /// For registers with no cash/party filter: the optional check takes its place.
+        /// For registers with no cash/party filter.
         /// </summary>
         protected void HidePartyFilter()
         {
             isPartyFilter = false;
             label3.Visible = false;
             cmbCashOrParty.Visible = false;
-            cbxOptional.Location = new System.Drawing.Point(355, 14);
         }
         /// <summary>
         /// Adds a read-only grid column bound to strName; strFormat "0.00" also aligns it right.
