@@ -12,7 +12,7 @@ namespace ValtaTra
     /// its fill call (RegisterFill), the form it opens (ShowVoucher), its name, title, columns and message
     /// code (strCode: "SOR" gives "SOR1:" ... "SOR3:").
     /// </summary>
-    internal partial class TradeRegister : Form
+    internal partial class TradeRegister : CallerForm
     {
         protected string strCode = "";
         protected string strIdColumn = "";
