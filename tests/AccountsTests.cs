@@ -278,7 +278,7 @@ namespace ValtaTra.Tests
             PublicVariables._toDate = new DateTime(2027, 3, 31);
             PublicVariables._currentDate = new DateTime(2026, 12, 13);
             PublicVariables._currencyId = "72";
-            SettingsInfo._messageBox = false;
+            SettingsInfo._messageBox = true;
             string strName = "AccountsTests " + Guid.NewGuid().ToString("N").Substring(0, 12);
             AccountLedgerSP spLedger = new AccountLedgerSP();
             AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = strName, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "", InterestOrNot = true };
@@ -301,6 +301,8 @@ namespace ValtaTra.Tests
                     dgv.CurrentCell = dgv.Rows[0].Cells["VoucherType"];
                     dgv.BeginEdit(true);
                     dgv.EndEdit();
+                    // the grid ends an edit of its new row once messages run (dgv.cs), as it does between a user's clicks
+                    Application.DoEvents();
                     dgv.Rows[0].Cells["VoucherType"].Value = null;
                     dgv.Rows[0].Cells["VoucherType"].Value = strParameter;
                     // 1000 at 12% for the 226 days from 1 May to 13 December
@@ -329,6 +331,44 @@ namespace ValtaTra.Tests
                 new IntrestParameterSettingsSP().IntrestParameterSettingsDelete(strParameter);
                 spLedger.AccountLedgerDelete(strParty);
                 spLedger.AccountLedgerDelete(strPaidTo);
+            }
+        }
+
+        /// <summary>
+        /// A contra voucher reopened from its register shows the name of each Cash/Bank ledger and
+        /// keeps its id.
+        /// </summary>
+        [Fact]
+        public void ContraVoucherReopenedShowsItsLedgerNamesAndKeepsTheirIds()
+        {
+            PublicVariables._currentDate = dtDay; PublicVariables._fromDate = dtDay.AddYears(-1); PublicVariables._toDate = dtDay.AddYears(1);
+            ContraMasterInfo master = new ContraMasterInfo();
+            master.ContraNo = NewLedgerId(); master.Date = dtDay; master.LedgerId = "1"; master.Type = "Deposit"; master.Narration = "";
+            master.UserId = "1"; master.BranchId = "1"; master.Extra1 = ""; master.Extra2 = "";
+            string strId = new ContraMasterSP().ContraMasterAdd(master).Rows[0][0].ToString();
+            ContraDetailsInfo details = new ContraDetailsInfo();
+            details.ContraMasterId = strId; details.LedgerId = "1"; details.Amount = 40; details.ChequeNo = ""; details.ChequeDate = dtDay;
+            details.Extra1 = ""; details.Extra2 = "";
+            new ContraDetailsSP().ContraDetailsAdd(details);
+            try
+            {
+                using (frmcontraRegister register = new frmcontraRegister())
+                using (frmContraVoucher frm = new frmContraVoucher())
+                {
+                    Assert.Empty(Ui.Messages(delegate
+                    {
+                        register.Show();
+                        frm.Show();
+                        frm.CallThisFormFromREgister(register, strId);
+                    }));
+                    DataGridViewCell cell = Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["CashBank"];
+                    Assert.Equal("1", cell.Value);
+                    Assert.Equal("Cash", cell.FormattedValue);
+                }
+            }
+            finally
+            {
+                new ContraMasterSP().ContraVoucherDeleteDetails(strId);
             }
         }
     }
