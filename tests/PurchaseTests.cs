@@ -260,5 +260,114 @@ namespace ValtaTra.Tests
                 new ProductSP().ProductDelete(strCode, true);
             }
         }
+
+        [Fact]
+        public void AdditionalCostsAreReadBackWithTheInvoiceAndGoWithIt()
+        {
+            PurchaseMasterInfo invoice = new PurchaseMasterInfo();
+            invoice.InvoiceNo = invoice.VendorInvoiceNo = invoice.Narration = invoice.LrNo = invoice.TransportCompany = invoice.Extra1 = invoice.Extra2 = "";
+            invoice.Date = invoice.InvoiceDate = Day;
+            invoice.LedgerId = "1";
+            invoice.PurchaseAccount = "4";
+            invoice.ReceiptMasterId = invoice.OrderMasterId = invoice.TaxType = "NA";
+            invoice.CurrecyConversionId = "1";
+            invoice.TaxId1 = invoice.TaxId2 = "1";
+            invoice.AdditionalCost = 50;
+            string strInvoice = new PurchaseMasterSP().PurchaseMasterAdd(invoice).Rows[0][0].ToString();
+            AdditionalCostSP sp = new AdditionalCostSP();
+            // As the invoice stores them: one debit row per cost ledger (34 Salary, 249 Interest Paid).
+            foreach (string strCost in new[] { "34:30", "249:20" })
+            {
+                AdditionalCostInfo cost = new AdditionalCostInfo();
+                cost.VoucherType = "Purchase Invoice";
+                cost.VoucherNo = strInvoice;
+                cost.LedgerId = strCost.Split(':')[0];
+                cost.Debit = decimal.Parse(strCost.Split(':')[1]);
+                cost.BranchId = "1";
+                cost.Extra1 = cost.Extra2 = "";
+                sp.AdditionalCostAdd(cost);
+            }
+
+            DataTable dtbl = sp.AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion("Purchase Invoice", strInvoice);
+            Assert.Equal(2, dtbl.Rows.Count);
+            Assert.Equal("249", dtbl.Rows[1]["ledgerId"].ToString());
+            Assert.Equal(20m, decimal.Parse(dtbl.Rows[1]["amount"].ToString()));
+            // Deleting the invoice takes its costs with it.
+            Assert.True(new PurchaseMasterSP().PurchaseMasterDelete(strInvoice));
+            Assert.Empty(sp.AdditionalCostViewByVoucherTypeAndVoucherNoWithConversion("Purchase Invoice", strInvoice).Rows);
+        }
+
+        [Fact]
+        public void GodownPopUpOfAnInvoiceInTheMainWindowKeepsTheRowsItIsGiven()
+        {
+            // Under Mono a pop-up given its MDI parent after Show was loaded again and lost its rows.
+            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            PublicVariables._fromDate = new DateTime(2031, 4, 1);
+            PublicVariables._toDate = new DateTime(2032, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            DataTable dtbl = new DataTable();
+            foreach (string strColumn in new[] { "prdCode", "id", "modeId", "godown", "batch", "mfd", "expd", "qty", "freeQty", "unitPerQty", "rate", "unitPerRate", "disPer" })
+                dtbl.Columns.Add(strColumn);
+            dtbl.Rows.Add(strCode, "", "NA", "1", "NA", "", "", "4", "0", "1", "10", "1", "0");
+            System.Windows.Forms.DataGridView dgvDetails = null;
+            using (System.Windows.Forms.Form mdi = new System.Windows.Forms.Form())
+            {
+                mdi.IsMdiContainer = true;
+                frmPurchaseInvoice frm = new frmPurchaseInvoice();
+                frm.MdiParent = mdi;
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    mdi.Show();
+                    frm.Show();
+                    typeof(frmPurchaseInvoice).GetField("dtblGdnAndBthDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, dtbl);
+                    Ui.Find<System.Windows.Forms.DataGridView>(frm, "dgvProduct").Rows.Add();
+                    frm.PopUpGodownAndBatch(strCode);
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form is frmInvoiceGodownAndBatchPopUp)
+                            dgvDetails = Ui.Find<System.Windows.Forms.DataGridView>(form, "dgvDetails");
+                }));
+                Assert.Equal("4", Convert.ToString(dgvDetails.Rows[0].Cells["qty"].Value));
+            }
+            new ProductSP().ProductDelete(strCode, true);
+        }
+
+        [Fact]
+        public void AdditionalCostScreenShowsTheCostsByLedgerAndHandsTheValidOnesToTheInvoice()
+        {
+            string strName = "PT Freight " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string strLedger = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strName, GroupId = "15", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            PublicVariables._fromDate = new DateTime(2031, 4, 1);
+            PublicVariables._toDate = new DateTime(2032, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = true;
+            // As the invoice hands them over: a cost of 20 on the new ledger, and a second one with no ledger.
+            DataTable dtbl = new DataTable();
+            foreach (string strColumn in new[] { "costId", "ledgerId", "branchId", "BankAccount" })
+                dtbl.Columns.Add(strColumn);
+            dtbl.Columns.Add("amount", typeof(decimal));
+            dtbl.Rows.Add("", strLedger, "", "", 20m);
+            dtbl.Rows.Add("", "", "", "", 5m);
+            using (frmPurchaseInvoice invoice = new frmPurchaseInvoice())
+            using (frmAdditionalcost frm = new frmAdditionalcost())
+            {
+                System.Windows.Forms.DataGridView dgv = Ui.Find<System.Windows.Forms.DataGridView>(frm, "dgvVoucher");
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    invoice.Show();
+                    frm.Show();
+                    frm.CallFromPIForm(invoice, dtbl, 200);
+                }));
+                Assert.Equal(strName, Convert.ToString(dgv.Rows[0].Cells["AccountLedger"].FormattedValue));
+                Assert.Equal(10m, decimal.Parse(dgv.Rows[0].Cells["Percentage"].Value.ToString()));
+                // The row without a ledger is left out once the user agrees.
+                Assert.Equal(new[] { "Rows 2 contains invalid entries. Do you want to continue?" },
+                    Ui.Messages(() => Ui.Find<System.Windows.Forms.Button>(frm, "btnSave").PerformClick()).ToArray());
+                Assert.Equal("20", Ui.Find<System.Windows.Forms.TextBox>(invoice, "txtAddtional").Text);
+            }
+            new AccountLedgerSP().AccountLedgerDelete(strLedger);
+        }
     }
 }
