@@ -8,581 +8,32 @@ namespace ValtaTra
     /// Sales Order: a customer's order of products with a due date, priced at the chosen pricing
     /// level and booked to a salesman. It posts nothing to stock or ledgers; delivery notes and
     /// sales invoices take their lines from it later. Saved through SalesOrderMasterSP and
-    /// SalesOrderDetails1SP, opened again from the register and the voucher search.
+    /// SalesOrderDetails1SP, opened again from the register and the voucher search. The screen is
+    /// OrderVoucher's; this gives its voucher type, message code ("SO1:" ...), procedures, the
+    /// pricing level and salesman, and the sales rate a new product starts with.
     /// </summary>
-    internal partial class frmSalesOrder : Form
+    internal partial class frmSalesOrder : OrderVoucher
     {
-        #region Variables
-
-        AccountLedgerSP SpAccountLedger = new AccountLedgerSP();
-        TransactionsGeneralFill objTransactionsGeneralFill = new TransactionsGeneralFill();
-        General objGeneral = new General();
-        ProductSP SPProduct = new ProductSP();
-        UnitConversionSP SPUnitConversion = new UnitConversionSP();
-        CurrencyConversionSP SPCurrencyConversion = new CurrencyConversionSP();
-        CheckUserPrivilege checkuserprivilege = new CheckUserPrivilege();
         SalesOrderMasterSP SPSalesOrderMaster = new SalesOrderMasterSP();
         SalesOrderDetails1SP SPSalesOrderDetails1 = new SalesOrderDetails1SP();
-        MultiColumnComboBox mcmbObj;
-        frmSalesOrderRegister objfrmSalesOrderRegister;
-        frmVoucherSearch objVoucherSearch;
         frmEmployeeCreation objfrmEmployeeCreation;
-        DataGridViewTextBoxEditingControl TextBoxControl;
-        string[] strArrOfRemove = new string[100];
-        int inArrOfRemoveIndex = 0;
-        string strSalesOrderIdToEdit = "";
-        string strPrdToClear = "";
-        bool isFromOther = false;
-        bool isValueChange = true;
-        bool isRemove = false;
-
-        #endregion
 
         public frmSalesOrder()
         {
-            InitializeComponent();
-        }
-
-        #region Functions
-
-        /// <summary>
-        /// New order: delete off, the next order number, today as date and due date.
-        /// </summary>
-        public void InitialSettingsForSave()
-        {
-            try
-            {
-                btnDelete.Enabled = false;
-                btnCancel.Enabled = false;
-                objGeneral.GenerateVoucherNumber(txtOrderNo, "Sales Order");
-                txtDate.Text = PublicVariables._currentDate.ToString("dd-MMM-yyyy");
-                dtpDate.Value = PublicVariables._currentDate;
-                txtDueDate.Text = PublicVariables._currentDate.ToString("dd-MMM-yyyy");
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO1:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// Date limits, the product combo laid over the grid, the party and currency combos and
-        /// the settings that hide the free quantity and currency.
-        /// </summary>
-        public void CommonInitialSettings()
-        {
-            try
-            {
-                dtpDate.MinDate = PublicVariables._fromDate;
-                dtpDate.MaxDate = PublicVariables._toDate;
-                strArrOfRemove = new string[100];
-                inArrOfRemoveIndex = 0;
-                mcmbObj = new MultiColumnComboBox();
-                mcmbObj.Visible = false;
-                dgvProduct.Controls.Add(mcmbObj);
-                FillCashOrPartyCombo();
-                objTransactionsGeneralFill.FillPricingLevelCombo(cmbPricingLevel);
-                objTransactionsGeneralFill.FillSalesManCombo(cmbSalesMan);
-                objTransactionsGeneralFill.FillCurrencyCombo(cmbCurrency);
-                dgvProduct.Rows.Clear();
-                if (!SettingsInfo._freeQuantity)
-                {
-                    dgvProduct.Columns["freeQty"].Visible = false;
-                }
-                if (!SettingsInfo._multiCurrency)
-                {
-                    cmbCurrency.Enabled = false;
-                }
-                txtDate.Focus();
-                txtDate.SelectionStart = 0;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO2:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        public void FillCashOrPartyCombo()
-        {
-            try
-            {
-                cmbCashOrParty.DataSource = null;
-                DataTable dtbl = SpAccountLedger.AccountLedgerGetWithBalance();
-                // Named before the rows (Mono raises SelectedValueChanged only then).
-                cmbCashOrParty.DisplayMember = "ledgerName";
-                cmbCashOrParty.ValueMember = "ledgerId";
-                cmbCashOrParty.DataSource = dtbl;
-                if (dtbl.Rows.Count > 0)
-                {
-                    cmbCashOrParty.DisplayMember = "ledgerName";
-                    cmbCashOrParty.ValueMember = "ledgerId";
-                    DataRow[] dr = dtbl.Select("ledgerName ='Cash'");
-                    if (dr.Length > 0)
-                    {
-                        cmbCashOrParty.SelectedValue = dr[0]["ledgerId"].ToString();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO3:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// The checks before saving, in order; the first failure is shown and focused. Rows left
-        /// incomplete ("x") may be dropped on the user's word.
-        /// </summary>
-        public bool EverythingOk()
-        {
-            bool blnEverythingOk = true;
-            try
-            {
-                DateTime dtDate;
-                if (txtDate.Text == "")
-                {
-                    blnEverythingOk = false;
-                    DravitroMessage.Show("Select a date in between financial year", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    txtDate.Focus();
-                }
-                else if (!DateTime.TryParse(txtDueDate.Text, out dtDate))
-                {
-                    blnEverythingOk = false;
-                    DravitroMessage.Show("Enter due date", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    txtDueDate.Focus();
-                }
-                else if (cmbCashOrParty.SelectedValue == null)
-                {
-                    blnEverythingOk = false;
-                    DravitroMessage.Show("Select cash/party", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    cmbCashOrParty.Focus();
-                }
-                else if (cmbPricingLevel.SelectedValue == null)
-                {
-                    blnEverythingOk = false;
-                    DravitroMessage.Show("Select pricing level", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    cmbPricingLevel.Focus();
-                }
-                else if (cmbCurrency.SelectedValue == null)
-                {
-                    blnEverythingOk = false;
-                    DravitroMessage.Show("Select currency", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    cmbCurrency.Focus();
-                }
-                else if (SPCurrencyConversion.CurrencyConversionRateIdViewByCurrencyId(cmbCurrency.SelectedValue.ToString(), DateTime.Parse(txtDate.Text), PublicVariables._branchId) == "")
-                {
-                    blnEverythingOk = false;
-                    DravitroMessage.Show("Set coversion rate for currency", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                }
-                else
-                {
-                    int inComplete = 0;
-                    string strRemark = "";
-                    foreach (DataGridViewRow row in dgvProduct.Rows)
-                    {
-                        if (!row.IsNewRow)
-                        {
-                            if ((row.Cells["check"].Value == null ? "" : row.Cells["check"].Value.ToString()) == "x")
-                                strRemark += (strRemark == "" ? "" : ", ") + (row.Index + 1).ToString();
-                            else
-                                inComplete++;
-                        }
-                    }
-                    if (inComplete == 0)
-                    {
-                        blnEverythingOk = false;
-                        DravitroMessage.Show("Can't save sales order without atleast one product with complete details", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                        dgvProduct.Focus();
-                    }
-                    else if (strRemark != "")
-                    {
-                        if (DravitroMessage.Show("Rows " + strRemark + " contains invalid entries. Do you want to continue?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question,
-                            DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
-                        {
-                            for (int i = dgvProduct.Rows.Count - 1; i >= 0; i--)
-                            {
-                                if (!dgvProduct.Rows[i].IsNewRow && (dgvProduct.Rows[i].Cells["check"].Value == null ? "" : dgvProduct.Rows[i].Cells["check"].Value.ToString()) == "x")
-                                {
-                                    if ((dgvProduct.Rows[i].Cells["detailsId"].Value == null ? "" : dgvProduct.Rows[i].Cells["detailsId"].Value.ToString()) != "")
-                                    {
-                                        strArrOfRemove[inArrOfRemoveIndex] = dgvProduct.Rows[i].Cells["detailsId"].Value.ToString();
-                                        inArrOfRemoveIndex++;
-                                    }
-                                    dgvProduct.Rows.RemoveAt(i);
-                                }
-                            }
-                            CalcTotalAmt();
-                        }
-                        else
-                        {
-                            blnEverythingOk = false;
-                            dgvProduct.Focus();
-                        }
-                    }
-                    if (blnEverythingOk)
-                    {
-                        foreach (DataGridViewRow row1 in dgvProduct.Rows)
-                        {
-                            foreach (DataGridViewRow row2 in dgvProduct.Rows)
-                            {
-                                if (row1.Index != row2.Index && row1.Cells["productCode"].Value != null && row2.Cells["productCode"].Value != null
-                                    && row1.Cells["productCode"].Value.ToString() != "" && row1.Cells["productCode"].Value.ToString() == row2.Cells["productCode"].Value.ToString())
-                                {
-                                    blnEverythingOk = false;
-                                    DravitroMessage.Show("Repeated entry of same product exists", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                                    dgvProduct.Focus();
-                                    row2.Cells["productCode"].Selected = true;
-                                    break;
-                                }
-                            }
-                            if (!blnEverythingOk)
-                                break;
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                blnEverythingOk = false;
-                DravitroMessage.Show("SO4:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-            return blnEverythingOk;
-        }
-
-        /// <summary>
-        /// Saves the master and its complete lines. Rates and amounts are stored after currency
-        /// conversion. On an update the removed lines go first, then each line is edited or added.
-        /// </summary>
-        public void SaveOrEdit()
-        {
-            try
-            {
-                SalesOrderMasterInfo infoSalesOrderMaster = new SalesOrderMasterInfo();
-                infoSalesOrderMaster.OrderNo = txtOrderNo.Text;
-                infoSalesOrderMaster.Date = DateTime.Parse(txtDate.Text);
-                infoSalesOrderMaster.DueDate = DateTime.Parse(txtDueDate.Text);
-                infoSalesOrderMaster.LedgerId = cmbCashOrParty.SelectedValue.ToString();
-                infoSalesOrderMaster.PricingLevelId = cmbPricingLevel.SelectedValue.ToString();
-                infoSalesOrderMaster.EmployeeId = cmbSalesMan.SelectedValue == null ? "" : cmbSalesMan.SelectedValue.ToString();
-                infoSalesOrderMaster.Narration = txtNarration.Text.Trim();
-                infoSalesOrderMaster.Optional = cbxOptional.Checked;
-                infoSalesOrderMaster.Cancelled = false;
-                infoSalesOrderMaster.CurrecyConversionId = SPCurrencyConversion.CurrencyConversionRateIdViewByCurrencyId(cmbCurrency.SelectedValue.ToString(), DateTime.Parse(txtDate.Text), PublicVariables._branchId);
-                CurrencyConversionInfo InfoCurrencyConversion = SPCurrencyConversion.CurrencyConversionView(infoSalesOrderMaster.CurrecyConversionId);
-                infoSalesOrderMaster.TotalAmount = decimal.Parse(lblTotal.Text.Replace(cmbCurrency.Text, "").Trim()) * InfoCurrencyConversion.Rate;
-                infoSalesOrderMaster.Extra1 = "";
-                infoSalesOrderMaster.Extra2 = "";
-                DataTable dtbl = new DataTable();
-                SalesOrderDetails1Info infoSalesOrderDetails1 = new SalesOrderDetails1Info();
-                if (strSalesOrderIdToEdit == "")
-                {
-                    dtbl = SPSalesOrderMaster.SalesOrderMasterAdd(infoSalesOrderMaster);
-                    infoSalesOrderDetails1.OrderMasterId = dtbl.Rows[0].ItemArray[0].ToString();
-                }
-                else
-                {
-                    infoSalesOrderMaster.OrderMasterId = strSalesOrderIdToEdit;
-                    SPSalesOrderMaster.SalesOrderMasterEdit(infoSalesOrderMaster);
-                    for (int i = 0; strArrOfRemove[i] != null; i++)
-                    {
-                        SPSalesOrderDetails1.SalesOrderDetails1Delete(strArrOfRemove[i]);
-                    }
-                    infoSalesOrderDetails1.OrderMasterId = strSalesOrderIdToEdit;
-                }
-                infoSalesOrderDetails1.Extra1 = "";
-                infoSalesOrderDetails1.Extra2 = "";
-                foreach (DataGridViewRow row in dgvProduct.Rows)
-                {
-                    if (!row.IsNewRow && row.Cells["check"].Value != null && row.Cells["check"].Value.ToString() != "x")
-                    {
-                        infoSalesOrderDetails1.ProductCode = row.Cells["productCode"].Value.ToString();
-                        infoSalesOrderDetails1.Qty = decimal.Parse(row.Cells["quantity"].Value.ToString());
-                        infoSalesOrderDetails1.FreeQty = SettingsInfo._freeQuantity ? decimal.Parse(row.Cells["freeQty"].Value.ToString()) : 0;
-                        infoSalesOrderDetails1.UnitId = row.Cells["unitPerQty"].Value.ToString();
-                        infoSalesOrderDetails1.Rate = decimal.Parse(row.Cells["rate"].Value.ToString()) * InfoCurrencyConversion.Rate;
-                        infoSalesOrderDetails1.Amount = decimal.Parse(row.Cells["amount"].Value.ToString()) * InfoCurrencyConversion.Rate;
-                        if ((row.Cells["detailsId"].Value == null ? "" : row.Cells["detailsId"].Value.ToString()) == "")
-                        {
-                            SPSalesOrderDetails1.SalesOrderDetails1Add(infoSalesOrderDetails1);
-                        }
-                        else
-                        {
-                            infoSalesOrderDetails1.OrderDetails1Id = row.Cells["detailsId"].Value.ToString();
-                            SPSalesOrderDetails1.SalesOrderDetails1Edit(infoSalesOrderDetails1);
-                        }
-                    }
-                }
-                if (strSalesOrderIdToEdit == "")
-                {
-                    if (dtbl.Rows[0].ItemArray[1].ToString() != txtOrderNo.Text)
-                    {
-                        DravitroMessage.Show("Order number has been changed from " + txtOrderNo.Text + " to " + dtbl.Rows[0].ItemArray[1].ToString(), "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    }
-                    DravitroMessage.Show("Saved successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                }
-                else
-                {
-                    DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO5:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// Removes the current row; a saved line that a delivery note or invoice already used stays.
-        /// </summary>
-        public void RemoveRow()
-        {
-            try
-            {
-                DataGridViewRow row = dgvProduct.CurrentRow;
-                if (!row.IsNewRow)
-                {
-                    string strDetailsId = row.Cells["detailsId"].Value == null ? "" : row.Cells["detailsId"].Value.ToString();
-                    if (strDetailsId != "" && SPSalesOrderDetails1.SalesOrderDetails1ReferenceCheck(strDetailsId))
-                    {
-                        DravitroMessage.Show("Cant remove , reference exist", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                        return;
-                    }
-                    if (strDetailsId != "")
-                    {
-                        strArrOfRemove[inArrOfRemoveIndex] = strDetailsId;
-                        inArrOfRemoveIndex++;
-                    }
-                    dgvProduct.Rows.RemoveAt(row.Index);
-                }
-                CalcTotalAmt();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO6:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        public void DeleteSalesOrder()
-        {
-            try
-            {
-                if (SPSalesOrderMaster.SalesOrderMasterDelete(strSalesOrderIdToEdit))
-                {
-                    DravitroMessage.Show("Deleted successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    if (isFromOther)
-                        Close();
-                    else
-                        ClearSalesOrder();
-                }
-                else
-                {
-                    DravitroMessage.Show("Cant delete , reference exist", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// Marks the open order cancelled: it is kept but no longer offered to delivery notes and
-        /// invoices.
-        /// </summary>
-        public void CancelSalesOrder()
-        {
-            try
-            {
-                SalesOrderMasterInfo infoSalesOrderMaster = SPSalesOrderMaster.SalesOrderMasterView(strSalesOrderIdToEdit);
-                infoSalesOrderMaster.Cancelled = true;
-                SPSalesOrderMaster.SalesOrderMasterEdit(infoSalesOrderMaster);
-                DravitroMessage.Show("Cancelled successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                if (isFromOther)
-                    Close();
-                else
-                    ClearSalesOrder();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO8:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            Name = "frmSalesOrder";
+            Text = "Sales Order";
+            strVoucherType = "Sales Order";
+            strCode = "SO";
         }
 
         public void ClearSalesOrder()
         {
-            try
-            {
-                strSalesOrderIdToEdit = "";
-                dgvProduct.Rows.Clear();
-                txtNarration.Text = "";
-                cbxOptional.Checked = false;
-                lblTotal.Text = "0" + " " + cmbCurrency.Text;
-                InitialSettingsForSave();
-                CommonInitialSettings();
-                btnClear.Text = "Clear";
-                btnSave.Text = "Save";
-                if (isFromOther)
-                {
-                    if (objfrmSalesOrderRegister != null)
-                    {
-                        objfrmSalesOrderRegister.Close();
-                        objfrmSalesOrderRegister = null;
-                    }
-                    if (objVoucherSearch != null)
-                    {
-                        objVoucherSearch.Close();
-                        objVoucherSearch = null;
-                    }
-                    BringToFront();
-                    isFromOther = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO9:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// Loads the saved order strSalesOrderIdToEdit into the form. Lines already used by a
-        /// delivery note or invoice ("Refer" = "y") keep their product.
-        /// </summary>
-        public void SalesOrderView()
-        {
-            try
-            {
-                DataTable dtblMaster = SPSalesOrderMaster.SalesOrderMasterViewByOrderMasterId(strSalesOrderIdToEdit);
-                txtOrderNo.Text = dtblMaster.Rows[0]["orderNo"].ToString();
-                txtDate.Text = DateTime.Parse(dtblMaster.Rows[0]["date"].ToString()).ToString("dd-MMM-yyyy");
-                txtDueDate.Text = DateTime.Parse(dtblMaster.Rows[0]["dueDate"].ToString()).ToString("dd-MMM-yyyy");
-                cmbCashOrParty.SelectedValue = dtblMaster.Rows[0]["ledgerId"].ToString();
-                cmbPricingLevel.SelectedValue = dtblMaster.Rows[0]["pricingLevelId"].ToString();
-                cmbSalesMan.SelectedValue = dtblMaster.Rows[0]["employeeId"].ToString();
-                cmbCurrency.SelectedValue = dtblMaster.Rows[0]["currencyId"].ToString();
-                txtNarration.Text = dtblMaster.Rows[0]["narration"].ToString();
-                cbxOptional.Checked = bool.Parse(dtblMaster.Rows[0]["optional"].ToString());
-                btnCancel.Enabled = !bool.Parse(dtblMaster.Rows[0]["cancelled"].ToString());
-                DataTable dtbl = SPSalesOrderDetails1.SalesOrderDetails1ViewByOrderMasterId(strSalesOrderIdToEdit);
-                foreach (DataRow rw in dtbl.Rows)
-                {
-                    dgvProduct.Rows.Add();
-                    DataGridViewRow row = dgvProduct.Rows[dgvProduct.Rows.Count - 2];
-                    row.Cells["detailsId"].Value = rw["orderDetails1Id"].ToString();
-                    dgvProduct.CurrentCell = row.Cells["productCode"];
-                    objTransactionsGeneralFill.FillProductComboForGridCell(mcmbObj, dgvProduct, PublicVariables._branchId, false, "");
-                    row.Cells["productCode"].Value = rw["productCode"].ToString();
-                    row.Cells["quantity"].Value = rw["qty"].ToString();
-                    if (!dgvProduct.Columns["freeQty"].Visible && decimal.Parse(rw["freeQty"].ToString()) != 0)
-                    {
-                        dgvProduct.Columns["freeQty"].Visible = true;
-                    }
-                    row.Cells["freeQty"].Value = rw["freeQty"].ToString();
-                    row.Cells["rate"].Value = rw["rate"].ToString();
-                    row.Cells["amount"].Value = rw["amount"].ToString();
-                    row.Cells["refer"].Value = rw["Refer"].ToString();
-                    if (rw["Refer"].ToString() == "y")
-                    {
-                        row.Cells["productCode"].ReadOnly = true;
-                    }
-                }
-                CalcTotalAmt();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO10:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void CalcTotalAmt()
-        {
-            try
-            {
-                decimal dclTotal = 0;
-                foreach (DataGridViewRow row in dgvProduct.Rows)
-                {
-                    if ((row.Cells["check"].Value == null ? "" : row.Cells["check"].Value.ToString()) != "x")
-                        if (row.Cells["amount"].Value != null && row.Cells["amount"].Value.ToString() != "")
-                        {
-                            dclTotal = dclTotal + decimal.Parse(row.Cells["amount"].Value.ToString());
-                        }
-                }
-                dclTotal = Math.Round(dclTotal, 4);
-                lblTotal.Text = dclTotal.ToString() + " " + cmbCurrency.Text;
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO11:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void OpenForEdit(string strPOMId)
-        {
-            isFromOther = true;
-            strSalesOrderIdToEdit = strPOMId;
-            btnDelete.Enabled = true;
-            SalesOrderView();
-            btnClear.Text = "New";
-            btnSave.Text = "Update";
-            dgvProduct.ClearSelection();
-            txtDate.Focus();
-            txtDate.SelectionStart = 0;
+            ClearOrder();
         }
 
         public void CallFromSalesOrderRegister(frmSalesOrderRegister frm, string strPOMId)
         {
-            try
-            {
-                objfrmSalesOrderRegister = frm;
-                OpenForEdit(strPOMId);
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO12:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        public void CallFromVoucherSearch(frmVoucherSearch frm, string strPOMId)
-        {
-            try
-            {
-                objVoucherSearch = frm;
-                OpenForEdit(strPOMId);
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO13:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// On closing, the register or voucher search that opened this order comes back refilled.
-        /// </summary>
-        public void CheckWhenQuiting()
-        {
-            try
-            {
-                if (isFromOther)
-                {
-                    if (objfrmSalesOrderRegister != null)
-                    {
-                        objfrmSalesOrderRegister.Enabled = true;
-                        objfrmSalesOrderRegister.Activate();
-                        objfrmSalesOrderRegister.FillGrid();
-                        objfrmSalesOrderRegister.BringToFront();
-                    }
-                    else if (objVoucherSearch != null)
-                    {
-                        objVoucherSearch.Enabled = true;
-                        objVoucherSearch.Activate();
-                        objVoucherSearch.FillGrid();
-                        objVoucherSearch.BringToFront();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO14:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            CallFromRegister(frm, strPOMId);
         }
 
         /// <summary>
@@ -610,343 +61,130 @@ namespace ValtaTra
             }
         }
 
-        #endregion
-
-        #region Events
-
-        private void frmSalesOrder_Load(object sender, EventArgs e)
+        protected override void FillOwnCombos()
         {
-            try
-            {
-                InitialSettingsForSave();
-                dgvProduct.Columns["check"].Frozen = true;
-                CommonInitialSettings();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO15:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            objTransactionsGeneralFill.FillPricingLevelCombo(cmbPricingLevel);
+            objTransactionsGeneralFill.FillSalesManCombo(cmbSalesMan);
         }
 
-        private void frmSalesOrder_FormClosing(object sender, FormClosingEventArgs e)
+        protected override bool OwnFieldsOk()
         {
-            CheckWhenQuiting();
-        }
-
-        private void frmSalesOrder_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
+            if (cmbPricingLevel.SelectedValue == null)
             {
-                btnClose_Click(sender, e);
-            }
-            else if (e.Control && e.KeyCode == Keys.S)
-            {
-                btnSave_Click(sender, e);
-            }
-        }
-
-        private void txtDate_Leave(object sender, EventArgs e)
-        {
-            DateTime dt;
-            if (DateTime.TryParse(txtDate.Text, out dt) && dt >= PublicVariables._fromDate && dt <= PublicVariables._toDate)
-            {
-                txtDate.Text = dt.ToString("dd-MMM-yyyy");
-                dtpDate.Value = dt;
-            }
-            else
-            {
-                txtDate.Text = PublicVariables._currentDate.ToString("dd-MMM-yyyy");
-            }
-        }
-
-        private void txtDueDate_Leave(object sender, EventArgs e)
-        {
-            DateTime dt;
-            if (DateTime.TryParse(txtDueDate.Text, out dt))
-                txtDueDate.Text = dt.ToString("dd-MMM-yyyy");
-            else
-                txtDueDate.Text = txtDate.Text;
-        }
-
-        private void dtpDate_CloseUp(object sender, EventArgs e)
-        {
-            txtDate.Text = dtpDate.Value.ToString("dd-MMM-yyyy");
-            txtDate.Focus();
-        }
-
-        private void dtpDueDate_CloseUp(object sender, EventArgs e)
-        {
-            txtDueDate.Text = dtpDueDate.Value.ToString("dd-MMM-yyyy");
-            txtDueDate.Focus();
-        }
-
-        private void cmbCurrency_SelectedValueChanged(object sender, EventArgs e)
-        {
-            CalcTotalAmt();
-        }
-
-        private void dgvProduct_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
-        {
-            TextBoxControl = e.Control as DataGridViewTextBoxEditingControl;
-            if (TextBoxControl != null)
-            {
-                TextBoxControl.KeyPress -= TextBoxCellEditControlKeyPress;
-                TextBoxControl.KeyPress += new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
-            }
-        }
-
-        /// <summary>
-        /// Quantity, free quantity and rate take digits and one decimal point only.
-        /// </summary>
-        private void TextBoxCellEditControlKeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (dgvProduct.CurrentCell == null)
-                return;
-            string strColumn = dgvProduct.Columns[dgvProduct.CurrentCell.ColumnIndex].Name;
-            if (strColumn == "quantity" || strColumn == "freeQty" || strColumn == "rate")
-            {
-                if (e.KeyChar == '.')
-                    e.Handled = TextBoxControl.Text.Contains(".");
-                else if (!Char.IsNumber(e.KeyChar) && e.KeyChar != 8)
-                    e.Handled = true;
-            }
-        }
-
-        /// <summary>
-        /// Keeps the row's check mark ("x" while incomplete), fills name and units when the
-        /// product changes, and recomputes the amount from quantity and rate.
-        /// </summary>
-        private void dgvProduct_CellValueChanged(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (e.RowIndex == -1 || e.ColumnIndex == -1 || !isValueChange)
-                    return;
-                DataGridViewRow row = dgvProduct.Rows[e.RowIndex];
-                string strPrdCode = row.Cells["productCode"].Value == null ? "" : row.Cells["productCode"].Value.ToString();
-                string strColumn = dgvProduct.Columns[e.ColumnIndex].Name;
-                decimal dclQty = 0, dclRte = 0;
-                decimal.TryParse(row.Cells["quantity"].Value == null ? "" : row.Cells["quantity"].Value.ToString(), out dclQty);
-                decimal.TryParse(row.Cells["rate"].Value == null ? "" : row.Cells["rate"].Value.ToString(), out dclRte);
-                if (strColumn == "productCode")
-                {
-                    ProductInfo InfoProduct = strPrdCode == "" ? new ProductInfo() : SPProduct.ProductView(strPrdCode);
-                    row.Cells["productName"].Value = InfoProduct.ProductName;
-                    objTransactionsGeneralFill.FillUnitPerQtyComboForGrid(dgvProduct, strPrdCode, e.RowIndex);
-                    if (strPrdCode != "")
-                    {
-                        // A new product starts in its own unit, for quantity and for rate.
-                        row.Cells["unitPerQty"].Value = InfoProduct.UnitId;
-                        row.Cells["unitPerRate"].Value = InfoProduct.UnitId;
-                    }
-                }
-                else if (strColumn == "unitPerRate" && strPrdCode != "")
-                {
-                    string strUntRte = row.Cells["unitPerRate"].Value == null ? "" : row.Cells["unitPerRate"].Value.ToString();
-                    ProductInfo InfoProduct = SPProduct.ProductView(strPrdCode);
-                    if (strUntRte != "" && strUntRte != InfoProduct.UnitId)
-                    {
-                        decimal dclUntCon = SPUnitConversion.UnitConversionRateView(strPrdCode, strUntRte);
-                        row.Cells["rate"].Value = dclRte * dclUntCon;
-                        row.Cells["unitPerRate"].Value = InfoProduct.UnitId;
-                    }
-                }
-                else if (strColumn == "quantity" || strColumn == "rate")
-                {
-                    row.Cells["amount"].Value = Math.Round(dclQty * dclRte, 4);
-                }
-                if (!isRemove)
-                {
-                    bool isComplete = strPrdCode != "" && dclQty > 0 && dclRte > 0 && row.Cells["unitPerQty"].Value != null && row.Cells["unitPerQty"].Value.ToString() != "";
-                    row.Cells["check"].Value = isComplete ? "" : "x";
-                    row.HeaderCell.Value = isComplete ? "" : "+";
-                }
-                // The total counts complete rows only, so it follows the check mark just set.
-                CalcTotalAmt();
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO16:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// The product combo lies over the product cell while it is edited.
-        /// </summary>
-        private void dgvProduct_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
-        {
-            try
-            {
-                if (dgvProduct.Focused && dgvProduct.Columns[e.ColumnIndex].Name == "productCode")
-                {
-                    dgvProduct.CurrentRow.Height = mcmbObj.Height;
-                    mcmbObj.Location = dgvProduct.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).Location;
-                    mcmbObj.Width = dgvProduct.Columns[e.ColumnIndex].Width;
-                    mcmbObj.Visible = true;
-                    objTransactionsGeneralFill.FillProductComboForGridCell(mcmbObj, dgvProduct, PublicVariables._branchId, false, "");
-                    if (dgvProduct.CurrentCell.Value != null && dgvProduct.CurrentCell.Value.ToString() != "")
-                    {
-                        mcmbObj.SelectedValue = dgvProduct.CurrentCell.Value.ToString();
-                    }
-                    strPrdToClear = dgvProduct.Rows[e.RowIndex].Cells["productCode"].Value == null ? "" : dgvProduct.Rows[e.RowIndex].Cells["productCode"].Value.ToString();
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO17:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        /// <summary>
-        /// Takes the chosen product from the combo; a new product starts with its sales rate at the
-        /// pricing level on the order's date.
-        /// </summary>
-        private void dgvProduct_CellEndEdit(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                if (dgvProduct.Columns[e.ColumnIndex].Name == "productCode" && mcmbObj.Visible)
-                {
-                    dgvProduct.CurrentCell.Value = mcmbObj.SelectedValue;
-                    dgvProduct.CurrentRow.Height = dgvProduct.RowTemplate.Height;
-                    mcmbObj.Visible = false;
-                    DataGridViewRow row = dgvProduct.Rows[e.RowIndex];
-                    string strPrdCode = row.Cells["productCode"].Value == null ? "" : row.Cells["productCode"].Value.ToString();
-                    if (strPrdToClear != strPrdCode)
-                    {
-                        row.Cells["rate"].Value = strPrdCode == "" ? "" : SPProduct.ProductRateForSale(strPrdCode, cmbPricingLevel.SelectedValue == null ? "" : cmbPricingLevel.SelectedValue.ToString(), DateTime.Parse(txtDate.Text)).ToString();
-                        row.Cells["quantity"].Value = "";
-                        row.Cells["freeQty"].Value = "0";
-                        row.Cells["amount"].Value = "0";
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO18:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
-        }
-
-        private void dgvProduct_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
-        {
-            isRemove = true;
-            dgvProduct["check", e.RowIndex].Style.BackColor = System.Drawing.Color.FromName("Control");
-            isRemove = false;
-        }
-
-        private void dgvProduct_Scroll(object sender, ScrollEventArgs e)
-        {
-            // Mono raises Scroll while the designer lays the grid out, before the combo exists.
-            if (mcmbObj != null)
-                mcmbObj.Visible = false;
-        }
-
-        private void lnklblRemove_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if (dgvProduct.CurrentRow != null)
-            {
-                if (!SettingsInfo._messageBox || DravitroMessage.Show("Do you want to remove current row?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question,
-                    DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
-                {
-                    RemoveRow();
-                }
-            }
-        }
-
-        /// <summary>
-        /// Opens a closed financial year on the user's word; false when the user declines.
-        /// </summary>
-        private bool YearIsOpen()
-        {
-            if (PublicVariables._closed)
-            {
-                if (DravitroMessage.Show("Selected financial year has been closed. Do you want to open it?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Information) == DravitroMessage.Result.Yes)
-                {
-                    FinancialYearSP SPFinYear = new FinancialYearSP();
-                    SPFinYear.FinancialYearchangeStatus(false);
-                    return true;
-                }
+                DravitroMessage.Show("Select pricing level", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                cmbPricingLevel.Focus();
                 return false;
             }
             return true;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override void ShowOwnFields(DataRow drMaster)
         {
-            try
-            {
-                dgvProduct.CurrentCell = null;
-                dgvProduct.EndEdit();
-                DataTable dtblbill = SPSalesOrderMaster.SalesOrderMasterViewAll();
-                if (isFromOther == false && dtblbill.Rows.Count >= 30)
-                {
-                    DravitroMessage.Show("Thank you for using Account Suit-Demo.To gain access please buy full version", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                }
-                else if (YearIsOpen() && EverythingOk())
-                {
-                    if (!SettingsInfo._messageBox || DravitroMessage.Show("Do you want to " + (strSalesOrderIdToEdit == "" ? "save" : "update") + "?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question,
-                        DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
-                    {
-                        if (checkuserprivilege.CheckPrivilage("Sales Order", strSalesOrderIdToEdit == "" ? "Add" : "Edit"))
-                        {
-                            SaveOrEdit();
-                            if (isFromOther)
-                                Close();
-                            else
-                                ClearSalesOrder();
-                        }
-                        else
-                        {
-                            DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO19:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            cmbPricingLevel.SelectedValue = drMaster["pricingLevelId"].ToString();
+            cmbSalesMan.SelectedValue = drMaster["employeeId"].ToString();
         }
 
-        private void btnDelete_Click(object sender, EventArgs e)
+        /// <summary>
+        /// A new product starts in its own unit, for quantity and for rate.
+        /// </summary>
+        protected override void SetProductUnits(DataGridViewRow row, ProductInfo InfoProduct)
         {
-            try
-            {
-                if (YearIsOpen())
-                {
-                    if (!SettingsInfo._messageBox || DravitroMessage.Show("Do you want to delete?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question,
-                        DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
-                    {
-                        if (checkuserprivilege.CheckPrivilage("Sales Order", "Delete"))
-                            DeleteSalesOrder();
-                        else
-                            DravitroMessage.Show("You don’t have privilege", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO20:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            row.Cells["unitPerQty"].Value = InfoProduct.UnitId;
+            row.Cells["unitPerRate"].Value = InfoProduct.UnitId;
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The sales rate at the pricing level on the order's date.
+        /// </summary>
+        protected override string ProductRate(string strPrdCode)
         {
-            try
-            {
-                if (YearIsOpen())
-                {
-                    if (!SettingsInfo._messageBox || DravitroMessage.Show("Do you want to cancel?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question,
-                        DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
-                    {
-                        CancelSalesOrder();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                DravitroMessage.Show("SO21:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
-            }
+            return SPProduct.ProductRateForSale(strPrdCode, cmbPricingLevel.SelectedValue == null ? "" : cmbPricingLevel.SelectedValue.ToString(), DateTime.Parse(txtDate.Text)).ToString();
+        }
+
+        /// <summary>
+        /// The screen's master fields, with the pricing level and salesman, as the sales procedures take them.
+        /// </summary>
+        SalesOrderMasterInfo ToSales(PurchaseOrderMasterInfo infoOrderMaster)
+        {
+            SalesOrderMasterInfo infoSalesOrderMaster = new SalesOrderMasterInfo();
+            infoSalesOrderMaster.OrderMasterId = infoOrderMaster.OrderMasterId;
+            infoSalesOrderMaster.OrderNo = infoOrderMaster.OrderNo;
+            infoSalesOrderMaster.Date = infoOrderMaster.Date;
+            infoSalesOrderMaster.DueDate = infoOrderMaster.DueDate;
+            infoSalesOrderMaster.LedgerId = infoOrderMaster.LedgerId;
+            infoSalesOrderMaster.PricingLevelId = cmbPricingLevel.SelectedValue.ToString();
+            infoSalesOrderMaster.EmployeeId = cmbSalesMan.SelectedValue == null ? "" : cmbSalesMan.SelectedValue.ToString();
+            infoSalesOrderMaster.Narration = infoOrderMaster.Narration;
+            infoSalesOrderMaster.Optional = infoOrderMaster.Optional;
+            infoSalesOrderMaster.Cancelled = infoOrderMaster.Cancelled;
+            infoSalesOrderMaster.CurrecyConversionId = infoOrderMaster.CurrecyConversionId;
+            infoSalesOrderMaster.TotalAmount = infoOrderMaster.TotalAmount;
+            infoSalesOrderMaster.Extra1 = infoOrderMaster.Extra1;
+            infoSalesOrderMaster.Extra2 = infoOrderMaster.Extra2;
+            return infoSalesOrderMaster;
+        }
+
+        static SalesOrderDetails1Info ToSales(PurchaseOrderDetails1Info infoOrderDetails1)
+        {
+            SalesOrderDetails1Info infoSalesOrderDetails1 = new SalesOrderDetails1Info();
+            infoSalesOrderDetails1.OrderDetails1Id = infoOrderDetails1.OrderDetails1Id;
+            infoSalesOrderDetails1.OrderMasterId = infoOrderDetails1.OrderMasterId;
+            infoSalesOrderDetails1.ProductCode = infoOrderDetails1.ProductCode;
+            infoSalesOrderDetails1.Qty = infoOrderDetails1.Qty;
+            infoSalesOrderDetails1.FreeQty = infoOrderDetails1.FreeQty;
+            infoSalesOrderDetails1.UnitId = infoOrderDetails1.UnitId;
+            infoSalesOrderDetails1.Rate = infoOrderDetails1.Rate;
+            infoSalesOrderDetails1.Amount = infoOrderDetails1.Amount;
+            infoSalesOrderDetails1.Extra1 = infoOrderDetails1.Extra1;
+            infoSalesOrderDetails1.Extra2 = infoOrderDetails1.Extra2;
+            return infoSalesOrderDetails1;
+        }
+
+        protected override DataTable MasterAdd(PurchaseOrderMasterInfo infoOrderMaster)
+        {
+            return SPSalesOrderMaster.SalesOrderMasterAdd(ToSales(infoOrderMaster));
+        }
+        protected override void MasterEdit(PurchaseOrderMasterInfo infoOrderMaster)
+        {
+            SPSalesOrderMaster.SalesOrderMasterEdit(ToSales(infoOrderMaster));
+        }
+        protected override bool MasterDelete(string strOrderMasterId)
+        {
+            return SPSalesOrderMaster.SalesOrderMasterDelete(strOrderMasterId);
+        }
+        protected override void MasterCancel(string strOrderMasterId)
+        {
+            SalesOrderMasterInfo infoSalesOrderMaster = SPSalesOrderMaster.SalesOrderMasterView(strOrderMasterId);
+            infoSalesOrderMaster.Cancelled = true;
+            SPSalesOrderMaster.SalesOrderMasterEdit(infoSalesOrderMaster);
+        }
+        protected override DataTable MasterViewByOrderMasterId(string strOrderMasterId)
+        {
+            return SPSalesOrderMaster.SalesOrderMasterViewByOrderMasterId(strOrderMasterId);
+        }
+        protected override int MasterCount()
+        {
+            return SPSalesOrderMaster.SalesOrderMasterViewAll().Rows.Count;
+        }
+        protected override void DetailsAdd(PurchaseOrderDetails1Info infoOrderDetails1)
+        {
+            SPSalesOrderDetails1.SalesOrderDetails1Add(ToSales(infoOrderDetails1));
+        }
+        protected override void DetailsEdit(PurchaseOrderDetails1Info infoOrderDetails1)
+        {
+            SPSalesOrderDetails1.SalesOrderDetails1Edit(ToSales(infoOrderDetails1));
+        }
+        protected override void DetailsDelete(string strOrderDetails1Id)
+        {
+            SPSalesOrderDetails1.SalesOrderDetails1Delete(strOrderDetails1Id);
+        }
+        protected override bool DetailsReferenceCheck(string strOrderDetails1Id)
+        {
+            return SPSalesOrderDetails1.SalesOrderDetails1ReferenceCheck(strOrderDetails1Id);
+        }
+        protected override DataTable DetailsViewByOrderMasterId(string strOrderMasterId)
+        {
+            return SPSalesOrderDetails1.SalesOrderDetails1ViewByOrderMasterId(strOrderMasterId);
         }
 
         private void btnNewSalesMan_Click(object sender, EventArgs e)
@@ -970,21 +208,5 @@ namespace ValtaTra
                 DravitroMessage.Show("SO23:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
-
-        private void btnClear_Click(object sender, EventArgs e)
-        {
-            ClearSalesOrder();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            if (!SettingsInfo._messageBox || DravitroMessage.Show("Do you want to close?", "Account Suit-Demo", DravitroMessage.Buttons.YesNo, DravitroMessage.Icons.Question,
-                DravitroMessage.DefaultButton.Button1) == DravitroMessage.Result.Yes)
-            {
-                Close();
-            }
-        }
-
-        #endregion
     }
 }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ValtaTra
 {
-    partial class frmPurchaseOrder
+    partial class OrderVoucher
     {
         #region Windows Form Designer generated code
 
@@ -540,7 +540,7 @@ namespace ValtaTra
             panel7.Name = "panel7";
             panel7.Size = new System.Drawing.Size(91, 15);
             // 
-            // frmPurchaseOrder
+            // OrderVoucher
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -550,12 +550,12 @@ namespace ValtaTra
             FormBorderStyle = FormBorderStyle.FixedSingle;
             KeyPreview = true;
             MaximizeBox = false;
-            Name = "frmPurchaseOrder";
+            Name = "OrderVoucher";
             StartPosition = FormStartPosition.CenterScreen;
-            Text = "Purchase Order";
-            FormClosing += new FormClosingEventHandler(frmPurchaseOrder_FormClosing);
-            KeyDown += new KeyEventHandler(frmPurchaseOrder_KeyDown);
-            Load += new EventHandler(frmPurchaseOrder_Load);
+            FormClosing += new FormClosingEventHandler(OrderVoucher_FormClosing);
+            KeyDown += new KeyEventHandler(OrderVoucher_KeyDown);
+            Load += new EventHandler(OrderVoucher_Load);
+            InitializeOwnControls();
             panel2.ResumeLayout(false);
             panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)dgvProduct).EndInit();
@@ -565,6 +565,13 @@ namespace ValtaTra
         #endregion
 
         private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// A form's own controls, added to panel2 before the form's layout (and its scaling) resumes.
+        /// </summary>
+        protected virtual void InitializeOwnControls()
+        {
+        }
 
         protected override void Dispose(bool disposing)
         {
@@ -576,11 +583,11 @@ namespace ValtaTra
         }
 
         private System.Windows.Forms.Panel panel8;
-        private System.Windows.Forms.Panel panel2;
+        protected System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox txtOrderNo;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox txtDate;
+        protected System.Windows.Forms.TextBox txtDate;
         private System.Windows.Forms.DateTimePicker dtpDate;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label2;
@@ -592,7 +599,7 @@ namespace ValtaTra
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox txtDueDate;
         private System.Windows.Forms.DateTimePicker dtpDueDate;
-        private dgv.DataGridViewEnter dgvProduct;
+        protected dgv.DataGridViewEnter dgvProduct;
         private System.Windows.Forms.LinkLabel lnklblRemove;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label lblTotal;
