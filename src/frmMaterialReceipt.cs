@@ -2996,6 +2996,7 @@ namespace ValtaTra
                 //cmbCashOrParty and dgvReceipt are loaded here
                 //this method should be called only after making changes to UI of dtpDate,cmbCashOrparty and dgvReceipt
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

@@ -1415,6 +1415,7 @@ namespace ValtaTra
                 InitialSettingsForSave();
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

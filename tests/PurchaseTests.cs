@@ -369,5 +369,50 @@ namespace ValtaTra.Tests
             }
             new AccountLedgerSP().AccountLedgerDelete(strLedger);
         }
+
+        /// <summary>
+        /// A receipt's unit cells, each given the product's own unit list, show the unit's name and keep its id (Mono),
+        /// and the grid still paints with them.
+        /// </summary>
+        [Fact]
+        public void ReceiptUnitCellsShowUnitNames()
+        {
+            string strCode = "PU" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            bool isGodown = SettingsInfo._maintainGodown;
+            SettingsInfo._maintainGodown = false;
+            PublicVariables._fromDate = new DateTime(2026, 4, 1);
+            PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 4, 5);
+            PublicVariables._currencyId = "72";
+            try
+            {
+                List<string> shown = Ui.Messages(() =>
+                {
+                    using (Form mdi = new Form { IsMdiContainer = true })
+                    {
+                        mdi.Show();
+                        frmMaterialReceipt frm = new frmMaterialReceipt { MdiParent = mdi };
+                        frm.Show();
+                        DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                        dgv.Rows.Add();
+                        dgv.Rows[0].Cells["productCode"].Value = strCode;
+                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["productCode"].Index, 0) });
+                        dgv.Refresh();
+                        Application.DoEvents();
+                        Assert.Equal("1", dgv.Rows[0].Cells["unitPerQty"].Value.ToString());
+                        Assert.Equal(new UnitSP().UnitViewAll().Select("unitId = 1")[0]["unitName"].ToString(), dgv.Rows[0].Cells["unitPerRate"].FormattedValue);
+                        frm.Close();
+                    }
+                });
+                Assert.Empty(shown);
+            }
+            finally
+            {
+                SettingsInfo._maintainGodown = isGodown;
+                new ProductSP().ProductDelete(strCode, true);
+            }
+        }
     }
 }
