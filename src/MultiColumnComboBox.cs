@@ -36,6 +36,19 @@ namespace ValtaTra
 
         protected override void OnDropDown(EventArgs e)
         {
+            FitDropDownWidth();
+            base.OnDropDown(e);
+        }
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            // Mono sizes the list before it raises DropDown: the width is set when the rows come too.
+            FitDropDownWidth();
+            base.OnDataSourceChanged(e);
+        }
+
+        private void FitDropDownWidth()
+        {
             // The list is as wide as all the columns together, but never narrower than the box.
             DataTable dtbl = BoundTable();
             dtblMeasured = null;
@@ -48,7 +61,6 @@ namespace ValtaTra
                 }
                 this.DropDownWidth = Math.Max(this.Width, width + SystemInformation.VerticalScrollBarWidth);
             }
-            base.OnDropDown(e);
         }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
