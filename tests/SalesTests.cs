@@ -581,5 +581,27 @@ namespace ValtaTra.Tests
             new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
             Assert.Empty(new CounterSaleDetails1SP().CounterSaleDetails1ViewByCounterMasterId(strId).Rows);
         }
+
+        /// <summary>
+        /// A new petty sale's first product cell goes into edit with its product list (Mono made the window's
+        /// BindingContext at that first list and remade the row being edited: PI46, then the program ended).
+        /// </summary>
+        [Fact]
+        public void PettySaleFirstProductCellEdits()
+        {
+            Screens();
+            using (frmPettySales frm = new frmPettySales())
+            {
+                frm.Show();
+                DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    grid.Focus();
+                    grid.CurrentCell = grid.Rows[0].Cells["productCode"];
+                    grid.BeginEdit(true);
+                }));
+                Assert.True(grid.IsCurrentCellInEditMode);
+            }
+        }
     }
 }
