@@ -91,6 +91,15 @@ namespace ValtaTra
             // Mono. The value each cell last raised is kept, and an equal value is passed over.
             System.Collections.Generic.Dictionary<DataGridViewCell, object> dicRaised = new System.Collections.Generic.Dictionary<DataGridViewCell, object>();
 
+            // Mono makes a form's BindingContext when a list first gets a DataSource, and the grid then
+            // remakes its new row: a product list first filled while a cell is edited took that cell with
+            // it ("Cell is not in a DataGridView"). The BindingContext is made with the grid instead.
+            protected override void OnHandleCreated(EventArgs e)
+            {
+                base.OnHandleCreated(e);
+                BindingContext context = this.BindingContext;
+            }
+
             protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
             {
                 // A cell edited in the new row: see OnCellEndEdit.

@@ -146,10 +146,6 @@ namespace ValtaTra
                 mcmbObj = new MultiColumnComboBox();
                 mcmbObj.Visible = false;
                 dgvProduct.Controls.Add(mcmbObj);
-                // Mono makes the window's BindingContext when a list first gets a DataSource, and the
-                // grid then remakes its new row with the product cell being edited (PI46, then "Cell
-                // is not in a DataGridView"): the combo takes it here, before any edit.
-                mcmbObj.BindingContext = BindingContext;
                 dgvProduct.Rows.Clear();
                 // With neither godowns nor batches maintained, the Details column is hidden.
                 // SaveOrEdit reads this Visible flag.
