@@ -642,6 +642,7 @@ namespace ValtaTra
                 InitialSettingsForSave();
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

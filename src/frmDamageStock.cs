@@ -1064,6 +1064,7 @@ namespace ValtaTra
                 // sideways.
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception Ex)
             {

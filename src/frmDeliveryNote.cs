@@ -1769,6 +1769,7 @@ namespace ValtaTra
                 InitialSettingsForSave();
                 this.dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

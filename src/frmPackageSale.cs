@@ -2523,6 +2523,7 @@ namespace ValtaTra
                 // sideways.
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

@@ -1492,6 +1492,7 @@ namespace ValtaTra
                 InitialSettingsForSave();
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception Ex)
             {

@@ -2428,6 +2428,7 @@ namespace ValtaTra
                 // Keeps the flag column visible when scrolling sideways.
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

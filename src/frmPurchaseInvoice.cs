@@ -1318,6 +1318,7 @@ namespace ValtaTra
                 // Frozen keeps the check column visible when the grid scrolls sideways.
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

@@ -1524,6 +1524,7 @@ InitialSettingsForSave();
 // Frozen keeps the check column in view while scrolling sideways.
 dgvProduct.Columns["check"].Frozen = true;
 CommonInitialSettings();
+dgv.ComboCells(dgvProduct);
 }
 catch (Exception ex)
 {

@@ -1339,6 +1339,7 @@ namespace ValtaTra
                 InitialSettingsForSave();
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

@@ -4006,6 +4006,7 @@ namespace ValtaTra
                 // horizontally.
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception Ex)
             {

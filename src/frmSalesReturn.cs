@@ -2465,6 +2465,7 @@ namespace ValtaTra
                 // The check column is frozen so it stays visible when the grid scrolls sideways.
                 dgvProduct.Columns["check"].Frozen = true;
                 CommonInitialSettings();
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception exMessage)
             {
