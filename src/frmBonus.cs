@@ -32,6 +32,7 @@ namespace ValtaTra
                 dgvcType.Items.Clear();
                 dgvcType.Items.Add("Bonus");
                 dgvcType.Items.Add("Deduction");
+                dgv.ComboCells(dgvBonus);
             }
             catch (Exception ex)
             {

@@ -28,6 +28,7 @@ namespace ValtaTra
                 dgvcLedger.DataSource = dtblLedger;
                 dgvcLedger.ValueMember = "ledgerId";
                 dgvcLedger.DisplayMember = "ledgerName";
+                dgv.ComboCells(dgvAllocation);
             }
             catch (Exception ex)
             {
