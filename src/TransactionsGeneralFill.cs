@@ -415,8 +415,9 @@ namespace ValtaTra
                 dgvcmbGodown.DataSource = dtbl;
                 dgvcmbGodown.DisplayMember = "godownName";
                 dgvcmbGodown.ValueMember = "godownId";
-                // Mono: the grid's combo cells take their column's list and show names (before any edit).
-                ValtaTra.dgv.ComboCells(dgvcmbGodown.DataGridView);
+                // Mono: the grid's combo cells take their column's list and show names (before any edit); a column of no grid has none.
+                if (dgvcmbGodown.DataGridView != null)
+                    ValtaTra.dgv.ComboCells(dgvcmbGodown.DataGridView);
                 if (dtbl.Rows.Count > 0)
                 {
                     strDefaultGodownId = dtbl.Rows[0]["godownId"].ToString();
