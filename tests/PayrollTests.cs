@@ -287,6 +287,75 @@ namespace ValtaTra.Tests
             Assert.Empty(new BonusDeductionMasterSP().BonusDeductionMasterIdGetByMonth(dtMonth).Rows);
         }
 
+        /// <summary>Picks the item with this text in the drop-down of a grid's combo cell, as the user does.</summary>
+        static void Pick(DataGridView dgv, int inRow, string strColumn, string strText)
+        {
+            dgv.CurrentCell = dgv.Rows[inRow].Cells[strColumn];
+            dgv.BeginEdit(true);
+            ComboBox cmb = (ComboBox)dgv.EditingControl;
+            cmb.SelectedIndex = cmb.FindStringExact(strText);
+            dgv.EndEdit();
+        }
+
+        [Fact]
+        public void BudgetOverTwoLedgersPickedInItsGridKeepsTheLedgers()
+        {
+            NewMonth();
+            PublicVariables._yearId = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            PublicVariables._fromDate = new DateTime(2032, 4, 1); PublicVariables._toDate = new DateTime(2032, 4, 30);
+            string[] strLedgers = new AccountLedgerSP().AccountLedgerViewAll().Rows.Cast<DataRow>().Take(2).Select(r => r["ledgerName"].ToString()).ToArray();
+            List<string> texts;
+            using (frmBudget frm = new frmBudget())
+            {
+                texts = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvAllocation");
+                    dgv.Rows.Add(2);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Pick(dgv, i, "dgvcLedger", strLedgers[i]);
+                        dgv.Rows[i].Cells["dgvcAmount"].Value = "100";
+                    }
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    frm.Close();
+                });
+            }
+            Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, texts);
+            string strPeriodId = new BudgetPeriodSP().BudgetPeriodCheckExistance(PublicVariables._fromDate, PublicVariables._toDate, PublicVariables._yearId, "");
+            Assert.Equal(strLedgers, new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows.Cast<DataRow>().Select(r => r["ledgerName"].ToString()).ToArray());
+        }
+
+        [Fact]
+        public void BonusAndDeductionPickedInTheirGridReachTheSalaryOfTheMonth()
+        {
+            DateTime dtMonth = NewMonth();
+            string[] strDesignations = new string[2];
+            string[] strEmployees = { AddEmployee(dtMonth, out strDesignations[0]), AddEmployee(dtMonth, out strDesignations[1]) };
+            PublicVariables._currentDate = dtMonth;
+            List<string> texts;
+            using (frmBonus frm = new frmBonus())
+            {
+                texts = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvBonus");
+                    dgv.Rows.Add(2);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Pick(dgv, i, "dgvcEmployee", new EmployeeSP().EmployeeView(strEmployees[i]).EmployeeName);
+                        Pick(dgv, i, "dgvcType", i == 0 ? "Bonus" : "Deduction");
+                        dgv.Rows[i].Cells["dgvcAmount"].Value = "300";
+                    }
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    frm.Close();
+                });
+            }
+            Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, texts);
+            Assert.Equal(300m, (decimal)SalaryRow(strDesignations[0], dtMonth)["bonus"]);
+            Assert.Equal(300m, (decimal)SalaryRow(strDesignations[1], dtMonth)["deduction"]);
+        }
+
         [Fact]
         public void AHolidayDateIsKeptOnceWithItsLatestName()
         {

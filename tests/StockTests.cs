@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValtaTra.Tests
@@ -259,6 +260,21 @@ namespace ValtaTra.Tests
 
             new ManufacturingJournalMasterSP().ManufacturingJournalMasterDelete(strId);
             Assert.Empty(new ManufacturingJournalDetailsSP().ManufacturingJournalDetails1ViewallbyMasterId(strId).Rows);
+        }
+
+        [Fact]
+        public void ManufacturingJournalOpensWithItsGoDownsAndNoMessage()
+        {
+            NewProduct();
+            PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
+            Assert.Empty(Ui.Messages(delegate
+            {
+                using (frmManufacturingJournal frm = new frmManufacturingJournal())
+                {
+                    frm.Show();
+                    Assert.NotEmpty(Ui.Find<ComboBox>(frm, "cmbGodown").Items);
+                }
+            }));
         }
     }
 }
