@@ -92,6 +92,9 @@ namespace ValtaTra
                 if (!isformClose)
                 {
                     DataTable dtblReport = new DataTable();
+                    // Unbound before the columns are rebuilt: on Mono a bound grid remade the old table's
+                    // columns on Clear, and Columns["credit"] below named those, not the form's own.
+                    dgvReport.DataSource = null;
                     
                     //if selected account group then total amount displayed with that group id
                     if (strGroupId != "")
