@@ -373,13 +373,14 @@ BEGIN
   ORDER BY (g.accountGroupId <> p_groupId), g.accountGroupName;
 END$$
 
--- Account Group report: every group with opening, debit, credit and closing of its subtree (Dr positive).
+-- Account Group report: every group (groupUnder 0 for a primary group) with opening, debit, credit and closing of
+-- its subtree (Dr positive).
 DROP PROCEDURE IF EXISTS AccountGroupReportFill$$
 CREATE PROCEDURE AccountGroupReportFill(IN p_fromDate DATETIME, IN p_toDate DATETIME, IN p_branchId VARCHAR(50), IN p_currencyId VARCHAR(50))
 BEGIN
   CALL p8_LedgerTotals(p_fromDate, p_toDate, p_branchId);
   CALL p8_GroupTree();
-  SELECT CAST(g.accountGroupId AS CHAR) AS groupId, g.accountGroupName AS `Account Group`,
+  SELECT CAST(g.accountGroupId AS CHAR) AS groupId, CAST(g.groupUnder AS CHAR) AS groupUnder, g.accountGroupName AS `Account Group`,
          CAST(IFNULL(SUM(t.opening), 0) AS DECIMAL(18,2)) AS Opening,
          CAST(IFNULL(SUM(t.debit), 0) AS DECIMAL(18,2)) AS Debit,
          CAST(IFNULL(SUM(t.credit), 0) AS DECIMAL(18,2)) AS Credit,
@@ -387,7 +388,7 @@ BEGIN
   FROM tbl_AccountGroup g
   JOIN tmp_p8_tree tr ON tr.anc = g.accountGroupId
   LEFT JOIN tmp_p8_ledger t ON t.groupId = tr.des
-  GROUP BY g.accountGroupId, g.accountGroupName
+  GROUP BY g.accountGroupId, g.groupUnder, g.accountGroupName
   ORDER BY g.accountGroupName;
 END$$
 

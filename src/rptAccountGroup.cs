@@ -31,7 +31,9 @@ namespace ValtaTra
                             DataTable dtblReport = SpFinance.AccountGroupReportFill(DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text), cmbBranch.SelectedValue.ToString(), cmbCurrency.SelectedValue.ToString());
                             dgvReport.DataSource = dtblReport;
                             if (dgvReport.Columns.Contains("groupId")) dgvReport.Columns["groupId"].Visible = false;
-                            lblSum.Text = ColumnSum(dtblReport, "Closing").ToString("0.00");
+                            if (dgvReport.Columns.Contains("groupUnder")) dgvReport.Columns["groupUnder"].Visible = false;
+                            // A sub-group's figures stand in its parent's too: the total takes the primary groups only.
+                            lblSum.Text = ColumnSum(new DataView(dtblReport, "groupUnder = '0'", "", DataViewRowState.CurrentRows).ToTable(), "Closing").ToString("0.00");
                             if (dgvReport.Rows.Count > 0)
                             {
                                 dgvReport.Rows[0].Selected = true;
