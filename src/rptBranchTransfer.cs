@@ -45,6 +45,7 @@ namespace ValtaTra
                         DataTable dtbl = SPTransferMaster.BranchTransferReportFill(DateTime.Parse(dtpFrom.Text), DateTime.Parse(dtpTo.Text), cbxOptional.Checked, "", "", strBranchId, txtProductCode.Text.Trim() == "" ? "Voucher" : "Details", txtProductCode.Text.Trim());
                         dgvReport.DataSource = dtbl;
                         if (dgvReport.Columns.Contains("transferMasterId")) dgvReport.Columns["transferMasterId"].Visible = false;
+                        lblSum.Text = ColumnSum(dtbl, "Amount").ToString("0.00");
                         if (dgvReport.Rows.Count > 0)
                         {
                             dgvReport.Rows[0].Selected = true;

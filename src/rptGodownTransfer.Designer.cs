@@ -10,8 +10,6 @@ namespace ValtaTra
             this.txtProductCode = new System.Windows.Forms.TextBox();
             this.lblHeading.Text = "Go-down Transfer";
             this.dgvReport.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvReport_CellDoubleClick);
-            this.lblTotal.Visible = false;
-            this.lblSum.Visible = false;
             this.panel1.Controls.Add(this.cbxOptional);
             this.panel1.Controls.Add(this.label3);
             this.panel1.Controls.Add(this.txtProductCode);
