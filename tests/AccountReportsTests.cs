@@ -602,5 +602,58 @@ namespace ValtaTra.Tests
                 Assert.True(frm.Enabled);
             }
         }
+    
+
+        static void DoubleClick(DataGridView dgv, string strKey, string strValue, string strColumn)
+        {
+            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[strKey].Value.ToString() == strValue);
+            dgv.CurrentCell = row.Cells[strColumn];
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, row.Index) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ProfitAndLossDetailsDrilledFromAGroupToALedgerShowItsVouchersUnderTheFormsOwnColumns()
+        {
+            SaleAndExpense();
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            using (rptProfitAndLoss frm = new rptProfitAndLoss())
+            {
+                List<string> shown = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    DoubleClick(Ui.Find<DataGridView>(frm, "dgvReport"), "Particulars", "Indirect Expenses", "Particulars");
+                    rptProfitAndLossDetails details = Application.OpenForms.OfType<rptProfitAndLossDetails>().Single();
+                    DataGridView dgv = Ui.Find<DataGridView>(details, "dgvReport");
+                    DoubleClick(dgv, "ledgerId", ExpenseLedger(), "ledgerName");
+
+                    Assert.Equal(new[] { "Voucher No", "Voucher Type", "Date", "Credit", "Debit", "masterId" }, dgv.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                    Assert.Equal(30m, decimal.Parse(dgv.Rows[0].Cells["debit"].Value.ToString()));
+                    details.Close();
+                });
+                Assert.Empty(shown);
+            }
+        }
+
+        [Fact]
+        public void AccountGroupTotalTakesEachPostingOnceThroughItsPrimaryGroup()
+        {
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            using (rptAccountGroup frm = new rptAccountGroup())
+            {
+                Assert.Empty(Ui.Messages(frm.Show));
+                Label lblSum = Ui.Find<Label>(frm, "lblSum");
+                decimal before = decimal.Parse(lblSum.Text);
+                // 25 to cash with no other side: Cash-in Hand and Current Assets, its parent, both show it.
+                cleanup.Add(() => new LedgerPostingSP().LedgerPostingDeleteByVoucherTypeAndVoucherNo(strPayment, "Payment Voucher"));
+                Post("Payment Voucher", strPayment, "1", 25, 0, Day);
+                frm.FillGrid();
+
+                Assert.Equal(25m, decimal.Parse(lblSum.Text) - before);
+            }
+        }
     }
 }

@@ -199,5 +199,26 @@ namespace ValtaTra.Tests
             Assert.DoesNotContain(new AdvancePaymentSP().AdvancePaymentReportFill(Day.AddDays(1), Day.AddDays(2), "1").Rows.Cast<DataRow>(), r => r["advanceMasterId"].ToString() == strId);
             new AdvancePaymentSP().AdvancePaymentDelete(strId);
         }
+    
+
+        [Fact]
+        public void TransferReportsTotalTheAmountsTheyList()
+        {
+            PublicVariables._fromDate = PublicVariables._toDate = PublicVariables._currentDate = Day;
+            foreach (bool isBranch in new[] { false, true })
+            {
+                string strId = new TransferMasterSP().TransferMasterAdd(new TransferMasterInfo { TransferNo = "", Date = Day, BranchIdFrom = "1", BranchIdTo = isBranch ? "2" : "1", LrNo = "", TransportCompany = "", Narration = "SR", Status = isBranch, GrandTotal = 25m, UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
+                new TransferDetailsSP().TransferDetailsAdd(new TransferDetailsInfo { TransferMasterId = strId, ProductCode = "SR", BatchId = "1", Quantity = 1, UnitId = "1", Rate = 25m, Amount = 25m, GodownIdFrom = "1", GodownIdTo = isBranch ? "1" : "2", Extra1 = "", Extra2 = "" }, "1", isBranch ? "2" : "1");
+            }
+            foreach (ReportForm report in new ReportForm[] { new rptGodownTransfer(), new rptBranchTransfer() })
+            {
+                Assert.Empty(Ui.Messages(report.Show));
+                Label lblSum = Ui.Find<Label>(report, "lblSum");
+                Assert.True(lblSum.Visible);
+                Assert.Equal(Grid(report).Rows.Cast<DataGridViewRow>().Sum(r => decimal.Parse(r.Cells["Amount"].Value.ToString())).ToString("0.00"), lblSum.Text);
+                Assert.NotEqual("0.00", lblSum.Text);
+                report.Close();
+            }
+        }
     }
 }
