@@ -270,6 +270,14 @@ namespace ValtaTra
         /// </summary>
         private System.Windows.Forms.ToolStripMenuItem selectBranchToolStripMenuItem;
         /// <summary>
+        /// Defines backupToolStripMenuItem
+        /// </summary>
+        private System.Windows.Forms.ToolStripMenuItem backupToolStripMenuItem;
+        /// <summary>
+        /// Defines logoutToolStripMenuItem
+        /// </summary>
+        private System.Windows.Forms.ToolStripMenuItem logoutToolStripMenuItem;
+        /// <summary>
         /// Defines closeToolStripMenuItem1
         /// </summary>
         private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem1;
@@ -845,6 +853,8 @@ namespace ValtaTra
             this.editToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.branchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.selectBranchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.backupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.logoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.closeToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.mastersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountGroupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1088,6 +1098,8 @@ namespace ValtaTra
             this.editToolStripMenuItem1,
             this.branchToolStripMenuItem,
             this.selectBranchToolStripMenuItem,
+            this.backupToolStripMenuItem,
+            this.logoutToolStripMenuItem,
             this.closeToolStripMenuItem1});
             this.companyToolStripMenuItem.Name = "companyToolStripMenuItem";
             this.companyToolStripMenuItem.Size = new System.Drawing.Size(64, 17);
@@ -1127,6 +1139,20 @@ namespace ValtaTra
             this.selectBranchToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
             this.selectBranchToolStripMenuItem.Text = "Select Branch";
             this.selectBranchToolStripMenuItem.Click += new System.EventHandler(this.selectBranchToolStripMenuItem_Click);
+            // 
+            // backupToolStripMenuItem
+            // 
+            this.backupToolStripMenuItem.Name = "backupToolStripMenuItem";
+            this.backupToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.backupToolStripMenuItem.Text = "Backup";
+            this.backupToolStripMenuItem.Click += new System.EventHandler(this.backupToolStripMenuItem_Click);
+            // 
+            // logoutToolStripMenuItem
+            // 
+            this.logoutToolStripMenuItem.Name = "logoutToolStripMenuItem";
+            this.logoutToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.logoutToolStripMenuItem.Text = "Logout";
+            this.logoutToolStripMenuItem.Click += new System.EventHandler(this.logoutToolStripMenuItem_Click);
             // 
             // closeToolStripMenuItem1
             // 

@@ -279,6 +279,7 @@ namespace ValtaTra
                     if (PublicVariables._currentUserId != "1")
                     {
                         changePasswordToolStripMenuItem.Enabled = true;
+                        logoutToolStripMenuItem.Enabled = true;
                         sendMailToolStripMenuItem.Enabled = true;
                         selectBranchToolStripMenuItem.Enabled = true;
                         reminderToolStripMenuItem1.Enabled = true;
