@@ -7,6 +7,8 @@ export MONO_IOMAP=all
 
 dotnet build ValtaTra.csproj -nologo -v q || exit 1
 bash scripts/db.sh start || exit 1
+# The backup (stubs/Smo) dumps from the MariaDB that db.sh started.
+export VALTATRA_DBPORT=$(cat .run/mariadb.port)
 XVFB_PID=""
 cleanup() { [ -n "$XVFB_PID" ] && kill "$XVFB_PID" 2>/dev/null; bash scripts/db.sh stop; }
 trap cleanup EXIT

@@ -10,6 +10,7 @@ dotnet build tests/ValtaTra.Tests.csproj -nologo -v q || exit 1
 
 if [ -f scripts/db.sh ]; then
     bash scripts/db.sh start || exit 1
+    export VALTATRA_DBPORT=$(cat .run/mariadb.port)
     trap 'bash scripts/db.sh stop' EXIT
 fi
 if [ -z "${DISPLAY:-}" ]; then
