@@ -273,12 +273,13 @@ BEGIN
     ORDER BY quickLaunchId LIMIT 1;
 END$$
 
+-- The company list is valtatra_1's, whichever company's database PrimaryDBSP calls through.
 -- PrimaryDBSP.CompanyPathView reads column 0 as BranchEnabled.
 DROP PROCEDURE IF EXISTS CompanyPathView$$
 CREATE PROCEDURE CompanyPathView(p_companyId VARCHAR(50))
 BEGIN
     SELECT branchEnabled, companyId, companyName, companyPath, extraDate, extra1, extra2
-    FROM tbl_CompanyPath WHERE companyId = p_companyId;
+    FROM valtatra_1.tbl_CompanyPath WHERE companyId = p_companyId;
 END$$
 
 -- DisableMenuItems: Select Company is enabled when any company is on record.
@@ -286,13 +287,13 @@ DROP PROCEDURE IF EXISTS CompanyPathViewAll$$
 CREATE PROCEDURE CompanyPathViewAll()
 BEGIN
     SELECT companyId, companyName, companyPath, branchEnabled, extraDate, extra1, extra2
-    FROM tbl_CompanyPath ORDER BY companyId;
+    FROM valtatra_1.tbl_CompanyPath ORDER BY companyId;
 END$$
 
 DROP PROCEDURE IF EXISTS CompanyPathDelete$$
 CREATE PROCEDURE CompanyPathDelete(p_companyId VARCHAR(50))
 BEGIN
-    DELETE FROM tbl_CompanyPath WHERE companyId = p_companyId;
+    DELETE FROM valtatra_1.tbl_CompanyPath WHERE companyId = p_companyId;
 END$$
 
 -- General.GenerateVoucherNumber: the number the next voucher of a type gets in the branch and year,

@@ -83,8 +83,8 @@ DROP PROCEDURE IF EXISTS CompanyPathAdd$$
 CREATE PROCEDURE CompanyPathAdd(p_companyName VARCHAR(200), p_branchEnabled BIT(1))
 BEGIN
     DECLARE v_id INT;
-    SELECT IFNULL(MAX(companyId), 0) + 1 INTO v_id FROM tbl_CompanyPath;
-    INSERT INTO tbl_CompanyPath (companyId, companyName, companyPath, branchEnabled, extraDate, extra1, extra2)
+    SELECT IFNULL(MAX(companyId), 0) + 1 INTO v_id FROM valtatra_1.tbl_CompanyPath;
+    INSERT INTO valtatra_1.tbl_CompanyPath (companyId, companyName, companyPath, branchEnabled, extraDate, extra1, extra2)
     VALUES (v_id, p_companyName, CONCAT('Data\\', v_id, '\\DBValtaTra.mdf'), IFNULL(p_branchEnabled, b'0'), NOW(), '', '');
     SELECT v_id;
 END$$
@@ -92,7 +92,7 @@ END$$
 DROP PROCEDURE IF EXISTS CompanyPathEdit$$
 CREATE PROCEDURE CompanyPathEdit(p_companyId VARCHAR(50), p_companyName VARCHAR(200), p_branchEnabled BIT(1))
 BEGIN
-    UPDATE tbl_CompanyPath SET companyName = p_companyName, branchEnabled = IFNULL(p_branchEnabled, b'0')
+    UPDATE valtatra_1.tbl_CompanyPath SET companyName = p_companyName, branchEnabled = IFNULL(p_branchEnabled, b'0')
     WHERE companyId = p_companyId;
 END$$
 

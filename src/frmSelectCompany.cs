@@ -37,6 +37,9 @@ namespace ValtaTra
             PublicVariables._yearId = "";
             MDIValtaTra.MDIObj.DisableMenuItems();
             MDIValtaTra.MDIObj.EnableSelectBranch();
+            // A login left open by Logout gives way to the chosen company's login.
+            frmUserLogin frmOpenLogin = Application.OpenForms["frmUserLogin"] as frmUserLogin;
+            if (frmOpenLogin != null) frmOpenLogin.Close();
             frmUserLogin frmLogin = new frmUserLogin();
             frmLogin.MdiParent = MDIValtaTra.MDIObj;
             frmLogin.Show();
