@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,6 +20,34 @@ namespace ValtaTra.Tests
             PublicVariables._branchId = "1";
             PublicVariables._currentUserId = "1";
             PublicVariables._currentDate = new DateTime(2026, 4, 1);
+        }
+
+        /// <summary>The main window as the program starts, with the first financial year saved where the database had none.</summary>
+        private static MDIValtaTra Start()
+        {
+            MDIValtaTra mdi = new MDIValtaTra();
+            Ui.Messages(() => mdi.Show(), DialogResult.OK);
+            foreach (frmSaveFinancialYear frm in mdi.MdiChildren.OfType<frmSaveFinancialYear>())
+            {
+                Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK);
+            }
+            return mdi;
+        }
+
+        /// <summary>An item of a menu of the main window, by their texts.</summary>
+        private static ToolStripMenuItem MenuItem(MDIValtaTra mdi, string strMenu, string strItem)
+        {
+            ToolStripMenuItem menu = mdi.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(item => item.Text == strMenu);
+            return menu.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Text == strItem);
+        }
+
+        /// <summary>Logs in on the one login form the main window shows.</summary>
+        private static List<string> Login(MDIValtaTra mdi, string strName, string strPassword)
+        {
+            Form frm = mdi.MdiChildren.OfType<frmUserLogin>().Single();
+            Ui.Find<TextBox>(frm, "txtUserName").Text = strName;
+            Ui.Find<TextBox>(frm, "txtPassword").Text = strPassword;
+            return Ui.Messages(() => Ui.Find<Button>(frm, "btnLogin").PerformClick(), DialogResult.OK);
         }
 
         /// <summary>A SQL text on company 1's connection (DBConnection with _companyId "1").</summary>
@@ -238,10 +268,9 @@ namespace ValtaTra.Tests
             DateTime fromDate = PublicVariables._fromDate, toDate = PublicVariables._toDate;
             string strName = "P1Company " + Guid.NewGuid().ToString("N").Substring(0, 6);
             string strCompanyId = "", strOldDatabase = "";
-            MDIValtaTra mdi = new MDIValtaTra();
+            MDIValtaTra mdi = Start();
             try
             {
-                Assert.Empty(Ui.Messages(() => mdi.Show(), DialogResult.OK));
                 // A database already there for the next id (made by hand) is not this test's to drop.
                 DataTable dtbl = new PrimaryDBSP().CompanyPathViewAll();
                 strOldDatabase = "valtatra_" + (Convert.ToInt32(dtbl.Compute("MAX(companyId)", "")) + 1);
@@ -258,8 +287,27 @@ namespace ValtaTra.Tests
                 Assert.Equal(strName, branchInfo.BranchName);
                 // Its working date is the books' first day, kept for the next login.
                 Assert.Equal(branchInfo.StartDate, DateTime.Parse(branchInfo.Extra1));
+                // Its first year, Logout: Select Company lists every company, and the new one opens by login.
+                Form year = mdi.MdiChildren.OfType<frmSaveFinancialYear>().Single();
+                Assert.Equal(new[] { "Saved successfully" }, Ui.Messages(() => Ui.Find<Button>(year, "btnSave").PerformClick(), DialogResult.OK));
+                Ui.Messages(() => MenuItem(mdi, "Company", "Logout").PerformClick());
+                MenuItem(mdi, "Company", "Select Company").PerformClick();
+                Form select = mdi.MdiChildren.OfType<frmSelectCompany>().Single();
+                DataGridView dgv = Ui.Find<DataGridView>(select, "dgvCompany");
+                List<string> ids = dgv.Rows.Cast<DataGridViewRow>().Select(row => row.Cells["companyId"].Value.ToString()).ToList();
+                Assert.Contains("1", ids);
+                Assert.Contains(strCompanyId, ids);
+                dgv.CurrentCell = dgv.Rows[ids.IndexOf(strCompanyId)].Cells["companyName"];
+                Ui.Find<Button>(select, "btnSelect").PerformClick();
+                Assert.Empty(Login(mdi, "admin", new UserSP().UserView("1").Password));
+                Assert.Equal(strName + " [ " + PublicVariables._fromDate.ToString("dd-MMM-yyyy") + " To " + PublicVariables._toDate.ToString("dd-MMM-yyyy") + " ]", mdi.Text);
+                // Edit Company renames it in that one list.
+                MenuItem(mdi, "Company", "Edit Company").PerformClick();
+                Form edit = mdi.MdiChildren.OfType<frmCompanyCreate>().Single();
+                Ui.Find<TextBox>(edit, "txtName").Text = strName + " Ltd";
+                Assert.Equal(new[] { "Updated successfully" }, Ui.Messages(() => Ui.Find<Button>(edit, "btnSave").PerformClick(), DialogResult.OK));
                 PublicVariables._companyId = "1";
-                Assert.Equal(strName, new PrimaryDBSP().CompanyPathView(strCompanyId).CompanyName);
+                Assert.Equal(strName + " Ltd", new PrimaryDBSP().CompanyPathView(strCompanyId).CompanyName);
             }
             finally
             {
@@ -405,6 +453,87 @@ namespace ValtaTra.Tests
             {
                 PublicVariables._currentUserId = "1";
                 Ui.Messages(() => userSp.UserDelete(strId), DialogResult.OK);
+            }
+        }
+
+        [Fact]
+        public void BackupOnTheCompanyMenuDumpsTheCompanyDatabase()
+        {
+            Session();
+            string strFile = Path.Combine(Path.GetTempPath(), "P1Backup" + Guid.NewGuid().ToString("N") + ".bak");
+            MDIValtaTra mdi = Start();
+            try
+            {
+                List<string> shown;
+                // Mono's Save As dialog is a form: the file's name goes into its name box, then Save.
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.AcceptButton != null).ToList())
+                        {
+                            foreach (ComboBox name in dialog.Controls.OfType<ComboBox>().Where(c => c.Text.EndsWith(".bak")))
+                            {
+                                name.Text = strFile;
+                                dialog.AcceptButton.PerformClick();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    shown = Ui.Messages(() => MenuItem(mdi, "Company", "Backup").PerformClick());
+                }
+                Assert.Equal("The backup of database completed successfully", shown.Last());
+                Assert.Contains("Database: valtatra_1", File.ReadAllText(strFile));
+            }
+            finally
+            {
+                Ui.Messages(() => mdi.Dispose(), DialogResult.OK);
+                File.Delete(strFile);
+                Session();
+            }
+        }
+
+        [Fact]
+        public void LogoutLetsAUserOfUserSettingsInWithTheMenusGrantedAndAdminBack()
+        {
+            Session();
+            string strName = "p1clerk" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MDIValtaTra mdi = Start();
+            try
+            {
+                using (frmUserAndPrivileges frm = new frmUserAndPrivileges())
+                {
+                    frm.MdiParent = mdi;
+                    frm.Show();
+                    Ui.Find<TextBox>(frm, "txtUserName").Text = strName;
+                    Ui.Find<TextBox>(frm, "txtPassword").Text = "clerk";
+                    foreach (DataGridViewRow row in Ui.Find<DataGridView>(frm, "dgvPrivilege").Rows)
+                    {
+                        row.Cells["select"].Value = row.Cells["formName"].Value.ToString() == "Unit";
+                    }
+                    Assert.Equal(new[] { "Saved successfully" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
+                }
+                Ui.Messages(() => MenuItem(mdi, "Company", "Logout").PerformClick());
+                Assert.False(MenuItem(mdi, "Masters", "Unit").Enabled);
+                Assert.Empty(Login(mdi, strName, "clerk"));
+                Assert.True(MenuItem(mdi, "Masters", "Unit").Enabled);
+                Assert.False(MenuItem(mdi, "Masters", "Brand").Enabled);
+                Assert.False(MenuItem(mdi, "Company", "Backup").Enabled);
+                Ui.Messages(() => MenuItem(mdi, "Company", "Logout").PerformClick());
+                Assert.Empty(Login(mdi, "admin", new UserSP().UserView("1").Password));
+                Assert.True(MenuItem(mdi, "Masters", "Brand").Enabled);
+            }
+            finally
+            {
+                Ui.Messages(() =>
+                {
+                    mdi.Dispose();
+                    UserSP userSp = new UserSP();
+                    string strId = userSp.UserCheckLogin(strName, "clerk");
+                    new PrivilegeSP().PrivilegeDelete(strId, "1");
+                    userSp.UserDelete(strId);
+                }, DialogResult.OK);
+                Session();
             }
         }
 
