@@ -110,6 +110,7 @@ namespace ValtaTra
                 dgvcmbAgainst.DataSource = dtblPending;
                 dgvcmbAgainst.ValueMember = "display";
                 dgvcmbAgainst.DisplayMember = "display";
+                dgv.ComboCells(dgvPartyBalance);
             }
             catch (Exception ex)
             {

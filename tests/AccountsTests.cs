@@ -335,6 +335,57 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A receipt from a bill-by-bill party settles its pending bill, picked in the drop-down of
+        /// the party balance pop-up's Against Bill cell.
+        /// </summary>
+        [Fact]
+        public void ReceiptSettlesAPendingBillPickedInThePartyBalanceCell()
+        {
+            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+            SettingsInfo._billByBill = true; SettingsInfo._messageBox = true;
+            string strBill = NewLedgerId();
+            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strBill, GroupId = "28", BillByBill = true, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            PartyBalanceSP spPB = new PartyBalanceSP();
+            spPB.PartyBalanceAdd(new PartyBalanceInfo { Date = PublicVariables._currentDate, LedgerId = strParty, ReferenceType = "New", VoucherType = "Sales Invoice", VoucherNo = strBill, AgainstVoucherType = "NA", AgainstvoucherNo = "NA", Debit = 500, CurrencyConversionId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            List<string> shown;
+            using (frmReceipt frm = new frmReceipt())
+            {
+                shown = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    Ui.Find<ComboBox>(frm, "cmbBankOrCash").SelectedValue = "1";
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvVoucher");
+                    dgv.Rows.Add();
+                    dgv.Rows[0].Cells["AccountLedger"].Value = strParty;
+                    dgv.CurrentCell = dgv.Rows[0].Cells["Against"];
+                    frm.GetType().GetMethod("dgvVoucher_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, 0) });
+                    frmPartyBalance frmPB = Application.OpenForms.OfType<frmPartyBalance>().Single();
+                    DataGridView dgvPB = Ui.Find<DataGridView>(frmPB, "dgvPartyBalance");
+                    // as a user picks them: the type in the new row, then the bill
+                    dgvPB.CurrentCell = dgvPB.Rows[0].Cells["type"];
+                    dgvPB.BeginEdit(true);
+                    ((ComboBox)dgvPB.EditingControl).SelectedItem = "Against";
+                    dgvPB.CurrentCell = dgvPB.Rows[0].Cells["against"];
+                    dgvPB.BeginEdit(true);
+                    ComboBox cmbAgainst = (ComboBox)dgvPB.EditingControl;
+                    Assert.Equal(1, cmbAgainst.Items.Count);
+                    cmbAgainst.SelectedIndex = 0;
+                    dgvPB.CurrentCell = dgvPB.Rows[0].Cells["amount"];
+                    Ui.Find<Button>(frmPB, "btnSave").PerformClick();
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                });
+            }
+            Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, shown);
+            Assert.Empty(spPB.PartyBalanceViewPendingByLedgerId(strParty, "Cr", "Receipt Voucher", "", "1").Rows);
+            string strReceipt = new ReceiptMasterSP().ReceiptRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, strParty).Rows[0][0].ToString();
+            new ReceiptMasterSP().ReceiptVoucherDeleteDetails(strReceipt);
+            spPB.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strReceipt, "Receipt Voucher");
+            spPB.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strBill, "Sales Invoice");
+            new AccountLedgerSP().AccountLedgerDelete(strParty);
+        }
+
+        /// <summary>
         /// A contra voucher reopened from its register shows the name of each Cash/Bank ledger and
         /// keeps its id.
         /// </summary>
