@@ -448,19 +448,21 @@ BEGIN
     SELECT CAST(ledgerId AS CHAR) AS ledgerId, ledgerName FROM tbl_AccountLedger WHERE groupId = p_groupId ORDER BY ledgerName;
 END$$
 
--- Parties: Sundry Debtors (28) and Sundry Creditors (29).
+-- Parties: ledgers under Sundry Debtors (28) and Sundry Creditors (29), their sub-groups included (pg).
 DROP PROCEDURE IF EXISTS AccountLedgerGetParty$$
 CREATE PROCEDURE AccountLedgerGetParty(p_branchId VARCHAR(50))
 BEGIN
+    WITH RECURSIVE pg AS (SELECT 28 AS id UNION SELECT 29 UNION SELECT g.accountGroupId FROM tbl_AccountGroup g JOIN pg ON g.groupUnder = pg.id)
     SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName, l.marketId, IFNULL(a.areaName, '') AS areaName
     FROM tbl_AccountLedger l LEFT JOIN tbl_Area a ON a.areaId = l.marketId
-    WHERE l.groupId IN (28, 29) ORDER BY l.ledgerName;
+    WHERE l.groupId IN (SELECT id FROM pg) ORDER BY l.ledgerName;
 END$$
 
 DROP PROCEDURE IF EXISTS PartyandInterestCheck$$
 CREATE PROCEDURE PartyandInterestCheck(p_ledgerId VARCHAR(50), p_branchId VARCHAR(50))
 BEGIN
-    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE ledgerId = p_ledgerId AND groupId IN (28, 29)
+    WITH RECURSIVE pg AS (SELECT 28 AS id UNION SELECT 29 UNION SELECT g.accountGroupId FROM tbl_AccountGroup g JOIN pg ON g.groupUnder = pg.id)
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE ledgerId = p_ledgerId AND groupId IN (SELECT id FROM pg)
                       AND interestOrNot = 1), 'True', 'False');
 END$$
 

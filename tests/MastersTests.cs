@@ -242,6 +242,29 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void LedgerInAGroupTwoLevelsUnderSundryCreditorsIsAParty()
+        {
+            Assert.Empty(Ui.Messages(() =>
+            {
+                var spGroup = new AccountGroupSP();
+                Func<string, string> group = under => spGroup.AccountGroupAdd(new AccountGroupInfo { AccountGroupName = Unique("Creditors "), GroupUnder = under, Nature = "Liabilities", Narration = "", Extra1 = "", Extra2 = "" });
+                string local = group("29");
+                string town = group(local);
+                var sp = new AccountLedgerSP();
+                string ledger = sp.AccountLedgerAdd(new AccountLedgerInfo { LedgerName = Unique("Supplier "), GroupId = town, InterestOrNot = true, CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+                using (var market = new frmMarket())
+                {
+                    market.Show();
+                    Assert.Contains(Ui.Find<DataGridView>(market, "dgvParty").Rows.Cast<DataGridViewRow>(), r => r.Cells["ledgerId"].Value.ToString() == ledger);
+                }
+                Assert.True(sp.PartyandInterestCheck(ledger));
+                sp.AccountLedgerDelete(ledger);
+                spGroup.AccountGroupDelete(town);
+                spGroup.AccountGroupDelete(local);
+            }));
+        }
+
+        [Fact]
         public void VouchersTakeTheLatestExchangeRateOnOrBeforeTheirDate()
         {
             // Errors reach a message box, which fails the test instead of waiting.
