@@ -140,6 +140,7 @@ namespace ValtaTra
                 }
                 ClearFunction();
                 FillRegister();
+                FillTaxesCalculatedOn();
             }
             catch (Exception ex)
             {

@@ -339,7 +339,6 @@ namespace ValtaTra.Tests
                 Ui.Find<TextBox>(form, "txtTaxName").Text = vat;
                 Ui.Find<TextBox>(form, "txtRate").Text = "10";
                 Click(form, "btnSave");
-                form.FillTaxesCalculatedOn();
                 Ui.Find<TextBox>(form, "txtTaxName").Text = cess;
                 Ui.Find<ComboBox>(form, "cmbApplicableOn").Text = "Bill";
                 Ui.Find<TextBox>(form, "txtRate").Text = "1";
