@@ -10,6 +10,7 @@ CREATE TABLE IF NOT EXISTS tbl_PricingLevel (
     extra1 VARCHAR(200),
     extra2 VARCHAR(200)
 );
+INSERT IGNORE INTO tbl_PricingLevel (pricingLevelId, pricingLevelName, narration, branchId) VALUES (1, 'NA', '', 1);
 
 DELIMITER $$
 
@@ -102,7 +103,7 @@ CREATE TABLE IF NOT EXISTS tbl_AccountLedger (
     email VARCHAR(200) NOT NULL DEFAULT '',
     creditPeriod INT NOT NULL DEFAULT 0,
     creditLimit DECIMAL(18,5) NOT NULL DEFAULT 0,
-    pricingLevelId VARCHAR(50) NOT NULL DEFAULT '',
+    pricingLevelId VARCHAR(50) NOT NULL DEFAULT '1',
     currencyId VARCHAR(50) NOT NULL DEFAULT '72',
     interestOrNot TINYINT(1) NOT NULL DEFAULT 0,
     branchId INT NOT NULL DEFAULT 1,
@@ -345,7 +346,7 @@ BEGIN
     VALUES (p_ledgerName, p_groupId, IFNULL(p_affectInventory, 0), IFNULL(p_openingBalance, 0), IFNULL(p_crOrDr, 'Dr'),
         IFNULL(p_narration, ''), IFNULL(p_name, ''), IFNULL(p_accountNo, ''), IFNULL(p_address, ''), IFNULL(p_phoneNo, ''),
         IFNULL(p_faxNo, ''), IFNULL(p_email, ''), IFNULL(p_creditPeriod, 0), IFNULL(p_creditLimit, 0),
-        IFNULL(p_pricingLevelId, ''), IFNULL(p_currencyId, '72'), IFNULL(p_interestOrNot, 0), IFNULL(p_branchId, 1), NOW(),
+        IFNULL(NULLIF(p_pricingLevelId, ''), '1'), IFNULL(p_currencyId, '72'), IFNULL(p_interestOrNot, 0), IFNULL(p_branchId, 1), NOW(),
         IFNULL(p_extra1, ''), IFNULL(p_extra2, ''), IF(p_defaultt IN ('True', '1'), 1, 0), IFNULL(p_marketId, ''));
     SELECT LAST_INSERT_ID() AS ledgerId;
 END$$
@@ -363,7 +364,7 @@ BEGIN
         name = IFNULL(p_name, ''), accountNo = IFNULL(p_accountNo, ''), address = IFNULL(p_address, ''),
         phoneNo = IFNULL(p_phoneNo, ''), faxNo = IFNULL(p_faxNo, ''), email = IFNULL(p_email, ''),
         creditPeriod = IFNULL(p_creditPeriod, 0), creditLimit = IFNULL(p_creditLimit, 0),
-        pricingLevelId = IFNULL(p_pricingLevelId, ''), currencyId = IFNULL(p_currencyId, '72'),
+        pricingLevelId = IFNULL(NULLIF(p_pricingLevelId, ''), '1'), currencyId = IFNULL(p_currencyId, '72'),
         interestOrNot = IFNULL(p_interestOrNot, 0), branchId = IFNULL(p_branchId, branchId), extraDate = NOW(),
         extra1 = IFNULL(p_extra1, ''), extra2 = IFNULL(p_extra2, ''), marketId = IFNULL(p_marketId, '')
     WHERE ledgerId = p_ledgerId;

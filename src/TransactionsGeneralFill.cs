@@ -227,7 +227,7 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// The pricing levels; nothing selected.
+        /// The pricing levels; the seed level (id 1), which a ledger saved without one takes, selected.
         /// </summary>
         public void FillPricingLevelCombo(ComboBox cmb)
         {
@@ -243,7 +243,7 @@ namespace ValtaTra
                 cmb.DisplayMember = "pricingLevelName";
                 cmb.ValueMember = "pricingLevelId";
                 cmb.DataSource = dtbl;
-                cmb.SelectedIndex = -1;
+                SelectValue(cmb, "1");
             }
             catch (Exception ex)
             {

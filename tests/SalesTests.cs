@@ -248,8 +248,6 @@ namespace ValtaTra.Tests
             Screens();
             string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
             new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            if (new PricingLevelSP().PricingLevelViewAll().Rows.Count == 0)
-                new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = "Retail", Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
             return strCode;
         }
 
@@ -269,14 +267,12 @@ namespace ValtaTra.Tests
             dgv.Rows[0].Cells["rate"].Value = "10";
         }
 
-        /// <summary>Opens screen TScreen (first pricing level picked where it has one), runs steps and saves.</summary>
+        /// <summary>Opens screen TScreen (Cash, no pricing level picked), runs steps and saves.</summary>
         static void SaveOnScreen<TScreen>(Action<TScreen> steps) where TScreen : Form, new()
         {
             using (TScreen frm = new TScreen())
             {
                 frm.Show();
-                foreach (ComboBox cmb in frm.Controls.Find("cmbPricingLevel", true))
-                    cmb.SelectedIndex = 0;
                 steps(frm);
                 Assert.Contains("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
             }
@@ -356,6 +352,57 @@ namespace ValtaTra.Tests
             });
             Assert.Empty(new SalesMasterSP().SalesInvoiceRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, "", "", "").Select("narration = '" + strCode + "'"));
             Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, "Primary Location", "1"));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        static MethodInfo Handler(string strName)
+        {
+            return typeof(frmSalesInvoice).GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        /// <summary>
+        /// Picks the product in a new invoice's first line as a user does: the cell's CellBeginEdit lays the
+        /// product combo over it, the product is picked there and CellEndEdit takes it; returns the line's rate.
+        /// </summary>
+        static string PickProduct(frmSalesInvoice frm, string strCode)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+            grid.Rows.Add();
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[0].Cells["productCode"];
+            int inColumn = grid.CurrentCell.ColumnIndex;
+            Assert.Empty(Ui.Messages(() =>
+            {
+                Handler("dgvProduct_CellBeginEdit").Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, 0) });
+                grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
+                Handler("dgvProduct_CellEndEdit").Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, 0) });
+            }));
+            return grid.Rows[0].Cells["rate"].Value.ToString();
+        }
+
+        /// <summary>
+        /// Cash and a party saved without a pricing level take the seed level: the product's own rate (PI45
+        /// before); a party with its own level gets that level's price-list rate.
+        /// </summary>
+        [Fact]
+        public void InvoiceProductTakesTheRateOfTheLedgersPricingLevel()
+        {
+            string strCode = NewProduct();
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 4, TaxId = "1", TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            string strLevel = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = strCode, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            new PriceListSP().PriceListAdd(new PriceListInfo { ApplicableFrom = Day, ProductCode = strCode, PricingLevelId = strLevel, Quantity = 1, Rate = 7, UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string[] parties = new[] { "", strLevel }.Select(strId => new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strCode + strId, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = strId, Extra1 = "", Extra2 = "", MarketId = "" })).ToArray();
+            // Cash (as the screen opens), the party with no level, the party with its own level.
+            foreach (Tuple<string, decimal> sale in new[] { Tuple.Create("", 4m), Tuple.Create(parties[0], 4m), Tuple.Create(parties[1], 7m) })
+                using (frmSalesInvoice frm = new frmSalesInvoice())
+                {
+                    frm.Show();
+                    if (sale.Item1 != "")
+                        Ui.Find<ComboBox>(frm, "cmbCashOrParty").SelectedValue = sale.Item1;
+                    Assert.Equal(sale.Item2, decimal.Parse(PickProduct(frm, strCode)));
+                }
+            Array.ForEach(parties, strId => new AccountLedgerSP().AccountLedgerDelete(strId));
+            new PricingLevelSP().PricingLevelDelete(strLevel);
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
