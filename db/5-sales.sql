@@ -1906,7 +1906,7 @@ BEGIN
     GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_SalesReturnDetails1 r WHERE r.salesDetails1Id = d.salesDetails1Id
           AND r.returnMasterId <> IFNULL(p_returnMasterId, '')), 0), 0) AS freeQty,
     d.rate, d.unitId, d.discountPercentage, d.taxId, d.taxType, d.taxAmount, d.grossAmount, d.netAmount, d.amount,
-    d.extraDate, d.extra1, d.extra2
+    d.packageSaleId, d.extraDate, d.extra1, d.extra2
   FROM tbl_SalesDetails1 d WHERE d.salesDetails1Id = p_salesDetails1Id;
 END$$
 

@@ -326,6 +326,28 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A return of 3 of an invoice line of 10, opened from its register (no message; "String was not
+        /// recognized as a valid DateTime." before), takes no more than the 10 the invoice leaves it.
+        /// </summary>
+        [Fact]
+        public void SalesReturnFromItsRegisterTakesNoMoreThanTheInvoiceLeft()
+        {
+            string strParty = Screens();
+            string strSiLine;
+            string strSiId = AddInvoice(strParty, "NA", "", 10, false, out strSiLine);
+            string strSrId = AddReturn(strParty, strSiId);
+            new SalesReturnDetails1SP().SalesReturnDetails1Add(new SalesReturnDetails1Info { ReturnMasterId = strSrId, SalesDetails1Id = strSiLine, ProductCode = "P1", Qty = 3, Rate = 5, UnitId = "1", TaxId = "1", TaxType = "Excluded", Amount = 15, Extra1 = "", Extra2 = "" });
+            OpenFromRegister<frmSalesReturnRegister, frmSalesReturn>("returnMasterId", strSrId, frm =>
+            {
+                DataGridViewRow row = Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0];
+                row.Cells["quantity"].Value = "12";
+                Assert.Equal(10m, decimal.Parse(row.Cells["quantity"].Value.ToString()));
+            });
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
+        }
+
+        /// <summary>
         /// The sales invoice screen: an empty grid is refused; a cash sale of 3 at 10 is saved with its
         /// stock going out and the sales account credited; the register reopens it for deleting,
         /// which takes the postings away again.
