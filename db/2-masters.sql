@@ -960,7 +960,8 @@ CREATE PROCEDURE ProductStockGetCorrespondingtoBatchAndGodown(p_branchId VARCHAR
     p_prdCode VARCHAR(100), p_batchId VARCHAR(50), p_godownId VARCHAR(50))
 BEGIN
     SELECT IFNULL(SUM(inwardQty - outwardQty), 0) FROM tbl_StockPosting
-    WHERE productCode = p_prdCode AND branchId = p_branchId AND batchId = p_batchId AND godownId = p_godownId
+    WHERE productCode = p_prdCode AND branchId = p_branchId
+      AND (IFNULL(p_batchId, '') = '' OR batchId = p_batchId) AND (IFNULL(p_godownId, '') = '' OR godownId = p_godownId)
       AND NOT (voucherType = IFNULL(p_fromCall, '') AND voucherNo = IFNULL(p_masterId, ''));
 END$$
 

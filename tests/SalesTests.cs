@@ -454,41 +454,60 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
-        /// <summary>
-        /// With godowns kept (and negative stock let through), saves 4 at 10 of a new product through screen TScreen, the quantity taken from
-        /// its Details pop-up (godown 1), which the grid's godownOrBatch cell opens; returns the product.
-        /// </summary>
-        static string SaveThroughGodownPopUp<TScreen, TPopUp>() where TScreen : Form, new() where TPopUp : Form
+        /// <summary>Runs body with godowns kept and negative stock set to strNegative.</summary>
+        static void WithGodowns(string strNegative, Action body)
         {
-            string strCode = NewProduct();
             bool isGodown = SettingsInfo._maintainGodown;
-            string strNegative = SettingsInfo._negativeStockStatus;
+            string strOld = SettingsInfo._negativeStockStatus;
             SettingsInfo._maintainGodown = true;
-            SettingsInfo._negativeStockStatus = "Ignore";
+            SettingsInfo._negativeStockStatus = strNegative;
             try
             {
-                SaveOnScreen<TScreen>(frm =>
-                {
-                    FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
-                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-                    Assert.Empty(Ui.Messages(() => typeof(TScreen).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
-                    TPopUp popUp = Application.OpenForms.OfType<TPopUp>().Single();
-                    DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
-                    dgvDetails.Rows.Add();
-                    dgvDetails.Rows[0].Cells["godown"].Value = "1";
-                    dgvDetails.Rows[0].Cells["qty"].Value = "4";
-                    dgvDetails.Rows[0].Cells["rate"].Value = "10";
-                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
-                    Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
-                });
+                body();
             }
             finally
             {
                 SettingsInfo._maintainGodown = isGodown;
-                SettingsInfo._negativeStockStatus = strNegative;
+                SettingsInfo._negativeStockStatus = strOld;
             }
-            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, "1", "1"));
+        }
+
+        /// <summary>Opens the Details pop-up of the screen's first line, as a click on its godownOrBatch cell does.</summary>
+        static TPopUp OpenPopUp<TPopUp>(Form frm) where TPopUp : Form
+        {
+            DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+            Assert.Empty(Ui.Messages(() => frm.GetType().GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
+            return Application.OpenForms.OfType<TPopUp>().Single();
+        }
+
+        /// <summary>Types strQty at 10 from godown strGodown into the pop-up's first row.</summary>
+        static DataGridViewRow FillPopUp(Form popUp, string strGodown, string strQty)
+        {
+            DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+            dgvDetails.Rows.Add();
+            dgvDetails.Rows[0].Cells["godown"].Value = strGodown;
+            dgvDetails.Rows[0].Cells["qty"].Value = strQty;
+            dgvDetails.Rows[0].Cells["rate"].Value = "10";
+            return dgvDetails.Rows[0];
+        }
+
+        /// <summary>
+        /// With godowns kept (and negative stock let through), saves 4 at 10 of a new product through screen TScreen, the quantity taken from
+        /// its Details pop-up (godown strGodown), which the grid's godownOrBatch cell opens; returns the product.
+        /// </summary>
+        static string SaveThroughGodownPopUp<TScreen, TPopUp>(string strGodown = "1") where TScreen : Form, new() where TPopUp : Form
+        {
+            string strCode = NewProduct();
+            WithGodowns("Ignore", () => SaveOnScreen<TScreen>(frm =>
+            {
+                FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
+                TPopUp popUp = OpenPopUp<TPopUp>(frm);
+                FillPopUp(popUp, strGodown, "4");
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                Assert.Equal("4", Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString());
+            }));
+            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
             return strCode;
         }
 
@@ -503,6 +522,32 @@ namespace ValtaTra.Tests
 
             strCode = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>();
             DropInvoice(strCode);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>
+        /// The invoice's pop-up (seed settings: negative stock "Warn") for a product without batches that has 87 in
+        /// godown 1: 90 warns, 5 does not (warned before: the blank batch id matched no stock).
+        /// </summary>
+        [Fact]
+        public void InvoicePopUpWarnsOnlyWhenTheGodownIsShort()
+        {
+            string strCode = NewProduct();
+            new StockPostingSP().StockPostingAdd(new StockPostingInfo { Date = Day, VoucherType = "Opening Stock", VoucherNo = strCode, ProductCode = strCode, BatchId = "1", UnitId = "1", GodownId = "1", InwardQty = 87, Extra1 = "", Extra2 = "" });
+            WithGodowns("Warn", () =>
+            {
+                using (frmSalesInvoice frm = new frmSalesInvoice())
+                {
+                    frm.Show();
+                    FillLine(frm, strCode, "0");
+                    frmInvoiceGodownAndBatchPopUp popUp = OpenPopUp<frmInvoiceGodownAndBatchPopUp>(frm);
+                    DataGridViewRow row = FillPopUp(popUp, "1", "90");
+                    Assert.Equal(new[] { "Negative stock product exists,Do you want to continue?" }, Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick(), DialogResult.No));
+                    row.Cells["qty"].Value = "5";
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                }
+            });
+            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strCode, "Opening Stock", "1");
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
