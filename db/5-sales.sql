@@ -1659,7 +1659,8 @@ DROP PROCEDURE IF EXISTS DeliveryNoteDetails2ViewByDeliveryNoteMasterIdWithRemai
 CREATE PROCEDURE DeliveryNoteDetails2ViewByDeliveryNoteMasterIdWithRemaining(
   IN p_deliveryNoteMasterId VARCHAR(50), IN p_rejectionInMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate, x.unitPerRate
+  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty, CAST(x.freeQty AS CHAR) AS freeQty,
+    x.unitPerQty, CAST(x.rate AS CHAR) AS rate, x.unitPerRate
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.deliveryNoteDetails2Id AS CHAR) AS id, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,

@@ -551,6 +551,33 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
+        /// <summary>
+        /// With two godowns: a delivery note of 4 from the second (set in its pop-up) taken back by a rejection in
+        /// through the rejection's pop-up (RI21 before, and nothing came back) returns the 4 to that godown.
+        /// </summary>
+        [Fact]
+        public void RejectionInPopUpTakesTheStockBackIntoTheDeliveryNotesGodown()
+        {
+            Screens();
+            string strGodown = new GodownSP().GodownAdd(new GodownInfo { GodownName = "G" + Guid.NewGuid().ToString("N").Substring(0, 10), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strCode = SaveThroughGodownPopUp<frmDeliveryNote, frmGodownAndBatchPopUp>(strGodown);
+            string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
+            WithGodowns("Ignore", () => SaveOnScreen<frmRejectionIn>(frm =>
+            {
+                PickFrom(frm, "cmbDeliveryNoteNo", strDnId, strCode);
+                frmRejectionGodownAndBatchPopUp popUp = OpenPopUp<frmRejectionGodownAndBatchPopUp>(frm);
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+            }));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
+            string strRiId = new RejectionInMasterSP().RejectionInRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["rejectionInMasterId"].ToString();
+            DropPostings(strRiId, "Rejection In");
+            new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
+            DropPostings(strDnId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+            new GodownSP().GodownDelete(strGodown);
+        }
+
         /// <summary>Removes a voucher's stock and ledger postings, as its screen's Delete does.</summary>
         static void DropPostings(string strId, string strType)
         {
