@@ -1659,7 +1659,8 @@ DROP PROCEDURE IF EXISTS DeliveryNoteDetails2ViewByDeliveryNoteMasterIdWithRemai
 CREATE PROCEDURE DeliveryNoteDetails2ViewByDeliveryNoteMasterIdWithRemaining(
   IN p_deliveryNoteMasterId VARCHAR(50), IN p_rejectionInMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate, x.unitPerRate
+  SELECT x.prdCode, x.id, x.godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty, CAST(x.freeQty AS CHAR) AS freeQty,
+    x.unitPerQty, CAST(x.rate AS CHAR) AS rate, x.unitPerRate
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.deliveryNoteDetails2Id AS CHAR) AS id, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
@@ -1906,7 +1907,7 @@ BEGIN
     GREATEST(d.freeQty - IFNULL((SELECT SUM(r.freeQty) FROM tbl_SalesReturnDetails1 r WHERE r.salesDetails1Id = d.salesDetails1Id
           AND r.returnMasterId <> IFNULL(p_returnMasterId, '')), 0), 0) AS freeQty,
     d.rate, d.unitId, d.discountPercentage, d.taxId, d.taxType, d.taxAmount, d.grossAmount, d.netAmount, d.amount,
-    d.extraDate, d.extra1, d.extra2
+    d.packageSaleId, d.extraDate, d.extra1, d.extra2
   FROM tbl_SalesDetails1 d WHERE d.salesDetails1Id = p_salesDetails1Id;
 END$$
 

@@ -248,8 +248,6 @@ namespace ValtaTra.Tests
             Screens();
             string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
             new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            if (new PricingLevelSP().PricingLevelViewAll().Rows.Count == 0)
-                new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = "Retail", Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
             return strCode;
         }
 
@@ -269,14 +267,12 @@ namespace ValtaTra.Tests
             dgv.Rows[0].Cells["rate"].Value = "10";
         }
 
-        /// <summary>Opens screen TScreen (first pricing level picked where it has one), runs steps and saves.</summary>
+        /// <summary>Opens screen TScreen (Cash, no pricing level picked), runs steps and saves.</summary>
         static void SaveOnScreen<TScreen>(Action<TScreen> steps) where TScreen : Form, new()
         {
             using (TScreen frm = new TScreen())
             {
                 frm.Show();
-                foreach (ComboBox cmb in frm.Controls.Find("cmbPricingLevel", true))
-                    cmb.SelectedIndex = 0;
                 steps(frm);
                 Assert.Contains("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
             }
@@ -330,6 +326,28 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A return of 3 of an invoice line of 10, opened from its register (no message; "String was not
+        /// recognized as a valid DateTime." before), takes no more than the 10 the invoice leaves it.
+        /// </summary>
+        [Fact]
+        public void SalesReturnFromItsRegisterTakesNoMoreThanTheInvoiceLeft()
+        {
+            string strParty = Screens();
+            string strSiLine;
+            string strSiId = AddInvoice(strParty, "NA", "", 10, false, out strSiLine);
+            string strSrId = AddReturn(strParty, strSiId);
+            new SalesReturnDetails1SP().SalesReturnDetails1Add(new SalesReturnDetails1Info { ReturnMasterId = strSrId, SalesDetails1Id = strSiLine, ProductCode = "P1", Qty = 3, Rate = 5, UnitId = "1", TaxId = "1", TaxType = "Excluded", Amount = 15, Extra1 = "", Extra2 = "" });
+            OpenFromRegister<frmSalesReturnRegister, frmSalesReturn>("returnMasterId", strSrId, frm =>
+            {
+                DataGridViewRow row = Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0];
+                row.Cells["quantity"].Value = "12";
+                Assert.Equal(10m, decimal.Parse(row.Cells["quantity"].Value.ToString()));
+            });
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strSrId);
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
+        }
+
+        /// <summary>
         /// The sales invoice screen: an empty grid is refused; a cash sale of 3 at 10 is saved with its
         /// stock going out and the sales account credited; the register reopens it for deleting,
         /// which takes the postings away again.
@@ -359,6 +377,57 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
+        static MethodInfo Handler(string strName)
+        {
+            return typeof(frmSalesInvoice).GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        /// <summary>
+        /// Picks the product in a new invoice's first line as a user does: the cell's CellBeginEdit lays the
+        /// product combo over it, the product is picked there and CellEndEdit takes it; returns the line's rate.
+        /// </summary>
+        static string PickProduct(frmSalesInvoice frm, string strCode)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+            grid.Rows.Add();
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[0].Cells["productCode"];
+            int inColumn = grid.CurrentCell.ColumnIndex;
+            Assert.Empty(Ui.Messages(() =>
+            {
+                Handler("dgvProduct_CellBeginEdit").Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, 0) });
+                grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
+                Handler("dgvProduct_CellEndEdit").Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, 0) });
+            }));
+            return grid.Rows[0].Cells["rate"].Value.ToString();
+        }
+
+        /// <summary>
+        /// Cash and a party saved without a pricing level take the seed level: the product's own rate (PI45
+        /// before); a party with its own level gets that level's price-list rate.
+        /// </summary>
+        [Fact]
+        public void InvoiceProductTakesTheRateOfTheLedgersPricingLevel()
+        {
+            string strCode = NewProduct();
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 4, TaxId = "1", TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            string strLevel = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = strCode, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            new PriceListSP().PriceListAdd(new PriceListInfo { ApplicableFrom = Day, ProductCode = strCode, PricingLevelId = strLevel, Quantity = 1, Rate = 7, UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string[] parties = new[] { "", strLevel }.Select(strId => new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strCode + strId, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = strId, Extra1 = "", Extra2 = "", MarketId = "" })).ToArray();
+            // Cash (as the screen opens), the party with no level, the party with its own level.
+            foreach (Tuple<string, decimal> sale in new[] { Tuple.Create("", 4m), Tuple.Create(parties[0], 4m), Tuple.Create(parties[1], 7m) })
+                using (frmSalesInvoice frm = new frmSalesInvoice())
+                {
+                    frm.Show();
+                    if (sale.Item1 != "")
+                        Ui.Find<ComboBox>(frm, "cmbCashOrParty").SelectedValue = sale.Item1;
+                    Assert.Equal(sale.Item2, decimal.Parse(PickProduct(frm, strCode)));
+                }
+            Array.ForEach(parties, strId => new AccountLedgerSP().AccountLedgerDelete(strId));
+            new PricingLevelSP().PricingLevelDelete(strLevel);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
         /// <summary>
         /// The petty sales screen: 3 at 10 is saved with the stock going out and the cash ledger debited (Post ticked);
         /// the register reopens it and its Delete takes both away.
@@ -385,41 +454,60 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
-        /// <summary>
-        /// With godowns kept (and negative stock let through), saves 4 at 10 of a new product through screen TScreen, the quantity taken from
-        /// its Details pop-up (godown 1), which the grid's godownOrBatch cell opens; returns the product.
-        /// </summary>
-        static string SaveThroughGodownPopUp<TScreen, TPopUp>() where TScreen : Form, new() where TPopUp : Form
+        /// <summary>Runs body with godowns kept and negative stock set to strNegative.</summary>
+        static void WithGodowns(string strNegative, Action body)
         {
-            string strCode = NewProduct();
             bool isGodown = SettingsInfo._maintainGodown;
-            string strNegative = SettingsInfo._negativeStockStatus;
+            string strOld = SettingsInfo._negativeStockStatus;
             SettingsInfo._maintainGodown = true;
-            SettingsInfo._negativeStockStatus = "Ignore";
+            SettingsInfo._negativeStockStatus = strNegative;
             try
             {
-                SaveOnScreen<TScreen>(frm =>
-                {
-                    FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
-                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-                    Assert.Empty(Ui.Messages(() => typeof(TScreen).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
-                    TPopUp popUp = Application.OpenForms.OfType<TPopUp>().Single();
-                    DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
-                    dgvDetails.Rows.Add();
-                    dgvDetails.Rows[0].Cells["godown"].Value = "1";
-                    dgvDetails.Rows[0].Cells["qty"].Value = "4";
-                    dgvDetails.Rows[0].Cells["rate"].Value = "10";
-                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
-                    Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
-                });
+                body();
             }
             finally
             {
                 SettingsInfo._maintainGodown = isGodown;
-                SettingsInfo._negativeStockStatus = strNegative;
+                SettingsInfo._negativeStockStatus = strOld;
             }
-            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, "1", "1"));
+        }
+
+        /// <summary>Opens the Details pop-up of the screen's first line, as a click on its godownOrBatch cell does.</summary>
+        static TPopUp OpenPopUp<TPopUp>(Form frm) where TPopUp : Form
+        {
+            DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+            Assert.Empty(Ui.Messages(() => frm.GetType().GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
+            return Application.OpenForms.OfType<TPopUp>().Single();
+        }
+
+        /// <summary>Types strQty at 10 from godown strGodown into the pop-up's first row.</summary>
+        static DataGridViewRow FillPopUp(Form popUp, string strGodown, string strQty)
+        {
+            DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+            dgvDetails.Rows.Add();
+            dgvDetails.Rows[0].Cells["godown"].Value = strGodown;
+            dgvDetails.Rows[0].Cells["qty"].Value = strQty;
+            dgvDetails.Rows[0].Cells["rate"].Value = "10";
+            return dgvDetails.Rows[0];
+        }
+
+        /// <summary>
+        /// With godowns kept (and negative stock let through), saves 4 at 10 of a new product through screen TScreen, the quantity taken from
+        /// its Details pop-up (godown strGodown), which the grid's godownOrBatch cell opens; returns the product.
+        /// </summary>
+        static string SaveThroughGodownPopUp<TScreen, TPopUp>(string strGodown = "1") where TScreen : Form, new() where TPopUp : Form
+        {
+            string strCode = NewProduct();
+            WithGodowns("Ignore", () => SaveOnScreen<TScreen>(frm =>
+            {
+                FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
+                TPopUp popUp = OpenPopUp<TPopUp>(frm);
+                FillPopUp(popUp, strGodown, "4");
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                Assert.Equal("4", Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString());
+            }));
+            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
             return strCode;
         }
 
@@ -435,6 +523,59 @@ namespace ValtaTra.Tests
             strCode = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>();
             DropInvoice(strCode);
             Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>
+        /// The invoice's pop-up (seed settings: negative stock "Warn") for a product without batches that has 87 in
+        /// godown 1: 90 warns, 5 does not (warned before: the blank batch id matched no stock).
+        /// </summary>
+        [Fact]
+        public void InvoicePopUpWarnsOnlyWhenTheGodownIsShort()
+        {
+            string strCode = NewProduct();
+            new StockPostingSP().StockPostingAdd(new StockPostingInfo { Date = Day, VoucherType = "Opening Stock", VoucherNo = strCode, ProductCode = strCode, BatchId = "1", UnitId = "1", GodownId = "1", InwardQty = 87, Extra1 = "", Extra2 = "" });
+            WithGodowns("Warn", () =>
+            {
+                using (frmSalesInvoice frm = new frmSalesInvoice())
+                {
+                    frm.Show();
+                    FillLine(frm, strCode, "0");
+                    frmInvoiceGodownAndBatchPopUp popUp = OpenPopUp<frmInvoiceGodownAndBatchPopUp>(frm);
+                    DataGridViewRow row = FillPopUp(popUp, "1", "90");
+                    Assert.Equal(new[] { "Negative stock product exists,Do you want to continue?" }, Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick(), DialogResult.No));
+                    row.Cells["qty"].Value = "5";
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                }
+            });
+            new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strCode, "Opening Stock", "1");
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>
+        /// With two godowns: a delivery note of 4 from the second (set in its pop-up) taken back by a rejection in
+        /// through the rejection's pop-up (RI21 before, and nothing came back) returns the 4 to that godown.
+        /// </summary>
+        [Fact]
+        public void RejectionInPopUpTakesTheStockBackIntoTheDeliveryNotesGodown()
+        {
+            Screens();
+            string strGodown = new GodownSP().GodownAdd(new GodownInfo { GodownName = "G" + Guid.NewGuid().ToString("N").Substring(0, 10), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strCode = SaveThroughGodownPopUp<frmDeliveryNote, frmGodownAndBatchPopUp>(strGodown);
+            string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
+            WithGodowns("Ignore", () => SaveOnScreen<frmRejectionIn>(frm =>
+            {
+                PickFrom(frm, "cmbDeliveryNoteNo", strDnId, strCode);
+                frmRejectionGodownAndBatchPopUp popUp = OpenPopUp<frmRejectionGodownAndBatchPopUp>(frm);
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+            }));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
+            string strRiId = new RejectionInMasterSP().RejectionInRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["rejectionInMasterId"].ToString();
+            DropPostings(strRiId, "Rejection In");
+            new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
+            DropPostings(strDnId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+            new GodownSP().GodownDelete(strGodown);
         }
 
         /// <summary>Removes a voucher's stock and ledger postings, as its screen's Delete does.</summary>
