@@ -1628,8 +1628,8 @@ CREATE PROCEDURE DeliveryNoteDetails2ViewByDeliveryNoteMasterId(IN p_deliveryNot
 BEGIN
   SELECT d1.productCode AS prdCode, CAST(d2.deliveryNoteDetails2Id AS CHAR) AS id, d2.godownId AS godown,
     IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
-    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
-    d2.unitId AS unitPerRate
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.freeQty AS CHAR) AS freeQty,
+    d2.unitId AS unitPerQty, CAST(d2.rate AS CHAR) AS rate, d2.unitId AS unitPerRate
   FROM tbl_DeliveryNoteDetails2 d2
   JOIN tbl_DeliveryNoteDetails1 d1 ON d1.deliveryNoteDetails1Id = d2.deliveryNoteDetails1Id
   LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
@@ -1688,8 +1688,8 @@ END$$
 DROP PROCEDURE IF EXISTS DeliveryNoteDtls2ViewByDeliveryNoteMasterIdWithRemainingByNotInC$$
 CREATE PROCEDURE DeliveryNoteDtls2ViewByDeliveryNoteMasterIdWithRemainingByNotInC(IN p_deliveryNoteMasterId VARCHAR(50), IN p_salesMasterId VARCHAR(50))
 BEGIN
-  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, x.qty, x.freeQty, x.unitPerQty, x.rate,
-    x.unitPerRate, '0' AS disPer
+  SELECT x.prdCode, '' AS id, x.modeId, x.godown, x.batch, x.mfd, x.expd, CAST(x.qty AS CHAR) AS qty,
+    CAST(x.freeQty AS CHAR) AS freeQty, x.unitPerQty, CAST(x.rate AS CHAR) AS rate, x.unitPerRate, '0' AS disPer
   FROM (SELECT d1.productCode AS prdCode, CAST(d2.deliveryNoteDetails2Id AS CHAR) AS modeId, d2.godownId AS godown,
       IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
       IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
@@ -1931,8 +1931,8 @@ CREATE PROCEDURE SalesDetails2ViewBySalesMasterId(IN p_salesMasterId VARCHAR(50)
 BEGIN
   SELECT d1.productCode AS prdCode, CAST(d2.salesDetails2Id AS CHAR) AS id, d2.deliveryNoteDetails2Id AS modeId,
     d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch, IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd,
-    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate,
-    d2.unitId AS unitPerRate, d2.discountPercentage AS disPer
+    IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd, CAST(d2.qty AS CHAR) AS qty, CAST(d2.freeQty AS CHAR) AS freeQty,
+    d2.unitId AS unitPerQty, CAST(d2.rate AS CHAR) AS rate, d2.unitId AS unitPerRate, CAST(d2.discountPercentage AS CHAR) AS disPer
   FROM tbl_SalesDetails2 d2
   JOIN tbl_SalesDetails1 d1 ON d1.salesDetails1Id = d2.salesDetails1Id
   LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
@@ -2170,7 +2170,8 @@ CREATE PROCEDURE RejectionInDetails2ViewByRejectionInMasterId(IN p_rejectionInMa
 BEGIN
   SELECT d1.productCode AS prdCode, d2.deliveryNoteDetails2Id AS id, d2.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch,
     IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd, IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
-    d2.qty, d2.freeQty, d2.unitId AS unitPerQty, d2.rate, d2.unitId AS unitPerRate
+    CAST(d2.qty AS CHAR) AS qty, CAST(d2.freeQty AS CHAR) AS freeQty, d2.unitId AS unitPerQty, CAST(d2.rate AS CHAR) AS rate,
+    d2.unitId AS unitPerRate
   FROM tbl_RejectionInDetails2 d2
   JOIN tbl_RejectionInDetails1 d1 ON d1.rejectionInDetails1Id = d2.rejectionInDetails1Id
   LEFT JOIN tbl_Batch b ON b.batchId = d2.batchId
@@ -2249,7 +2250,7 @@ CREATE PROCEDURE CounterSaleDetails1ViewByCounterMasterId(IN p_counterMasterId V
 BEGIN
   SELECT d.productCode AS prdCode, d.godownId AS godown, IFNULL(b.batchName, 'NA') AS batch,
     IFNULL(DATE_FORMAT(b.mfd, '%d-%b-%Y'), '') AS mfd, IFNULL(DATE_FORMAT(b.expd, '%d-%b-%Y'), '') AS expd,
-    d.qty, d.rate, d.unitId AS unit
+    CAST(d.qty AS CHAR) AS qty, CAST(d.rate AS CHAR) AS rate, d.unitId AS unit
   FROM tbl_CounterSaleDetails1 d
   LEFT JOIN tbl_Batch b ON b.batchId = d.batchId
   WHERE d.counterMasterId = p_counterMasterId ORDER BY d.counterDetails1Id;

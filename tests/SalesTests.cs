@@ -252,19 +252,19 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
-        /// Types 3 of the product at 10 into the first grid row (freeQty where the grid has it) and
+        /// Types 3 of the product at 10 into a new grid row after the lines there (freeQty where the grid has it) and
         /// the product code as narration.
         /// </summary>
         static void FillLine(Form frm, string strCode, string strFree)
         {
             Ui.Find<TextBox>(frm, "txtNarration").Text = strCode;
             DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-            dgv.Rows.Add();
-            dgv.Rows[0].Cells["productCode"].Value = strCode;
+            DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
+            row.Cells["productCode"].Value = strCode;
             if (strFree != null)
-                dgv.Rows[0].Cells["freeQty"].Value = strFree;
-            dgv.Rows[0].Cells["quantity"].Value = "3";
-            dgv.Rows[0].Cells["rate"].Value = "10";
+                row.Cells["freeQty"].Value = strFree;
+            row.Cells["quantity"].Value = "3";
+            row.Cells["rate"].Value = "10";
         }
 
         /// <summary>Opens screen TScreen (Cash, no pricing level picked), runs steps and saves.</summary>
@@ -472,12 +472,12 @@ namespace ValtaTra.Tests
             }
         }
 
-        /// <summary>Opens the Details pop-up of the screen's first line, as a click on its godownOrBatch cell does.</summary>
-        static TPopUp OpenPopUp<TPopUp>(Form frm) where TPopUp : Form
+        /// <summary>Opens the Details pop-up of the screen's line inRow (the first by default), as a click on its godownOrBatch cell does.</summary>
+        static TPopUp OpenPopUp<TPopUp>(Form frm, int inRow = 0) where TPopUp : Form
         {
             DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
             Assert.Empty(Ui.Messages(() => frm.GetType().GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) })));
+                .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, inRow) })));
             return Application.OpenForms.OfType<TPopUp>().Single();
         }
 
@@ -493,22 +493,118 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// Types a line of product strCode after the inRow lines of the screen, its 4 at 10 taken from its Details pop-up
+        /// (godown strGodown), which the line's godownOrBatch cell opens; no message may show.
+        /// </summary>
+        static void LineThroughPopUp<TPopUp>(Form frm, string strCode, string strGodown, int inRow) where TPopUp : Form
+        {
+            FillLine(frm, strCode, frm is frmPettySales ? null : "0");
+            TPopUp popUp = OpenPopUp<TPopUp>(frm, inRow);
+            FillPopUp(popUp, strGodown, "4");
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+            Assert.Equal("4", Ui.Find<DataGridView>(frm, "dgvProduct").Rows[inRow].Cells["quantity"].Value.ToString());
+        }
+
+        /// <summary>
         /// With godowns kept (and negative stock let through), saves 4 at 10 of a new product through screen TScreen, the quantity taken from
-        /// its Details pop-up (godown strGodown), which the grid's godownOrBatch cell opens; returns the product.
+        /// its Details pop-up (godown strGodown); returns the product.
         /// </summary>
         static string SaveThroughGodownPopUp<TScreen, TPopUp>(string strGodown = "1") where TScreen : Form, new() where TPopUp : Form
         {
             string strCode = NewProduct();
-            WithGodowns("Ignore", () => SaveOnScreen<TScreen>(frm =>
-            {
-                FillLine(frm, strCode, typeof(TScreen) == typeof(frmPettySales) ? null : "0");
-                TPopUp popUp = OpenPopUp<TPopUp>(frm);
-                FillPopUp(popUp, strGodown, "4");
-                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
-                Assert.Equal("4", Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["quantity"].Value.ToString());
-            }));
+            WithGodowns("Ignore", () => SaveOnScreen<TScreen>(frm => LineThroughPopUp<TPopUp>(frm, strCode, strGodown, 0)));
             Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
             return strCode;
+        }
+
+        static string NewGodown()
+        {
+            return new GodownSP().GodownAdd(new GodownInfo { GodownName = "G" + Guid.NewGuid().ToString("N").Substring(0, 10), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+        }
+
+        /// <summary>
+        /// Opens voucher strId, one line saved through its pop-up, from register TRegister, adds a line of a new product through
+        /// its pop-up from a new godown and updates: the 4 leave that godown. Returns the product and the godown.
+        /// </summary>
+        static string[] LineOnRegisterVoucher<TRegister, TScreen, TPopUp>(string strColumn, string strId) where TRegister : Form, new() where TScreen : Form where TPopUp : Form
+        {
+            string[] added = { NewProduct(), NewGodown() };
+            WithGodowns("Ignore", () => OpenFromRegister<TRegister, TScreen>(strColumn, strId, frm =>
+            {
+                LineThroughPopUp<TPopUp>(frm, added[0], added[1], 1);
+                Assert.Contains("Updated successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+            }));
+            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(added[0], added[1], "1"));
+            return added;
+        }
+
+        /// <summary>Deletes products strCodes and godown strGodown.</summary>
+        static void DropProducts(string strGodown, params string[] strCodes)
+        {
+            Array.ForEach(strCodes, strCode => Assert.True(new ProductSP().ProductDelete(strCode, true)));
+            new GodownSP().GodownDelete(strGodown);
+        }
+
+        /// <summary>
+        /// An invoice opened from its register takes a new line through its pop-up (PI21 'DataType property mismatch'
+        /// before, and the line got no quantity: the stored go-down rows came back with numbers, the pop-up's are text).
+        /// </summary>
+        [Fact]
+        public void InvoiceFromItsRegisterTakesANewLineThroughItsPopUp()
+        {
+            string strFirst = SaveThroughGodownPopUp<frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>();
+            string strId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strFirst + "'").Single()["salesMasterId"].ToString();
+            string[] added = LineOnRegisterVoucher<frmSalesInvoiceRegister, frmSalesInvoice, frmInvoiceGodownAndBatchPopUp>("salesMasterId", strId);
+            DropPostings(strId, "Sales Invoice");
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strId));
+            DropProducts(added[1], added[0], strFirst);
+        }
+
+        /// <summary>The same for a delivery note (DN21 before).</summary>
+        [Fact]
+        public void DeliveryNoteFromItsRegisterTakesANewLineThroughItsPopUp()
+        {
+            string strFirst = SaveThroughGodownPopUp<frmDeliveryNote, frmGodownAndBatchPopUp>();
+            string strId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strFirst + "'").Single()["deliveryNoteMasterId"].ToString();
+            string[] added = LineOnRegisterVoucher<frmDeliveryNoteRegister, frmDeliveryNote, frmGodownAndBatchPopUp>("deliveryNoteMasterId", strId);
+            DropPostings(strId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strId));
+            DropProducts(added[1], added[0], strFirst);
+        }
+
+        /// <summary>The same for a petty sale (PI21 before).</summary>
+        [Fact]
+        public void PettySaleFromItsRegisterTakesANewLineThroughItsPopUp()
+        {
+            string strFirst = SaveThroughGodownPopUp<frmPettySales, frmPettyGodownAndBatchPopUp>();
+            string strId = new CounterSaleMasterSP().CounterSaleRegisterFill(Day, Day, false).Select("narration = '" + strFirst + "'").Single()["counterMasterId"].ToString();
+            string[] added = LineOnRegisterVoucher<frmPettySaleRegister, frmPettySales, frmPettyGodownAndBatchPopUp>("counterMasterId", strId);
+            DropPostings(strId, "Petty Sales");
+            new CounterSaleMasterSP().CounterSaleMasterDelete(strId);
+            DropProducts(added[1], added[0], strFirst);
+        }
+
+        /// <summary>
+        /// An invoice against a delivery note takes a new line through its pop-up from the godown picked there (PI21 before:
+        /// the note's go-down rows came back with numbers).
+        /// </summary>
+        [Fact]
+        public void InvoiceAgainstADeliveryNoteTakesANewLineThroughItsPopUp()
+        {
+            string strFirst = SaveThroughGodownPopUp<frmDeliveryNote, frmGodownAndBatchPopUp>();
+            string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strFirst + "'").Single()["deliveryNoteMasterId"].ToString();
+            string strCode = NewProduct(), strGodown = NewGodown();
+            WithGodowns("Ignore", () => SaveOnScreen<frmSalesInvoice>(frm =>
+            {
+                Ui.Find<ComboBox>(frm, "cmbSalesMode").SelectedItem = "Against Delivery Note";
+                Ui.Find<ComboBox>(frm, "cmbOrderorDeliveryNo").SelectedValue = strDnId;
+                LineThroughPopUp<frmInvoiceGodownAndBatchPopUp>(frm, strCode, strGodown, 1);
+            }));
+            Assert.Equal(-4m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
+            DropInvoice(strCode);
+            DropPostings(strDnId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            DropProducts(strGodown, strCode, strFirst);
         }
 
         [Fact]
@@ -552,14 +648,13 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
-        /// With two godowns: a delivery note of 4 from the second (set in its pop-up) taken back by a rejection in
-        /// through the rejection's pop-up (RI21 before, and nothing came back) returns the 4 to that godown.
+        /// With two godowns: a delivery note of 4 of a new product from the second (set in its pop-up) taken back by a
+        /// rejection in through the rejection's pop-up; returns the godown, the product, the note and the rejection.
         /// </summary>
-        [Fact]
-        public void RejectionInPopUpTakesTheStockBackIntoTheDeliveryNotesGodown()
+        static string[] RejectThroughPopUp()
         {
             Screens();
-            string strGodown = new GodownSP().GodownAdd(new GodownInfo { GodownName = "G" + Guid.NewGuid().ToString("N").Substring(0, 10), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strGodown = NewGodown();
             string strCode = SaveThroughGodownPopUp<frmDeliveryNote, frmGodownAndBatchPopUp>(strGodown);
             string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
             WithGodowns("Ignore", () => SaveOnScreen<frmRejectionIn>(frm =>
@@ -568,14 +663,43 @@ namespace ValtaTra.Tests
                 frmRejectionGodownAndBatchPopUp popUp = OpenPopUp<frmRejectionGodownAndBatchPopUp>(frm);
                 Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
             }));
-            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(strCode, strGodown, "1"));
-            string strRiId = new RejectionInMasterSP().RejectionInRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["rejectionInMasterId"].ToString();
-            DropPostings(strRiId, "Rejection In");
-            new RejectionInMasterSP().RejectionInMasterDelete(strRiId);
-            DropPostings(strDnId, "Delivery Note");
-            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
-            Assert.True(new ProductSP().ProductDelete(strCode, true));
-            new GodownSP().GodownDelete(strGodown);
+            return new[] { strGodown, strCode, strDnId, new RejectionInMasterSP().RejectionInRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["rejectionInMasterId"].ToString() };
+        }
+
+        static void DropRejection(string[] ids)
+        {
+            DropPostings(ids[3], "Rejection In");
+            new RejectionInMasterSP().RejectionInMasterDelete(ids[3]);
+            DropPostings(ids[2], "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(ids[2]));
+            DropProducts(ids[0], ids[1]);
+        }
+
+        /// <summary>The rejection's 4 come back into the note's godown (RI21 before, and nothing came back).</summary>
+        [Fact]
+        public void RejectionInPopUpTakesTheStockBackIntoTheDeliveryNotesGodown()
+        {
+            string[] ids = RejectThroughPopUp();
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(ids[1], ids[0], "1"));
+            DropRejection(ids);
+        }
+
+        /// <summary>
+        /// The rejection opened from its register keeps the rows of its pop-up (RI21 before: its stored go-down rows came
+        /// back with numbers, and the Update dropped its stock posting).
+        /// </summary>
+        [Fact]
+        public void RejectionInFromItsRegisterKeepsItsPopUpRows()
+        {
+            string[] ids = RejectThroughPopUp();
+            WithGodowns("Ignore", () => OpenFromRegister<frmRejectionInRegister, frmRejectionIn>("rejectionInMasterId", ids[3], frm =>
+            {
+                frmRejectionGodownAndBatchPopUp popUp = OpenPopUp<frmRejectionGodownAndBatchPopUp>(frm);
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                Assert.Contains("Updated successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+            }));
+            Assert.Equal(0m, new StockPostingSP().ProductGetCurrentStock(ids[1], ids[0], "1"));
+            DropRejection(ids);
         }
 
         /// <summary>Removes a voucher's stock and ledger postings, as its screen's Delete does.</summary>
