@@ -77,6 +77,25 @@ namespace ValtaTra
             {
                 return Find(value, ValueMember, DisplayMember) ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             }
+
+            // Mono drops the cell's own list on the click that begins the edit, on top of the list a form lays over
+            // the cell (mcmbObj), whose value the form's CellEndEdit stores. That list followed a pick made here only
+            // through the position the two share, so the item already at it (the first, on an empty cell) was lost:
+            // every pick is handed to it.
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ComboBox combo = (ComboBox)DataGridView.EditingControl;
+                combo.SelectionChangeCommitted -= HandPick;
+                combo.SelectionChangeCommitted += HandPick;
+            }
+            static void HandPick(object sender, EventArgs e)
+            {
+                ComboBox combo = (ComboBox)sender;
+                foreach (Control control in ((IDataGridViewEditingControl)combo).EditingControlDataGridView.Controls)
+                    if (control is ComboBox && control != combo && ((ComboBox)control).DataSource == combo.DataSource)
+                        ((ComboBox)control).SelectedValue = combo.SelectedValue;
+            }
         }
 
         /// <summary>

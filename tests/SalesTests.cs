@@ -622,6 +622,40 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// With two godowns, the first godown picked in the grid's own list of the invoice pop-up's empty go-down cell (Mono
+        /// drops it on the click that begins the edit) stays when the user goes on to the quantity (lost before: the pop-up
+        /// stores its own go-down list's value, which followed a pick there only when it moved off the first item).
+        /// </summary>
+        [Fact]
+        public void GodownPickedInTheCellsOwnListStays()
+        {
+            string strCode = NewProduct(), strGodown = NewGodown();
+            WithGodowns("Ignore", () =>
+            {
+                using (frmSalesInvoice frm = new frmSalesInvoice())
+                {
+                    frm.Show();
+                    FillLine(frm, strCode, "0");
+                    using (Form popUp = OpenPopUp<frmInvoiceGodownAndBatchPopUp>(frm))
+                    {
+                        DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+                        dgvDetails.CurrentCell = dgvDetails.Rows[0].Cells["godown"];
+                        dgvDetails.BeginEdit(true);
+                        ComboBox cmb = (ComboBox)dgvDetails.EditingControl;
+                        string strPicked = cmb.SelectedValue.ToString();
+                        // The user's pick of the item the list is on: Mono's list raises these for it.
+                        foreach (string strEvent in new[] { "OnSelectionChangeCommitted", "OnSelectedValueChanged", "OnSelectedIndexChanged" })
+                            typeof(ComboBox).GetMethod(strEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmb, new object[] { EventArgs.Empty });
+                        dgvDetails.CurrentCell = dgvDetails.Rows[0].Cells["qty"];
+                        Application.DoEvents();
+                        Assert.Equal(strPicked, dgvDetails.Rows[0].Cells["godown"].Value);
+                    }
+                }
+            });
+            DropProducts(strGodown, strCode);
+        }
+
+        /// <summary>
         /// The invoice's pop-up (seed settings: negative stock "Warn") for a product without batches that has 87 in
         /// godown 1: 90 warns, 5 does not (warned before: the blank batch id matched no stock).
         /// </summary>
