@@ -207,58 +207,31 @@ namespace ValtaTra.Tests
         [Fact]
         public void ReceiptGodownPopUpKeepsItsRowsUnderTheMainWindow()
         {
-            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            bool isGodown = SettingsInfo._maintainGodown;
-            SettingsInfo._maintainGodown = true;
             SettingsInfo._messageBox = true;
-            PublicVariables._fromDate = new DateTime(2026, 4, 1);
-            PublicVariables._toDate = new DateTime(2027, 3, 31);
-            PublicVariables._currentDate = new DateTime(2026, 4, 5);
-            PublicVariables._currencyId = "72";
-            try
+            OnNewReceiptLine(true, (frm, dgv) =>
             {
-                List<string> shown = Ui.Messages(() =>
-                {
-                    using (Form mdi = new Form { IsMdiContainer = true })
-                    {
-                        mdi.Show();
-                        frmMaterialReceipt frm = new frmMaterialReceipt { MdiParent = mdi };
-                        frm.Show();
-                        DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-                        dgv.Rows.Add();
-                        dgv.Rows[0].Cells["productCode"].Value = strCode;
-                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
-                        frmGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
-                        DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
-                        dgvDetails.Rows.Add();
-                        dgvDetails.Rows[0].Cells["godown"].Value = "1";
-                        dgvDetails.Rows[0].Cells["qty"].Value = "4";
-                        dgvDetails.CurrentCell = dgvDetails.Rows[0].Cells["rate"];
-                        Assert.True(dgvDetails.BeginEdit(true));
-                        dgvDetails.EndEdit();
-                        dgvDetails.Rows[0].Cells["rate"].Value = "12";
-                        Ui.Find<Button>(popUp, "btnSave").PerformClick();
-                        Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
+                typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
+                frmGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
+                DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+                dgvDetails.Rows.Add();
+                dgvDetails.Rows[0].Cells["godown"].Value = "1";
+                dgvDetails.Rows[0].Cells["qty"].Value = "4";
+                dgvDetails.CurrentCell = dgvDetails.Rows[0].Cells["rate"];
+                Assert.True(dgvDetails.BeginEdit(true));
+                dgvDetails.EndEdit();
+                dgvDetails.Rows[0].Cells["rate"].Value = "12";
+                Ui.Find<Button>(popUp, "btnSave").PerformClick();
+                Assert.Equal("4", dgv.Rows[0].Cells["quantity"].Value.ToString());
 
-                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
-                        popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
-                        dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
-                        Assert.Equal("4", dgvDetails.Rows[0].Cells["qty"].Value.ToString());
-                        Assert.Equal(new GodownSP().GodownViewAll().Select("godownId = 1")[0]["godownName"].ToString(), dgvDetails.Rows[0].Cells["godown"].FormattedValue);
-                        popUp.Close();
-                        frm.Close();
-                    }
-                });
-                Assert.Empty(shown);
-            }
-            finally
-            {
-                SettingsInfo._maintainGodown = isGodown;
-                new ProductSP().ProductDelete(strCode, true);
-            }
+                typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
+                popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
+                dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+                Assert.Equal("4", dgvDetails.Rows[0].Cells["qty"].Value.ToString());
+                Assert.Equal(new GodownSP().GodownViewAll().Select("godownId = 1")[0]["godownName"].ToString(), dgvDetails.Rows[0].Cells["godown"].FormattedValue);
+                popUp.Close();
+            });
         }
 
         [Fact]
@@ -377,10 +350,27 @@ namespace ValtaTra.Tests
         [Fact]
         public void ReceiptUnitCellsShowUnitNames()
         {
-            string strCode = "PU" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            OnNewReceiptLine(false, (frm, dgv) =>
+            {
+                typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["productCode"].Index, 0) });
+                dgv.Refresh();
+                Application.DoEvents();
+                Assert.Equal("1", dgv.Rows[0].Cells["unitPerQty"].Value.ToString());
+                Assert.Equal(new UnitSP().UnitViewAll().Select("unitId = 1")[0]["unitName"].ToString(), dgv.Rows[0].Cells["unitPerRate"].FormattedValue);
+            });
+        }
+
+        /// <summary>
+        /// A new product's code typed on the first line of a receipt opened as an MDI child, as from the menu, with
+        /// go-downs kept or not; no message may show, and the product goes afterwards.
+        /// </summary>
+        static void OnNewReceiptLine(bool isGodownKept, Action<frmMaterialReceipt, DataGridView> act)
+        {
+            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
             new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
             bool isGodown = SettingsInfo._maintainGodown;
-            SettingsInfo._maintainGodown = false;
+            SettingsInfo._maintainGodown = isGodownKept;
             PublicVariables._fromDate = new DateTime(2026, 4, 1);
             PublicVariables._toDate = new DateTime(2027, 3, 31);
             PublicVariables._currentDate = new DateTime(2026, 4, 5);
@@ -397,12 +387,7 @@ namespace ValtaTra.Tests
                         DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
                         dgv.Rows.Add();
                         dgv.Rows[0].Cells["productCode"].Value = strCode;
-                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["productCode"].Index, 0) });
-                        dgv.Refresh();
-                        Application.DoEvents();
-                        Assert.Equal("1", dgv.Rows[0].Cells["unitPerQty"].Value.ToString());
-                        Assert.Equal(new UnitSP().UnitViewAll().Select("unitId = 1")[0]["unitName"].ToString(), dgv.Rows[0].Cells["unitPerRate"].FormattedValue);
+                        act(frm, dgv);
                         frm.Close();
                     }
                 });
