@@ -119,6 +119,7 @@ namespace ValtaTra
                 cmbBatch.DataSource = dtblBatch;
                 cmbBatch.ValueMember = dtblBatch.Columns[0].ColumnName;
                 cmbBatch.DisplayMember = dtblBatch.Columns[1].ColumnName;
+                dgv.ComboCells(dgvProduct);
             }
             catch (Exception ex)
             {

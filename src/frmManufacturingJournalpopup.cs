@@ -551,7 +551,7 @@ namespace ValtaTra
             mcmbObj = new MultiColumnComboBox();
             mcmbObj.Visible = false;
             dgvDetails.Controls.Add(mcmbObj);
-
+            strDefaultGdnId = objTransactionsGeneralFill.FillGodownToGridComboColumn(godown);
 
             InfoProductDetails = SPProductDetails.ProductDetailsViewByBranch(strProductCode);
             // Clearing the grid here removes any rows that were present before Load. The journal

@@ -41,8 +41,6 @@ namespace ValtaTra
             label16 = new Label();
             dgvProduct = new dgv.DataGridViewEnter();
             lnklblRemove = new LinkLabel();
-            label7 = new Label();
-            lblTotal = new Label();
             dgvTax = new dgv.DataGridViewEnter();
             lblTaxTotal = new Label();
             lblTaxAmt = new Label();
@@ -138,8 +136,6 @@ namespace ValtaTra
             panel2.Controls.Add(label16);
             panel2.Controls.Add(dgvProduct);
             panel2.Controls.Add(lnklblRemove);
-            panel2.Controls.Add(label7);
-            panel2.Controls.Add(lblTotal);
             panel2.Controls.Add(dgvTax);
             panel2.Controls.Add(lblTaxTotal);
             panel2.Controls.Add(lblTaxAmt);
@@ -681,24 +677,6 @@ namespace ValtaTra
             lnklblRemove.Text = "Remove";
             lnklblRemove.LinkClicked += new LinkLabelLinkClickedEventHandler(lnklblRemove_LinkClicked);
             // 
-            // label7
-            // 
-            label7.AutoSize = true;
-            label7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            label7.Location = new System.Drawing.Point(560, 400);
-            label7.Name = "label7";
-            label7.Size = new System.Drawing.Size(60, 13);
-            label7.Text = "Total :";
-            // 
-            // lblTotal
-            // 
-            lblTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            lblTotal.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            lblTotal.Location = new System.Drawing.Point(649, 400);
-            lblTotal.Name = "lblTotal";
-            lblTotal.Size = new System.Drawing.Size(131, 13);
-            lblTotal.Text = "0";
-            // 
             // dgvTax
             // 
             dgvTax.Columns.AddRange(new DataGridViewColumn[] {
@@ -878,7 +856,7 @@ namespace ValtaTra
             btnSave.ForeColor = System.Drawing.Color.White;
             btnSave.Margin = new Padding(1);
             btnSave.UseVisualStyleBackColor = false;
-            btnSave.Location = new System.Drawing.Point(317, 565);
+            btnSave.Location = new System.Drawing.Point(410, 565);
             btnSave.Name = "btnSave";
             btnSave.Size = new System.Drawing.Size(91, 23);
             btnSave.TabIndex = 14;
@@ -891,7 +869,7 @@ namespace ValtaTra
             panel1.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
             panel1.Margin = new Padding(1);
-            panel1.Location = new System.Drawing.Point(317, 589);
+            panel1.Location = new System.Drawing.Point(410, 589);
             panel1.Name = "panel1";
             panel1.Size = new System.Drawing.Size(91, 15);
             // 
@@ -904,7 +882,7 @@ namespace ValtaTra
             btnClear.ForeColor = System.Drawing.Color.White;
             btnClear.Margin = new Padding(1);
             btnClear.UseVisualStyleBackColor = false;
-            btnClear.Location = new System.Drawing.Point(410, 565);
+            btnClear.Location = new System.Drawing.Point(503, 565);
             btnClear.Name = "btnClear";
             btnClear.Size = new System.Drawing.Size(91, 23);
             btnClear.TabIndex = 21;
@@ -917,7 +895,7 @@ namespace ValtaTra
             panel6.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
             panel6.BackgroundImageLayout = ImageLayout.Stretch;
             panel6.Margin = new Padding(1);
-            panel6.Location = new System.Drawing.Point(410, 589);
+            panel6.Location = new System.Drawing.Point(503, 589);
             panel6.Name = "panel6";
             panel6.Size = new System.Drawing.Size(91, 15);
             // 
@@ -930,7 +908,7 @@ namespace ValtaTra
             btnDelete.ForeColor = System.Drawing.Color.White;
             btnDelete.Margin = new Padding(1);
             btnDelete.UseVisualStyleBackColor = false;
-            btnDelete.Location = new System.Drawing.Point(503, 565);
+            btnDelete.Location = new System.Drawing.Point(596, 565);
             btnDelete.Name = "btnDelete";
             btnDelete.Size = new System.Drawing.Size(91, 23);
             btnDelete.TabIndex = 22;
@@ -943,7 +921,7 @@ namespace ValtaTra
             panel5.BackgroundImage = ValtaTra.Properties.Resources.btn_bg;
             panel5.BackgroundImageLayout = ImageLayout.Stretch;
             panel5.Margin = new Padding(1);
-            panel5.Location = new System.Drawing.Point(503, 589);
+            panel5.Location = new System.Drawing.Point(596, 589);
             panel5.Name = "panel5";
             panel5.Size = new System.Drawing.Size(91, 15);
             // 
@@ -1042,8 +1020,6 @@ namespace ValtaTra
         private System.Windows.Forms.Label label16;
         private dgv.DataGridViewEnter dgvProduct;
         private System.Windows.Forms.LinkLabel lnklblRemove;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label lblTotal;
         private dgv.DataGridViewEnter dgvTax;
         private System.Windows.Forms.Label lblTaxTotal;
         private System.Windows.Forms.Label lblTaxAmt;

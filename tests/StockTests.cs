@@ -276,5 +276,37 @@ namespace ValtaTra.Tests
                 }
             }));
         }
+
+        /// <summary>
+        /// A manufacturing journal's unit cell shows the unit's name and keeps the id of the unit picked in its list, and
+        /// the line's go-down pop-up shows its go-down by name (Mono showed the ids and stored the picked unit's name).
+        /// </summary>
+        [Fact]
+        public void ManufacturingJournalShowsUnitAndGoDownNamesAndKeepsTheirIds()
+        {
+            string strMaterial = NewProduct();
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strMaterial, ProductName = strMaterial, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
+            using (frmManufacturingJournal frm = new frmManufacturingJournal())
+            {
+                frm.Show();
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
+                row.Cells["productCode"].Value = strMaterial;
+                row.Cells["quantity"].Value = "2";
+                dgv.CurrentCell = row.Cells["unitPerQty"];
+                dgv.BeginEdit(true);
+                ((ComboBox)dgv.EditingControl).SelectedIndex = 0;
+                dgv.EndEdit();
+                Assert.Equal("1", row.Cells["unitPerQty"].Value.ToString());
+                Assert.Equal(new UnitSP().UnitViewAll().Select("unitId = 1")[0]["unitName"].ToString(), row.Cells["unitPerQty"].FormattedValue);
+                typeof(frmManufacturingJournal).GetMethod("dgvProduct_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, row.Index) });
+                using (Form popUp = Application.OpenForms.OfType<frmManufacturingJournalpopup>().Single())
+                    Assert.Equal(new GodownSP().GodownViewAll().Select("godownId = 1")[0]["godownName"].ToString(),
+                        Ui.Find<DataGridView>(popUp, "dgvDetails").Rows[0].Cells["godown"].FormattedValue);
+            }
+            Assert.True(new ProductSP().ProductDelete(strMaterial, true));
+        }
     }
 }
