@@ -449,21 +449,25 @@ BEGIN
     SELECT CAST(ledgerId AS CHAR) AS ledgerId, ledgerName FROM tbl_AccountLedger WHERE groupId = p_groupId ORDER BY ledgerName;
 END$$
 
--- Parties: ledgers under Sundry Debtors (28) and Sundry Creditors (29), their sub-groups included (pg).
+-- 1 when group p_groupId is one of the groups p_roots ('28,29') or stands under one of them at any depth.
+DROP FUNCTION IF EXISTS fn_GroupUnder$$
+CREATE FUNCTION fn_GroupUnder(p_groupId INT, p_roots VARCHAR(100)) RETURNS TINYINT(1) READS SQL DATA
+RETURN (WITH RECURSIVE up AS (SELECT p_groupId AS id UNION SELECT g.groupUnder FROM tbl_AccountGroup g JOIN up ON g.accountGroupId = up.id)
+        SELECT COUNT(*) > 0 FROM up WHERE FIND_IN_SET(id, p_roots))$$
+
+-- Parties: ledgers under Sundry Debtors (28) and Sundry Creditors (29), their sub-groups included.
 DROP PROCEDURE IF EXISTS AccountLedgerGetParty$$
 CREATE PROCEDURE AccountLedgerGetParty(p_branchId VARCHAR(50))
 BEGIN
-    WITH RECURSIVE pg AS (SELECT 28 AS id UNION SELECT 29 UNION SELECT g.accountGroupId FROM tbl_AccountGroup g JOIN pg ON g.groupUnder = pg.id)
     SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName, l.marketId, IFNULL(a.areaName, '') AS areaName
     FROM tbl_AccountLedger l LEFT JOIN tbl_Area a ON a.areaId = l.marketId
-    WHERE l.groupId IN (SELECT id FROM pg) ORDER BY l.ledgerName;
+    WHERE fn_GroupUnder(l.groupId, '28,29') ORDER BY l.ledgerName;
 END$$
 
 DROP PROCEDURE IF EXISTS PartyandInterestCheck$$
 CREATE PROCEDURE PartyandInterestCheck(p_ledgerId VARCHAR(50), p_branchId VARCHAR(50))
 BEGIN
-    WITH RECURSIVE pg AS (SELECT 28 AS id UNION SELECT 29 UNION SELECT g.accountGroupId FROM tbl_AccountGroup g JOIN pg ON g.groupUnder = pg.id)
-    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE ledgerId = p_ledgerId AND groupId IN (SELECT id FROM pg)
+    SELECT IF(EXISTS (SELECT 1 FROM tbl_AccountLedger WHERE ledgerId = p_ledgerId AND fn_GroupUnder(groupId, '28,29')
                       AND interestOrNot = 1), 'True', 'False');
 END$$
 
@@ -480,14 +484,14 @@ BEGIN
                  + IFNULL((SELECT SUM(p.debit - p.credit) FROM tbl_LedgerPosting p WHERE p.ledgerId = l2.ledgerId), 0) AS amount
           FROM tbl_AccountLedger l2) b ON b.ledgerId = l.ledgerId
     WHERE (p_where = 'all')
-       OR (p_where = 'bank' AND l.groupId IN (5, 22, 27))
-       OR (p_where = 'cashbank' AND l.groupId IN (5, 8, 22, 27))
-       OR (p_where = 'cashbankparty' AND l.groupId IN (5, 8, 22, 27, 28, 29))
-       OR (p_where = 'party' AND l.groupId IN (28, 29))
+       OR (p_where = 'bank' AND fn_GroupUnder(l.groupId, '5,22,27'))
+       OR (p_where = 'cashbank' AND fn_GroupUnder(l.groupId, '5,8,22,27'))
+       OR (p_where = 'cashbankparty' AND fn_GroupUnder(l.groupId, '5,8,22,27,28,29'))
+       OR (p_where = 'party' AND fn_GroupUnder(l.groupId, '28,29'))
        OR (p_where = 'interest' AND l.interestOrNot = 1)
-       OR (p_where = 'expense' AND l.groupId IN (15, 17))
+       OR (p_where = 'expense' AND fn_GroupUnder(l.groupId, '15,17'))
        OR (p_where = 'group' AND l.groupId = p_groupId)
-       OR (p_where = 'income' AND l.groupId IN (14, 16))
+       OR (p_where = 'income' AND fn_GroupUnder(l.groupId, '14,16'))
     ORDER BY l.ledgerName;
 END$$
 

@@ -1318,7 +1318,7 @@ BEGIN
   FROM (SELECT al.ledgerId, al.ledgerName, SUM(lp.debit - lp.credit) AS balance
         FROM tbl_AccountLedger al
         INNER JOIN tbl_LedgerPosting lp ON lp.ledgerId = al.ledgerId
-        WHERE al.groupId IN (SELECT accountGroupId FROM tbl_AccountGroup WHERE accountGroupId = 12 OR groupUnder = 12)
+        WHERE fn_GroupUnder(al.groupId, '12')
           AND lp.voucherType <> 'Vat Journal'
           AND DATE(lp.date) BETWEEN DATE(p_fromDate) AND DATE(p_toDate)
           AND (p_branchId IS NULL OR lp.branchId = p_branchId)

@@ -130,16 +130,16 @@ BEGIN
 END$$
 
 -- rptAddressBook: the parties' addresses; p_type Customers (Sundry Debtors, group 28), Suppliers
--- (Sundry Creditors, group 29) or All (both).
+-- (Sundry Creditors, group 29) or All (both), their sub-groups included.
 DROP PROCEDURE IF EXISTS AddressBookFill$$
 CREATE PROCEDURE AddressBookFill(IN p_branchId VARCHAR(50), IN p_type VARCHAR(50))
 BEGIN
-  SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName AS `Name`, IF(l.groupId = 28, 'Customer', 'Supplier') AS `Type`,
+  SELECT CAST(l.ledgerId AS CHAR) AS ledgerId, l.ledgerName AS `Name`, IF(fn_GroupUnder(l.groupId, '28'), 'Customer', 'Supplier') AS `Type`,
     IFNULL(l.name, '') AS `Contact`, IFNULL(l.address, '') AS `Address`, IFNULL(l.phoneNo, '') AS `Phone`,
     IFNULL(l.faxNo, '') AS `Fax`, IFNULL(l.email, '') AS `E-mail`
   FROM tbl_AccountLedger l
-  WHERE ((IFNULL(p_type, 'All') IN ('', 'All') AND l.groupId IN (28, 29))
-      OR (p_type = 'Customers' AND l.groupId = 28) OR (p_type = 'Suppliers' AND l.groupId = 29))
+  WHERE ((IFNULL(p_type, 'All') IN ('', 'All') AND fn_GroupUnder(l.groupId, '28,29'))
+      OR (p_type = 'Customers' AND fn_GroupUnder(l.groupId, '28')) OR (p_type = 'Suppliers' AND fn_GroupUnder(l.groupId, '29')))
     AND (IFNULL(p_branchId, '') IN ('', 'All', '0') OR CAST(l.branchId AS CHAR) = p_branchId)
   ORDER BY l.ledgerName;
 END$$

@@ -198,6 +198,7 @@ namespace ValtaTra
                     DravitroMessage.Show("Deleted successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                     ClearFunction();
                     FillRegister();
+                    FillTaxesCalculatedOn();
                 }
             }
             catch (Exception ex)

@@ -265,6 +265,26 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void LedgersInGroupsUnderSundryDebtorsAndBankAccountAreInTheInvoiceCashOrPartyList()
+        {
+            Assert.Empty(Ui.Messages(() =>
+            {
+                var spGroup = new AccountGroupSP();
+                var sp = new AccountLedgerSP();
+                string[] groups = new[] { "28", "5" }.Select(under => spGroup.AccountGroupAdd(new AccountGroupInfo { AccountGroupName = Unique("Group "), GroupUnder = under, Nature = "Assets", Narration = "", Extra1 = "", Extra2 = "" })).ToArray();
+                string[] ledgers = groups.Select(group => sp.AccountLedgerAdd(new AccountLedgerInfo { LedgerName = Unique("Ledger "), GroupId = group, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" })).ToArray();
+                using (var invoice = new frmSalesInvoice())
+                {
+                    invoice.Show();
+                    var list = (DataTable)Ui.Find<ComboBox>(invoice, "cmbCashOrParty").DataSource;
+                    Assert.All(ledgers, id => Assert.Single(list.Select("ledgerId = '" + id + "'")));
+                }
+                Array.ForEach(ledgers, sp.AccountLedgerDelete);
+                Array.ForEach(groups, spGroup.AccountGroupDelete);
+            }));
+        }
+
+        [Fact]
         public void VouchersTakeTheLatestExchangeRateOnOrBeforeTheirDate()
         {
             // Errors reach a message box, which fails the test instead of waiting.
