@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -7,9 +8,10 @@ namespace ValtaTra
     /// <summary>
     /// Creates login users and grants them menu items of the main window for the session
     /// branch. A granted item is a privilege row named as EnableMenuItems matches it (the item's
-    /// text, "Register" added under Registers, the sub-items of Financial Year by their own text),
-    /// with its add, edit and delete rights in the privilege details. User 1 is the administrator,
-    /// who sees every menu and cannot be deleted.
+    /// text, "Register" added under Registers, "Z" added under Reports, the sub-items of Financial
+    /// Year by their own text), with its add, edit and delete rights in the privilege details; a
+    /// Reports item also gets the rows its report forms list their branches by. User 1 is the
+    /// administrator, who sees every menu and cannot be deleted.
     /// </summary>
     internal partial class frmUserAndPrivileges : Form
     {
@@ -17,6 +19,20 @@ namespace ValtaTra
         private string strUserIdForEdit = "";
         private readonly UserSP userSp = new UserSP();
         private readonly PrivilegeSP privilegeSp = new PrivilegeSP();
+        /// <summary>
+        /// The further rows saved with a Reports item: a report form lists the branches where the
+        /// user holds "<its title>Z", and these forms' titles are not their item's text.
+        /// </summary>
+        private static readonly Dictionary<string, string[]> reportFormNames = new Dictionary<string, string[]>
+        {
+            { "Account SummeryZ", new string[] { "Account GroupZ", "Account LedgerZ", "Budget VarianceZ", "Bills PayableZ", "Bills ReceivableZ", "Party BalanceZ", "PDC PayableZ", "PDC ReceivableZ", "Interest Payable/PaidZ", "Interest Receivable/ReceivedZ", "Contra VoucherZ", "ReceiptZ", "JournalZ", "Additional CostZ" } },
+            { "Stock ReportsZ", new string[] { "Stock ReportZ", "Short ExpiryZ" } },
+            { "PurchaseZ", new string[] { "Purchase InvoiceZ" } },
+            { "Sales ReportsZ", new string[] { "Sales InvoiceZ", "Petty SaleZ", "Market Vs SalesZ", "Stock and SalesZ" } },
+            { "Salesman ReportsZ", new string[] { "Salesman Vs Sales OrderZ", "Salesman Vs SalesZ", "Product Vs SalesmanZ" } },
+            { "Tax ReportsZ", new string[] { "Tax ReportZ" } },
+            { "PayrollZ", new string[] { "Advance PaymentZ", "Bonus/DeductionZ", "AttendanceZ", "Monthly SalaryZ" } }
+        };
         #endregion
 
         public frmUserAndPrivileges()
@@ -62,6 +78,10 @@ namespace ValtaTra
                     else if (mainToolStripMenuItem.Text == "Registers")
                     {
                         dgvPrivilege.Rows.Add(false, toolStripMenuItem.Text + "Register", false, false, false);
+                    }
+                    else if (mainToolStripMenuItem.Text == "Reports")
+                    {
+                        dgvPrivilege.Rows.Add(false, toolStripMenuItem.Text + "Z", false, false, false);
                     }
                     else
                     {
@@ -166,20 +186,25 @@ namespace ValtaTra
             {
                 if (Convert.ToBoolean(row.Cells["select"].Value))
                 {
-                    PrivilegeInfo privilegeInfo = new PrivilegeInfo();
-                    privilegeInfo.BranchId = PublicVariables._branchId;
-                    privilegeInfo.UserId = userId;
-                    privilegeInfo.FormName = row.Cells["formName"].Value.ToString();
-                    privilegeInfo.Extra1 = "";
-                    privilegeInfo.Extra2 = "";
-                    PrivilegeDetailsInfo privilegeDetailsInfo = new PrivilegeDetailsInfo();
-                    privilegeDetailsInfo.PrivilegeId = privilegeSp.PrivilegeAdd(privilegeInfo);
-                    privilegeDetailsInfo.AddBit = Convert.ToBoolean(row.Cells["addBit"].Value);
-                    privilegeDetailsInfo.EditBit = Convert.ToBoolean(row.Cells["editBit"].Value);
-                    privilegeDetailsInfo.DeleteBit = Convert.ToBoolean(row.Cells["deleteBit"].Value);
-                    privilegeDetailsInfo.Extra1 = "";
-                    privilegeDetailsInfo.Extra2 = "";
-                    privilegeDetailsSp.PrivilegeDetailsAdd(privilegeDetailsInfo);
+                    List<string> formNames = new List<string> { row.Cells["formName"].Value.ToString() };
+                    if (reportFormNames.ContainsKey(formNames[0])) formNames.AddRange(reportFormNames[formNames[0]]);
+                    foreach (string strFormName in formNames)
+                    {
+                        PrivilegeInfo privilegeInfo = new PrivilegeInfo();
+                        privilegeInfo.BranchId = PublicVariables._branchId;
+                        privilegeInfo.UserId = userId;
+                        privilegeInfo.FormName = strFormName;
+                        privilegeInfo.Extra1 = "";
+                        privilegeInfo.Extra2 = "";
+                        PrivilegeDetailsInfo privilegeDetailsInfo = new PrivilegeDetailsInfo();
+                        privilegeDetailsInfo.PrivilegeId = privilegeSp.PrivilegeAdd(privilegeInfo);
+                        privilegeDetailsInfo.AddBit = Convert.ToBoolean(row.Cells["addBit"].Value);
+                        privilegeDetailsInfo.EditBit = Convert.ToBoolean(row.Cells["editBit"].Value);
+                        privilegeDetailsInfo.DeleteBit = Convert.ToBoolean(row.Cells["deleteBit"].Value);
+                        privilegeDetailsInfo.Extra1 = "";
+                        privilegeDetailsInfo.Extra2 = "";
+                        privilegeDetailsSp.PrivilegeDetailsAdd(privilegeDetailsInfo);
+                    }
                 }
             }
             DravitroMessage.Show(strUserIdForEdit == "" ? "Saved successfully" : "Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
