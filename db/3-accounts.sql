@@ -1039,6 +1039,8 @@ BEGIN
   DELETE FROM tbl_PaymentDetails WHERE paymentMasterId = p_paymentMasterId;
   DELETE FROM tbl_PaymentMaster WHERE paymentMasterId = p_paymentMasterId;
   DELETE FROM tbl_LedgerPosting WHERE voucherType = 'Payment Voucher' AND voucherNo = p_paymentMasterId;
+  CALL PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(p_paymentMasterId, 'Payment Voucher');
+  CALL IntrestParameterSettingsDelete(NULL, p_paymentMasterId, 'Payment Voucher');
 END$$
 
 DROP PROCEDURE IF EXISTS ReceiptVoucherDeleteDetails$$
@@ -1047,6 +1049,8 @@ BEGIN
   DELETE FROM tbl_ReceiptDetails WHERE receiptMasterId = p_receiptMasterId;
   DELETE FROM tbl_ReceiptMaster WHERE receiptMasterId = p_receiptMasterId;
   DELETE FROM tbl_LedgerPosting WHERE voucherType = 'Receipt Voucher' AND voucherNo = p_receiptMasterId;
+  CALL PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(p_receiptMasterId, 'Receipt Voucher');
+  CALL IntrestParameterSettingsDelete(NULL, p_receiptMasterId, 'Receipt Voucher');
 END$$
 
 DROP PROCEDURE IF EXISTS PDCPayableDeleteDetails$$

@@ -240,8 +240,8 @@ namespace ValtaTra
             return nMax;
         }
         /// <summary>
-        /// This removes only the detail rows of the given master. The master row itself is removed
-        /// by ReceiptMasterDelete.
+        /// Removes the voucher: its details, master, ledger postings, party balances and interest
+        /// settings.
         /// </summary>
         public void ReceiptVoucherDeleteDetails(string ReceiptMasterId)
         {

@@ -386,6 +386,53 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A payment whose New bill a receipt settles is refused deleting; the receipt deleted from
+        /// its register gives the bill back whole, and the payment deleted then leaves no bill.
+        /// </summary>
+        [Fact]
+        public void DeletedReceiptOrPaymentTakesItsPartyBalanceRows()
+        {
+            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+            SettingsInfo._billByBill = true; SettingsInfo._messageBox = true;
+            DateTime dt = PublicVariables._currentDate;
+            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = NewLedgerId(), GroupId = "28", BillByBill = true, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            // the two vouchers with the party-balance rows their forms write
+            string strPayment = new PaymentMasterSP().PaymentMasterAdd(new PaymentMasterInfo { PaymentNo = "", Date = dt, LedgerId = "1", Narration = "", UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
+            new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strParty, Amount = 300, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
+            string strReceipt = new ReceiptMasterSP().ReceiptMasterAdd(new ReceiptMasterInfo { ReceiptNo = "", Date = dt, LedgerId = "1", Narration = "", UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
+            new ReceiptDetailsSP().ReceiptDetailsAdd(new ReceiptDetailsInfo { ReceiptMasterId = strReceipt, LedgerId = strParty, Amount = 300, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
+            PartyBalanceSP spPB = new PartyBalanceSP();
+            spPB.PartyBalanceAdd(new PartyBalanceInfo { Date = dt, LedgerId = strParty, ReferenceType = "New", VoucherType = "Payment Voucher", VoucherNo = strPayment, AgainstVoucherType = "NA", AgainstvoucherNo = "NA", Debit = 300, CurrencyConversionId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            spPB.PartyBalanceAdd(new PartyBalanceInfo { Date = dt, LedgerId = strParty, ReferenceType = "Against", VoucherType = "Payment Voucher", VoucherNo = strPayment, AgainstVoucherType = "Receipt Voucher", AgainstvoucherNo = strReceipt, Credit = 300, CurrencyConversionId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            Func<List<string>> deletePayment = () => Ui.Messages(delegate
+            {
+                using (frmPaymentRegister register = new frmPaymentRegister())
+                using (frmPayment frm = new frmPayment())
+                {
+                    register.Show(); frm.Show();
+                    frm.CallThisFormFromRegister(register, strPayment);
+                    Ui.Find<Button>(frm, "btnDelete").PerformClick();
+                }
+            });
+            Assert.Equal(new[] { "Do you want to delete?", "Can't delete, reference exist" }, deletePayment());
+            Assert.Equal(new[] { "Do you want to delete?", "Deleted successfully" }, Ui.Messages(delegate
+            {
+                using (frmReceiptRegister register = new frmReceiptRegister())
+                using (frmReceipt frm = new frmReceipt())
+                {
+                    register.Show(); frm.Show();
+                    frm.CallThisFormFromRegister(register, strReceipt);
+                    Ui.Find<Button>(frm, "btnDelete").PerformClick();
+                }
+            }));
+            Assert.Equal(300m, decimal.Parse(spPB.PartyBalanceViewPendingByLedgerId(strParty, "Cr", "Receipt Voucher", "", "1").Rows.Cast<DataRow>().Single()["balance"].ToString()));
+            Assert.Equal(new[] { "Do you want to delete?", "Deleted successfully" }, deletePayment());
+            Assert.Empty(spPB.PartyBalanceViewPendingByLedgerId(strParty, "Cr", "Receipt Voucher", "", "1").Rows);
+            new AccountLedgerSP().AccountLedgerDelete(strParty);
+        }
+
+        /// <summary>
         /// A contra voucher reopened from its register shows the name of each Cash/Bank ledger and
         /// keeps its id.
         /// </summary>
