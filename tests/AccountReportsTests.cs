@@ -585,11 +585,7 @@ namespace ValtaTra.Tests
                 Application.DoEvents();
                 DataGridView dgv = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
                 Assert.Equal("70.00", frm.Controls.Find("lblSum", true)[0].Text);
-                int row = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Particulars"].Value.ToString() == "Sales Account").Index;
-                dgv.CurrentCell = dgv.Rows[row].Cells["Particulars"];
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, row) });
-                Application.DoEvents();
+                DoubleClick(dgv, "Particulars", "Sales Account", "Particulars");
 
                 rptProfitAndLossDetails details = Application.OpenForms.OfType<rptProfitAndLossDetails>().Single();
                 DataGridView dgvDetails = (DataGridView)details.Controls.Find("dgvReport", true)[0];

@@ -380,7 +380,6 @@ namespace ValtaTra.Tests
             Assert.Empty(spPB.PartyBalanceViewPendingByLedgerId(strParty, "Cr", "Receipt Voucher", "", "1").Rows);
             string strReceipt = new ReceiptMasterSP().ReceiptRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, strParty).Rows[0][0].ToString();
             new ReceiptMasterSP().ReceiptVoucherDeleteDetails(strReceipt);
-            spPB.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strReceipt, "Receipt Voucher");
             spPB.PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strBill, "Sales Invoice");
             new AccountLedgerSP().AccountLedgerDelete(strParty);
         }

@@ -297,6 +297,26 @@ namespace ValtaTra.Tests
             dgv.EndEdit();
         }
 
+        /// <summary>Fills two rows of the form's grid as the user does, saves, closes, and gives the messages shown.</summary>
+        static List<string> SaveTwoRows(Form frm, string strGrid, Action<DataGridView, int> fill)
+        {
+            using (frm)
+            {
+                return Ui.Messages(delegate
+                {
+                    frm.Show();
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, strGrid);
+                    dgv.Rows.Add(2);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        fill(dgv, i);
+                    }
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    frm.Close();
+                });
+            }
+        }
+
         [Fact]
         public void BudgetOverTwoLedgersPickedInItsGridKeepsTheLedgers()
         {
@@ -304,23 +324,11 @@ namespace ValtaTra.Tests
             PublicVariables._yearId = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
             PublicVariables._fromDate = new DateTime(2032, 4, 1); PublicVariables._toDate = new DateTime(2032, 4, 30);
             string[] strLedgers = new AccountLedgerSP().AccountLedgerViewAll().Rows.Cast<DataRow>().Take(2).Select(r => r["ledgerName"].ToString()).ToArray();
-            List<string> texts;
-            using (frmBudget frm = new frmBudget())
+            List<string> texts = SaveTwoRows(new frmBudget(), "dgvAllocation", delegate (DataGridView dgv, int i)
             {
-                texts = Ui.Messages(delegate
-                {
-                    frm.Show();
-                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvAllocation");
-                    dgv.Rows.Add(2);
-                    for (int i = 0; i < 2; i++)
-                    {
-                        Pick(dgv, i, "dgvcLedger", strLedgers[i]);
-                        dgv.Rows[i].Cells["dgvcAmount"].Value = "100";
-                    }
-                    Ui.Find<Button>(frm, "btnSave").PerformClick();
-                    frm.Close();
-                });
-            }
+                Pick(dgv, i, "dgvcLedger", strLedgers[i]);
+                dgv.Rows[i].Cells["dgvcAmount"].Value = "100";
+            });
             Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, texts);
             string strPeriodId = new BudgetPeriodSP().BudgetPeriodCheckExistance(PublicVariables._fromDate, PublicVariables._toDate, PublicVariables._yearId, "");
             Assert.Equal(strLedgers, new BudgetAllocationSP().BudgetAllocationViewAll(strPeriodId).Rows.Cast<DataRow>().Select(r => r["ledgerName"].ToString()).ToArray());
@@ -333,24 +341,12 @@ namespace ValtaTra.Tests
             string[] strDesignations = new string[2];
             string[] strEmployees = { AddEmployee(dtMonth, out strDesignations[0]), AddEmployee(dtMonth, out strDesignations[1]) };
             PublicVariables._currentDate = dtMonth;
-            List<string> texts;
-            using (frmBonus frm = new frmBonus())
+            List<string> texts = SaveTwoRows(new frmBonus(), "dgvBonus", delegate (DataGridView dgv, int i)
             {
-                texts = Ui.Messages(delegate
-                {
-                    frm.Show();
-                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvBonus");
-                    dgv.Rows.Add(2);
-                    for (int i = 0; i < 2; i++)
-                    {
-                        Pick(dgv, i, "dgvcEmployee", new EmployeeSP().EmployeeView(strEmployees[i]).EmployeeName);
-                        Pick(dgv, i, "dgvcType", i == 0 ? "Bonus" : "Deduction");
-                        dgv.Rows[i].Cells["dgvcAmount"].Value = "300";
-                    }
-                    Ui.Find<Button>(frm, "btnSave").PerformClick();
-                    frm.Close();
-                });
-            }
+                Pick(dgv, i, "dgvcEmployee", new EmployeeSP().EmployeeView(strEmployees[i]).EmployeeName);
+                Pick(dgv, i, "dgvcType", i == 0 ? "Bonus" : "Deduction");
+                dgv.Rows[i].Cells["dgvcAmount"].Value = "300";
+            });
             Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, texts);
             Assert.Equal(300m, (decimal)SalaryRow(strDesignations[0], dtMonth)["bonus"]);
             Assert.Equal(300m, (decimal)SalaryRow(strDesignations[1], dtMonth)["deduction"]);
