@@ -10,8 +10,8 @@ namespace ValtaTra
     /// branch. A granted item is a privilege row named as EnableMenuItems matches it (the item's
     /// text, "Register" added under Registers, "Z" added under Reports, the sub-items of Financial
     /// Year by their own text), with its add, edit and delete rights in the privilege details; a
-    /// Reports item also gets the rows its report forms list their branches by. User 1 is the
-    /// administrator, who sees every menu and cannot be deleted.
+    /// Reports or Financial Statements item also gets the rows its report forms list their branches
+    /// by. User 1 is the administrator, who sees every menu and cannot be deleted.
     /// </summary>
     internal partial class frmUserAndPrivileges : Form
     {
@@ -20,8 +20,8 @@ namespace ValtaTra
         private readonly UserSP userSp = new UserSP();
         private readonly PrivilegeSP privilegeSp = new PrivilegeSP();
         /// <summary>
-        /// The further rows saved with a Reports item: a report form lists the branches where the
-        /// user holds "<its title>Z", and these forms' titles are not their item's text.
+        /// The further rows saved with a Reports or Financial Statements item: a report form lists the
+        /// branches where the user holds "<its title>Z", a name these items are not saved by.
         /// </summary>
         private static readonly Dictionary<string, string[]> reportFormNames = new Dictionary<string, string[]>
         {
@@ -31,7 +31,11 @@ namespace ValtaTra
             { "Sales ReportsZ", new string[] { "Sales InvoiceZ", "Petty SaleZ", "Market Vs SalesZ", "Stock and SalesZ" } },
             { "Salesman ReportsZ", new string[] { "Salesman Vs Sales OrderZ", "Salesman Vs SalesZ", "Product Vs SalesmanZ" } },
             { "Tax ReportsZ", new string[] { "Tax ReportZ" } },
-            { "PayrollZ", new string[] { "Advance PaymentZ", "Bonus/DeductionZ", "AttendanceZ", "Monthly SalaryZ" } }
+            { "PayrollZ", new string[] { "Advance PaymentZ", "Bonus/DeductionZ", "AttendanceZ", "Monthly SalaryZ" } },
+            { "Profit and Loss", new string[] { "Profit and Loss AnalysisZ" } },
+            { "Balance Sheet", new string[] { "Balance SheetZ" } },
+            { "Trial Balance", new string[] { "Trial BalanceZ" } },
+            { "Fund Flow", new string[] { "Fund FlowZ" } }
         };
         #endregion
 

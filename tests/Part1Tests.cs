@@ -509,7 +509,7 @@ namespace ValtaTra.Tests
                     Ui.Find<TextBox>(frm, "txtPassword").Text = "clerk";
                     foreach (DataGridViewRow row in Ui.Find<DataGridView>(frm, "dgvPrivilege").Rows)
                     {
-                        row.Cells["select"].Value = new[] { "Unit", "Day BookZ", "Account SummeryZ" }.Contains(row.Cells["formName"].Value.ToString());
+                        row.Cells["select"].Value = new[] { "Unit", "Day BookZ", "Account SummeryZ", "Trial Balance", "Profit and Loss", "Fund Flow" }.Contains(row.Cells["formName"].Value.ToString());
                     }
                     Assert.Equal(new[] { "Saved successfully" }, Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK));
                 }
@@ -521,9 +521,14 @@ namespace ValtaTra.Tests
                 Assert.False(MenuItem(mdi, "Company", "Backup").Enabled);
                 Assert.True(MenuItem(mdi, "Reports", "Day Book").Enabled);
                 Assert.False(MenuItem(mdi, "Reports", "Stock Reports").Enabled);
-                // A report under a granted sub-menu lists the branch by its own title.
+                Assert.False(MenuItem(mdi, "Financial Statements", "Balance Sheet").Enabled);
+                // A report under a granted sub-menu and the statements granted list the branch by their own titles.
                 Ui.Messages(() => MenuItem(mdi, "Reports", "Account Summery").DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Text == "Account Ledger ").PerformClick(), DialogResult.OK);
-                Assert.Equal("1", Convert.ToString(Ui.Find<ComboBox>(mdi.MdiChildren.OfType<rptAccountLedger>().Single(), "cmbBranch").SelectedValue));
+                foreach (string strItem in new[] { "Trial Balance", "Profit and Loss", "Fund Flow" })
+                {
+                    Ui.Messages(() => MenuItem(mdi, "Financial Statements", strItem).PerformClick(), DialogResult.OK);
+                }
+                Assert.Equal(new[] { "1", "1", "1", "1" }, mdi.MdiChildren.OfType<ReportForm>().Select(frm => Convert.ToString(Ui.Find<ComboBox>(frm, "cmbBranch").SelectedValue)));
                 Ui.Messages(() => MenuItem(mdi, "Company", "Logout").PerformClick());
                 Assert.Empty(Login(mdi, "admin", new UserSP().UserView("1").Password));
                 Assert.True(MenuItem(mdi, "Masters", "Brand").Enabled);
