@@ -2111,14 +2111,15 @@ namespace ValtaTra
                     mcmbObj.Location = dgvVoucher.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).Location;
                     mcmbObj.Visible = true;
 
-                    // After a refused save, the first ledger edit runs with value-change handling
-                    // off. The flag is then cleared so later edits behave normally.
+                    // After a refused save, the combo of the first ledger edit is filled with
+                    // value-change handling off; it is turned back on after the fill.
                     if (isAfterCannnotSave == true)
                         isWorkValueChanged = false;
                     else
                         isWorkValueChanged = true;
 
                     FillGridCombo(mcmbObj, e.RowIndex);
+                    isWorkValueChanged = true;
 
                     if (dgvVoucher.CurrentCell.Value != null)
                     {

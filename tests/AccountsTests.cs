@@ -385,6 +385,57 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// After a save refused on the empty grid, a receipt of two lines, each ledger picked in the
+        /// list over its cell and the amount typed, stores both lines and debits the cash with their total.
+        /// </summary>
+        [Fact]
+        public void ReceiptSavedAfterARefusedSaveStoresEveryLine()
+        {
+            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+            SettingsInfo._messageBox = true;
+            AccountLedgerSP spLedger = new AccountLedgerSP();
+            AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = NewLedgerId(), GroupId = "25", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" };
+            string strSales = spLedger.AccountLedgerAdd(ledger);
+            ledger.LedgerName = NewLedgerId(); ledger.GroupId = "16";
+            string strIncome = spLedger.AccountLedgerAdd(ledger);
+            List<string> shown;
+            using (frmReceipt frm = new frmReceipt())
+            {
+                shown = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    Ui.Find<ComboBox>(frm, "cmbBankOrCash").SelectedValue = "1";
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvVoucher");
+                    dgv.Rows.Add(2);
+                    string[][] lines = { new[] { strSales, "60" }, new[] { strIncome, "40" } };
+                    for (int i = 0; i < 2; i++)
+                    {
+                        dgv.Focus();
+                        dgv.CurrentCell = dgv.Rows[i].Cells["AccountLedger"];
+                        dgv.BeginEdit(true);
+                        dgv.Controls.OfType<MultiColumnComboBox>().Single(c => c.Visible).SelectedValue = lines[i][0];
+                        dgv.EndEdit();
+                        dgv.CurrentCell = dgv.Rows[i].Cells["amount"];
+                        dgv.BeginEdit(true);
+                        dgv.EditingControl.Text = lines[i][1];
+                        dgv.EndEdit();
+                    }
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                });
+            }
+            Assert.Equal(new[] { "Can't save receipt voucher without atleast one ledger with complete details", "Do you want to save?", "Saved successfully" }, shown);
+            string strReceipt = new ReceiptMasterSP().ReceiptRegisterFill(PublicVariables._currentDate, PublicVariables._currentDate, false, strIncome).Rows[0][0].ToString();
+            Assert.Equal(new[] { strSales + " 60", strIncome + " 40" }, new ReceiptDetailsSP().ReceiptDetailsViewAll(strReceipt).Rows.Cast<DataRow>().Select(r => r["ledgerId"] + " " + decimal.Parse(r["amount"].ToString()).ToString("0.##")));
+            DataRow[] cash = new BankReconciliationSP().BankReconciliationFill("1", PublicVariables._currentDate).Select("voucherType = 'Receipt Voucher' AND voucherNo = '" + strReceipt + "'");
+            Assert.Equal(100m, decimal.Parse(cash.Single()["debit"].ToString()));
+            new ReceiptMasterSP().ReceiptVoucherDeleteDetails(strReceipt);
+            spLedger.AccountLedgerDelete(strSales);
+            spLedger.AccountLedgerDelete(strIncome);
+        }
+
+        /// <summary>
         /// A payment whose New bill a receipt settles is refused deleting; the receipt deleted from
         /// its register gives the bill back whole, and the payment deleted then leaves no bill.
         /// </summary>
