@@ -615,7 +615,7 @@ BEGIN
            CAST(ABS(pb.credit - pb.debit) AS DECIMAL(18,2)) AS `Bill Amount`,
            CAST(IFNULL((SELECT SUM(CASE WHEN pb.credit > pb.debit THEN a.debit - a.credit ELSE a.credit - a.debit END)
                         FROM tbl_PartyBalance a
-                        WHERE a.againstVoucherType = pb.voucherType AND a.againstVoucherNo = pb.voucherNo
+                        WHERE a.referenceType = 'Against' AND a.voucherType = pb.voucherType AND a.voucherNo = pb.voucherNo
                           AND a.ledgerId = pb.ledgerId AND a.optional = 0), 0) AS DECIMAL(18,2)) AS Settled,
            IF(pb.credit > pb.debit, 'Cr', 'Dr') AS `Dr/Cr`,
            DATE_FORMAT(DATE_ADD(pb.date, INTERVAL pb.creditPeriod DAY), '%d-%b-%Y') AS `Due Date`,

@@ -263,7 +263,7 @@ namespace ValtaTra
             this.MaximizeBox = false;
             this.Name = "frmPartyBalance";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Party Balance";
+            this.Text = "Bill-wise Allocation";
             this.Load += new System.EventHandler(this.frmPartyBalance_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmPartyBalance_FormClosing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmPartyBalance_KeyDown);

@@ -481,19 +481,23 @@ namespace ValtaTra.Tests
         {
             string strNo = "PI" + Guid.NewGuid().ToString("N").Substring(0, 8);
             cleanup.Add(() => new PartyBalanceSP().PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strNo, "Purchase Invoice"));
+            foreach (string strPayment in new[] { "P" + strNo, "Q" + strNo })
+                cleanup.Add(() => new PartyBalanceSP().PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strPayment, "Payment Voucher"));
             Bill(Day, "Purchase Invoice", strNo, "NA", "NA", 0, 500);
-            Bill(Day.AddDays(3), "Payment Voucher", "P" + strNo, "Purchase Invoice", strNo, 200, 0);
+            // A payment's Against row names the bill it settles as its voucher and itself as the against one.
+            Bill(Day.AddDays(3), "Purchase Invoice", strNo, "Payment Voucher", "P" + strNo, 200, 0);
             FinancialStatementsSp sp = new FinancialStatementsSp();
 
             DataRow dr = sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows.Cast<DataRow>().Single();
             Assert.Equal(strNo, dr["masterId"].ToString());
             Assert.Equal("Purchase Invoice", dr["voucherType"].ToString());
+            Assert.Equal(200m, decimal.Parse(dr["Settled"].ToString()));
             Assert.Equal(300m, decimal.Parse(dr["Balance"].ToString()));
             Assert.Equal(Day.AddDays(10).ToString("dd-MMM-yyyy"), dr["Due Date"].ToString());
             Assert.Empty(sp.BillsReportFill(From, To, "Bills Receivable", "All", "72", "1").Rows);
             Assert.Single(sp.BillsReportFill(From, To, "Party Balance", "All", "72", "1").Rows);
             // A bill paid in full leaves the list.
-            Bill(Day.AddDays(4), "Payment Voucher", "Q" + strNo, "Purchase Invoice", strNo, 300, 0);
+            Bill(Day.AddDays(4), "Purchase Invoice", strNo, "Payment Voucher", "Q" + strNo, 300, 0);
             Assert.Empty(sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows);
         }
             static void Stock(string strProduct, DateTime date, decimal inward, decimal outward, decimal rate)
