@@ -393,7 +393,7 @@ namespace ValtaTra.Tests
         {
             PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
             PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
-            SettingsInfo._messageBox = true;
+            SettingsInfo._messageBox = true; SettingsInfo._multiCurrency = false;
             AccountLedgerSP spLedger = new AccountLedgerSP();
             AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = NewLedgerId(), GroupId = "25", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" };
             string strSales = spLedger.AccountLedgerAdd(ledger);
