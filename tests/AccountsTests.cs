@@ -28,6 +28,18 @@ namespace ValtaTra.Tests
             return "T3" + Guid.NewGuid().ToString("N").Substring(0, 12);
         }
 
+        /// <summary>The year and day the receipt tests save on, in the company currency.</summary>
+        private static void VoucherDay()
+        {
+            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
+            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+        }
+
+        private static string AddLedger(string strName, string strGroupId, string strCrOrDr, bool isBillByBill)
+        {
+            return new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strName, GroupId = strGroupId, BillByBill = isBillByBill, CrOrDr = strCrOrDr, CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+        }
+
         private static void Post(string strVoucherType, string strVoucherNo, string strLedgerId, decimal dcDebit, decimal dcCredit, string strExtra1)
         {
             LedgerPostingInfo info = new LedgerPostingInfo();
@@ -341,11 +353,10 @@ namespace ValtaTra.Tests
         [Fact]
         public void ReceiptSettlesAPendingBillPickedInThePartyBalanceCell()
         {
-            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
-            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+            VoucherDay();
             SettingsInfo._billByBill = true; SettingsInfo._messageBox = true;
             string strBill = NewLedgerId();
-            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strBill, GroupId = "28", BillByBill = true, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            string strParty = AddLedger(strBill, "28", "Dr", true);
             PartyBalanceSP spPB = new PartyBalanceSP();
             spPB.PartyBalanceAdd(new PartyBalanceInfo { Date = PublicVariables._currentDate, LedgerId = strParty, ReferenceType = "New", VoucherType = "Sales Invoice", VoucherNo = strBill, AgainstVoucherType = "NA", AgainstvoucherNo = "NA", Debit = 500, CurrencyConversionId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
             List<string> shown;
@@ -391,14 +402,11 @@ namespace ValtaTra.Tests
         [Fact]
         public void ReceiptSavedAfterARefusedSaveStoresEveryLine()
         {
-            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
-            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+            VoucherDay();
             SettingsInfo._messageBox = true; SettingsInfo._multiCurrency = false;
             AccountLedgerSP spLedger = new AccountLedgerSP();
-            AccountLedgerInfo ledger = new AccountLedgerInfo { LedgerName = NewLedgerId(), GroupId = "25", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" };
-            string strSales = spLedger.AccountLedgerAdd(ledger);
-            ledger.LedgerName = NewLedgerId(); ledger.GroupId = "16";
-            string strIncome = spLedger.AccountLedgerAdd(ledger);
+            string strSales = AddLedger(NewLedgerId(), "25", "Cr", false);
+            string strIncome = AddLedger(NewLedgerId(), "16", "Cr", false);
             List<string> shown;
             using (frmReceipt frm = new frmReceipt())
             {
@@ -442,11 +450,10 @@ namespace ValtaTra.Tests
         [Fact]
         public void DeletedReceiptOrPaymentTakesItsPartyBalanceRows()
         {
-            PublicVariables._fromDate = new DateTime(2026, 4, 1); PublicVariables._toDate = new DateTime(2027, 3, 31);
-            PublicVariables._currentDate = new DateTime(2026, 12, 13); PublicVariables._currencyId = "72";
+            VoucherDay();
             SettingsInfo._billByBill = true; SettingsInfo._messageBox = true;
             DateTime dt = PublicVariables._currentDate;
-            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = NewLedgerId(), GroupId = "28", BillByBill = true, CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            string strParty = AddLedger(NewLedgerId(), "28", "Dr", true);
             // the two vouchers with the party-balance rows their forms write
             string strPayment = new PaymentMasterSP().PaymentMasterAdd(new PaymentMasterInfo { PaymentNo = "", Date = dt, LedgerId = "1", Narration = "", UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
             new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strParty, Amount = 300, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
