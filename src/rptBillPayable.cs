@@ -125,7 +125,9 @@ namespace ValtaTra
                             dgvReport.DataSource = dtblReport;
                             if (dgvReport.Columns.Contains("masterId")) dgvReport.Columns["masterId"].Visible = false;
                             if (dgvReport.Columns.Contains("Balance")) dgvReport.Columns["Balance"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                            lblSum.Text = ColumnSum(dtblReport, "Balance").ToString("0.00");
+                            // The net of the listed balances, Dr less Cr, shown with its side.
+                            decimal decNet = ColumnSum(new DataView(dtblReport, "[Dr/Cr] = 'Dr'", "", DataViewRowState.CurrentRows).ToTable(), "Balance") - ColumnSum(new DataView(dtblReport, "[Dr/Cr] = 'Cr'", "", DataViewRowState.CurrentRows).ToTable(), "Balance");
+                            lblSum.Text = decNet == 0 ? "0.00" : Math.Abs(decNet).ToString("0.00") + (decNet > 0 ? " Dr" : " Cr");
                             if (dgvReport.Columns.Contains("voucherType")) dgvReport.Columns["voucherType"].HeaderText = "Voucher Type";
                             if (dgvReport.Rows.Count > 0)
                             {

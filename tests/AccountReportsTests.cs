@@ -496,6 +496,19 @@ namespace ValtaTra.Tests
             Assert.Equal(Day.AddDays(10).ToString("dd-MMM-yyyy"), dr["Due Date"].ToString());
             Assert.Empty(sp.BillsReportFill(From, To, "Bills Receivable", "All", "72", "1").Rows);
             Assert.Single(sp.BillsReportFill(From, To, "Party Balance", "All", "72", "1").Rows);
+            // Under the grid: the net of the listed balances, Dr less Cr, with its side.
+            string strSale = "S" + strNo;
+            cleanup.Add(() => new PartyBalanceSP().PartyBalanceDeleteByVoucherTypeVoucherNoAndReferenceType(strSale, "Sales Invoice"));
+            Bill(Day, "Sales Invoice", strSale, "NA", "NA", 120, 0);
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            using (rptBillPayable frm = new rptBillPayable())
+            {
+                frm.CallFromMDI("Party Balance");
+                frm.Show();
+                Application.DoEvents();
+                Assert.Equal("180.00 Cr", frm.Controls.Find("lblSum", true)[0].Text);
+            }
             // A bill paid in full leaves the list.
             Bill(Day.AddDays(4), "Purchase Invoice", strNo, "Payment Voucher", "Q" + strNo, 300, 0);
             Assert.Empty(sp.BillsReportFill(From, To, "Bills Payable", "All", "72", "1").Rows);
