@@ -54,14 +54,15 @@ namespace ValtaTra
                 // whatever the info object holds.
                 sqlparam = cmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 sqlparam.Value = PublicVariables._branchId;
-                // A failure on one line is shown and swallowed, so a loop adding several lines
-                // carries on and the sale can be saved with lines missing.
+                // A failure on one line is shown and then rethrown, so a loop adding several lines
+                // stops instead of saving the sale with lines missing.
                 cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
 
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -287,6 +288,7 @@ namespace ValtaTra
             {
 
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
