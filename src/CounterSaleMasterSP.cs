@@ -21,8 +21,8 @@ namespace ValtaTra
         /// <returns>Returns the CounterMasterId</returns>
         public DataTable CounterSaleMasterAdd(CounterSaleMasterInfo countersalemasterinfo)
         {
-            // Stays empty if the procedure fails, because the error is shown rather than thrown.
-            // Callers cannot tell a failed add from a procedure that returned no rows.
+            // Stays empty only if the procedure returns no rows; a failure is shown and then
+            // rethrown, so callers can tell a failed add from an empty result.
             DataTable dt = new DataTable();
             try
             {
@@ -69,9 +69,9 @@ namespace ValtaTra
             catch (Exception ex)
             {
 
-                // Errors are swallowed after the message box, so the method returns normally and
-                // the caller continues with an empty table.
+                // Errors are rethrown after the message box, so the caller learns the add failed.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -122,9 +122,10 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // A failed edit is only reported to the user; the caller gets no signal and will
-                // go on as if it saved.
+                // A failed edit is reported to the user and then rethrown, so the caller knows it
+                // was not saved.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
