@@ -711,7 +711,7 @@ namespace ValtaTra
                 // current branch from PublicVariables._branchId. Only the designation and date
                 // come from the caller.
                 sqlParam.Value = PublicVariables._branchId;
-                sqlParam = sqlAdapter.SelectCommand.Parameters.Add("@month", SqlDbType.VarChar);
+                sqlParam = sqlAdapter.SelectCommand.Parameters.Add("@month", SqlDbType.DateTime);
                 sqlParam.Value = dtDate;
                 // run the stored procedure
                 sqlAdapter.Fill(dtblEmployee);
