@@ -16,8 +16,9 @@ namespace ValtaTra
         /// </summary>
         public void ExportExcel( DataGridView dgv,string rptName,int inFirstRow, int inFirstCol, string Format,Object dtFromDate,Object dtToDate)
         {
-            // Every failure inside, including a grid or branch lookup error, ends in the same
-            // "Install office" message. The cursor is then not reset here.
+            // Excel failing to start ends in the "Install office" message; any other failure,
+            // such as a grid or branch lookup error, is shown with its own message. The cursor is
+            // then reset here.
             try
             {
                 // k counts only visible grid columns, so hidden columns leave no gaps in the
@@ -263,9 +264,10 @@ namespace ValtaTra
                 }
                 Cursor.Current = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                DravitroMessage.Show("Install office", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                Cursor.Current = Cursors.Default;
+                DravitroMessage.Show(ex is System.Runtime.InteropServices.COMException ? "Install office" : ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
 
         }
