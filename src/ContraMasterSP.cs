@@ -306,6 +306,7 @@ namespace ValtaTra
             }
             catch (Exception e)
             {
+                isTrue = true;
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally

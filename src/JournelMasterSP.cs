@@ -342,7 +342,7 @@ namespace ValtaTra
         //---------is Refference ------------
         public bool JournalVoucherCheckRreference(string strMasterId)
         {
-            // Stays false when the check fails, so an error reads the same as "not referenced".
+            // Set to true when the check fails, so an error reads the same as "referenced".
             bool IsRefference = false;
 
             try
@@ -360,11 +360,12 @@ namespace ValtaTra
                 arparam = sqlcmd.Parameters.Add("@voucherNo", SqlDbType.VarChar);
                 arparam.Value = strMasterId;
                 // The scalar must convert to "True" or "False"; a numeric result such as 1 fails
-                // bool.Parse and ends in the catch with false.
+                // bool.Parse and ends in the catch with true.
                 IsRefference = bool.Parse(sqlcmd.ExecuteScalar().ToString());
             }
             catch (Exception exc)
             {
+                IsRefference = true;
                 DravitroMessage.Show(exc.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
