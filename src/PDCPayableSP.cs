@@ -473,12 +473,13 @@ namespace ValtaTra
                 param = cmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 param.Value = PublicVariables._branchId;
                 // The scalar must print as "True" or "False". If it is any other value, or there
-                // is no row at all, the message is shown and false is returned, which looks the
-                // same as not referenced.
+                // is no row at all, the message is shown and true is returned, so the entry is
+                // kept as referenced.
                 isReferenced = bool.Parse(cmd.ExecuteScalar().ToString());
             }
             catch (Exception ed)
             {
+                isReferenced = true;
                 DravitroMessage.Show(ed.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally

@@ -11,8 +11,8 @@ namespace ValtaTra
     /// <summary>
     /// Every method here follows one pattern. It opens the inherited sqlcon only if it is Closed,
     /// and always closes it in finally. Any exception is shown to the user and a default value is
-    /// returned. Callers therefore get an empty table, a blank object, 0 or false both when nothing
-    /// was found and when the call failed.
+    /// returned. Callers therefore get an empty table, a blank object or 0 both when nothing
+    /// was found and when the call failed, while the two reference checks return true on failure.
     /// </summary>
     class PDCReceivableSP : DBConnection
     {
@@ -387,11 +387,12 @@ namespace ValtaTra
                 sqlprmtrRcpt = sqlcmdPDCReceivableReferenceCheck.Parameters.Add("@branchId", SqlDbType.VarChar);
                 sqlprmtrRcpt.Value = PublicVariables._branchId;
                 // The scalar must be a bit or the text "True" or "False". Any failure, including
-                // no row, NULL or an integer result, leaves blResult false.
+                // no row, NULL or an integer result, sets blResult true so the entry is kept.
                 blResult = bool.Parse(sqlcmdPDCReceivableReferenceCheck.ExecuteScalar().ToString());
             }
             catch (Exception e)
             {
+                blResult = true;
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
@@ -418,11 +419,12 @@ namespace ValtaTra
                 // voucher number.
                 sqlprmtrRcpt = sqlcmdPDCReceivableVoucherCheckRreference.Parameters.Add("@voucherNo", SqlDbType.VarChar);
                 sqlprmtrRcpt.Value = strMasterId;
-                // As in the check above, any failure here returns false.
+                // As in the check above, any failure here returns true.
                 blResult = bool.Parse(sqlcmdPDCReceivableVoucherCheckRreference.ExecuteScalar().ToString());
             }
             catch (Exception e)
             {
+                blResult = true;
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
