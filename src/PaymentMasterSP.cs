@@ -136,8 +136,9 @@ namespace ValtaTra
             return dt;
         } 
         /// <summary>
-        /// If no row matches, or reading fails, the returned object is the default-constructed
-        /// PaymentMasterInfo, so callers cannot tell a missing id from an empty record.
+        /// If no row matches, the returned object is the default-constructed
+        /// PaymentMasterInfo, so callers cannot tell a missing id from an empty record; a read
+        /// failure is shown and rethrown.
         /// </summary>
         public PaymentMasterInfo PaymentMasterView(string paymentMasterId)
         {
@@ -183,6 +184,7 @@ namespace ValtaTra
             catch (Exception es)
             {
                 DravitroMessage.Show(es.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -212,6 +214,7 @@ namespace ValtaTra
             catch (Exception es)
             {
                 DravitroMessage.Show(es.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -287,7 +290,7 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Runs PaymentVoucherDeleteDetails for one master id; like the other writes, an error is
+        /// Runs PaymentVoucherDeleteDetails for one master id; an error is
         /// shown and not rethrown.
         /// </summary>
         public void PaymentVoucherDeleteDetails(string PaymentMasterId)
@@ -363,11 +366,12 @@ namespace ValtaTra
                 spar = sqlcmd.Parameters.Add("@voucherNo", SqlDbType.VarChar);
                 spar.Value = strMasterId;
                 // A missing row or a non-boolean scalar goes to the error path, so this returns
-                // false.
+                // true.
                 result = bool.Parse(sqlcmd.ExecuteScalar().ToString());
             }
             catch (Exception es)
             {
+                result = true;
                 DravitroMessage.Show(es.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
