@@ -11,8 +11,8 @@ namespace ValtaTra
 
     public void PhysicalStockDetails2Add(PhysicalStockDetails2Info physicalstockdetails2info)
     {
-      // Any failure is shown in a message box and swallowed. The caller gets no exception and
-      // cannot tell a failed save from a successful one.
+      // Any failure is shown in a message box and then passed on to the caller, so a failed save
+      // is not taken for a successful one.
       try
       {
 
@@ -65,6 +65,7 @@ namespace ValtaTra
       catch (System.Exception err)
       {
         DravitroMessage.Show(err.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+        throw;
 
       }
       finally
@@ -130,6 +131,7 @@ namespace ValtaTra
       catch (System.Exception err)
       {
         DravitroMessage.Show(err.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+        throw;
 
       }
       finally
@@ -202,8 +204,8 @@ namespace ValtaTra
           physicalstockdetails2info.PhysicalStockDetails1Id = sdr[1].ToString();
           physicalstockdetails2info.BatchId = sdr[2].ToString();
           physicalstockdetails2info.GodownId = sdr[3].ToString();
-          // A NULL column turns into an empty string and Parse throws. The fields already set
-          // stay, so a partly filled object is returned after the message. Parse uses the current
+          // A NULL column turns into an empty string and Parse throws. The error is passed on to
+          // the caller after the message. Parse uses the current
           // culture, the same as ToString.
           physicalstockdetails2info.Qty = decimal.Parse(sdr[4].ToString());
           physicalstockdetails2info.Rate = decimal.Parse(sdr[5].ToString());
@@ -221,6 +223,7 @@ namespace ValtaTra
       catch (System.Exception err)
       {
         DravitroMessage.Show(err.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+        throw;
 
       }
       finally
