@@ -379,7 +379,7 @@ namespace ValtaTra
                 par = cmd.Parameters.Add("@pricingLevelId", SqlDbType.VarChar);
                 par.Value = strLevelId;//Set its value
 
-                par = cmd.Parameters.Add("@applicableFrom", SqlDbType.VarChar);
+                par = cmd.Parameters.Add("@applicableFrom", SqlDbType.DateTime);
                 par.Value = dtFrom;//Set its value
 
                 par = cmd.Parameters.Add("@branchId", SqlDbType.VarChar);
