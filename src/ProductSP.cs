@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ValtaTra
@@ -384,9 +385,9 @@ namespace ValtaTra
                 oParam.Value = branchId;
 
                 // The DateTime goes into a VarChar parameter, so the procedure receives a string
-                // built from the value, and that string depends on the client culture.
+                // built from the value, in a fixed ISO 8601 form independent of the client culture.
                 oParam = sda.SelectCommand.Parameters.Add("@date", System.Data.SqlDbType.VarChar);
-                oParam.Value = date;
+                oParam.Value = date.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
                 sda.Fill(dt);
             }
             catch (Exception ex)
@@ -424,7 +425,7 @@ namespace ValtaTra
 
                 // The DateTime goes through a VarChar parameter, as in ShortExpiryProductGet.
                 oParam = sda.SelectCommand.Parameters.Add("@date", System.Data.SqlDbType.VarChar);
-                oParam.Value = date;
+                oParam.Value = date.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
 
                 oParam = sda.SelectCommand.Parameters.Add("@godownId", System.Data.SqlDbType.VarChar);
                 oParam.Value = godownId;
