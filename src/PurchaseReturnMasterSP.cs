@@ -9,9 +9,9 @@ namespace ValtaTra
     /// <summary>
     /// Data access for purchase return masters, built on the shared sqlcon connection inherited
     /// from DBConnection. Every method opens that connection only when it is closed, but always
-    /// closes it in finally, so a caller that held it open finds it closed afterwards. No method
-    /// rethrows: any database or parse error is shown in a message box and the method returns its
-    /// default value.
+    /// closes it in finally, so a caller that held it open finds it closed afterwards. Apart from
+    /// the master delete, which shows the error and then rethrows it, any database or parse error
+    /// is shown in a message box and the method returns its default value.
     /// </summary>
     class PurchaseReturnMasterSP : DBConnection
     {
@@ -399,6 +399,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
 
 
             }
