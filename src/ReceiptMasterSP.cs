@@ -332,14 +332,15 @@ namespace ValtaTra
                 prm = cmm.Parameters.Add("@voucherNo", System.Data.SqlDbType.VarChar);
                 prm.Value = strMasterId;
                 // ExecuteScalar returns null when the procedure yields no row, and ToString then
-                // throws, so the result is false. Convert.ToBoolean on a string only accepts
+                // throws, so the result is true. Convert.ToBoolean on a string only accepts
                 // "True" or "False", ignoring case. A bit column converts to those words, but a
                 // numeric result such as "1" throws a FormatException, which is caught and also
-                // gives false.
+                // gives true.
                 flag = System.Convert.ToBoolean(cmm.ExecuteScalar().ToString());
             }
             catch (System.Exception ex)
             {
+                flag = true;
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
