@@ -20,7 +20,7 @@ namespace ValtaTra
         public void RejectionInDetails2Add(RejectionInDetails2Info rejectionindetails2info)
         {
             // Writes one line of goods a customer sent back. Every failure is shown in a message
-            // box and swallowed, so the caller gets no exception and cannot tell a failed insert
+            // box and then rethrown, so the caller can tell a failed insert
             // from a successful one.
             try
             {
@@ -73,6 +73,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -84,7 +85,7 @@ namespace ValtaTra
         public void RejectionInDetails2Edit(RejectionInDetails2Info rejectionindetails2info)
         {
             // Overwrites one line, identified by rejectionInDetails2Id. It sends extraDate but no
-            // branchId, unlike Add. Failures are shown and swallowed.
+            // branchId, unlike Add. Failures are shown and rethrown.
             try
             {
                 if (sqlcon.State == ConnectionState.Closed)
@@ -128,6 +129,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -222,7 +224,7 @@ namespace ValtaTra
         //To delete a particular detail in RejectionInDetails2
         public void RejectionInDetails2Delete(string RejectionInDetails2Id)
         {
-            // Removes one line by its id. Failures are shown and swallowed as in Add.
+            // Removes one line by its id. Failures are shown and rethrown as in Add.
             try
             {
                 if (sqlcon.State == ConnectionState.Closed)
@@ -239,6 +241,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
