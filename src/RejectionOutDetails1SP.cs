@@ -140,7 +140,7 @@ namespace ValtaTra
 
                 // ExtraDate is sent only on edit; RejectionOutDetails1Add does not pass it.
                 sqlpara = sqlcmd.Parameters.Add("@extraDate", SqlDbType.DateTime);
-                sqlpara.Value = rejectionoutdetails1info.ExtraDate;
+                sqlpara.Value = rejectionoutdetails1info.ExtraDate == DateTime.MinValue ? (object)DBNull.Value : rejectionoutdetails1info.ExtraDate;
                 
 
                 sqlpara = sqlcmd.Parameters.Add("@extra1", SqlDbType.VarChar);
