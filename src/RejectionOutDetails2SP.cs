@@ -20,8 +20,8 @@ namespace ValtaTra
         public void RejectionOutDetails2Add(RejectionOutDetails2Info rejectionoutdetails2info)
         {
             // Writes one line of goods sent back to a supplier. Every failure, from opening the
-            // connection to the procedure itself, is shown in a message box and swallowed, so the
-            // caller gets no exception and cannot tell a failed insert from a successful one.
+            // connection to the procedure itself, is shown in a message box and then rethrown, so
+            // the caller can tell a failed insert from a successful one.
             try
             {
                 // Opens the connection only when it is closed. The finally block closes it on
@@ -72,6 +72,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -83,7 +84,7 @@ namespace ValtaTra
         public void RejectionOutDetails2Edit(RejectionOutDetails2Info rejectionoutdetails2info)
         {
             // Overwrites one line, identified by rejectionOutDetails2Id. Unlike Add, it sends
-            // extraDate and no branchId. Failures are shown and swallowed here too.
+            // extraDate and no branchId. Failures are shown and swallowed.
             try
             {
                 if (sqlcon.State == ConnectionState.Closed)
@@ -221,7 +222,7 @@ namespace ValtaTra
         //To delete a particular detail in RejectionOutDetails2
         public void RejectionOutDetails2Delete(string RejectionOutDetails2Id)
         {
-            // Removes one line by its id, showing and swallowing any failure as Add does.
+            // Removes one line by its id, showing and swallowing any failure.
             try
             {
                 if (sqlcon.State == ConnectionState.Closed)
