@@ -8,9 +8,9 @@ namespace ValtaTra
 {
     /// <summary>
     /// This class follows the same pattern as ReminderSP. The inherited connection is opened when
-    /// closed and always closed in finally. Any exception is shown in a message box instead of
-    /// being thrown. Callers therefore get a default value (an empty table, an empty object or 0)
-    /// rather than a failure, and cannot tell an error from an empty result.
+    /// closed and always closed in finally. Any exception is shown in a message box. The edit and
+    /// delete methods then rethrow it; the others return a default value (an empty table, an empty
+    /// object or 0) rather than a failure, so their callers cannot tell an error from an empty result.
     /// </summary>
     class RejectionOutMasterSP : DBConnection
     {
@@ -139,6 +139,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -254,6 +255,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -304,8 +306,8 @@ namespace ValtaTra
                 }
                 // This deletes detail rows by master id. It opens and closes the connection on its
                 // own and shares no transaction with RejectionOutMasterDelete. If one of the two
-                // calls fails, the other's effect stays. Because errors are only shown, the caller
-                // cannot tell which one happened.
+                // calls fails, the other's effect stays. Errors are shown and then rethrown, so
+                // the caller learns which one failed.
                 SqlCommand sqlcmddelete = new SqlCommand("RejectionOutDetails1and2DeleteByMasterId", sqlcon);
                 sqlcmddelete.CommandType = CommandType.StoredProcedure;
                 SqlParameter prmparam = new SqlParameter();
@@ -316,6 +318,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
