@@ -297,9 +297,9 @@ namespace ValtaTra
                 SqlParameter param = new SqlParameter();
                 param = cmd.Parameters.Add("@employeeId", SqlDbType.VarChar);
                 param.Value = strEmployeeId;
-                // dtMonth is sent through a VarChar parameter, so the procedure receives the month
-                // as text.
-                param = cmd.Parameters.Add("@month", SqlDbType.VarChar);
+                // dtMonth is sent through a DateTime parameter, so the procedure receives the month
+                // as a date value.
+                param = cmd.Parameters.Add("@month", SqlDbType.DateTime);
                 param.Value = dtMonth;
                 param = cmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 // The branch is not a method argument. It is read from the global

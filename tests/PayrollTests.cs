@@ -150,6 +150,36 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void DeletingTheSalaryOfAMonthOnADayFirstMachineKeepsTheOtherMonths()
+        {
+            DateTime dtMonth = new DateTime(NewMonth().Year, 3, 1);
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth.AddMonths(-2), out strDesignationId);
+            foreach (DateTime dt in new[] { dtMonth.AddMonths(-2), dtMonth })
+            {
+                SalaryMasterInfo infoMaster = new SalaryMasterInfo();
+                infoMaster.VoucherNo = "1"; infoMaster.Date = dt; infoMaster.Month = dt; infoMaster.Narration = ""; infoMaster.UserId = "1";
+                infoMaster.BranchId = "1"; infoMaster.Extra1 = "1"; infoMaster.Extra2 = "";
+                SalaryDetails1Info infoDetails = new SalaryDetails1Info();
+                infoDetails.SalaryMasterId = new SalaryMasterSP().SalaryMasterAdd(infoMaster); infoDetails.EmployeeId = strEmployeeId;
+                infoDetails.Salary = 10500; infoDetails.Extra1 = ""; infoDetails.Extra2 = "";
+                new SalaryDetails1SP().SalaryDetails1Add(infoDetails);
+            }
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                new SalaryDetails1SP().SalaryDetailsDelete(strEmployeeId, dtMonth);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal("Paid", SalaryRow(strDesignationId, dtMonth.AddMonths(-2))["paid"].ToString());
+            Assert.Equal("", SalaryRow(strDesignationId, dtMonth)["paid"].ToString());
+        }
+
+        [Fact]
         public void PayHeadIsSavedFromItsFormOnceAndKeptWhileASettingUsesIt()
         {
             NewMonth();
