@@ -455,10 +455,7 @@ namespace ValtaTra
 
                 objparameter = objcmd.Parameters.Add("@employeeId", SqlDbType.VarChar);
                 objparameter.Value = strEmployeeId;
-                // @month is declared VarChar although a DateTime is assigned. The provider sends
-                // the value's text form, and the procedure has to convert it back. The same holds
-                // in the next two methods and in SalaryPaidByMonthAndBranch.
-                objparameter = objcmd.Parameters.Add("@month", SqlDbType.VarChar);
+                objparameter = objcmd.Parameters.Add("@month", SqlDbType.DateTime);
                 objparameter.Value = dtMonth;
                 objparameter = objcmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 objparameter.Value = PublicVariables._branchId;
@@ -500,14 +497,14 @@ namespace ValtaTra
                 objcmd.CommandType = CommandType.StoredProcedure;
                 SqlParameter objparameter = new SqlParameter();
 
-                objparameter = objcmd.Parameters.Add("@month", SqlDbType.VarChar);
+                objparameter = objcmd.Parameters.Add("@month", SqlDbType.DateTime);
                 objparameter.Value = dtMonth;
                 objparameter = objcmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 objparameter.Value = PublicVariables._branchId;
                 
                  // The first scalar comes back as text, for example a date string. No row gives
-                 // null, ToString throws, and the result stays "".
-                 returnValue = objcmd.ExecuteScalar().ToString();
+                 // null, and the result stays "".
+                 returnValue = Convert.ToString(objcmd.ExecuteScalar());
 
             }
 
@@ -541,14 +538,14 @@ namespace ValtaTra
                 objcmd.CommandType = CommandType.StoredProcedure;
                 SqlParameter objparameter = new SqlParameter();
 
-                objparameter = objcmd.Parameters.Add("@month", SqlDbType.VarChar);
+                objparameter = objcmd.Parameters.Add("@month", SqlDbType.DateTime);
                 objparameter.Value = dtMonth;
                 objparameter = objcmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 objparameter.Value = PublicVariables._branchId;
 
                 // The result is a SalaryMasterId as text. It is "" when no voucher exists for the
                 // month and branch, or when the call fails.
-                returnValue = objcmd.ExecuteScalar().ToString();
+                returnValue = Convert.ToString(objcmd.ExecuteScalar());
 
             }
 
@@ -581,14 +578,15 @@ namespace ValtaTra
                 objcmd.CommandType = CommandType.StoredProcedure;
                 SqlParameter objparameter = new SqlParameter();
 
-                objparameter = objcmd.Parameters.Add("@month", SqlDbType.VarChar);
+                objparameter = objcmd.Parameters.Add("@month", SqlDbType.DateTime);
                 objparameter.Value = dtMonth;
                 objparameter = objcmd.Parameters.Add("@branchId", SqlDbType.VarChar);
                 objparameter.Value = PublicVariables._branchId;
 
                 // The sum is parsed through text with the current culture. A NULL sum, as when no
-                // rows match, fails to parse and the method returns 0.
-                returnValue = decimal.Parse(objcmd.ExecuteScalar().ToString());
+                // rows match, gives 0.
+                object salarySum = objcmd.ExecuteScalar();
+                returnValue = (salarySum == null || salarySum == DBNull.Value) ? 0 : decimal.Parse(salarySum.ToString());
 
             }
 
@@ -621,8 +619,6 @@ namespace ValtaTra
                 objcmd.CommandType = CommandType.StoredProcedure;
                 SqlParameter objparameter = new SqlParameter();
 
-                // Here @month is sent as a real DateTime, unlike the VarChar month in
-                // SalaryPaidByMonthAndBranch.
                 objparameter = objcmd.Parameters.Add("@month", SqlDbType.DateTime);
                 objparameter.Value = dtMonth;
                 objparameter = objcmd.Parameters.Add("@branchId", SqlDbType.VarChar);
@@ -630,7 +626,8 @@ namespace ValtaTra
 
                 // A NULL total gives 0, as in SalaryPaidByMonthAndBranch. So "no advance paid" and
                 // "call failed" look the same.
-                returnValue = decimal.Parse(objcmd.ExecuteScalar().ToString());
+                object advanceSum = objcmd.ExecuteScalar();
+                returnValue = (advanceSum == null || advanceSum == DBNull.Value) ? 0 : decimal.Parse(advanceSum.ToString());
 
             }
 
