@@ -344,9 +344,9 @@ namespace  ValtaTra
                 param = cmd.Parameters.Add("@employeeId", SqlDbType.VarChar);
                 param.Value = strEmployeeId;
 
-                // When no row matches, ExecuteScalar returns null and ToString throws. The message
-                // box is shown and "" is returned, so the "not done" case also displays an error.
-                strSalarySettingsId = cmd.ExecuteScalar().ToString();
+                // When no row matches, ExecuteScalar returns null, which Convert.ToString turns
+                // into "" without showing an error.
+                strSalarySettingsId = Convert.ToString(cmd.ExecuteScalar());
             }
             catch (Exception ex)
             {
