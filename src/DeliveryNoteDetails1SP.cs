@@ -351,9 +351,8 @@ namespace ValtaTra
             }
             catch (System.Exception Ex)
             {
-                // Any failure reports false, which the caller cannot tell apart from "not
-                // referenced".
-                exists = false;
+                // Any failure reports true, so the line is treated as referenced.
+                exists = true;
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally

@@ -332,8 +332,8 @@ namespace ValtaTra
 
         /// <summary>
         /// bool.Parse accepts only "True" or "False" in any letter case; a bit column converts to
-        /// that text. A numeric 1 or 0 would throw. Any error yields false, the same answer as "not
-        /// referenced".
+        /// that text. A numeric 1 or 0 would throw. Any error yields true, so the line is treated
+        /// as referenced.
         /// </summary>
         public bool SalesDetails1ReferenceCheck(string SalesDetails1Id)
         {
@@ -353,7 +353,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                result = false;
+                result = true;
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally

@@ -343,9 +343,8 @@ namespace ValtaTra
             }
             catch (Exception e)
             {
-                // Any error reports false, the same answer as "no reference". The caller cannot
-                // tell a failed check from a clear one.
-                boolReferenceExist = false;
+                // Any error reports true, so a line whose check failed is treated as referenced.
+                boolReferenceExist = true;
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
