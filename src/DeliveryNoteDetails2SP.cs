@@ -340,15 +340,14 @@ namespace ValtaTra
                 paraExists.Value = DeliveryNoteDetails2Id;
                 // bool.Parse accepts only "True" or "False" in any case. A bit column converts to
                 // that text, but a numeric 1 or 0 gives "1" or "0", which throws. For example, a
-                // scalar of 1 ends in the catch and returns false.
+                // scalar of 1 ends in the catch and returns true.
                 existenceResult = bool.Parse(cmdExists.ExecuteScalar().ToString());
 
             }
             catch (Exception ex)
             {
-                // On any failure the result is false, the same value as for a line with no
-                // references.
-                existenceResult = false;
+                // On any failure the result is true, so the line is treated as referenced.
+                existenceResult = true;
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK , DravitroMessage.Icons.Information);
             }
             finally

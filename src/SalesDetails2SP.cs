@@ -442,21 +442,21 @@ namespace ValtaTra
 
 
                 // The scalar must convert to "True" or "False". A bit column converts this way,
-                // but 1/0 integers or NULL throw and end up as false.
+                // but 1/0 integers or NULL throw and end up as true.
                 blnReference = bool.Parse(sqlcmd1.ExecuteScalar().ToString());
             }
 
             catch (SqlException sqle)
             {
-                // On any error this reports "not referenced". A caller that deletes when this
-                // returns false would proceed after a failed check.
-                blnReference = false;
+                // On any error this reports "referenced", so a caller that deletes only when this
+                // returns false does not proceed after a failed check.
+                blnReference = true;
                 string strErrorMessage = sqle.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             catch (Exception ex)
             {
-                blnReference = false;
+                blnReference = true;
                 string strErrorMessage = ex.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
 
