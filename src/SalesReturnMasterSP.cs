@@ -248,8 +248,8 @@ namespace ValtaTra
                     objSpinfo.VoucherNo = dr[1].ToString();
                     objSpinfo.ReturnNo = dr[2].ToString();
                     // The date, flag and amount columns go through ToString and Parse, so a NULL
-                    // in any of them throws. The catch then shows the error and returns the object
-                    // with only the fields set before that column.
+                    // in any of them throws. The catch then shows the error and returns a blank
+                    // object.
                     objSpinfo.Date = DateTime.Parse(dr[3].ToString());
                     objSpinfo.SalesMasterId = dr[4].ToString();
                     objSpinfo.LedgerId = dr[5].ToString();
@@ -282,6 +282,7 @@ namespace ValtaTra
             }
             catch (Exception e)
             {
+                objSpinfo = new SalesReturnMasterInfo();
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
             finally
