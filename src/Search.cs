@@ -209,10 +209,10 @@ namespace ValtaTra
                                 && !(e.Control && e.KeyCode == Keys.D)
                                 && !(e.Control && e.KeyCode == Keys.S))
                             {
-                                // Any other key is appended as its enum name in lower case.
-                                // Shift+A gives "a, shift" rather than "A", and a key with no
+                                // Any other key is appended as its key name, upper case with Shift
+                                // and lower case without, so Shift+A gives "A"; a key with no
                                 // single-letter name adds its whole name.
-                                txtSearch.Text = txtSearch.Text + e.KeyData.ToString().ToLower();
+                                txtSearch.Text = txtSearch.Text + (e.Shift ? e.KeyCode.ToString() : e.KeyCode.ToString().ToLower());
                                 txtSearch.SelectionStart = txtSearch.TextLength + 1;
                             }
                             break;
