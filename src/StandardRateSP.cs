@@ -383,10 +383,10 @@ namespace ValtaTra
                 par = cmd.Parameters.Add("@groupId", SqlDbType.VarChar);
                 par.Value = strGroupId;//Set its value
 
-                par = cmd.Parameters.Add("@applicableFrom", SqlDbType.VarChar);
+                par = cmd.Parameters.Add("@applicableFrom", SqlDbType.DateTime);
                 par.Value = dtFrom;//Set its value
 
-                par = cmd.Parameters.Add("@applicableTo", SqlDbType.VarChar);
+                par = cmd.Parameters.Add("@applicableTo", SqlDbType.DateTime);
                 par.Value = dtTo;//Set its value
 
                 //Execute the stored procedure return no of rows affected

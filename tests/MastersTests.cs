@@ -412,6 +412,35 @@ namespace ValtaTra.Tests
             }));
         }
 
+        /// <summary>
+        /// On a machine that writes dates day first, deleting the standard rates of a period deletes that period's rates.
+        /// </summary>
+        [Fact]
+        public void StandardRatesOfAPeriodAreDeletedOnADayFirstMachine()
+        {
+            string code = Unique("R");
+            var from = new DateTime(2033, 2, 11);
+            var to = new DateTime(2033, 3, 12);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            Assert.Empty(Ui.Messages(() =>
+            {
+                new ProductSP().ProductAdd(new ProductInfo { ProductCode = code, ProductName = code, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+                var sp = new StandardRateSP();
+                string id = sp.StandardRateAdd(new StandardRateInfo { ApplicableFrom = from, ApplicableTo = to, ProductCode = code, Quantity = 1, Rate = 3, UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+                try
+                {
+                    sp.StandardRateDelete("1", from, to);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.Equal("", sp.StandardRateView(id).StandaredRateId ?? "");
+                new ProductSP().ProductDelete(code, true);
+            }));
+        }
+
         [Fact]
         public void PriceListOpensWithOnlyItsComboColumnsAsDropDowns()
         {
