@@ -17,7 +17,7 @@ namespace ValtaTra
         {
             // Sends one transfer line to the TransferDetailsAdd procedure. The two branches come
             // from the arguments, not from the info object. Any failure is shown in a message box
-            // and swallowed, so the caller cannot tell whether the row was written.
+            // and then rethrown, so the caller can tell that the row was not written.
             try
             {
                 // The connection is opened only when its state is Closed, and the finally block
@@ -78,6 +78,7 @@ namespace ValtaTra
                 // The full exception text is shown, stack trace included. The sales order methods
                 // show only the message.
                 DravitroMessage.Show(e.ToString());
+                throw;
             }
             finally
             {
@@ -145,6 +146,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.ToString());
+                throw;
             }
             finally
             {
