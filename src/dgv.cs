@@ -176,14 +176,14 @@ namespace ValtaTra
                 {
                     return ProcessRightKey(keyData);
                 }
-                else if (key == Keys.Back)
+                else if (key == Keys.Back && this.CurrentCell != null)
                 {
                     // The full type name is compared, so a cell type derived from the text box
                     // cell does not match and always moves back, just like read-only and non-text
                     // cells.
                     if (this.CurrentCell.OwningColumn.CellType.ToString() == "System.Windows.Forms.DataGridViewTextBoxCell" && !this.CurrentCell.ReadOnly)
                     {
-                        if ((this.CurrentCell.Value == null) || (this.CurrentCell.Value.ToString() == ""))
+                        if (!this.IsCurrentCellInEditMode && ((this.CurrentCell.Value == null) || (this.CurrentCell.Value.ToString() == "")))
                         {
                             this.EndEdit();
                             return ProcessLeftKey(keyData);
@@ -208,7 +208,7 @@ namespace ValtaTra
                                     return ProcessLeftKey(keyData);
                                 }
                             }
-                            string cellValue = this.CurrentCell.Value.ToString();
+                            string cellValue = (controlForTextBoxCell != null) ? controlForTextBoxCell.Text : "";
                             int textLenght = cellValue.Length;
                             if (controlForTextBoxCell != null)
                             {

@@ -124,6 +124,31 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// Backspace on a report grid with no rows, so with no current cell, is passed on.
+        /// </summary>
+        [Fact]
+        public void BackspaceOnAnEmptyReportGridIsPassedOn()
+        {
+            PublicVariables._companyId = "1";
+            PublicVariables._branchId = "1";
+            PublicVariables._fromDate = new DateTime(9100, 4, 1);
+            PublicVariables._toDate = new DateTime(9101, 3, 31);
+            PublicVariables._currentDate = new DateTime(9100, 5, 10);
+            using (rptDayBook frm = new rptDayBook())
+            {
+                Assert.Empty(Ui.Messages(delegate
+                {
+                    frm.Show();
+                    DataGridView grid = (DataGridView)frm.Controls.Find("dgvReport", true)[0];
+                    Assert.Null(grid.CurrentCell);
+                    // WM_KEYDOWN, as the message loop hands it to the focused grid.
+                    Message msg = Message.Create(grid.Handle, 0x100, (IntPtr)Keys.Back, IntPtr.Zero);
+                    grid.PreProcessControlMessage(ref msg);
+                }));
+            }
+        }
+
+        /// <summary>
         /// Mono gives a combo column's list to its template only and stores an item picked as its name:
         /// the journal's first row lists the ledgers, stores a picked ledger as its id and shows it by name.
         /// </summary>
