@@ -151,6 +151,7 @@ namespace ValtaTra
                 this.frmBankReconciliation.Close();
             this.frmBankReconciliation = null;
             isInEditMode = false;
+            strMasterIdForEdit = "";
             FillBankCombo();
             objGeneral.GenerateVoucherNumber(txtVoucherNo, "Contra Voucher");
             dgvVoucher.Rows.Clear();
@@ -275,6 +276,11 @@ namespace ValtaTra
                                         {
                                             if (!(dgvVoucher.Rows[i].IsNewRow))
                                             {
+                                                if (dgvVoucher.Rows[i].Cells["details1Id"].Value != null && dgvVoucher.Rows[i].Cells["details1Id"].Value.ToString() != "")
+                                                {
+                                                    strArrOfRemove[inArrOfRemoveIndex] = dgvVoucher.Rows[i].Cells["details1Id"].Value.ToString();
+                                                    inArrOfRemoveIndex++;
+                                                }
                                                 dgvVoucher.Rows.RemoveAt(i);
                                             }
                                             else
@@ -566,8 +572,8 @@ namespace ValtaTra
                 {
                     InfContraChild.ContraMasterId = strMasterIdForEdit;
                     // Walks the removed detail ids until the first empty slot. Ids reach this
-                    // array only through RemoveRow, which records only lines that were already
-                    // saved.
+                    // array through RemoveRow and the invalid rows dropped on save, which record
+                    // only lines that were already saved.
                     for (int j = 0; strArrOfRemove[j] != null; j++)
                     {
                         SpContraChild.ContraDetailsDelete(strArrOfRemove[j]);
@@ -651,7 +657,7 @@ namespace ValtaTra
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
                 // With print-after-save checked, an edited voucher closes the form. A new one
-                // clears it unless the form came from bank reconciliation.
+                // always clears it unless the form came from bank reconciliation.
                 if (isInEditMode)
                 {
                     if (cbxPrint.Checked)
@@ -659,9 +665,8 @@ namespace ValtaTra
                 }
                 else
                 {
-                    if (cbxPrint.Checked)
-                        if (frmBankReconciliation == null)
-                            ClearFunction();
+                    if (frmBankReconciliation == null)
+                        ClearFunction();
                 }
             }
             catch (Exception ex)

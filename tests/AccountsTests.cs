@@ -526,5 +526,39 @@ namespace ValtaTra.Tests
                 new ContraMasterSP().ContraVoucherDeleteDetails(strId);
             }
         }
+
+        /// <summary>
+        /// A new contra voucher saved clears the form, so pressing Save again stores no second voucher.
+        /// </summary>
+        [Fact]
+        public void ContraVoucherSavedClearsTheFormForTheNext()
+        {
+            PublicVariables._currentDate = dtDay; PublicVariables._fromDate = dtDay.AddYears(-1); PublicVariables._toDate = dtDay.AddYears(1);
+            SettingsInfo._messageBox = true;
+            string strBank = AddLedger(NewLedgerId(), "5", "Dr", false);
+            List<string> shown;
+            using (frmContraVoucher frm = new frmContraVoucher())
+            {
+                shown = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    Ui.Find<ComboBox>(frm, "cmbBank").SelectedValue = strBank;
+                    DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvVoucher");
+                    dgv.Rows.Add();
+                    dgv.Rows[0].Cells["CashBank"].Value = "1";
+                    dgv.Rows[0].Cells["amount"].Value = "25";
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                });
+            }
+            DataTable dtbl = new ContraMasterSP().ContraRegisterFill(dtDay, dtDay, false, strBank);
+            foreach (DataRow dr in dtbl.Rows)
+            {
+                new ContraMasterSP().ContraVoucherDeleteDetails(dr[0].ToString());
+            }
+            new AccountLedgerSP().AccountLedgerDelete(strBank);
+            Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, shown.Take(2));
+            Assert.Equal(1, dtbl.Rows.Count);
+        }
     }
 }
