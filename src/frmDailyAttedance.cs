@@ -377,6 +377,7 @@ namespace ValtaTra
                     DataTable dtblAttendanceId = AttendanceMasterSP.AttendanceMasterIdGetByMonth(DateTime.Parse(txtDate.Text));
                     DataTable dtbladDesignations = AttendanceMasterSP.AttendenceViewAllByDesignationAndBranchId(cmbDesignation.SelectedValue.ToString(), DateTime.Parse(txtDate.Text));
                     dgvMaster.Rows.Clear();
+                    strIdForEdit = dtblAttendanceId.Rows.Count > 0 ? dtblAttendanceId.Rows[0][0].ToString() : "";
                     if (dtbladDesignations.Rows.Count > 0)
                     {
                         if (dtblAttendanceId.Rows.Count > 0)

@@ -253,6 +253,38 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void DeletingTheAttendanceOfAnotherDatePickedInTheFormDeletesThatDate()
+        {
+            DateTime dtMonth = NewMonth();
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth, out strDesignationId);
+            DesignationInfo infoDesignation = new DesignationInfo();
+            infoDesignation.DesignationName = "D" + Guid.NewGuid().ToString("N").Substring(0, 10); infoDesignation.Narration = "";
+            infoDesignation.BranchId = "1"; infoDesignation.Extra1 = ""; infoDesignation.Extra2 = "";
+            string strEmptyDesignationId = new DesignationSP().DesignationAdd(infoDesignation);
+            Attendance(dtMonth.AddDays(5), strEmployeeId, "P");
+            Attendance(dtMonth.AddDays(6), strEmployeeId, "A");
+            PublicVariables._fromDate = dtMonth.AddMonths(-1); PublicVariables._toDate = dtMonth.AddMonths(11);
+            PublicVariables._currentDate = dtMonth.AddDays(5);
+            SettingsInfo._messageBox = true;
+            List<string> texts;
+            using (frmDailyAttedance frm = new frmDailyAttedance())
+            {
+                texts = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    Ui.Find<ComboBox>(frm, "cmbDesignation").SelectedValue = strEmptyDesignationId;
+                    Ui.Find<TextBox>(frm, "txtDate").Text = dtMonth.AddDays(6).ToString("dd-MMM-yyyy");
+                    Ui.Find<Button>(frm, "btnDelete").PerformClick();
+                    frm.Close();
+                });
+            }
+            Assert.Equal(new[] { "Do you want to Delete?", "Deleted successfully" }, texts);
+            Assert.Single(new AttendanceMasterSP().AttendanceMasterIdGetByMonth(dtMonth.AddDays(5)).Rows);
+            Assert.Empty(new AttendanceMasterSP().AttendanceMasterIdGetByMonth(dtMonth.AddDays(6)).Rows);
+        }
+
+        [Fact]
         public void BudgetAnalysisSetsThePeriodsPostingsAgainstTheAllocation()
         {
             NewMonth();
