@@ -154,6 +154,14 @@ namespace ValtaTra
                 this.cmbPricingLevel.Enabled = true;
                 if (isFromOrder)
                 {
+                    foreach (DataGridViewRow dr in dgvProduct.Rows)
+                    {
+                        if ((dr.Cells["detailsId"].Value == null ? "" : dr.Cells["detailsId"].Value.ToString()) != "")
+                        {
+                            strArrOfRemove[inArrOfRemoveIndex] = dr.Cells["detailsId"].Value.ToString();
+                            inArrOfRemoveIndex = inArrOfRemoveIndex + 1;
+                        }
+                    }
                     dgvProduct.Rows.Clear();
                     dtblGdnAndBthDetails = new DataTable();
                     isFromOrder = false;

@@ -236,6 +236,14 @@ namespace ValtaTra
                 {
                     // Only rows loaded from an order are cleared. The flag is reset so a second
                     // call leaves a manually filled grid alone.
+                    foreach (DataGridViewRow dgvr in dgvProduct.Rows)
+                    {
+                        if ((dgvr.Cells["detailsId"].Value == null ? "" : dgvr.Cells["detailsId"].Value.ToString()) != "")
+                        {
+                            strArrOfRemove[inArrOfRemoveIndex] = dgvr.Cells["detailsId"].Value.ToString();
+                            inArrOfRemoveIndex++;
+                        }
+                    }
                     dgvProduct.Rows.Clear();
                     dtblGdnAndBthDetails = new DataTable();
                     isFromOrder = false;

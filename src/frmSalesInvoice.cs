@@ -600,6 +600,14 @@ namespace ValtaTra
                 // from an order.
                 if (isFromOrder)
                 {
+                    foreach (DataGridViewRow dgvr in dgvProduct.Rows)
+                    {
+                        if ((dgvr.Cells["detailsId"].Value == null ? "" : dgvr.Cells["detailsId"].Value.ToString()) != "")
+                        {
+                            strArrOfRemove[inArrOfRemoveIndex] = dgvr.Cells["detailsId"].Value.ToString();
+                            inArrOfRemoveIndex++;
+                        }
+                    }
                     dgvProduct.Rows.Clear();
                     dtblGdnAndBthDetails = new System.Data.DataTable();
                     isFromOrder = false;

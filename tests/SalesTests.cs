@@ -828,6 +828,72 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
+        /// <summary>
+        /// A delivery note saved from an order, reopened from its register and given another party and a new line,
+        /// keeps only the new line: the order's line, cleared with the party change, is deleted.
+        /// </summary>
+        [Fact]
+        public void DeliveryNoteGivenAnotherPartyDropsItsOrderLines()
+        {
+            string strCode = NewProduct();
+            SaveOnScreen<frmSalesOrder>(frm =>
+            {
+                FillLine(frm, strCode, "0");
+                Ui.Find<TextBox>(frm, "txtDueDate").Text = Day.ToString("dd-MMM-yyyy");
+            });
+            string strOrderId = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, "").Select("narration = '" + strCode + "'").Single()["orderMasterId"].ToString();
+            SaveOnScreen<frmDeliveryNote>(frm => PickFrom(frm, "cmbOrderNo", strOrderId, strCode));
+            string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
+            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strCode, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            OpenFromRegister<frmDeliveryNoteRegister, frmDeliveryNote>("deliveryNoteMasterId", strDnId, frm =>
+            {
+                Ui.Find<ComboBox>(frm, "cmbCashOrParty").SelectedValue = strParty;
+                FillLine(frm, strCode, "0");
+                Assert.Contains("Updated successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+            });
+            Assert.Single(new DeliveryNoteDetails1SP().DeliveryNoteDetails1ViewByDeliveryNoteMasterId(strDnId).Rows);
+
+            DropPostings(strDnId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
+            new AccountLedgerSP().AccountLedgerDelete(strParty);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        [Fact]
+        public void InvoiceGivenAnotherPartyDropsItsOrderLines()
+        {
+            string strCode = NewProduct();
+            SaveOnScreen<frmSalesOrder>(frm =>
+            {
+                FillLine(frm, strCode, "0");
+                Ui.Find<TextBox>(frm, "txtDueDate").Text = Day.ToString("dd-MMM-yyyy");
+            });
+            string strOrderId = new SalesOrderMasterSP().SalesOrderRegisterFill(Day, Day, false, "All", Day, "").Select("narration = '" + strCode + "'").Single()["orderMasterId"].ToString();
+            SaveOnScreen<frmSalesInvoice>(frm =>
+            {
+                Ui.Find<ComboBox>(frm, "cmbSalesMode").SelectedItem = "Against Order";
+                PickFrom(frm, "cmbOrderorDeliveryNo", strOrderId, strCode);
+            });
+            string strSiId = new SalesMasterSP().SalesInvoiceRegisterFill(Day, Day, false, "", "", "").Select("narration = '" + strCode + "'").Single()["salesMasterId"].ToString();
+            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strCode, GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            OpenFromRegister<frmSalesInvoiceRegister, frmSalesInvoice>("salesMasterId", strSiId, frm =>
+            {
+                Assert.Single(Ui.Find<DataGridView>(frm, "dgvProduct").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow));
+                Ui.Find<ComboBox>(frm, "cmbCashOrParty").SelectedValue = strParty;
+                Ui.Find<ComboBox>(frm, "cmbSalesMode").SelectedItem = "NA";
+                FillLine(frm, strCode, "0");
+                Assert.Contains("Updated successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+            });
+            Assert.Single(new SalesDetails1SP().SalesDetails1ViewBySalesMasterId(strSiId).Rows);
+
+            DropPostings(strSiId, "Sales Invoice");
+            Assert.True(new SalesMasterSP().SalesMasterDelete(strSiId));
+            Assert.True(new SalesOrderMasterSP().SalesOrderMasterDelete(strOrderId));
+            new AccountLedgerSP().AccountLedgerDelete(strParty);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
         /// <summary>The demo keeps 30 petty sales: with 30 stored, Save shows the notice and stores nothing.</summary>
         [Fact]
         public void PettySalesStopsAtThirtyInTheDemo()
