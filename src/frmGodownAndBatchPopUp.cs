@@ -850,7 +850,7 @@ namespace ValtaTra
             }
             catch { ;}
             // With both columns visible, 2 filled cells are needed. With one visible, 1 is needed.
-            if ((count != 2 && dgvDetails.Columns["godown"].Visible && dgvDetails.Columns["batch"].Visible) || (count != 1 && (dgvDetails.Columns["godown"].Visible || dgvDetails.Columns["batch"].Visible)))
+            if ((count != 2 && dgvDetails.Columns["godown"].Visible && dgvDetails.Columns["batch"].Visible) || (count != 1 && (dgvDetails.Columns["godown"].Visible != dgvDetails.Columns["batch"].Visible)))
             {
                 dgvDetails.Rows[inIndex].HeaderCell.Value = "+";
                 dgvDetails.Rows[inIndex].Cells["check"].Value = "x";
@@ -1757,8 +1757,11 @@ namespace ValtaTra
                     {
                         e.Handled = false;
                     }
+                    bool isNumericCell = dgvDetails.Columns[dgvDetails.CurrentCell.ColumnIndex].Name == "qty" ||
+                        dgvDetails.Columns[dgvDetails.CurrentCell.ColumnIndex].Name == "freeQty" ||
+                        dgvDetails.Columns[dgvDetails.CurrentCell.ColumnIndex].Name == "rate";
                     //3.IF '.'  is entered to the text box
-                    if (e.KeyChar == '.')
+                    if (isNumericCell && e.KeyChar == '.')
                     {
                         // The '.' is added by code at the end of the text, with "0." used when the
                         // text is empty. It was already marked handled as a non-digit, so the key
@@ -1783,7 +1786,7 @@ namespace ValtaTra
                         }
                     }
                     //4.IF -  IS ENTERED
-                    else if (e.KeyChar == '-')
+                    else if (isNumericCell && e.KeyChar == '-')
                     {
                         if (TextBoxControl.Text.Contains("-"))
                         {
