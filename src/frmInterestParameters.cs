@@ -213,15 +213,15 @@ namespace ValtaTra
                         {
                             dgvIntPar.Rows.Add();
                             // Rows.Count - 2 is the row just added, because the grid keeps its new
-                            // row last. If the table has rows but none for this ledger, the grid
-                            // is left with only the empty new row.
+                            // row last. If the table has rows but none for this ledger, the first
+                            // row is built below as for an empty table.
                             dgvIntPar.Rows[dgvIntPar.Rows.Count - 2].Cells[fromDate.Index].Value = row.ItemArray[1].ToString();
                             dgvIntPar.Rows[dgvIntPar.Rows.Count - 2].Cells[toDate.Index].Value = row.ItemArray[2].ToString();
                             dgvIntPar.Rows[dgvIntPar.Rows.Count - 2].Cells[interest.Index].Value = row.ItemArray[3].ToString();
                         }
                     }
                 }
-                else
+                if (dgvIntPar.Rows.Count == 0 || dgvIntPar.Rows[0].IsNewRow)
                 {
                     // Filling the first from-date with isWorkValueChanged off keeps the
                     // cell-change checks from marking the row before anything is entered.
