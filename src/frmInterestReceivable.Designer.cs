@@ -323,7 +323,7 @@ namespace ValtaTra
             this.cmbPaidTO.TabIndex = 2;
             this.cmbPaidTO.Leave += new System.EventHandler(this.cmbPaidTO_Leave);
             this.cmbPaidTO.TextChanged += new System.EventHandler(this.cmbIntrestLedger_TextChanged);
-            this.cmbPaidTO.SelectedValueChanged += new System.EventHandler(this.cmbIntrestLedger_SelectedValueChanged);
+            this.cmbPaidTO.SelectedValueChanged += new System.EventHandler(this.cmbPaidTO_SelectedValueChanged);
             this.cmbPaidTO.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbPaidTO_KeyDown);
             // 
             // label5
@@ -835,6 +835,7 @@ namespace ValtaTra
                 }
             }
             isInEditMode = false;
+            strMasterIdForEdit = "";
             FillPaidToCombo();
             FillInterestEnabledLedgersCombo();
             objGeneral.GenerateVoucherNumber(txtVoucherNo, strVoucherType);
@@ -999,6 +1000,11 @@ namespace ValtaTra
                                         {
                                             if (!dgvVoucher.Rows[in1].IsNewRow)
                                             {
+                                                if (dgvVoucher.Rows[in1].Cells["details1Id"].Value != null && dgvVoucher.Rows[in1].Cells["details1Id"].Value.ToString() != "")
+                                                {
+                                                    strArrOfRemove[inArrOfRemoveIndex] = dgvVoucher.Rows[in1].Cells["details1Id"].Value.ToString();
+                                                    inArrOfRemoveIndex++;
+                                                }
                                                 dgvVoucher.Rows.RemoveAt(in1);
                                             }
                                             else //the new row will be cleared instead of deleted
@@ -1633,8 +1639,7 @@ namespace ValtaTra
                 }
                 else
                 {
-                    if (cbxPrint.Checked)
-                        ClearFunction();
+                    ClearFunction();
                 }
             }
             catch (Exception ex)

@@ -560,5 +560,38 @@ namespace ValtaTra.Tests
             Assert.Equal(new[] { "Do you want to save?", "Saved successfully" }, shown.Take(2));
             Assert.Equal(1, dtbl.Rows.Count);
         }
+
+        /// <summary>
+        /// Choosing the paid-to account after the interest rows are entered keeps the rows.
+        /// </summary>
+        [Fact]
+        public void InterestPayableKeepsItsRowsWhenThePaidToAccountIsChosen()
+        {
+            VoucherDay();
+            AccountLedgerSP spLedger = new AccountLedgerSP();
+            string strParty = spLedger.AccountLedgerAdd(new AccountLedgerInfo { LedgerName = NewLedgerId(), GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "", InterestOrNot = true });
+            string strPaidTo = AddLedger(NewLedgerId(), "15", "Dr", false);
+            try
+            {
+                using (frmIntrestPayable frm = new frmIntrestPayable())
+                {
+                    Ui.Messages(delegate
+                    {
+                        frm.Show();
+                        Ui.Find<ComboBox>(frm, "cmbIntrestLedger").SelectedValue = strParty;
+                        DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvVoucher");
+                        dgv.Rows.Add();
+                        dgv.Rows[0].Cells["PaidAmount"].Value = "5";
+                        Ui.Find<ComboBox>(frm, "cmbPaidTO").SelectedValue = strPaidTo;
+                        Assert.Equal("5", dgv.Rows[0].Cells["PaidAmount"].Value);
+                    });
+                }
+            }
+            finally
+            {
+                spLedger.AccountLedgerDelete(strParty);
+                spLedger.AccountLedgerDelete(strPaidTo);
+            }
+        }
     }
 }
