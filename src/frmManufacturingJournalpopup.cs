@@ -468,13 +468,15 @@ namespace ValtaTra
                     // dcRate into every row that is entered, so the order of these lines decides
                     // which rate each row shows.
                     dgvDetails.CurrentCell = dgvDetails.Rows[dgvDetails.Rows.Count - 2].Cells["rate"];
-                    // decimal.Parse throws on an empty or non-numeric rate or qty. The catch below
-                    // then stops the load at that row, and the rows after it are not added.
-                    dcRate = decimal.Parse(dr["rate"].ToString());
+                    // An empty or non-numeric rate or qty counts as 0, so the load goes on with
+                    // the rows after it.
+                    decimal.TryParse(dr["rate"].ToString(), out dcRate);
                     dgvDetails.Rows[dgvDetails.Rows.Count - 2].Cells["rate"].Value = dr["rate"].ToString();
                     // For example, incoming quantities 2.5 and 1.5 give dcQty = 4, and the grid
                     // must again total exactly 4 on Save.
-                    dcQty += decimal.Parse(dr["qty"].ToString());
+                    decimal dcRowQty;
+                    decimal.TryParse(dr["qty"].ToString(), out dcRowQty);
+                    dcQty += dcRowQty;
                 }
                 // A table arriving with no columns is replaced by a new one with the column set
                 // that Save writes to. The journal keeps its own empty table in that case, and
@@ -955,10 +957,10 @@ namespace ValtaTra
                         }
                         else
                         {
-                            // On No the result is still true, so the quantity total is checked
-                            // next. The first incomplete cell of the first marked row is selected,
+                            // On No the result is false, so nothing is saved. The first incomplete
+                            // cell of the first marked row is selected,
                             // in the order go-down, batch, MFD, EXPD, quantity, rate.
-                            blnOk = true;
+                            blnOk = false;
                             dgvDetails.Focus();
                             if ((dgvDetails.Rows[intResult].Cells["godown"].Value == null ? "" : dgvDetails.Rows[intResult].Cells["godown"].Value.ToString()) == "" && dgvDetails.Columns["godown"].Visible)
                                 dgvDetails.Rows[intResult].Cells["godown"].Selected = true;
@@ -1078,9 +1080,9 @@ namespace ValtaTra
         {
             try
             {
-                // A table holding only one row with a blank go-down is cleared, so the journal
-                // gets no details rather than a single row with no go-down.
-                if (dtblDtls.Rows.Count == 1)
+                // When go-downs are maintained, a table holding only one row with a blank go-down
+                // is cleared, so the journal gets no details rather than a single row with no go-down.
+                if (dtblDtls.Rows.Count == 1 && SettingsInfo._maintainGodown)
                 {
                     if (dtblDtls.Rows[0]["godown"] == null || dtblDtls.Rows[0]["godown"].ToString().Trim() == "")
                     {

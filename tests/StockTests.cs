@@ -278,6 +278,33 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A journal line saved without a rate does not stop the pop-up's load: the lines after it come too. A row
+        /// marked invalid is not saved when the user answers No to going on.
+        /// </summary>
+        [Fact]
+        public void ManufacturingJournalPopUpLoadsEveryLineAndKeepsThemWhenTheUserDeclines()
+        {
+            string strProductCode = NewProduct();
+            SettingsInfo._maintainGodown = true;
+            DataTable dtbl = new DataTable();
+            foreach (string strColumn in new[] { "prdCode", "id", "godown", "batch", "mfd", "expd", "qty", "rate", "unit" })
+                dtbl.Columns.Add(strColumn);
+            dtbl.Rows.Add(strProductCode, "", "1", "", "", "", "2", "", "1");
+            dtbl.Rows.Add(strProductCode, "", "1", "", "", "", "3", "4", "1");
+            using (frmManufacturingJournalpopup frm = new frmManufacturingJournalpopup())
+            {
+                Assert.Empty(Ui.Messages(() => frm.DoWhenComingFromOtherForm(strProductCode, dtbl)));
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvDetails");
+                Assert.Equal(2, dgv.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                dgv.Rows[1].Cells["godown"].Value = "";
+                Assert.Equal(new[] { "Rows 2 contains invalid entries. Do you want to continue?" },
+                    Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.No));
+                Assert.True(frm.Visible);
+                Assert.Equal("1", dtbl.Rows[1]["godown"].ToString());
+            }
+        }
+
+        /// <summary>
         /// A manufacturing journal's unit cell shows the unit's name and keeps the id of the unit picked in its list, and
         /// the line's go-down pop-up shows its go-down by name (Mono showed the ids and stored the picked unit's name).
         /// </summary>
