@@ -1098,6 +1098,14 @@ namespace ValtaTra
                 {
                     // Rows are cleared only when they came from an order. Lines entered by hand
                     // survive a party change.
+                    foreach (DataGridViewRow row in dgvProduct.Rows)
+                    {
+                        if ((row.Cells["detailsId"].Value == null ? "" : row.Cells["detailsId"].Value.ToString()) != "")
+                        {
+                            strArrOfRemove[inArrOfRemoveIndex] = row.Cells["detailsId"].Value.ToString();
+                            inArrOfRemoveIndex++;
+                        }
+                    }
                     dgvProduct.Rows.Clear();
                     dtblGdnAndBthDetails = new DataTable();
                     isFromOrder = false;

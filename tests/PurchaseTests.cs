@@ -344,6 +344,67 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A saved receipt against an order, opened from its register, given another party and a line typed by hand:
+        /// the update leaves only the new line, the order's line goes.
+        /// </summary>
+        [Fact]
+        public void ReceiptGivenAnotherPartyLosesItsOrderLines()
+        {
+            string strLine, strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string strOrder = NewOrder("P", 10, out strLine);
+            MaterialReceiptMasterInfo receipt = new MaterialReceiptMasterInfo();
+            receipt.ReceieptNo = receipt.Narration = receipt.LrNo = receipt.TransportCompany = receipt.Extra1 = receipt.Extra2 = "";
+            receipt.Date = Day;
+            receipt.LedgerId = "1";
+            receipt.OrderMasterId = strOrder;
+            receipt.CurrecyConversionId = "1";
+            string strReceipt = new MaterialReceiptMasterSP().MaterialReceiptMasterAdd(receipt).Rows[0][0].ToString();
+            MaterialReceiptDetails1Info line = new MaterialReceiptDetails1Info();
+            line.ReceiptMasterId = strReceipt;
+            line.OrderDetails1Id = strLine;
+            line.ProductCode = "P";
+            line.Qty = 4;
+            line.Rate = 5;
+            line.UnitId = "1";
+            line.Amount = 20;
+            line.Extra1 = line.Extra2 = "";
+            new MaterialReceiptDetails1SP().MaterialReceiptDetails1Add(line);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = strCode, GroupId = "29", CrOrDr = "Cr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", Extra1 = "", Extra2 = "", MarketId = "" });
+            PublicVariables._fromDate = new DateTime(2031, 4, 1);
+            PublicVariables._toDate = new DateTime(2032, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            try
+            {
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    using (Form mdi = new Form { IsMdiContainer = true })
+                    {
+                        mdi.Show();
+                        frmMaterialReceipt frm = new frmMaterialReceipt { MdiParent = mdi };
+                        frm.Show();
+                        frm.CallFromMaterialReceiptRegister(null, strReceipt);
+                        Ui.Find<ComboBox>(frm, "cmbCashOrParty").SelectedValue = strParty;
+                        DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                        dgv.Rows.Add();
+                        dgv.Rows[0].Cells["productCode"].Value = strCode;
+                        dgv.Rows[0].Cells["quantity"].Value = "3";
+                        dgv.Rows[0].Cells["rate"].Value = "5";
+                        frm.SaveOrEdit();
+                    }
+                }).Where(strText => strText != "Updated successfully"));
+                DataTable dtblLines = new MaterialReceiptDetails1SP().MaterialReceiptDetails1ViewByReceiptMasterId(strReceipt);
+                Assert.Equal(new[] { strCode }, dtblLines.Rows.Cast<DataRow>().Select(dr => dr["productCode"].ToString()).ToArray());
+            }
+            finally
+            {
+                new ProductSP().ProductDelete(strCode, true);
+                new AccountLedgerSP().AccountLedgerDelete(strParty);
+            }
+        }
+
+        /// <summary>
         /// A receipt's unit cells, each given the product's own unit list, show the unit's name and keep its id (Mono),
         /// and the grid still paints with them.
         /// </summary>
