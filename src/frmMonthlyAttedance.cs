@@ -352,10 +352,18 @@ namespace ValtaTra
                 // month up to the end date.
                 DateTime time = new DateTime(PublicVariables._fromDate.Year, PublicVariables._fromDate.Month, 1);
                 // MinDate is set before MaxDate and before Value. If the current month falls
-                // outside this range, setting Value throws and the rest of the reset is skipped.
+                // outside this range, the nearest month inside it is chosen instead.
                 this.dtpMonth.MinDate = time;
                 this.dtpMonth.MaxDate = PublicVariables._toDate;
                 DateTime time2 = new DateTime(PublicVariables._currentDate.Year, PublicVariables._currentDate.Month, 1);
+                if (time2 < time)
+                {
+                    time2 = time;
+                }
+                else if (time2 > this.dtpMonth.MaxDate)
+                {
+                    time2 = new DateTime(PublicVariables._toDate.Year, PublicVariables._toDate.Month, 1);
+                }
                 // Setting Value raises ValueChanged, so the grid may reload with the designation
                 // still selected from before. It reloads again when FillDesignation selects "All".
                 this.dtpMonth.Value = time2;
