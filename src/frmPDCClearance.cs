@@ -450,21 +450,21 @@ namespace ValtaTra
 
                             foreach (DataGridViewRow dgvRow in dgvMaster.Rows)
                             {
-                                // Rows without a master id, status or cash/bank are skipped, which
-                                // also skips the placeholder. Pending rows that have a ledger are
-                                // still written.
+                                // Rows without a master id or status are skipped, which also skips
+                                // the placeholder; rows without cash/bank are skipped unless
+                                // Bounced. Pending rows that have a ledger are still written.
                                 if (dgvRow.Cells["masterId"].Value != null && dgvRow.Cells["masterId"].Value.ToString() != "")
                                     if (dgvRow.Cells["status"].Value != null && dgvRow.Cells["status"].Value.ToString() != "")
-                                        if (dgvRow.Cells["cashOrBank"].Value != null && dgvRow.Cells["cashOrBank"].Value.ToString() != "")
+                                        if ((dgvRow.Cells["cashOrBank"].Value != null && dgvRow.Cells["cashOrBank"].Value.ToString() != "") || dgvRow.Cells["status"].Value.ToString() == "Bounced")
                                         {
                                             // The status is written first; DoPosting then replaces
                                             // this master id's clearance entries.
                                             SpPDCPayable.PDCClearanceEdit(isPayable, dgvRow.Cells["masterId"].Value.ToString(),
-                                                dgvRow.Cells["status"].Value.ToString(), dgvRow.Cells["cashOrBank"].Value.ToString());
+                                                dgvRow.Cells["status"].Value.ToString(), Convert.ToString(dgvRow.Cells["cashOrBank"].Value));
 
                                             DoPosting(isPayable, dgvRow.Cells["masterId"].Value.ToString(), dgvRow.Cells["ledgerId"].Value.ToString(),
                                                 dgvRow.Cells["amount"].Value.ToString(), dgvRow.Cells["status"].Value.ToString(),
-                                                dgvRow.Cells["cashOrBank"].Value.ToString());
+                                                Convert.ToString(dgvRow.Cells["cashOrBank"].Value));
                                         }
                             }
 
@@ -1025,7 +1025,8 @@ namespace ValtaTra
         {
             try
             {
-                FillGrid();
+                DateTime dtParsed;
+                if (DateTime.TryParse(txtFromDate.Text, out dtParsed)) FillGrid();
             }
             catch (Exception ex)
             {
@@ -1037,7 +1038,8 @@ namespace ValtaTra
         {
             try
             {
-                FillGrid();
+                DateTime dtParsed;
+                if (DateTime.TryParse(txtToDate.Text, out dtParsed)) FillGrid();
             }
             catch (Exception ex)
             {

@@ -593,5 +593,40 @@ namespace ValtaTra.Tests
                 spLedger.AccountLedgerDelete(strPaidTo);
             }
         }
+
+        /// <summary>
+        /// A cheque marked Bounced on the clearance screen with no cash/bank ledger gets its status
+        /// and the posting back to the party.
+        /// </summary>
+        [Fact]
+        public void PdcClearanceSavesABouncedChequeWithoutCashOrBank()
+        {
+            DateTime dt = new DateTime(2033, 6, 1);
+            PublicVariables._fromDate = new DateTime(2033, 4, 1); PublicVariables._toDate = new DateTime(2034, 3, 31); PublicVariables._currentDate = dt;
+            SettingsInfo._messageBox = true;
+            string strParty = AddLedger(NewLedgerId(), "16", "Cr", false);
+            PDCPayableSP sp = new PDCPayableSP();
+            string strMasterId = sp.PDCPayableAdd(new PDCPayableInfo { PdcPayableNo = "", Date = dt, LedgerId = strParty, Amount = 500, ChequeNo = "CH-" + strParty, ChequeDate = dt, Narration = "", Status = "Pending", UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "", BankId = "" }).Rows[0][0].ToString();
+            try
+            {
+                List<string> shown = Ui.Messages(delegate
+                {
+                    using (frmPDCClearance frm = new frmPDCClearance())
+                    {
+                        frm.Show();
+                        Ui.Find<DataGridView>(frm, "dgvMaster").Rows.Cast<DataGridViewRow>().Single(r => strMasterId.Equals(r.Cells["masterId"].Value)).Cells["status"].Value = "Bounced";
+                        Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    }
+                });
+                Assert.Contains("Saved successfully", shown);
+                Assert.Equal("Bounced", sp.PDCPayableView(strMasterId).Status);
+                Assert.Equal(500m, decimal.Parse(new BankReconciliationSP().BankReconciliationFill(strParty, dt).Rows.Cast<DataRow>().Single()["credit"].ToString()));
+            }
+            finally
+            {
+                sp.PDCPayableDeleteDetails(strMasterId);
+                new AccountLedgerSP().AccountLedgerDelete(strParty);
+            }
+        }
     }
 }
