@@ -599,6 +599,7 @@ namespace ValtaTra
             catch (Exception Ex)
             {
                 DravitroMessage.Show("PI7:" + Ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
 
@@ -757,6 +758,10 @@ namespace ValtaTra
                                                     {
                                                         if ((drFndParnt.Cells["productCode"].Value == null ? "" : drFndParnt.Cells["productCode"].Value.ToString()) == strParent)
                                                         {
+                                                            if (drFndParnt.Index < inDelete)
+                                                            {
+                                                                inDelete--;
+                                                            }
                                                             dgvProduct.Rows.RemoveAt(drFndParnt.Index);
                                                             break;
                                                         }
