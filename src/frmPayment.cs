@@ -917,6 +917,7 @@ namespace ValtaTra
                     _frmBankReconciliation = null;
                 }
                 isInEditMode = false;
+                strMasterIdForEdit = "";
                 FillCombo();
                 FillCurrencyCombo();//to get currency combo filled
                 objGeneral.GenerateVoucherNumber(txtVoucherNo, "Payment Voucher");
@@ -1400,7 +1401,7 @@ namespace ValtaTra
                 }
                 else
                 {
-                    if (cbxPrint.Checked) if (_frmBankReconciliation == null) ClearFunction();
+                    if (_frmBankReconciliation == null) ClearFunction();
                 }
             }
               catch(Exception exp)
@@ -2433,6 +2434,11 @@ namespace ValtaTra
                                         {
                                             if (!dgvVoucher.Rows[i].IsNewRow)
                                             {
+                                                if (dgvVoucher.Rows[i].Cells["details1Id"].Value != null && dgvVoucher.Rows[i].Cells["details1Id"].Value.ToString() != "")
+                                                {
+                                                    strArrOfRemove[inArrOfRemoveIndex] = dgvVoucher.Rows[i].Cells["details1Id"].Value.ToString();
+                                                    inArrOfRemoveIndex++;
+                                                }
                                                 dgvVoucher.Rows.RemoveAt(i);
                                             }
                                             else

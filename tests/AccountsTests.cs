@@ -628,5 +628,42 @@ namespace ValtaTra.Tests
                 new AccountLedgerSP().AccountLedgerDelete(strParty);
             }
         }
+
+        /// <summary>
+        /// A saved payment line made invalid and dropped on update is deleted with the update.
+        /// </summary>
+        [Fact]
+        public void PaymentLineDroppedAsInvalidOnUpdateIsDeleted()
+        {
+            VoucherDay();
+            SettingsInfo._billByBill = false; SettingsInfo._messageBox = true; SettingsInfo._multiCurrency = false;
+            string strRent = AddLedger(NewLedgerId(), "16", "Dr", false);
+            string strFee = AddLedger(NewLedgerId(), "16", "Dr", false);
+            string strPayment = new PaymentMasterSP().PaymentMasterAdd(new PaymentMasterInfo { PaymentNo = "", Date = PublicVariables._currentDate, LedgerId = "1", Narration = "", UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
+            new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strRent, Amount = 60, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
+            new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strFee, Amount = 40, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
+            try
+            {
+                List<string> shown = Ui.Messages(delegate
+                {
+                    using (frmPaymentRegister register = new frmPaymentRegister())
+                    using (frmPayment frm = new frmPayment())
+                    {
+                        register.Show(); frm.Show();
+                        frm.CallThisFormFromRegister(register, strPayment);
+                        Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[1].Cells["amount"].Value = "";
+                        Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    }
+                });
+                Assert.Contains("Updated successfully", shown);
+                Assert.Equal(new[] { strRent }, new PaymentDetailsSP().PaymentDetailsViewAll(strPayment).Rows.Cast<DataRow>().Select(r => r["ledgerId"].ToString()));
+            }
+            finally
+            {
+                new PaymentMasterSP().PaymentVoucherDeleteDetails(strPayment);
+                new AccountLedgerSP().AccountLedgerDelete(strRent);
+                new AccountLedgerSP().AccountLedgerDelete(strFee);
+            }
+        }
     }
 }
