@@ -96,6 +96,10 @@ namespace ValtaTra
         /// False suspends all value-change handling.
         /// </summary>
         private bool isValueChange = true;
+        /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        private bool isSaveDone = false;
         #endregion
         #region Constructor
         public frmPettySales()
@@ -467,6 +471,7 @@ namespace ValtaTra
         {
             // Order matters. The master is written first to get its id; on update the old stock,
             // ledger and detail rows are deleted; rows are re-added; the ledger is posted last.
+            isSaveDone = false;
             try
             {
                 /* Fill Values */
@@ -618,6 +623,7 @@ namespace ValtaTra
                 }
                 // Adding in Ledger Posting
                 SaveLedgerPosting(InfoCounterSalesDetails1.CounterMasterId);
+                isSaveDone = true;
                 // Some Checkings
                 if (strCounterMasterIdToEdit == "")
                 {
@@ -2146,11 +2152,11 @@ namespace ValtaTra
                                     if (checkuserprivilege.CheckPrivilage("Petty Sales", (strCounterMasterIdToEdit == "" ? "Add" : "Edit")))
                                     {
                                         SaveOrEdit();
-                                        if (isFromOther)
+                                        if (isSaveDone && isFromOther)
                                         {
                                             Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearPettySale();
                                             // ClearPettySale does not reset the allocation table,
@@ -2169,11 +2175,11 @@ namespace ValtaTra
                                 if (checkuserprivilege.CheckPrivilage("Petty Sales", (strCounterMasterIdToEdit == "" ? "Add" : "Edit")))
                                 {
                                     SaveOrEdit();
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearPettySale();
                                         dtblGdnAndBthDetails = new System.Data.DataTable();

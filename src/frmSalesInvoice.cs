@@ -447,6 +447,11 @@ namespace ValtaTra
         /// This is for bool type variable
         /// </summary>
         private bool isFromOrder = false;
+
+        /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        private bool isSaveDone = false;
         #endregion
 
         #region Constructor
@@ -1612,6 +1617,7 @@ namespace ValtaTra
 
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 CurrencyInfo currinfo = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -2026,6 +2032,7 @@ namespace ValtaTra
                     partyinfo.VoucherType = "Sales Invoice";
                     SPPartyBalance.PartyBalanceAdd(partyinfo);
                 }
+                isSaveDone = true;
                 if (strSalesInvoiceIdToEdit == "")
                 {
                     // The insert returns the invoice number it actually used in the second column.
@@ -5474,11 +5481,11 @@ namespace ValtaTra
                                                     // saving. Otherwise it is cleared for the next
                                                     // invoice, together with the godown and batch
                                                     // details.
-                                                    if (isFromOther)
+                                                    if (isSaveDone && isFromOther)
                                                     {
                                                         Close();
                                                     }
-                                                    else
+                                                    else if (isSaveDone)
                                                     {
                                                         ClearSalesInvoice();
                                                         dtblGdnAndBthDetails = new DataTable();
@@ -5501,11 +5508,11 @@ namespace ValtaTra
                                                 if (cbxPrint.Checked)
                                                 {
                                                 }
-                                                if (isFromOther)
+                                                if (isSaveDone && isFromOther)
                                                 {
                                                     Close();
                                                 }
-                                                else
+                                                else if (isSaveDone)
                                                 {
                                                     ClearSalesInvoice();
                                                     dtblGdnAndBthDetails = new DataTable();
