@@ -6,7 +6,8 @@ namespace ValtaTra
 {
     /// <summary>
     /// Stock postings (inward and outward quantities per product, batch and go-down) of the stock
-    /// vouchers. Each method runs one stored procedure and shows any error.
+    /// vouchers. Each method runs one stored procedure and shows any error; StockPostingAdd then passes
+    /// it on, so a voucher's save stops instead of reporting success without its posting.
     /// </summary>
     class StockPostingSP : DBConnection
     {
@@ -83,6 +84,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

@@ -186,9 +186,10 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // Errors are shown here and not rethrown, so SaveOrEdit carries on with the next
-                // godown row or product.
+                // Errors are shown here and then passed on, so SaveOrEdit stops and does not
+                // report success.
                 DravitroMessage.Show("DS7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
 
@@ -2217,6 +2218,7 @@ namespace ValtaTra
                                     }
                                 }
                             }
+                            strOldProductCode = "";
                         }
                         else if (dgvProduct.Columns[e.ColumnIndex].Name == "unitPerQty")
                         {
@@ -2322,6 +2324,7 @@ namespace ValtaTra
                     mcmbObj.Visible = true;
                     objTransactionsGeneralFill.FillProductComboForGridCell(mcmbObj, dgvProduct, PublicVariables._branchId, false, "");
 
+                    strOldProductCode = "";
                     if (dgvProduct.Rows[e.RowIndex].Cells["productCode"].Value != null)
                     {
                         if (dgvProduct.Rows[e.RowIndex].Cells["productCode"].Value.ToString() != "")
