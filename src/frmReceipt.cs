@@ -352,6 +352,7 @@ namespace ValtaTra
                 }
 
                 isInEditMode = false;
+                strMasterIdForEdit = "";
 
                 FillCombo();
                 FillCurrencyCombo();
@@ -837,8 +838,8 @@ namespace ValtaTra
                 {
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
-                // After a save, the form closes (edit) or clears (new) only when cbxPrint is
-                // checked. A new voucher opened from bank reconciliation is not cleared.
+                // After a save, an edited voucher closes the form only when cbxPrint is checked;
+                // a new one clears it. A new voucher opened from bank reconciliation is not cleared.
                 if (isInEditMode)
                 {
                     if (cbxPrint.Checked == true)
@@ -846,9 +847,8 @@ namespace ValtaTra
                 }
                 else
                 {
-                    if (cbxPrint.Checked == true)
-                        if (_frmBankReconciliation == null)
-                            ClearFunction();
+                    if (_frmBankReconciliation == null)
+                        ClearFunction();
                 }
             }
             catch (Exception ex)
@@ -1892,6 +1892,11 @@ namespace ValtaTra
                                         {
                                             if (!dgvVoucher.Rows[i].IsNewRow)
                                             {
+                                                if (dgvVoucher.Rows[i].Cells["details1Id"].Value != null && dgvVoucher.Rows[i].Cells["details1Id"].Value.ToString() != "")
+                                                {
+                                                    strArrOfRemove[inArrOfRemoveIndex] = dgvVoucher.Rows[i].Cells["details1Id"].Value.ToString();
+                                                    inArrOfRemoveIndex++;
+                                                }
                                                 dgvVoucher.Rows.RemoveAt(i);
                                             }
                                             else
