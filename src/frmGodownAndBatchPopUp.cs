@@ -534,16 +534,16 @@ namespace ValtaTra
                     DataGridViewComboBoxCell combo2 = (DataGridViewComboBoxCell)(dgvDetails[dgvDetails.Columns["unitPerQty"].Index, dgvDetails.CurrentRow.Index]);
                     DataGridViewComboBoxCell combo3 = (DataGridViewComboBoxCell)(dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index]);
                     DataGridViewComboBoxCell combo4 = (DataGridViewComboBoxCell)(dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index]);                    
-                    // The godown value is cleared before the cell's DataSource is set to null.
+                    // The godown value is cleared before the cell's DataSource is reset.
                     dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index].Value = null;
-                    combo4.DataSource = null;
+                    combo4.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
                     if (strDefaultUnitId != "")
                     {
                         dgvDetails[dgvDetails.Columns["unitPerQty"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                         dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                     }
-                    combo2.DataSource = null;
-                    combo3.DataSource = null;                    
+                    combo2.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                    combo3.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;                    
                     dgvDetails.Rows[dgvDetails.CurrentRow.Index].Cells["amount"].Value = "";
                     // With isRemove set, the CellValueChanged that follows this write does not set
                     // the check mark again.
@@ -939,13 +939,13 @@ namespace ValtaTra
                                         dgvDetails.Rows[i].Cells["rate"].Value = "";
                                         DataGridViewComboBoxCell combo1 = (DataGridViewComboBoxCell)(dgvDetails[dgvDetails.Columns["godown"].Index, i]);
                                         dgvDetails[dgvDetails.Columns["godown"].Index, i].Value = null;
-                                        combo1.DataSource = null;
+                                        combo1.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
                                         DataGridViewComboBoxCell combo2 = (DataGridViewComboBoxCell)(dgvDetails[dgvDetails.Columns["unitPerQty"].Index, i]);
                                         DataGridViewComboBoxCell combo3 = (DataGridViewComboBoxCell)(dgvDetails[dgvDetails.Columns["unitPerRate"].Index, i]);
                                         dgvDetails[dgvDetails.Columns["unitPerQty"].Index, i].Value = null;
                                         dgvDetails[dgvDetails.Columns["unitPerRate"].Index, i].Value = null;
-                                        combo2.DataSource = null;
-                                        combo3.DataSource = null;
+                                        combo2.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                                        combo3.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
                                         dgvDetails.Rows[i].Cells["amount"].Value = "";
                                         isRemove = true;
                                         dgvDetails.Rows[i].Cells["check"].Value = "";
@@ -1335,12 +1335,20 @@ namespace ValtaTra
                                     BatchInfo InfBatch = new BatchInfo();
                                     InfBatch = SPBatch.BatchViewByName(strb);
                                     // A name that matches a stored batch fills in that batch's
-                                    // dates. An unknown name leaves them as typed, and the dates
+                                    // dates. An unknown name clears dates that an earlier lookup
+                                    // on this row filled, else leaves them as typed, and the dates
                                     // stay editable.
                                     if (InfBatch.BatchId != null)
                                     {
                                         dgvDetails.CurrentRow.Cells["mfd"].Value = InfBatch.Mfd.ToString("dd-MMM-yyyy");
                                         dgvDetails.CurrentRow.Cells["expd"].Value = InfBatch.Expd.ToString("dd-MMM-yyyy");
+                                        dgvDetails.CurrentRow.Cells["mfd"].Tag = strb;
+                                    }
+                                    else if (dgvDetails.CurrentRow.Cells["mfd"].Tag != null)
+                                    {
+                                        dgvDetails.CurrentRow.Cells["mfd"].Tag = null;
+                                        dgvDetails.CurrentRow.Cells["mfd"].Value = "";
+                                        dgvDetails.CurrentRow.Cells["expd"].Value = "";
                                     }
                                 }
                                 dgvDetails.CurrentRow.Cells["mfd"].ReadOnly = false;

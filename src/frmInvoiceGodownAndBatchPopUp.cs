@@ -663,15 +663,15 @@ namespace ValtaTra
                     DataGridViewComboBoxCell cellUnitBranRate = ((DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index]);
                     DataGridViewComboBoxCell cellgdn = ((DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index]);
                     dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index].Value = null;
-                    cellgdn.DataSource = null;
+                    cellgdn.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
 
                     if (strDefaultUnitId != "")
                     {
                         dgvDetails[dgvDetails.Columns["unitPerQty"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                         dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                     }
-                    cellUnitBranQty.DataSource = null; //clear datasouece
-                    cellUnitBranRate.DataSource = null; //clear datasouece
+                    cellUnitBranQty.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                    cellUnitBranRate.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
 
                     dgvDetails.Rows[dgvDetails.CurrentRow.Index].Cells["amount"].Value = "";
                     
@@ -999,19 +999,19 @@ namespace ValtaTra
                                         }
                                         else
                                         {
-                                            //sets up the quntity and rate cell as "" and clear the combo cells' datasource
+                                            //sets up the quntity and rate cell as "" and reset the combo cells' datasource
                                             dgvDetails.Rows[inRwCnt].Cells["qty"].Value = "";
                                             dgvDetails.Rows[inRwCnt].Cells["rate"].Value = "";
                                             DataGridViewComboBoxCell cellgdn = ((DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["godown"].Index, inRwCnt]);
                                             dgvDetails[dgvDetails.Columns["godown"].Index, inRwCnt].Value = null;
-                                            cellgdn.DataSource = null;
+                                            cellgdn.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
 
                                             DataGridViewComboBoxCell cellUnitBranQty = ((DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerQty"].Index, inRwCnt]);
                                             DataGridViewComboBoxCell cellUnitBranRate = ((DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerRate"].Index, inRwCnt]);
                                             dgvDetails[dgvDetails.Columns["unitPerQty"].Index, inRwCnt].Value = null;
                                             dgvDetails[dgvDetails.Columns["unitPerRate"].Index, inRwCnt].Value = null;
-                                            cellUnitBranQty.DataSource = null; //clear datasouece
-                                            cellUnitBranRate.DataSource = null; //clear datasouece
+                                            cellUnitBranQty.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                                            cellUnitBranRate.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
                                             dgvDetails.Rows[inRwCnt].Cells["amount"].Value = "";
                                             
                                             isRemove = true;
@@ -1400,14 +1400,23 @@ namespace ValtaTra
                                         BatchInfo infoBatch = new BatchInfo();
                                         infoBatch = SPBatch.BatchViewByName(strBatch);
                                         // A known batch fills its stored dates in dd-MMM-yyyy
-                                        // form. An unknown batch keeps whatever dates were typed.
+                                        // form. An unknown batch clears dates that an earlier
+                                        // lookup on this row filled, else keeps whatever dates
+                                        // were typed.
                                         if (infoBatch.BatchId != null)
                                         {
                                             
                                                 dgvDetails.CurrentRow.Cells["mfd"].Value = infoBatch.Mfd.ToString("dd-MMM-yyyy");
                                                 dgvDetails.CurrentRow.Cells["expd"].Value = infoBatch.Expd.ToString("dd-MMM-yyyy");
+                                                dgvDetails.CurrentRow.Cells["mfd"].Tag = strBatch;
                                                                                          
                                        
+                                        }
+                                        else if (dgvDetails.CurrentRow.Cells["mfd"].Tag != null)
+                                        {
+                                            dgvDetails.CurrentRow.Cells["mfd"].Tag = null;
+                                            dgvDetails.CurrentRow.Cells["mfd"].Value = "";
+                                            dgvDetails.CurrentRow.Cells["expd"].Value = "";
                                         }
                                     }
                                     dgvDetails.CurrentRow.Cells["mfd"].ReadOnly = false;
@@ -1890,7 +1899,7 @@ namespace ValtaTra
                         e.Handled = false;
                     }
                     // Only one "." is allowed. A leading "." becomes "0.". The dot is inserted by
-                    // code, so it always goes at the end and the caret moves after it.
+                    // code at the caret, in place of the keystroke.
                     if (e.KeyChar == '.')
                     {
                         if (TextBoxControl.Text.Contains("."))
@@ -1899,6 +1908,7 @@ namespace ValtaTra
                         }
                         else
                         {
+                            e.Handled = true;
                             if (TextBoxControl.Text == "")
                             {
                                 TextBoxControl.Clear();
@@ -1908,8 +1918,7 @@ namespace ValtaTra
                             }
                             else
                             {
-                                TextBoxControl.Text = TextBoxControl.Text + ".";
-                                TextBoxControl.SelectionStart = TextBoxControl.Text.Length;
+                                TextBoxControl.SelectedText = ".";
                             }
                         }
                     }

@@ -317,17 +317,17 @@ namespace ValtaTra
                     DataGridViewComboBoxCell objUnitPerQtyCell = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerQty"].Index, dgvDetails.CurrentRow.Index];
                     DataGridViewComboBoxCell objUnitPerRateCell = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index];
                     DataGridViewComboBoxCell objGodownrCell = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index];
-                    // Clearing a combo cell's DataSource together with its value keeps a later
+                    // Clearing a combo cell's value before its DataSource is reset keeps a later
                     // fill from finding a value that no longer matches the list.
                     dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index].Value = null;
-                    objGodownrCell.DataSource = null;
+                    objGodownrCell.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
                     if (strDefaultUnitId != "")
                     {
                         dgvDetails[dgvDetails.Columns["unitPerQty"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                         dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                     }
-                    objUnitPerQtyCell.DataSource = null;
-                    objUnitPerRateCell.DataSource = null;
+                    objUnitPerQtyCell.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                    objUnitPerRateCell.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
                     dgvDetails.Rows[dgvDetails.CurrentRow.Index].Cells["amount"].Value = "";
                     // isRemove keeps OkRowChecking, reached through CellValueChanged, from marking
                     // "x" again while the mark is being cleared.
@@ -686,15 +686,15 @@ namespace ValtaTra
                                         dgvDetails.Rows[j].Cells["rate"].Value = "";
                                         DataGridViewComboBoxCell objGodownCell = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["godown"].Index, j];
                                         dgvDetails[dgvDetails.Columns["godown"].Index, j].Value = null;
-                                        objGodownCell.DataSource = null;
+                                        objGodownCell.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
                                         DataGridViewComboBoxCell objUnitPerQtyCell = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerQty"].Index, j];
 
                                         DataGridViewComboBoxCell objUnitPerRateCell = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerRate"].Index, j];
 
                                         dgvDetails[dgvDetails.Columns["unitPerQty"].Index, j].Value = null;
                                         dgvDetails[dgvDetails.Columns["unitPerRate"].Index, j].Value = null;
-                                        objUnitPerQtyCell.DataSource = null;
-                                        objUnitPerRateCell.DataSource = null;
+                                        objUnitPerQtyCell.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                                        objUnitPerRateCell.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
                                         dgvDetails.Rows[j].Cells["amount"].Value = "";
                                         isRemove = true;
                                         dgvDetails.Rows[j].Cells["check"].Value = "";
@@ -1082,6 +1082,13 @@ namespace ValtaTra
                                     {
                                         dgvDetails.CurrentRow.Cells["mfd"].Value = Info.Mfd.ToString("dd-MMM-yyyy");
                                         dgvDetails.CurrentRow.Cells["expd"].Value = Info.Expd.ToString("dd-MMM-yyyy");
+                                        dgvDetails.CurrentRow.Cells["mfd"].Tag = strBtch;
+                                    }
+                                    else if (dgvDetails.CurrentRow.Cells["mfd"].Tag != null)
+                                    {
+                                        dgvDetails.CurrentRow.Cells["mfd"].Tag = null;
+                                        dgvDetails.CurrentRow.Cells["mfd"].Value = "";
+                                        dgvDetails.CurrentRow.Cells["expd"].Value = "";
                                     }
                                 }
                                 dgvDetails.CurrentRow.Cells["mfd"].ReadOnly = false;
@@ -1414,6 +1421,7 @@ namespace ValtaTra
                         }
                         else
                         {
+                            e.Handled = true;
                             if (TextBoxControl.Text == "")
                             {
                                 TextBoxControl.Clear();
@@ -1422,8 +1430,7 @@ namespace ValtaTra
                             }
                             else
                             {
-                                TextBoxControl.Text = TextBoxControl.Text + ".";
-                                TextBoxControl.SelectionStart = TextBoxControl.Text.Length;
+                                TextBoxControl.SelectedText = ".";
                             }
                         }
                     }

@@ -331,10 +331,10 @@ namespace ValtaTra
 
                     DataGridViewComboBoxCell cell3 = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index];
 
-                    // Setting the godown value to null before dropping the data source stops the
+                    // Setting the godown value to null before resetting the data source stops the
                     // combo cell from holding a value that is no longer in its list.
                     dgvDetails[dgvDetails.Columns["godown"].Index, dgvDetails.CurrentRow.Index].Value = null;
-                    cell3.DataSource =null;
+                    cell3.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
 
                     // The units are set back to the product's default unit when one is known, so
                     // that dgvDetails_CellBeginEdit does not pick the first unit in the list.
@@ -343,8 +343,8 @@ namespace ValtaTra
                     dgvDetails[dgvDetails.Columns["unitPerQty"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                     dgvDetails[dgvDetails.Columns["unitPerRate"].Index, dgvDetails.CurrentRow.Index].Value = strDefaultUnitId;
                     }
-                    cell1.DataSource = null;
-                    cell2.DataSource = null;
+                    cell1.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                    cell2.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
                     dgvDetails.Rows[dgvDetails.CurrentRow.Index].Cells["amount"].Value = "";
 
                     // isRemove stops OkRowChecking from putting the "x" back on a row that has
@@ -726,14 +726,14 @@ namespace ValtaTra
 
                                         DataGridViewComboBoxCell cell1 = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["godown"].Index, i];
                                         dgvDetails[dgvDetails.Columns["godown"].Index, i].Value = null;
-                                        cell1.DataSource = null;
+                                        cell1.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource;
 
                                         DataGridViewComboBoxCell cell2 = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerQty"].Index, i];
                                         DataGridViewComboBoxCell cell3 = (DataGridViewComboBoxCell)dgvDetails[dgvDetails.Columns["unitPerRate"].Index, i];
                                         dgvDetails[dgvDetails.Columns["unitPerQty"].Index, i].Value = null;
                                         dgvDetails[dgvDetails.Columns["unitPerRate"].Index, i].Value = null;
-                                        cell2.DataSource = null;
-                                        cell3.DataSource = null;
+                                        cell2.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource;
+                                        cell3.DataSource = ((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerRate"]).DataSource;
 
                                         dgvDetails.Rows[i].Cells["amount"].Value = "";
 
@@ -1047,13 +1047,21 @@ namespace ValtaTra
                                 BatchInfo InfoBatch = new BatchInfo();
 
                                 // A batch name that already exists brings its stored dates. A new
-                                // name leaves the date cells as they are, open for entry.
+                                // name clears dates that an earlier lookup on this row filled, and
+                                // otherwise leaves the date cells as they are, open for entry.
                                 InfoBatch = SPBatch.BatchViewByName(strBatch);
 
                                 if (InfoBatch.BatchId != null)
                                 {
                                     dgvDetails.CurrentRow.Cells["mfd"].Value = InfoBatch.Mfd.ToString("dd-MMM-yyyy");
                                     dgvDetails.CurrentRow.Cells["expd"].Value = InfoBatch.Expd.ToString("dd-MMM-yyyy");
+                                    dgvDetails.CurrentRow.Cells["mfd"].Tag = strBatch;
+                                }
+                                else if (dgvDetails.CurrentRow.Cells["mfd"].Tag != null)
+                                {
+                                    dgvDetails.CurrentRow.Cells["mfd"].Tag = null;
+                                    dgvDetails.CurrentRow.Cells["mfd"].Value = "";
+                                    dgvDetails.CurrentRow.Cells["expd"].Value = "";
                                 }
                             }
                             dgvDetails.CurrentRow.Cells["mfd"].ReadOnly = false;
@@ -1388,6 +1396,7 @@ namespace ValtaTra
                         }
                         else
                         {
+                            e.Handled = true;
                             if (TextBoxControl.Text == "")
                             {
                                 TextBoxControl.Clear();
@@ -1396,8 +1405,7 @@ namespace ValtaTra
                             }
                             else
                             {
-                                TextBoxControl.Text = TextBoxControl.Text + ".";
-                                TextBoxControl.SelectionStart = TextBoxControl.Text.Length;
+                                TextBoxControl.SelectedText = ".";
                             }
                         }
                     }

@@ -405,6 +405,28 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A receipt's go-down pop-up, with go-downs kept: Remove on its empty row leaves the row its go-down and unit
+        /// lists.
+        /// </summary>
+        [Fact]
+        public void ReceiptGodownPopUpKeepsTheGodownListOfARemovedEmptyRow()
+        {
+            OnNewReceiptLine(true, (frm, dgv) =>
+            {
+                typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["godownOrBatch"].Index, 0) });
+                frmGodownAndBatchPopUp popUp = Application.OpenForms.OfType<frmGodownAndBatchPopUp>().Single();
+                DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
+                dgvDetails.CurrentCell = dgvDetails.Rows[dgvDetails.NewRowIndex].Cells["qty"];
+                popUp.RemoveRow();
+                DataGridViewRow row = dgvDetails.Rows[dgvDetails.NewRowIndex];
+                Assert.Same(((DataGridViewComboBoxColumn)dgvDetails.Columns["godown"]).DataSource, ((DataGridViewComboBoxCell)row.Cells["godown"]).DataSource);
+                Assert.Same(((DataGridViewComboBoxColumn)dgvDetails.Columns["unitPerQty"]).DataSource, ((DataGridViewComboBoxCell)row.Cells["unitPerQty"]).DataSource);
+                popUp.Close();
+            });
+        }
+
+        /// <summary>
         /// A receipt's unit cells, each given the product's own unit list, show the unit's name and keep its id (Mono),
         /// and the grid still paints with them.
         /// </summary>
