@@ -162,6 +162,10 @@ namespace ValtaTra
         /// </summary>
         private bool isValueChange = true;
         /// <summary>
+        /// Bool set when the last SaveOrEdit completed
+        /// </summary>
+        private bool isSaved = false;
+        /// <summary>
         /// To Differntiate Report forms
         /// </summary>
         private rptRejectionOut objrptRejectionOut;
@@ -593,6 +597,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaved = false;
             try
             {
                 CurrencyInfo cInfo = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -657,9 +662,9 @@ namespace ValtaTra
                                 Info1.ReceiptDetails1Id = row.Cells["receiptDtlsId"].Value == null ? "" : row.Cells["receiptDtlsId"].Value.ToString();
                                 Info1.ProductCode = row.Cells["productCode"].Value.ToString();
                                 Info1.Qty = decimal.Parse(row.Cells["quantity"].Value.ToString());
-                                if (SettingsInfo._freeQuantity)
+                                if (SettingsInfo._freeQuantity || dgvProduct.Columns["freeQty"].Visible)
                                 {
-                                    Info1.FreeQty = decimal.Parse(row.Cells["freeQty"].Value.ToString());
+                                    Info1.FreeQty = decimal.Parse(row.Cells["freeQty"].Value == null || row.Cells["freeQty"].Value.ToString() == "" ? "0" : row.Cells["freeQty"].Value.ToString());
                                 }
                                 else
                                 {
@@ -786,6 +791,7 @@ namespace ValtaTra
                 {
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
+                isSaved = true;
             }
             catch (Exception ex)
             {
@@ -797,8 +803,7 @@ namespace ValtaTra
         /// </summary>
         public void RemoveRow()
         {
-            // RemoveRow assumes dtblGdnAndBthDetails is set, and keeps the current column when
-            // moving to the next row.
+            // RemoveRow keeps the current column when moving to the next row.
             try
             {
                 int intCurrentColumnIndex = dgvProduct.CurrentCell.ColumnIndex;
@@ -806,7 +811,7 @@ namespace ValtaTra
                 {
                     // The product's location rows go with its grid row, so the next save does not
                     // post stock for a removed product.
-                    if (dtblGdnAndBthDetails.Columns.Count > 0)
+                    if (dtblGdnAndBthDetails != null && dtblGdnAndBthDetails.Columns.Count > 0)
                     {
                         if (dgvProduct.Rows[dgvProduct.CurrentRow.Index].Cells["productCode"].Value != null)
                         {
@@ -2242,11 +2247,11 @@ namespace ValtaTra
                                         SaveOrEdit();
                                         // A voucher opened from another form closes after saving.
                                         // Otherwise the form is reset for the next entry.
-                                        if (isFromOther)
+                                        if (isSaved && isFromOther)
                                         {
                                             this.Close();
                                         }
-                                        else
+                                        else if (isSaved)
                                         {
                                             ClearRejectionOut();
                                             dtblGdnAndBthDetails = new System.Data.DataTable();
@@ -2263,11 +2268,11 @@ namespace ValtaTra
                                 if (checkuserprivilege.CheckPrivilage("Rejection Out", strRejectionOutIdToEdit == "" ? "Add" : "Edit"))
                                 {
                                     SaveOrEdit();
-                                    if (isFromOther)
+                                    if (isSaved && isFromOther)
                                     {
                                         this.Close();
                                     }
-                                    else
+                                    else if (isSaved)
                                     {
                                         ClearRejectionOut();
                                         dtblGdnAndBthDetails = new System.Data.DataTable();

@@ -482,5 +482,62 @@ namespace ValtaTra.Tests
                 new ProductSP().ProductDelete(strCode, true);
             }
         }
+
+        /// <summary>
+        /// A rejection out with free goods, opened from its register and updated while the free quantity setting is
+        /// off: the form shows the Free column and keeps the 2 free on update.
+        /// </summary>
+        [Fact]
+        public void RejectionOutUpdateKeepsTheFreeQuantityItShows()
+        {
+            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            RejectionOutMasterInfo master = new RejectionOutMasterInfo();
+            master.RejectionOutNo = master.ReceiptMasterId = master.Narration = master.LrNo = master.TransportCompany = master.Extra1 = master.Extra2 = "";
+            master.Date = Day;
+            master.LedgerId = "1";
+            master.CurrecyConversionId = "1";
+            master.TotalAmount = 20;
+            master.UserId = "1";
+            string strId = new RejectionOutMasterSP().RejectionOutMasterAdd(master).Rows[0][0].ToString();
+            RejectionOutDetails1Info line = new RejectionOutDetails1Info();
+            line.RejectionOutMasterId = strId;
+            line.ReceiptDetails1Id = line.Extra1 = line.Extra2 = "";
+            line.ProductCode = strCode;
+            line.Qty = 4;
+            line.FreeQty = 2;
+            line.Rate = 5;
+            line.UnitId = "1";
+            line.Amount = 20;
+            new RejectionOutDetails1SP().RejectionOutDetails1Add(line);
+            bool isFree = SettingsInfo._freeQuantity;
+            SettingsInfo._freeQuantity = false;
+            PublicVariables._fromDate = new DateTime(2031, 4, 1);
+            PublicVariables._toDate = new DateTime(2032, 3, 31);
+            PublicVariables._currentDate = Day;
+            PublicVariables._currencyId = "72";
+            try
+            {
+                Assert.Empty(Ui.Messages(() =>
+                {
+                    using (Form mdi = new Form { IsMdiContainer = true })
+                    {
+                        mdi.Show();
+                        frmRejectionOut frm = new frmRejectionOut { MdiParent = mdi };
+                        frm.Show();
+                        frm.CallFromRejectionOutRegister(null, strId);
+                        Assert.True(Ui.Find<DataGridView>(frm, "dgvProduct").Columns["freeQty"].Visible);
+                        frm.SaveOrEdit();
+                    }
+                }).Where(strText => strText != "Updated successfully"));
+                Assert.Equal(2m, decimal.Parse(new RejectionOutDetails1SP().RejectionOutDetails1ViewByRejectionOutMasterId(strId).Rows[0]["freeQty"].ToString()));
+            }
+            finally
+            {
+                SettingsInfo._freeQuantity = isFree;
+                new RejectionOutMasterSP().RejectionOutMasterDelete(strId);
+                new ProductSP().ProductDelete(strCode, true);
+            }
+        }
     }
 }
