@@ -729,10 +729,9 @@ namespace ValtaTra
                         }
                         // The detail views expect two tables. Tables[0] holds inflow rows and
                         // Tables[1] holds outflow rows, and each carries groupId, ledgerId and
-                        // masterId columns. This path passes the group and ledger ids as empty
-                        // strings.
+                        // masterId columns. This path passes the stored group and ledger ids.
                         dstReport = objFinancialStatements.CashFlowSummery(DateTime.Parse(txtFromDate.Text), DateTime.Parse(txtToDate.Text), cmbBranch.SelectedValue.ToString(),
-                          cmbCurrency.SelectedValue.ToString(), filterBy, monthName, year, "", "");
+                          cmbCurrency.SelectedValue.ToString(), filterBy, monthName, year, strGroupId, strLedgerId);
 
                         if (dstReport.Tables.Count > 0)
                         {
@@ -1378,8 +1377,8 @@ namespace ValtaTra
         {
             try
             {
-                // ExportOrPrint runs on the worker thread here, not on the UI thread.
-                ExportOrPrint();
+                // ExportOrPrint is run on the UI thread, which owns the controls it reads.
+                this.Invoke(new MethodInvoker(ExportOrPrint));
             }
             catch (Exception ex)
             {

@@ -425,6 +425,28 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void CashFlowDetailedAfterAGroupIsPickedListsOnlyTheLedgersOfThatGroup()
+        {
+            SaleAndExpense();
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            using (rptCashFlow frm = new rptCashFlow())
+            {
+                List<string> shown = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    Ui.Find<RadioButton>(frm, "rbtnContensed").Checked = true;
+                    DoubleClick(Ui.Find<DataGridView>(frm, "dgvInFlow"), "Group Name", "Sales Account", "Group Name");
+                    Ui.Find<RadioButton>(frm, "rbtnDetailed").Checked = true;
+
+                    Assert.Equal(new[] { "3" }, Ui.Find<DataGridView>(frm, "dgvInFlow").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ledgerId"].Value.ToString()));
+                    Assert.Equal(0, Ui.Find<DataGridView>(frm, "dgvOutFlow").Rows.Count);
+                });
+                Assert.Empty(shown);
+            }
+        }
+
+        [Fact]
         public void OutstandingShowsTheMovesOfThePeriodAndTheBalancesWithTheirSide()
         {
             SaleAndExpense();
