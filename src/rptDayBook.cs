@@ -719,7 +719,7 @@ namespace ValtaTra
                 }
                 this.Enabled = false;
             }
-            else if (voucherType == "Rejction In")
+            else if (voucherType == "Rejection In")
             {
                 frmRejectionIn rejectionIn = new frmRejectionIn();
                 frmRejectionIn objForm = (frmRejectionIn)System.Windows.Forms.Application.OpenForms["frmRejectionIn"] as frmRejectionIn;

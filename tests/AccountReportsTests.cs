@@ -479,6 +479,33 @@ namespace ValtaTra.Tests
             Assert.Equal(130m, Sum(dtbl, "Debit/Inward Qty"));
             Assert.Equal(0, new FinancialStatementsSp().Daybook(Day, true, strBranch, "72").Rows.Count);
         }
+        [Fact]
+        public void DayBookOpensTheRejectionInOfADoubleClickedRow()
+        {
+            RejectionInMasterInfo info = new RejectionInMasterInfo();
+            info.RejectionInNo = info.DeliveryNoteMasterId = info.EmployeeId = info.Narration = info.LrNo = info.TransportCompany = info.Extra1 = info.Extra2 = "";
+            info.Date = Day; info.LedgerId = "1"; info.PricingLevelId = "1"; info.CurrecyConversionId = "1";
+            string strId = new RejectionInMasterSP().RejectionInMasterAdd(info).Rows[0][0].ToString();
+            cleanup.Add(() => new RejectionInMasterSP().RejectionInMasterDelete(strId));
+            cleanup.Add(() => new StockPostingSP().StPostingDeleteByVoucherTypeAndVoucherNumberAndBranch(strId, "Rejection In", "1"));
+            new StockPostingSP().StockPostingAdd(new StockPostingInfo { Date = Day, VoucherType = "Rejection In", VoucherNo = strId, ProductCode = "P1", BatchId = "1", UnitId = "1", GodownId = "1", InwardQty = 4, Extra1 = "", Extra2 = "" });
+            PublicVariables._fromDate = From;
+            PublicVariables._toDate = To;
+            PublicVariables._currentDate = Day;
+            using (rptDayBook frm = new rptDayBook())
+            {
+                List<string> shown = Ui.Messages(delegate
+                {
+                    frm.Show();
+                    DoubleClick(Ui.Find<DataGridView>(frm, "dgvReport"), "masterId", strId, "Voucher Type");
+                    frmRejectionIn rejectionIn = Application.OpenForms.OfType<frmRejectionIn>().SingleOrDefault();
+                    Assert.NotNull(rejectionIn);
+                    rejectionIn.Close();
+                });
+                Assert.Empty(shown);
+            }
+        }
+
             static void Bill(DateTime date, string strType, string strNo, string strAgainstType, string strAgainstNo, decimal debit, decimal credit)
         {
             PartyBalanceInfo info = new PartyBalanceInfo();
