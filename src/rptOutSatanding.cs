@@ -226,6 +226,7 @@ namespace ValtaTra
             this.cblxSelect.Size = new Size(180, 349);
             this.cblxSelect.TabIndex = 135;
             this.cblxSelect.SelectedIndexChanged += new EventHandler(this.cblxSelect_SelectedIndexChanged);
+            this.cblxSelect.ItemCheck += new ItemCheckEventHandler(this.cblxSelect_ItemCheck);
             // 
             // cmbCurrency
             // 
@@ -1095,6 +1096,14 @@ namespace ValtaTra
                 DravitroMessage.Show("OR14:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
 
+        }
+
+        private void cblxSelect_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            // ItemCheck is raised before the new state is stored, so the row update is queued to
+            // run once the state has changed.
+            if (cblxSelect.Focused)
+                this.BeginInvoke(new EventHandler(cblxSelect_SelectedIndexChanged), sender, EventArgs.Empty);
         }
 
         #region For Printing and Excel exporting
