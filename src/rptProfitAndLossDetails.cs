@@ -1501,7 +1501,7 @@ namespace ValtaTra
         {
             try
             {
-                // ExportOrPrint reads strFormat from the worker thread, so it must be assigned
+                // ExportOrPrint reads strFormat once the worker runs, so it must be assigned
                 // before RunWorkerAsync starts the worker.
                 strFormat = cmbExport.Text;
                 if (strFormat != "Print")
@@ -1619,7 +1619,7 @@ namespace ValtaTra
             {
                 // ExportOrPrint catches its own errors with the PL13 prefix, so this catch only
                 // sees what escapes that method.
-                ExportOrPrint();
+                this.Invoke(new MethodInvoker(ExportOrPrint));
             }
             catch (Exception ex)
             {
