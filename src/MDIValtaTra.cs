@@ -519,7 +519,7 @@ namespace ValtaTra
 
                 // Application.OpenForms looks the form up by its Name property, so the
                 // quick-launch form must keep the name "MDIForm".
-                MDIForm frmMDI1 = (MDIForm)Application.OpenForms["MDIForm"] as MDIForm;
+                MDIForm frmMDI1 = Application.OpenForms["MDIForm"] as MDIForm;
                 DataTable dtblQuicklaunch = new DataTable();
                 QuickLaunchSP pquickLaunchSp = new QuickLaunchSP();
                 dtblQuicklaunch = pquickLaunchSp.QuickLaunchViewAll();
@@ -647,7 +647,7 @@ namespace ValtaTra
             branchToolStripMenuItem.Visible = false;
             reminderToolStripMenuItem1.Enabled = false;
 
-            MDIForm frmMDI1 = (MDIForm)Application.OpenForms["MDIForm"] as MDIForm;
+            MDIForm frmMDI1 = Application.OpenForms["MDIForm"] as MDIForm;
             if (frmMDI1 != null)
                 frmMDI1.Close();
         }
@@ -800,7 +800,7 @@ namespace ValtaTra
                 EnableSelectBranch();
                 frmUserLogin frmLogin = new frmUserLogin();
                 // An open login form is reused and restored rather than opening a second one.
-                frmUserLogin frmMDI = (frmUserLogin)Application.OpenForms["frmUserLogin"] as frmUserLogin;
+                frmUserLogin frmMDI = Application.OpenForms["frmUserLogin"] as frmUserLogin;
                 if (frmMDI == null)
                 {
                     frmLogin.WindowState = FormWindowState.Normal;
@@ -835,7 +835,7 @@ namespace ValtaTra
             try
             {
                 frmUserLogin frmLogin = new frmUserLogin();
-                frmUserLogin frmMDI = (frmUserLogin)Application.OpenForms["frmUserLogin"] as frmUserLogin;
+                frmUserLogin frmMDI = Application.OpenForms["frmUserLogin"] as frmUserLogin;
                 if (frmMDI == null)
                 {
                     frmLogin.WindowState = FormWindowState.Normal;
@@ -887,7 +887,7 @@ namespace ValtaTra
         private void productSearchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmProductSearch frmProductSearch1 = new frmProductSearch();
-            frmProductSearch frmMDI = (frmProductSearch)Application.OpenForms["frmProductSearch"] as frmProductSearch;
+            frmProductSearch frmMDI = Application.OpenForms["frmProductSearch"] as frmProductSearch;
             if (frmMDI == null)
             {
                 frmProductSearch1.WindowState = FormWindowState.Normal;
@@ -913,7 +913,7 @@ namespace ValtaTra
         private void purchazseToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPurchaseOrder frm = new frmPurchaseOrder();
-            frmPurchaseOrder frmMDI = (frmPurchaseOrder)Application.OpenForms["frmPurchaseOrder"] as frmPurchaseOrder;
+            frmPurchaseOrder frmMDI = Application.OpenForms["frmPurchaseOrder"] as frmPurchaseOrder;
             if (frmMDI == null)
             {
                 frm.WindowState = FormWindowState.Normal;
@@ -939,7 +939,7 @@ namespace ValtaTra
         private void salesManToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSalesMan frm = new frmSalesMan();
-            frmSalesMan frmMDI = (frmSalesMan)Application.OpenForms["frmSalesMan"] as frmSalesMan;
+            frmSalesMan frmMDI = Application.OpenForms["frmSalesMan"] as frmSalesMan;
             if (frmMDI == null)
             {
                 frm.WindowState = FormWindowState.Normal;
@@ -965,7 +965,7 @@ namespace ValtaTra
         private void accountGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmAccountGroup frm = new frmAccountGroup();
-            frmAccountGroup frmMDI = (frmAccountGroup)Application.OpenForms["frmAccountGroup"] as frmAccountGroup;
+            frmAccountGroup frmMDI = Application.OpenForms["frmAccountGroup"] as frmAccountGroup;
             if (frmMDI == null)
             {
                 frm.WindowState = FormWindowState.Normal;
@@ -991,7 +991,7 @@ namespace ValtaTra
         private void masterCreationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMasterCreation frm = new frmMasterCreation();
-            frmMasterCreation frmMDI = (frmMasterCreation)Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+            frmMasterCreation frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
             // frmMasterCreation serves several masters, each told apart by its window Text. Only
             // an MDI child whose Text matches reuses an open form. Any other child clears frmMDI,
             // so a new instance opens.
@@ -999,7 +999,7 @@ namespace ValtaTra
             {
                 if (childform.Text == "Master Creation")
                 {
-                    frmMDI = (frmMasterCreation)Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
                     frmMDI.MdiParent = this;
                     if (frmMDI.WindowState == FormWindowState.Minimized)
                     {
@@ -1034,12 +1034,12 @@ namespace ValtaTra
         private void unitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMasterCreation frm = new frmMasterCreation();
-            frmMasterCreation frmMDI = (frmMasterCreation)Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+            frmMasterCreation frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
             foreach (Form childform in MDIObj.MdiChildren)
             {
                 if (childform.Text == "Unit")
                 {
-                    frmMDI = (frmMasterCreation)Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
                     frmMDI.MdiParent = this;
                     if (frmMDI.WindowState == FormWindowState.Minimized)
                     {
@@ -1075,12 +1075,12 @@ namespace ValtaTra
         private void brandToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMasterCreation frm = new frmMasterCreation();
-            frmMasterCreation frmMDI = (frmMasterCreation)Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+            frmMasterCreation frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
             foreach (Form childform in MDIObj.MdiChildren)
             {
                 if (childform.Text == "Brand")
                 {
-                    frmMDI = (frmMasterCreation)Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
                     frmMDI.MdiParent = this;
                     if (frmMDI.WindowState == FormWindowState.Minimized)
                     {

@@ -126,7 +126,7 @@ namespace ValtaTra
             if (voucherType == "Purchase Invoice")
             {
                 frmPurchaseInvoice purchaseInvoice = new frmPurchaseInvoice();
-                frmPurchaseInvoice objForm = (frmPurchaseInvoice)System.Windows.Forms.Application.OpenForms["frmPurchaseInvoice"] as frmPurchaseInvoice;
+                frmPurchaseInvoice objForm = System.Windows.Forms.Application.OpenForms["frmPurchaseInvoice"] as frmPurchaseInvoice;
                 if (objForm == null)
                 {
                     purchaseInvoice.WindowState = FormWindowState.Normal;
@@ -160,7 +160,7 @@ namespace ValtaTra
             else if (voucherType == "Payment Voucher")
             {
                 frmPayment payment = new frmPayment();
-                frmPayment objForm = (frmPayment)System.Windows.Forms.Application.OpenForms["frmPayment"] as frmPayment;
+                frmPayment objForm = System.Windows.Forms.Application.OpenForms["frmPayment"] as frmPayment;
                 if (objForm == null)
                 {
                     payment.WindowState = FormWindowState.Normal;
@@ -186,7 +186,7 @@ namespace ValtaTra
             else if (voucherType == "Receipt Voucher")
             {
                 frmReceipt receipt = new frmReceipt();
-                frmReceipt objForm = (frmReceipt)System.Windows.Forms.Application.OpenForms["frmReceipt"] as frmReceipt;
+                frmReceipt objForm = System.Windows.Forms.Application.OpenForms["frmReceipt"] as frmReceipt;
                 if (objForm == null)
                 {
                     receipt.WindowState = FormWindowState.Normal;
@@ -212,7 +212,7 @@ namespace ValtaTra
             else if (voucherType == "Journal Voucher")
             {
                 frmJournalVoucher journal = new frmJournalVoucher();
-                frmJournalVoucher objForm = (frmJournalVoucher)System.Windows.Forms.Application.OpenForms["frmJournalVoucher"] as frmJournalVoucher;
+                frmJournalVoucher objForm = System.Windows.Forms.Application.OpenForms["frmJournalVoucher"] as frmJournalVoucher;
                 if (objForm == null)
                 {
                     journal.WindowState = FormWindowState.Normal;
@@ -238,7 +238,7 @@ namespace ValtaTra
             else if (voucherType == "Contra Voucher")
             {
                 frmContraVoucher contra = new frmContraVoucher();
-                frmContraVoucher objForm = (frmContraVoucher)System.Windows.Forms.Application.OpenForms["frmContraVoucher"] as frmContraVoucher;
+                frmContraVoucher objForm = System.Windows.Forms.Application.OpenForms["frmContraVoucher"] as frmContraVoucher;
                 if (objForm == null)
                 {
                     contra.WindowState = FormWindowState.Normal;
@@ -264,7 +264,7 @@ namespace ValtaTra
             else if (voucherType == "Interest Payable")
             {
                 frmIntrestPayable interest = new frmIntrestPayable();
-                frmIntrestPayable objForm = (frmIntrestPayable)System.Windows.Forms.Application.OpenForms["frmIntrestPayable"] as frmIntrestPayable;
+                frmIntrestPayable objForm = System.Windows.Forms.Application.OpenForms["frmIntrestPayable"] as frmIntrestPayable;
                 if (objForm == null)
                 {
                     interest.WindowState = FormWindowState.Normal;
@@ -290,7 +290,7 @@ namespace ValtaTra
             else if (voucherType == "Interest Receivable")
             {
                 frmInterestReceivable interest = new frmInterestReceivable();
-                frmInterestReceivable objForm = (frmInterestReceivable)System.Windows.Forms.Application.OpenForms["frmInterestReceivable"] as frmInterestReceivable;
+                frmInterestReceivable objForm = System.Windows.Forms.Application.OpenForms["frmInterestReceivable"] as frmInterestReceivable;
                 if (objForm == null)
                 {
                     interest.WindowState = FormWindowState.Normal;
@@ -316,7 +316,7 @@ namespace ValtaTra
             else if (voucherType == "PDC Payable")
             {
                 frmPDCPayable pdc = new frmPDCPayable();
-                frmPDCPayable objForm = (frmPDCPayable)System.Windows.Forms.Application.OpenForms["frmPDCPayable"] as frmPDCPayable;
+                frmPDCPayable objForm = System.Windows.Forms.Application.OpenForms["frmPDCPayable"] as frmPDCPayable;
                 if (objForm == null)
                 {
                     pdc.WindowState = FormWindowState.Normal;
@@ -342,7 +342,7 @@ namespace ValtaTra
             else if (voucherType == "PDC Receivable")
             {
                 frmPDCReceivable pdc = new frmPDCReceivable();
-                frmPDCReceivable objForm = (frmPDCReceivable)System.Windows.Forms.Application.OpenForms["frmPDCReceivable"] as frmPDCReceivable;
+                frmPDCReceivable objForm = System.Windows.Forms.Application.OpenForms["frmPDCReceivable"] as frmPDCReceivable;
                 if (objForm == null)
                 {
                     pdc.WindowState = FormWindowState.Normal;
@@ -368,7 +368,7 @@ namespace ValtaTra
             else if (voucherType == "Vat Journal")
             {
                 frmVatJournal vatJournal = new frmVatJournal();
-                frmVatJournal objForm = (frmVatJournal)System.Windows.Forms.Application.OpenForms["frmVatJournal"] as frmVatJournal;
+                frmVatJournal objForm = System.Windows.Forms.Application.OpenForms["frmVatJournal"] as frmVatJournal;
                 if (objForm == null)
                 {
                     vatJournal.WindowState = FormWindowState.Normal;
@@ -394,7 +394,7 @@ namespace ValtaTra
             else if (voucherType == "Purchase Return")
             {
                 frmPurchaseReturn purchasereturn = new frmPurchaseReturn();
-                frmPurchaseReturn objForm = (frmPurchaseReturn)System.Windows.Forms.Application.OpenForms["frmPurchaseReturn"] as frmPurchaseReturn;
+                frmPurchaseReturn objForm = System.Windows.Forms.Application.OpenForms["frmPurchaseReturn"] as frmPurchaseReturn;
                 if (objForm == null)
                 {
                     purchasereturn.WindowState = FormWindowState.Normal;
@@ -426,7 +426,7 @@ namespace ValtaTra
                 if (salesMasterInfo.PackageSale==true)
                 {
                     frmPackageSale sale = new frmPackageSale();
-                    frmPackageSale objForm = (frmPackageSale)System.Windows.Forms.Application.OpenForms["frmPackageSale"] as frmPackageSale;
+                    frmPackageSale objForm = System.Windows.Forms.Application.OpenForms["frmPackageSale"] as frmPackageSale;
                     if (objForm == null)
                     {
                         sale.WindowState = FormWindowState.Normal;
@@ -452,7 +452,7 @@ namespace ValtaTra
                 else
                 {
                     frmSalesInvoice sale = new frmSalesInvoice();
-                    frmSalesInvoice objForm = (frmSalesInvoice)System.Windows.Forms.Application.OpenForms["frmSalesInvoice"] as frmSalesInvoice;
+                    frmSalesInvoice objForm = System.Windows.Forms.Application.OpenForms["frmSalesInvoice"] as frmSalesInvoice;
                     if (objForm == null)
                     {
                         sale.WindowState = FormWindowState.Normal;
@@ -479,7 +479,7 @@ namespace ValtaTra
             else if (voucherType == "Sales Return")
             {
                 frmSalesReturn salesreturn = new frmSalesReturn();
-                frmSalesReturn objForm = (frmSalesReturn)System.Windows.Forms.Application.OpenForms["frmSalesReturn"] as frmSalesReturn;
+                frmSalesReturn objForm = System.Windows.Forms.Application.OpenForms["frmSalesReturn"] as frmSalesReturn;
                 if (objForm == null)
                 {
                     salesreturn.WindowState = FormWindowState.Normal;
@@ -505,7 +505,7 @@ namespace ValtaTra
             else if (voucherType == "Petty Sales")
             {
                 frmPettySales pettysales = new frmPettySales();
-                frmPettySales objForm = (frmPettySales)System.Windows.Forms.Application.OpenForms["frmPettySales"] as frmPettySales;
+                frmPettySales objForm = System.Windows.Forms.Application.OpenForms["frmPettySales"] as frmPettySales;
                 if (objForm == null)
                 {
                     pettysales.WindowState = FormWindowState.Normal;
@@ -531,7 +531,7 @@ namespace ValtaTra
             else if (voucherType == "Manufacturing Journal")
             {
                 frmManufacturingJournal Manufacturing = new frmManufacturingJournal();
-                frmManufacturingJournal objForm = (frmManufacturingJournal)System.Windows.Forms.Application.OpenForms["frmManufacturingJournal"] as frmManufacturingJournal;
+                frmManufacturingJournal objForm = System.Windows.Forms.Application.OpenForms["frmManufacturingJournal"] as frmManufacturingJournal;
                 if (objForm == null)
                 {
                     Manufacturing.WindowState = FormWindowState.Normal;
@@ -644,7 +644,7 @@ namespace ValtaTra
             else if (voucherType == "Delivery Note")
             {
                 frmDeliveryNote deliveryNote = new frmDeliveryNote();
-                frmDeliveryNote objForm = (frmDeliveryNote)System.Windows.Forms.Application.OpenForms["frmDeliveryNote"] as frmDeliveryNote;
+                frmDeliveryNote objForm = System.Windows.Forms.Application.OpenForms["frmDeliveryNote"] as frmDeliveryNote;
                 if (objForm == null)
                 {
                     deliveryNote.WindowState = FormWindowState.Normal;
@@ -670,7 +670,7 @@ namespace ValtaTra
             else if (voucherType == "Material Receipt")
             {
                 frmMaterialReceipt receipt = new frmMaterialReceipt();
-                frmMaterialReceipt objForm = (frmMaterialReceipt)System.Windows.Forms.Application.OpenForms["frmMaterialReceipt"] as frmMaterialReceipt;
+                frmMaterialReceipt objForm = System.Windows.Forms.Application.OpenForms["frmMaterialReceipt"] as frmMaterialReceipt;
                 if (objForm == null)
                 {
                     receipt.WindowState = FormWindowState.Normal;
@@ -696,7 +696,7 @@ namespace ValtaTra
             else if (voucherType == "Rejection Out")
             {
                 frmRejectionOut rejectionOut = new frmRejectionOut();
-                frmRejectionOut objForm = (frmRejectionOut)System.Windows.Forms.Application.OpenForms["frmRejectionOut"] as frmRejectionOut;
+                frmRejectionOut objForm = System.Windows.Forms.Application.OpenForms["frmRejectionOut"] as frmRejectionOut;
                 if (objForm == null)
                 {
                     rejectionOut.WindowState = FormWindowState.Normal;
@@ -722,7 +722,7 @@ namespace ValtaTra
             else if (voucherType == "Rejection In")
             {
                 frmRejectionIn rejectionIn = new frmRejectionIn();
-                frmRejectionIn objForm = (frmRejectionIn)System.Windows.Forms.Application.OpenForms["frmRejectionIn"] as frmRejectionIn;
+                frmRejectionIn objForm = System.Windows.Forms.Application.OpenForms["frmRejectionIn"] as frmRejectionIn;
                 if (objForm == null)
                 {
                     rejectionIn.WindowState = FormWindowState.Normal;
@@ -748,7 +748,7 @@ namespace ValtaTra
             else if (voucherType == "Physical Stock")
             {
                 frmPhysicalStock physical = new frmPhysicalStock();
-                frmPhysicalStock objForm = (frmPhysicalStock)System.Windows.Forms.Application.OpenForms["frmPhysicalStock"] as frmPhysicalStock;
+                frmPhysicalStock objForm = System.Windows.Forms.Application.OpenForms["frmPhysicalStock"] as frmPhysicalStock;
                 if (objForm == null)
                 {
                     physical.WindowState = FormWindowState.Normal;
@@ -774,7 +774,7 @@ namespace ValtaTra
             else if (voucherType == "Damage Stock")
             {
                 frmDamageStock damage = new frmDamageStock();
-                frmDamageStock objForm = (frmDamageStock)System.Windows.Forms.Application.OpenForms["frmDamageStock"] as frmDamageStock;
+                frmDamageStock objForm = System.Windows.Forms.Application.OpenForms["frmDamageStock"] as frmDamageStock;
                 if (objForm == null)
                 {
                     damage.WindowState = FormWindowState.Normal;
@@ -800,7 +800,7 @@ namespace ValtaTra
             else if (voucherType == "Advance Payment")
             {
                 frmAdvancePayment advancePayment = new frmAdvancePayment();
-                frmAdvancePayment objForm = (frmAdvancePayment)System.Windows.Forms.Application.OpenForms["frmAdvancePayment"] as frmAdvancePayment;
+                frmAdvancePayment objForm = System.Windows.Forms.Application.OpenForms["frmAdvancePayment"] as frmAdvancePayment;
                 if (objForm == null)
                 {
                     advancePayment.WindowState = FormWindowState.Normal;
@@ -826,7 +826,7 @@ namespace ValtaTra
             else if (voucherType == "Salary Voucher")
             {
                 frmSalaryVoucher advancePayment = new frmSalaryVoucher();
-                frmSalaryVoucher objForm = (frmSalaryVoucher)System.Windows.Forms.Application.OpenForms["frmSalaryVoucher"] as frmSalaryVoucher;
+                frmSalaryVoucher objForm = System.Windows.Forms.Application.OpenForms["frmSalaryVoucher"] as frmSalaryVoucher;
                 if (objForm == null)
                 {
                     advancePayment.WindowState = FormWindowState.Normal;
