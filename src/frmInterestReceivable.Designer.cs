@@ -1088,10 +1088,10 @@ namespace ValtaTra
                                         {
                                             DateTime dtReceivePayableDate = DateTime.Parse(dr2["date"].ToString());
                                             TimeSpan dfInvidual = dtReceivePayableDate.Subtract(dtVoucherDueDate);
-                                            int indays = int.Parse(dfInvidual.Days.ToString());
+                                            int indays = dfInvidual.Days;
                                             decimal decDrTotal = SpIntParamterSettings.InterestParameterDetailsGetInterestRate(strParameterId, dtReceivePayableDate);
                                             decimal ParticalAmount;
-                                            ParticalAmount = (decInTerestTotal * (decimal)indays * (decDrTotal / 100)) / 365;
+                                            ParticalAmount = (decInTerestTotal * indays * (decDrTotal / 100)) / 365;
                                             decParitalReceivePayableDetails = decParitalReceivePayableDetails + ParticalAmount;
                               
 
@@ -1102,7 +1102,7 @@ namespace ValtaTra
                                     int intotaldays = dfTotal.Days;
                                     decimal decCrTotal = SpIntParamterSettings.InterestParameterDetailsGetInterestRate(strParameterId, DateTime.Parse(txtDate.Text));
                                     decimal TotalAmount;
-                                    TotalAmount = (PartialRemainAmount * (decimal)intotaldays * (decCrTotal / 100)) / 365;
+                                    TotalAmount = (PartialRemainAmount * intotaldays * (decCrTotal / 100)) / 365;
                                     decParitalReceivePayableDetails = decParitalReceivePayableDetails + TotalAmount;
 
                                     //find advance paid/received amount
@@ -1318,10 +1318,10 @@ namespace ValtaTra
                             {
                                 DateTime dtReceivePayableDate = DateTime.Parse(dr["date"].ToString());
                                 TimeSpan dfInvidual = dtReceivePayableDate.Subtract(dtVoucherDueDate);
-                                int indays = int.Parse(dfInvidual.Days.ToString());
+                                int indays = dfInvidual.Days;
                                 decimal decDrTotal = SpIntParamterSettings.InterestParameterDetailsGetInterestRate(stringrdIdForRate, dtReceivePayableDate);
                                 decimal ParticalAmount;
-                                ParticalAmount = (decInTerestTotal * (decimal)indays * (decDrTotal / 100)) / 365;
+                                ParticalAmount = (decInTerestTotal * indays * (decDrTotal / 100)) / 365;
                                 decParitalReceivePayableDetails = decParitalReceivePayableDetails + ParticalAmount;
 
                             }
@@ -1331,7 +1331,7 @@ namespace ValtaTra
                         int intotaldays = dfTotal.Days;
                         decimal decCrTotal = SpIntParamterSettings.InterestParameterDetailsGetInterestRate(stringrdIdForRate, DateTime.Parse(txtDate.Text));
                         decimal TotalAmount;
-                        TotalAmount = (PartialRemainAmount * (decimal)intotaldays * (decCrTotal / 100)) / 365;
+                        TotalAmount = (PartialRemainAmount * intotaldays * (decCrTotal / 100)) / 365;
                         decParitalReceivePayableDetails = decParitalReceivePayableDetails + TotalAmount;
                         //find advance paid/received amount
                         decimal decTotalPaidAdvance = SpIntParamterSettings.InterestPaidGetPaidDetailsOfAParameter(stringrdIdForRate, isReceivable);

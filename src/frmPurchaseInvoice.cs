@@ -5271,11 +5271,11 @@ namespace ValtaTra
               if ((dgvProduct.Rows[e.RowIndex].Cells["taxType"].Value == null ? "" :
                 dgvProduct.Rows[e.RowIndex].Cells["taxType"].Value.ToString()) == "Excluded")
               {
-                dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round((decimal)(decNetVlu + decTaxAmt), 4);
+                dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round(decNetVlu + decTaxAmt, 4);
               }
               else
               {
-                dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round((decimal)(decNetVlu), 4);
+                dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round(decNetVlu, 4);
               }
               if (dgvProduct.Columns["tax"].Visible)
               {
@@ -5453,7 +5453,7 @@ namespace ValtaTra
           decimal discountPer = decimal.Parse(dgvProduct.Rows[e.RowIndex].Cells["discountPer"].Value == null ? "0" : dgvProduct.Rows[e.RowIndex].Cells["discountPer"].Value.ToString() == "" ? "0" : dgvProduct.Rows[e.RowIndex].Cells["discountPer"].Value.ToString());
           // The percentage is capped at 100, so the discount never exceeds gv.
           if (discountPer > 100) { dgvProduct.Rows[e.RowIndex].Cells["discountPer"].Value = 100; discountPer = 100; }
-          dgvProduct.Rows[e.RowIndex].Cells["discount"].Value = (decimal)(gvAmount * discountPer) / 100;
+          dgvProduct.Rows[e.RowIndex].Cells["discount"].Value = (gvAmount * discountPer) / 100;
           decimal disAmount = decimal.Parse(dgvProduct.Rows[e.RowIndex].Cells["discount"].Value == null ? "0" : dgvProduct.Rows[e.RowIndex].Cells["discount"].Value.ToString() == "" ? "0" : dgvProduct.Rows[e.RowIndex].Cells["discount"].Value.ToString());
           dgvProduct.Rows[e.RowIndex].Cells["netValue"].Value = gvAmount - disAmount;
           decimal netValue = decimal.Parse(dgvProduct.Rows[e.RowIndex].Cells["netValue"].Value == null ? "0" : dgvProduct.Rows[e.RowIndex].Cells["netValue"].Value.ToString() == "" ? "0" : dgvProduct.Rows[e.RowIndex].Cells["netValue"].Value.ToString());
@@ -5461,11 +5461,11 @@ namespace ValtaTra
           if ((dgvProduct.Rows[e.RowIndex].Cells["taxType"].Value == null ? "" :
                 dgvProduct.Rows[e.RowIndex].Cells["taxType"].Value.ToString()) == "Excluded")
           {
-            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round((decimal)(netValue + taxAmt), 4);
+            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round(netValue + taxAmt, 4);
           }
           else
           {
-            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round((decimal)(netValue), 4);
+            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round(netValue, 4);
           }
         }
         else if (dgvProduct.Columns[e.ColumnIndex].Name == "discount")
@@ -5491,11 +5491,11 @@ namespace ValtaTra
           if ((dgvProduct.Rows[e.RowIndex].Cells["taxType"].Value == null ? "" :
                 dgvProduct.Rows[e.RowIndex].Cells["taxType"].Value.ToString()) == "Excluded")
           {
-            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round((decimal)(netValue + taxAmt), 4);
+            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round(netValue + taxAmt, 4);
           }
           else
           {
-            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round((decimal)(netValue), 4);
+            dgvProduct.Rows[e.RowIndex].Cells["amount"].Value = Math.Round(netValue, 4);
           }
         }
       }
