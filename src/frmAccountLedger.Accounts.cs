@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The account ledger form opened from the account vouchers (part 3).
+    /// The account ledger form opened from the account vouchers.
     /// </summary>
     partial class frmAccountLedger : Form
     {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The account ledger form opened from the advance payment voucher (part 7).
+    /// The account ledger form opened from the advance payment voucher.
     /// </summary>
     partial class frmAccountLedger : Form
     {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The account ledger form opened from the purchase vouchers (part 4).
+    /// The account ledger form opened from the purchase vouchers.
     /// </summary>
     partial class frmAccountLedger : Form
     {

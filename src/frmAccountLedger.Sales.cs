@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The account ledger form opened from the sales vouchers (part 5).
+    /// The account ledger form opened from the sales vouchers.
     /// </summary>
     partial class frmAccountLedger : Form
     {

@@ -6,7 +6,7 @@ namespace ValtaTra
 {
     /// <summary>
     /// The party balance form opened from the payment and receipt vouchers, and the interest
-    /// parameter form it opens (part 3).
+    /// parameter form it opens.
     /// </summary>
     partial class frmPartyBalance : Form
     {

@@ -36,7 +36,7 @@ namespace ValtaTra
         #region Calls from vouchers
         /// <summary>
         /// The vouchers' CallThisFormFromXxx methods stand in frmPartyBalance.Accounts.cs, beside
-        /// the payment and receipt vouchers (part 3).
+        /// the payment and receipt vouchers.
         /// </summary>
         private void FillFromVoucher(Action<DataTable, DataTable, int, bool, string> doWhenReturning, DataTable dtblPB, DataTable dtblInPar, int inRowIn, string strLedger, DateTime dtVoucherDate, string strDrOrCr, string strMasterIdForEdit, string strVoucher)
         {

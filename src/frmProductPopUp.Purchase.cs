@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The product pop-up opened from the purchase vouchers (part 4).
+    /// The product pop-up opened from the purchase vouchers.
     /// </summary>
     partial class frmProductPopUp : Form
     {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The product pop-up opened from the sales vouchers (part 5).
+    /// The product pop-up opened from the sales vouchers.
     /// </summary>
     partial class frmProductPopUp : Form
     {

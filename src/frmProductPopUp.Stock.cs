@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ValtaTra
 {
     /// <summary>
-    /// The product pop-up opened from the stock vouchers (part 6).
+    /// The product pop-up opened from the stock vouchers.
     /// </summary>
     partial class frmProductPopUp : Form
     {

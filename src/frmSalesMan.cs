@@ -25,7 +25,7 @@ namespace ValtaTra
 
         /// <summary>
         /// DoWhenComingFromAdvancePayment stands in frmSalesMan.Payroll.cs, beside the advance
-        /// payment voucher (part 7).
+        /// payment voucher.
         /// </summary>
         private void CallFromVoucher(Action<string> doWhenReturning)
         {

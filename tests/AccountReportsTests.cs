@@ -8,7 +8,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Financial statements and account reports (part 8) through FinancialStatementsSp, the stand-in and
+    /// Financial statements and account reports through FinancialStatementsSp, the stand-in and
     /// MariaDB. Each test posts its vouchers in a financial year of its own (postings take the session
     /// branch), so other tests' postings stay out.
     /// </summary>

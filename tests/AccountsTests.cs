@@ -8,7 +8,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 3, account vouchers, through the program's data classes (stand-in + MariaDB, db/ in
+    /// Account vouchers through the program's data classes (stand-in + MariaDB, db/ in
     /// valtatra_1). Each test works on ledger ids of its own, so tests and earlier runs do not meet.
     /// </summary>
     public class AccountsTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 2, masters: the master screens and their data classes against the stand-in and
+    /// Masters: the master screens and their data classes against the stand-in and
     /// MariaDB (db/ loaded), company 1, branch 1. Message boxes are read and answered by a timer.
     /// </summary>
     public class MastersTests

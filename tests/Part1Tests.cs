@@ -9,7 +9,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 1 (start, company, settings) through the program's own classes, on the stand-in and
+    /// Start, company and settings through the program's own classes, on the stand-in and
     /// MariaDB (db/ loaded into valtatra_1). Message boxes are answered by a timer and recorded.
     /// </summary>
     public class Part1Tests

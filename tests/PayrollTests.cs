@@ -8,7 +8,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 7 (budget and payroll) through its SP classes and forms, the stand-in and MariaDB.
+    /// Budget and payroll through its SP classes and forms, the stand-in and MariaDB.
     /// Each test makes its own employee and salary month, so rows of earlier runs do not count.
     /// </summary>
     public class PayrollTests

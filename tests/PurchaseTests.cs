@@ -9,7 +9,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Purchase (part 4) through its data classes, the stand-in and MariaDB (db/ loaded).
+    /// Purchase through its data classes, the stand-in and MariaDB (db/ loaded).
     /// </summary>
     public class PurchaseTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 5 (sales) through its SP classes, the stand-in and MariaDB (db/ loaded into valtatra_1).
+    /// Sales through its SP classes, the stand-in and MariaDB (db/ loaded into valtatra_1).
     /// Each test makes its own party id, so rows of earlier runs do not count.
     /// </summary>
     public class SalesTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 9 (reports) through the data classes the report forms call, the stand-in and MariaDB:
+    /// Reports through the data classes the report forms call, the stand-in and MariaDB:
     /// the stock report's modes, the price list in force on a date, the tax report's voucher
     /// filter, the address book's party types and the payroll reports.
     /// </summary>

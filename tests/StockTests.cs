@@ -7,7 +7,7 @@ using Xunit;
 namespace ValtaTra.Tests
 {
     /// <summary>
-    /// Part 6 (stock) through its data classes, the stand-in and MariaDB: transfers, damage stock,
+    /// Stock through its data classes, the stand-in and MariaDB: transfers, damage stock,
     /// physical stock and manufacturing journal, with the stock postings they make.
     /// </summary>
     public class StockTests
