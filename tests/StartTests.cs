@@ -12,7 +12,7 @@ namespace ValtaTra.Tests
     /// Start, company and settings through the program's own classes, on the stand-in and
     /// MariaDB (db/ loaded into valtatra_1). Message boxes are answered by a timer and recorded.
     /// </summary>
-    public class Part1Tests
+    public class StartTests
     {
         private static void Session()
         {
@@ -225,7 +225,7 @@ namespace ValtaTra.Tests
                 info.BranchId = "1";
                 info.FromDate = new DateTime(2051, 4, 1);
                 info.ToDate = new DateTime(2051, 4, 30);
-                info.Declaration = "Part1Tests";
+                info.Declaration = "StartTests";
                 info.Extra1 = "";
                 info.Extra2 = "";
                 declarationSp.InvoiceDeclarationAdd(info);
@@ -250,7 +250,7 @@ namespace ValtaTra.Tests
                 frm.Show();
                 Ui.Find<DateTimePicker>(frm, "dtpFromDate").Value = new DateTime(2051, 6, 10);
                 Ui.Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2051, 6, 1);
-                Ui.Find<TextBox>(frm, "txtDeclaration").Text = "Part1Tests";
+                Ui.Find<TextBox>(frm, "txtDeclaration").Text = "StartTests";
                 shown = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick(), DialogResult.OK);
                 Assert.Equal(new[] { "From date should be less than to date" }, shown);
                 Ui.Find<DateTimePicker>(frm, "dtpToDate").Value = new DateTime(2051, 6, 30);
