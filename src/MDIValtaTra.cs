@@ -519,7 +519,7 @@ namespace ValtaTra
 
                 // Application.OpenForms looks the form up by its Name property, so the
                 // quick-launch form must keep the name "MDIForm".
-                MDIForm frmMDI1 = Application.OpenForms["MDIForm"] as MDIForm;
+                MDIForm OpenedForm = Application.OpenForms["MDIForm"] as MDIForm;
                 DataTable dtblQuicklaunch = new DataTable();
                 QuickLaunchSP pquickLaunchSp = new QuickLaunchSP();
                 dtblQuicklaunch = pquickLaunchSp.QuickLaunchViewAll();
@@ -527,7 +527,7 @@ namespace ValtaTra
                 // table or a non-boolean value throws here, and nothing in this method catches it.
                 if (bool.Parse(dtblQuicklaunch.Rows[0].ItemArray[0].ToString()))
                 {
-                    if (frmMDI1 == null)
+                    if (OpenedForm == null)
                     {
                         // A closed form is disposed and cannot be shown again, so a fresh instance
                         // replaces it.
@@ -541,18 +541,18 @@ namespace ValtaTra
                     }
                     else
                     {
-                        frmMDI1.MdiParent = this;
-                        frmMDI1.Activate();
+                        OpenedForm.MdiParent = this;
+                        OpenedForm.Activate();
                         // An already open panel is re-parented and has its own menu state
                         // refreshed, instead of being recreated.
-                        frmMDI1.AssignAndEnableMenuItems();
-                        frmMDI1.BringToFront();
+                        OpenedForm.AssignAndEnableMenuItems();
+                        OpenedForm.BringToFront();
                     }
                 }
                 else
                 {
-                    if (frmMDI1 != null)
-                        frmMDI1.Close();
+                    if (OpenedForm != null)
+                        OpenedForm.Close();
                 }
                 // Title and date are refreshed last, after the menus, for the branch that was
                 // passed in.
@@ -647,9 +647,9 @@ namespace ValtaTra
             branchToolStripMenuItem.Visible = false;
             reminderToolStripMenuItem1.Enabled = false;
 
-            MDIForm frmMDI1 = Application.OpenForms["MDIForm"] as MDIForm;
-            if (frmMDI1 != null)
-                frmMDI1.Close();
+            MDIForm OpenedForm = Application.OpenForms["MDIForm"] as MDIForm;
+            if (OpenedForm != null)
+                OpenedForm.Close();
         }
         #endregion
         #region EnableStaticTimer 
@@ -800,8 +800,8 @@ namespace ValtaTra
                 EnableSelectBranch();
                 frmUserLogin frmLogin = new frmUserLogin();
                 // An open login form is reused and restored rather than opening a second one.
-                frmUserLogin frmMDI = Application.OpenForms["frmUserLogin"] as frmUserLogin;
-                if (frmMDI == null)
+                frmUserLogin OpenedForm = Application.OpenForms["frmUserLogin"] as frmUserLogin;
+                if (OpenedForm == null)
                 {
                     frmLogin.WindowState = FormWindowState.Normal;
                     frmLogin.MdiParent = this;
@@ -812,15 +812,15 @@ namespace ValtaTra
                 else
                 {
                     frmLogin.MdiParent = this;
-                    if (frmMDI.WindowState == FormWindowState.Minimized)
+                    if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
-                        frmMDI.WindowState = FormWindowState.Normal;
+                        OpenedForm.WindowState = FormWindowState.Normal;
                     }
                     else
                     {
-                        frmMDI.Activate();
+                        OpenedForm.Activate();
                     }
-                    frmMDI.BringToFront();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -835,8 +835,8 @@ namespace ValtaTra
             try
             {
                 frmUserLogin frmLogin = new frmUserLogin();
-                frmUserLogin frmMDI = Application.OpenForms["frmUserLogin"] as frmUserLogin;
-                if (frmMDI == null)
+                frmUserLogin OpenedForm = Application.OpenForms["frmUserLogin"] as frmUserLogin;
+                if (OpenedForm == null)
                 {
                     frmLogin.WindowState = FormWindowState.Normal;
                     frmLogin.MdiParent = this;
@@ -846,17 +846,17 @@ namespace ValtaTra
                 }
                 else
                 {
-                    frmMDI.MdiParent = this;
-                    frmMDI.CallThisFormFromCompanyDelete();
-                    if (frmMDI.WindowState == FormWindowState.Minimized)
+                    OpenedForm.MdiParent = this;
+                    OpenedForm.CallThisFormFromCompanyDelete();
+                    if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
-                        frmMDI.WindowState = FormWindowState.Normal;
+                        OpenedForm.WindowState = FormWindowState.Normal;
                     }
                     else
                     {
-                        frmMDI.Activate();
+                        OpenedForm.Activate();
                     }
-                    frmMDI.BringToFront();
+                    OpenedForm.BringToFront();
                 }
             }
             catch (Exception)
@@ -887,8 +887,8 @@ namespace ValtaTra
         private void productSearchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmProductSearch frmProductSearch1 = new frmProductSearch();
-            frmProductSearch frmMDI = Application.OpenForms["frmProductSearch"] as frmProductSearch;
-            if (frmMDI == null)
+            frmProductSearch OpenedForm = Application.OpenForms["frmProductSearch"] as frmProductSearch;
+            if (OpenedForm == null)
             {
                 frmProductSearch1.WindowState = FormWindowState.Normal;
                 frmProductSearch1.MdiParent = this;
@@ -896,15 +896,15 @@ namespace ValtaTra
             }
             else
             {
-                frmMDI.MdiParent = this;
-                if (frmMDI.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmMDI.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmMDI.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmMDI.Activate();
-                    frmMDI.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -913,8 +913,8 @@ namespace ValtaTra
         private void purchazseToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPurchaseOrder frm = new frmPurchaseOrder();
-            frmPurchaseOrder frmMDI = Application.OpenForms["frmPurchaseOrder"] as frmPurchaseOrder;
-            if (frmMDI == null)
+            frmPurchaseOrder OpenedForm = Application.OpenForms["frmPurchaseOrder"] as frmPurchaseOrder;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -922,15 +922,15 @@ namespace ValtaTra
             }
             else
             {
-                frmMDI.MdiParent = this;
-                if (frmMDI.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmMDI.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmMDI.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmMDI.Activate();
-                    frmMDI.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -939,8 +939,8 @@ namespace ValtaTra
         private void salesManToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSalesMan frm = new frmSalesMan();
-            frmSalesMan frmMDI = Application.OpenForms["frmSalesMan"] as frmSalesMan;
-            if (frmMDI == null)
+            frmSalesMan OpenedForm = Application.OpenForms["frmSalesMan"] as frmSalesMan;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -948,15 +948,15 @@ namespace ValtaTra
             }
             else
             {
-                frmMDI.MdiParent = this;
-                if (frmMDI.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmMDI.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmMDI.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmMDI.Activate();
-                    frmMDI.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -965,8 +965,8 @@ namespace ValtaTra
         private void accountGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmAccountGroup frm = new frmAccountGroup();
-            frmAccountGroup frmMDI = Application.OpenForms["frmAccountGroup"] as frmAccountGroup;
-            if (frmMDI == null)
+            frmAccountGroup OpenedForm = Application.OpenForms["frmAccountGroup"] as frmAccountGroup;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -974,15 +974,15 @@ namespace ValtaTra
             }
             else
             {
-                frmMDI.MdiParent = this;
-                if (frmMDI.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmMDI.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmMDI.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmMDI.Activate();
-                    frmMDI.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -991,34 +991,34 @@ namespace ValtaTra
         private void masterCreationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMasterCreation frm = new frmMasterCreation();
-            frmMasterCreation frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+            frmMasterCreation OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
             // frmMasterCreation serves several masters, each told apart by its window Text. Only
-            // an MDI child whose Text matches reuses an open form. Any other child clears frmMDI,
+            // an MDI child whose Text matches reuses an open form. Any other child clears OpenedForm,
             // so a new instance opens.
             foreach (Form childform in MDIObj.MdiChildren)
             {
                 if (childform.Text == "Master Creation")
                 {
-                    frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
-                    frmMDI.MdiParent = this;
-                    if (frmMDI.WindowState == FormWindowState.Minimized)
+                    OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    OpenedForm.MdiParent = this;
+                    if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
-                        frmMDI.WindowState = FormWindowState.Normal;
+                        OpenedForm.WindowState = FormWindowState.Normal;
                     }
-                    if (frmMDI.Enabled == true)
+                    if (OpenedForm.Enabled == true)
                     {
-                        frmMDI.Activate();
-                        frmMDI.BringToFront();
+                        OpenedForm.Activate();
+                        OpenedForm.BringToFront();
                     }
                     break;
                 }
                 else
                 {
-                    frmMDI = null;
+                    OpenedForm = null;
                 }
             }
             // A new instance is created here even when one already exists for another master.
-            if (frmMDI == null)
+            if (OpenedForm == null)
             {
                 frmMasterCreation frmMasterObj = new frmMasterCreation();
                 frmMasterObj.WindowState = FormWindowState.Normal;
@@ -1034,30 +1034,30 @@ namespace ValtaTra
         private void unitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMasterCreation frm = new frmMasterCreation();
-            frmMasterCreation frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+            frmMasterCreation OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
             foreach (Form childform in MDIObj.MdiChildren)
             {
                 if (childform.Text == "Unit")
                 {
-                    frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
-                    frmMDI.MdiParent = this;
-                    if (frmMDI.WindowState == FormWindowState.Minimized)
+                    OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    OpenedForm.MdiParent = this;
+                    if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
-                        frmMDI.WindowState = FormWindowState.Normal;
+                        OpenedForm.WindowState = FormWindowState.Normal;
                     }
-                    if (frmMDI.Enabled == true)
+                    if (OpenedForm.Enabled == true)
                     {
-                        frmMDI.Activate();
-                        frmMDI.BringToFront();
+                        OpenedForm.Activate();
+                        OpenedForm.BringToFront();
                     }
                     break;
                 }
                 else
                 {
-                    frmMDI = null;
+                    OpenedForm = null;
                 }
             }
-            if (frmMDI == null)
+            if (OpenedForm == null)
             {
                 frmMasterCreation frmMasterObj = new frmMasterCreation();
                 frmMasterObj.WindowState = FormWindowState.Normal;
@@ -1075,30 +1075,30 @@ namespace ValtaTra
         private void brandToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMasterCreation frm = new frmMasterCreation();
-            frmMasterCreation frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+            frmMasterCreation OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
             foreach (Form childform in MDIObj.MdiChildren)
             {
                 if (childform.Text == "Brand")
                 {
-                    frmMDI = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
-                    frmMDI.MdiParent = this;
-                    if (frmMDI.WindowState == FormWindowState.Minimized)
+                    OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    OpenedForm.MdiParent = this;
+                    if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
-                        frmMDI.WindowState = FormWindowState.Normal;
+                        OpenedForm.WindowState = FormWindowState.Normal;
                     }
-                    if (frmMDI.Enabled == true)
+                    if (OpenedForm.Enabled == true)
                     {
-                        frmMDI.Activate();
-                        frmMDI.BringToFront();
+                        OpenedForm.Activate();
+                        OpenedForm.BringToFront();
                     }
                     break;
                 }
                 else
                 {
-                    frmMDI = null;
+                    OpenedForm = null;
                 }
             }
-            if (frmMDI == null)
+            if (OpenedForm == null)
             {
                 frmMasterCreation frmMasterObj = new frmMasterCreation();
                 frmMasterObj.WindowState = FormWindowState.Normal;
@@ -1293,8 +1293,8 @@ namespace ValtaTra
             frmAccountLedger frm = new frmAccountLedger();
             // The lookup key must equal the form's Name property. If the two differ, every click
             // opens another copy.
-            frmAccountLedger frmOrder = Application.OpenForms["frmAccountLedger"] as frmAccountLedger;
-            if (frmOrder == null)
+            frmAccountLedger OpenedForm = Application.OpenForms["frmAccountLedger"] as frmAccountLedger;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1304,16 +1304,16 @@ namespace ValtaTra
             {
                 // Reassigned so the found screen is an MDI child of this window whether or not it
                 // was one before.
-                frmOrder.MdiParent = this;
-                if (frmOrder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmOrder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
                 // A disabled screen is restored but not activated or brought to the front.
-                if (frmOrder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmOrder.Activate();
-                    frmOrder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
 
             }
@@ -1325,8 +1325,8 @@ namespace ValtaTra
         private void purchaseOrderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPurchaseOrderRegister frm = new frmPurchaseOrderRegister();
-            frmPurchaseOrderRegister frmOrder = Application.OpenForms["frmPurchaseOrderRegister"] as frmPurchaseOrderRegister;
-            if (frmOrder == null)
+            frmPurchaseOrderRegister OpenedForm = Application.OpenForms["frmPurchaseOrderRegister"] as frmPurchaseOrderRegister;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1334,15 +1334,15 @@ namespace ValtaTra
             }
             else
             {
-                frmOrder.MdiParent = this;
-                if (frmOrder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmOrder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmOrder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmOrder.Activate();
-                    frmOrder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
 
             }
@@ -1356,8 +1356,8 @@ namespace ValtaTra
         private void salesOrderToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             frmSalesOrderRegister frm = new frmSalesOrderRegister();
-            frmSalesOrderRegister frmOrder = Application.OpenForms["frmSalesOrderRegister"] as frmSalesOrderRegister;
-            if (frmOrder == null)
+            frmSalesOrderRegister OpenedForm = Application.OpenForms["frmSalesOrderRegister"] as frmSalesOrderRegister;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1365,15 +1365,15 @@ namespace ValtaTra
             }
             else
             {
-                frmOrder.MdiParent = this;
-                if (frmOrder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmOrder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmOrder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmOrder.Activate();
-                    frmOrder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1418,8 +1418,8 @@ namespace ValtaTra
         private void taxToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmTax frm = new frmTax();
-            frmTax frmorder = Application.OpenForms["frmTax"] as frmTax;
-            if (frmorder == null)
+            frmTax OpenedForm = Application.OpenForms["frmTax"] as frmTax;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1427,15 +1427,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1446,8 +1446,8 @@ namespace ValtaTra
         private void marketToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMarket frm = new frmMarket();
-            frmMarket frmorder = Application.OpenForms["frmMarket"] as frmMarket;
-            if (frmorder == null)
+            frmMarket OpenedForm = Application.OpenForms["frmMarket"] as frmMarket;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1455,15 +1455,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1474,8 +1474,8 @@ namespace ValtaTra
         private void priceListToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPriceList frm = new frmPriceList();
-            frmPriceList frmorder = Application.OpenForms["frmPriceList"] as frmPriceList;
-            if (frmorder == null)
+            frmPriceList OpenedForm = Application.OpenForms["frmPriceList"] as frmPriceList;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1483,15 +1483,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1508,8 +1508,8 @@ namespace ValtaTra
         private void standardRateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmStandaredRate frm = new frmStandaredRate();
-            frmStandaredRate frmorder = Application.OpenForms["frmStandaredRate"] as frmStandaredRate;
-            if (frmorder == null)
+            frmStandaredRate OpenedForm = Application.OpenForms["frmStandaredRate"] as frmStandaredRate;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1517,15 +1517,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1537,8 +1537,8 @@ namespace ValtaTra
         private void barcodeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmProductBatch frm = new frmProductBatch();
-            frmProductBatch frmorder = Application.OpenForms["frmProductBatch"] as frmProductBatch;
-            if (frmorder == null)
+            frmProductBatch OpenedForm = Application.OpenForms["frmProductBatch"] as frmProductBatch;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1546,15 +1546,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
 
@@ -1569,8 +1569,8 @@ namespace ValtaTra
         private void changeCurrentDateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmChangeCurrentDate frm = new frmChangeCurrentDate();
-            frmChangeCurrentDate frmorder = Application.OpenForms["frmChangeCurrentDate"] as frmChangeCurrentDate;
-            if (frmorder == null)
+            frmChangeCurrentDate OpenedForm = Application.OpenForms["frmChangeCurrentDate"] as frmChangeCurrentDate;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1578,15 +1578,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1598,8 +1598,8 @@ namespace ValtaTra
         private void changeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmChangeFinancialYear frm = new frmChangeFinancialYear();
-            frmChangeFinancialYear frmorder = Application.OpenForms["frmChangeFinancialYear"] as frmChangeFinancialYear;
-            if (frmorder == null)
+            frmChangeFinancialYear OpenedForm = Application.OpenForms["frmChangeFinancialYear"] as frmChangeFinancialYear;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1607,15 +1607,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1627,8 +1627,8 @@ namespace ValtaTra
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSaveFinancialYear frm = new frmSaveFinancialYear();
-            frmSaveFinancialYear frmorder = Application.OpenForms["frmSaveFinancialYear"] as frmSaveFinancialYear;
-            if (frmorder == null)
+            frmSaveFinancialYear OpenedForm = Application.OpenForms["frmSaveFinancialYear"] as frmSaveFinancialYear;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1639,16 +1639,16 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                frmorder.CallThisFormFromMDI(false);
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                OpenedForm.CallThisFormFromMDI(false);
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1660,8 +1660,8 @@ namespace ValtaTra
         private void editToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSaveFinancialYear frm = new frmSaveFinancialYear();
-            frmSaveFinancialYear frmorder = Application.OpenForms["frmSaveFinancialYear"] as frmSaveFinancialYear;
-            if (frmorder == null)
+            frmSaveFinancialYear OpenedForm = Application.OpenForms["frmSaveFinancialYear"] as frmSaveFinancialYear;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1672,16 +1672,16 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                frmorder.CallThisFormFromMDI(true);
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                OpenedForm.CallThisFormFromMDI(true);
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1751,8 +1751,8 @@ namespace ValtaTra
         private void materialReceiptToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmMaterialReceipt frm = new frmMaterialReceipt();
-            frmMaterialReceipt frmorder = Application.OpenForms["frmMaterialReceipt"] as frmMaterialReceipt;
-            if (frmorder == null)
+            frmMaterialReceipt OpenedForm = Application.OpenForms["frmMaterialReceipt"] as frmMaterialReceipt;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1760,15 +1760,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1781,8 +1781,8 @@ namespace ValtaTra
         private void reminderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmReminder frm = new frmReminder();
-            frmReminder frmorder = Application.OpenForms["frmReminder"] as frmReminder;
-            if (frmorder == null)
+            frmReminder OpenedForm = Application.OpenForms["frmReminder"] as frmReminder;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1790,15 +1790,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1809,8 +1809,8 @@ namespace ValtaTra
         private void changePasswordToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmChangePassword frm = new frmChangePassword();
-            frmChangePassword frmorder = Application.OpenForms["frmChangePassword"] as frmChangePassword;
-            if (frmorder == null)
+            frmChangePassword OpenedForm = Application.OpenForms["frmChangePassword"] as frmChangePassword;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1818,15 +1818,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1837,8 +1837,8 @@ namespace ValtaTra
         private void companySettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmCompanySettings frm = new frmCompanySettings();
-            frmCompanySettings frmorder = Application.OpenForms["frmCompanySettings"] as frmCompanySettings;
-            if (frmorder == null)
+            frmCompanySettings OpenedForm = Application.OpenForms["frmCompanySettings"] as frmCompanySettings;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1846,15 +1846,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1865,8 +1865,8 @@ namespace ValtaTra
         private void userSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmUserAndPrivileges frm = new frmUserAndPrivileges();
-            frmUserAndPrivileges frmorder = Application.OpenForms["frmUserAndPrivileges"] as frmUserAndPrivileges;
-            if (frmorder == null)
+            frmUserAndPrivileges OpenedForm = Application.OpenForms["frmUserAndPrivileges"] as frmUserAndPrivileges;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1874,15 +1874,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1894,8 +1894,8 @@ namespace ValtaTra
         private void suffixPrefixSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSuffixPreffix frm = new frmSuffixPreffix();
-            frmSuffixPreffix frmorder = Application.OpenForms["frmSuffixPreffix"] as frmSuffixPreffix;
-            if (frmorder == null)
+            frmSuffixPreffix OpenedForm = Application.OpenForms["frmSuffixPreffix"] as frmSuffixPreffix;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1903,15 +1903,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1927,8 +1927,8 @@ namespace ValtaTra
         private void batchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmProductBatch frm = new frmProductBatch();
-            frmProductBatch frmorder = Application.OpenForms["frmProductBatch"] as frmProductBatch;
-            if (frmorder == null)
+            frmProductBatch OpenedForm = Application.OpenForms["frmProductBatch"] as frmProductBatch;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1936,15 +1936,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1955,8 +1955,8 @@ namespace ValtaTra
         private void contraVoucherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmContraVoucher frm = new frmContraVoucher();
-            frmContraVoucher frmorder = Application.OpenForms["frmContraVoucher"] as frmContraVoucher;
-            if (frmorder == null)
+            frmContraVoucher OpenedForm = Application.OpenForms["frmContraVoucher"] as frmContraVoucher;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1964,15 +1964,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -1984,8 +1984,8 @@ namespace ValtaTra
         private void salesOrderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSalesOrder frm = new frmSalesOrder();
-            frmSalesOrder frmOrder = Application.OpenForms["frmSalesOrder"] as frmSalesOrder;
-            if (frmOrder == null)
+            frmSalesOrder OpenedForm = Application.OpenForms["frmSalesOrder"] as frmSalesOrder;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -1993,15 +1993,15 @@ namespace ValtaTra
             }
             else
             {
-                frmOrder.MdiParent = this;
-                if (frmOrder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmOrder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmOrder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmOrder.Activate();
-                    frmOrder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
 
             }
@@ -2016,8 +2016,8 @@ namespace ValtaTra
         {
 
             frmProductCreation frm = new frmProductCreation();
-            frmProductCreation frmorder = Application.OpenForms["frmProductCreation"] as frmProductCreation;
-            if (frmorder == null)
+            frmProductCreation OpenedForm = Application.OpenForms["frmProductCreation"] as frmProductCreation;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2025,15 +2025,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2044,8 +2044,8 @@ namespace ValtaTra
         private void paymentVoucherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPayment frm = new frmPayment();
-            frmPayment frmorder = Application.OpenForms["frmPayment"] as frmPayment;
-            if (frmorder == null)
+            frmPayment OpenedForm = Application.OpenForms["frmPayment"] as frmPayment;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2053,15 +2053,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2072,8 +2072,8 @@ namespace ValtaTra
         private void receiptVoucherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmReceipt frm = new frmReceipt();
-            frmReceipt frmorder = Application.OpenForms["frmReceipt"] as frmReceipt;
-            if (frmorder == null)
+            frmReceipt OpenedForm = Application.OpenForms["frmReceipt"] as frmReceipt;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2081,15 +2081,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2100,8 +2100,8 @@ namespace ValtaTra
         private void jounrnalVoucherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmJournalVoucher frm = new frmJournalVoucher();
-            frmJournalVoucher frmorder = Application.OpenForms["frmJournalVoucher"] as frmJournalVoucher;
-            if (frmorder == null)
+            frmJournalVoucher OpenedForm = Application.OpenForms["frmJournalVoucher"] as frmJournalVoucher;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2109,15 +2109,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2129,8 +2129,8 @@ namespace ValtaTra
         private void interestPayableToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmIntrestPayable frm = new frmIntrestPayable();
-            frmIntrestPayable frmorder = Application.OpenForms["frmIntrestPayable"] as frmIntrestPayable;
-            if (frmorder == null)
+            frmIntrestPayable OpenedForm = Application.OpenForms["frmIntrestPayable"] as frmIntrestPayable;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2138,15 +2138,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2157,8 +2157,8 @@ namespace ValtaTra
         private void interestReceivableToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmInterestReceivable frm = new frmInterestReceivable();
-            frmInterestReceivable frmorder = Application.OpenForms["frmInterestReceivable"] as frmInterestReceivable;
-            if (frmorder == null)
+            frmInterestReceivable OpenedForm = Application.OpenForms["frmInterestReceivable"] as frmInterestReceivable;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2166,15 +2166,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2185,8 +2185,8 @@ namespace ValtaTra
         private void pDCPayableToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPDCPayable frm = new frmPDCPayable();
-            frmPDCPayable frmorder = Application.OpenForms["frmPDCPayable"] as frmPDCPayable;
-            if (frmorder == null)
+            frmPDCPayable OpenedForm = Application.OpenForms["frmPDCPayable"] as frmPDCPayable;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2194,15 +2194,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2213,8 +2213,8 @@ namespace ValtaTra
         private void pDCReceivableToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPDCReceivable frm = new frmPDCReceivable();
-            frmPDCReceivable frmorder = Application.OpenForms["frmPDCReceivable"] as frmPDCReceivable;
-            if (frmorder == null)
+            frmPDCReceivable OpenedForm = Application.OpenForms["frmPDCReceivable"] as frmPDCReceivable;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2222,15 +2222,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -2241,8 +2241,8 @@ namespace ValtaTra
         private void pDCCleareanceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmPDCClearance frm = new frmPDCClearance();
-            frmPDCClearance frmorder = Application.OpenForms["frmPDCClearance"] as frmPDCClearance;
-            if (frmorder == null)
+            frmPDCClearance OpenedForm = Application.OpenForms["frmPDCClearance"] as frmPDCClearance;
+            if (OpenedForm == null)
             {
                 frm.WindowState = FormWindowState.Normal;
                 frm.MdiParent = this;
@@ -2250,15 +2250,15 @@ namespace ValtaTra
             }
             else
             {
-                frmorder.MdiParent = this;
-                if (frmorder.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    frmorder.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (frmorder.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    frmorder.Activate();
-                    frmorder.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -3441,8 +3441,8 @@ namespace ValtaTra
 			// The "as" cast also gives null if a form of a different type holds that name. In
 			// either case a new copy is shown, so this string has to stay equal to the form's
 			// Name.
-			frmDamageStockRegister frmDamageStockRegister2 = (Application.OpenForms["frmDamageStockRegister"] as frmDamageStockRegister);
-			if (frmDamageStockRegister2 == null)
+			frmDamageStockRegister OpenedForm = (Application.OpenForms["frmDamageStockRegister"] as frmDamageStockRegister);
+			if (OpenedForm == null)
 			{
 				// WindowState and MdiParent are set before Show. This makes the form appear as a
 				// normal-sized child inside this window rather than as a separate top-level
@@ -3454,88 +3454,88 @@ namespace ValtaTra
 			}
 			// Setting MdiParent again pulls the existing form into this window even if it was
 			// shown elsewhere.
-			frmDamageStockRegister2.MdiParent = this;
+			OpenedForm.MdiParent = this;
 			// A minimized child is restored first; otherwise Activate and BringToFront would leave
 			// it as an icon.
-			if (frmDamageStockRegister2.WindowState == FormWindowState.Minimized)
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmDamageStockRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
 			// A disabled form is restored from minimized but is neither activated nor brought
 			// forward, so the click leaves focus where it was.
-			if (frmDamageStockRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmDamageStockRegister2.Activate();
-				frmDamageStockRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void voucherSearchToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			frmVoucherSearch frmVoucherSearch = new frmVoucherSearch();
-			frmVoucherSearch frmVoucherSearch2 = (Application.OpenForms["frmVoucherSearch"] as frmVoucherSearch);
-			if (frmVoucherSearch2 == null)
+			frmVoucherSearch OpenedForm = (Application.OpenForms["frmVoucherSearch"] as frmVoucherSearch);
+			if (OpenedForm == null)
 			{
 				frmVoucherSearch.WindowState = FormWindowState.Normal;
 				frmVoucherSearch.MdiParent = this;
 				frmVoucherSearch.Show();
 				return;
 			}
-			frmVoucherSearch2.MdiParent = this;
-			if (frmVoucherSearch2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmVoucherSearch2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmVoucherSearch2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmVoucherSearch2.Activate();
-				frmVoucherSearch2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void physicalStockToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			frmPhysicalStock frmPhysicalStock = new frmPhysicalStock();
-			frmPhysicalStock frmPhysicalStock2 = (Application.OpenForms["frmPhysicalStock"] as frmPhysicalStock);
-			if (frmPhysicalStock2 == null)
+			frmPhysicalStock OpenedForm = (Application.OpenForms["frmPhysicalStock"] as frmPhysicalStock);
+			if (OpenedForm == null)
 			{
 				frmPhysicalStock.WindowState = FormWindowState.Normal;
 				frmPhysicalStock.MdiParent = this;
 				frmPhysicalStock.Show();
 				return;
 			}
-			frmPhysicalStock2.MdiParent = this;
-			if (frmPhysicalStock2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmPhysicalStock2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmPhysicalStock2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmPhysicalStock2.Activate();
-				frmPhysicalStock2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void physicalStockToolStripMenuItem2_Click(object sender, EventArgs e)
 		{
 			frmPhysicalStockRegister frmPhysicalStockRegister = new frmPhysicalStockRegister();
-			frmPhysicalStockRegister frmPhysicalStockRegister2 = (Application.OpenForms["frmPhysicalStockRegister"] as frmPhysicalStockRegister);
-			if (frmPhysicalStockRegister2 == null)
+			frmPhysicalStockRegister OpenedForm = (Application.OpenForms["frmPhysicalStockRegister"] as frmPhysicalStockRegister);
+			if (OpenedForm == null)
 			{
 				frmPhysicalStockRegister.WindowState = FormWindowState.Normal;
 				frmPhysicalStockRegister.MdiParent = this;
 				frmPhysicalStockRegister.Show();
 				return;
 			}
-			frmPhysicalStockRegister2.MdiParent = this;
-			if (frmPhysicalStockRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmPhysicalStockRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmPhysicalStockRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmPhysicalStockRegister2.Activate();
-				frmPhysicalStockRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -3551,7 +3551,7 @@ namespace ValtaTra
 		private void branchToBranchTransferToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			frmTransfer frmTransfer = new frmTransfer();
-			bool flag = true;
+			bool isNotOpen = true;
 			for (int i = 0; i < Application.OpenForms.Count; i++)
 			{
 				// The match is an exact, case-sensitive string comparison. If the caption the form
@@ -3570,13 +3570,13 @@ namespace ValtaTra
 					// disabled.
 					Application.OpenForms[i].Activate();
 					Application.OpenForms[i].BringToFront();
-					flag = false;
+					isNotOpen = false;
 					return;
 				}
 			}
 			// This is reached only when no open form carried the caption, because a match returns
 			// straight out of the loop.
-			if (flag)
+			if (isNotOpen)
 			{
 				frmTransfer.WindowState = FormWindowState.Normal;
 				frmTransfer.MdiParent = this;
@@ -3591,23 +3591,23 @@ namespace ValtaTra
 		private void receiptRegister_Click(object sender, EventArgs e)
 		{
 			frmReceiptRegister frmReceiptRegister = new frmReceiptRegister();
-			frmReceiptRegister frmReceiptRegister2 = (Application.OpenForms["frmReceiptRegister"] as frmReceiptRegister);
-			if (frmReceiptRegister2 == null)
+			frmReceiptRegister OpenedForm = (Application.OpenForms["frmReceiptRegister"] as frmReceiptRegister);
+			if (OpenedForm == null)
 			{
 				frmReceiptRegister.WindowState = FormWindowState.Normal;
 				frmReceiptRegister.MdiParent = this;
 				frmReceiptRegister.Show();
 				return;
 			}
-			frmReceiptRegister2.MdiParent = this;
-			if (frmReceiptRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmReceiptRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmReceiptRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmReceiptRegister2.Activate();
-				frmReceiptRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -3618,7 +3618,7 @@ namespace ValtaTra
 		private void godownTransfer_Click(object sender, EventArgs e)
 		{
 			frmTransfer frmTransfer = new frmTransfer();
-			bool flag = true;
+			bool isNotOpen = true;
 			for (int i = 0; i < Application.OpenForms.Count; i++)
 			{
 				if (Application.OpenForms[i].Text == "Go-down To Go-down Transfer")
@@ -3630,11 +3630,11 @@ namespace ValtaTra
 					}
 					Application.OpenForms[i].Activate();
 					Application.OpenForms[i].BringToFront();
-					flag = false;
+					isNotOpen = false;
 					return;
 				}
 			}
-			if (flag)
+			if (isNotOpen)
 			{
 				frmTransfer.WindowState = FormWindowState.Normal;
 				frmTransfer.MdiParent = this;
@@ -3652,7 +3652,7 @@ namespace ValtaTra
 		private void branchTransferREgister_Click(object sender, EventArgs e)
 		{
 			frmTransferRegister frmTransferRegister = new frmTransferRegister();
-			bool flag = true;
+			bool isNotOpen = true;
 			for (int i = 0; i < Application.OpenForms.Count; i++)
 			{
 				if (Application.OpenForms[i].Text == "Branch To Branch Transfer Register")
@@ -3664,11 +3664,11 @@ namespace ValtaTra
 					}
 					Application.OpenForms[i].Activate();
 					Application.OpenForms[i].BringToFront();
-					flag = false;
+					isNotOpen = false;
 					return;
 				}
 			}
-			if (flag)
+			if (isNotOpen)
 			{
 				frmTransferRegister.WindowState = FormWindowState.Normal;
 				frmTransferRegister.MdiParent = this;
@@ -3686,7 +3686,7 @@ namespace ValtaTra
 		private void godownTransferRegister_Click(object sender, EventArgs e)
 		{
 			frmTransferRegister frmTransferRegister = new frmTransferRegister();
-			bool flag = true;
+			bool isNotOpen = true;
 			for (int i = 0; i < Application.OpenForms.Count; i++)
 			{
 				if (Application.OpenForms[i].Text == "Go-down To Go-down Transfer Register")
@@ -3698,11 +3698,11 @@ namespace ValtaTra
 					}
 					Application.OpenForms[i].Activate();
 					Application.OpenForms[i].BringToFront();
-					flag = false;
+					isNotOpen = false;
 					return;
 				}
 			}
-			if (flag)
+			if (isNotOpen)
 			{
 				frmTransferRegister.WindowState = FormWindowState.Normal;
 				frmTransferRegister.MdiParent = this;
@@ -3724,46 +3724,46 @@ namespace ValtaTra
 		private void deliveryNoteToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			frmDeliveryNote frmDeliveryNote = new frmDeliveryNote();
-			frmDeliveryNote frmDeliveryNote2 = (Application.OpenForms["frmDeliveryNote"] as frmDeliveryNote);
-			if (frmDeliveryNote2 == null)
+			frmDeliveryNote OpenedForm = (Application.OpenForms["frmDeliveryNote"] as frmDeliveryNote);
+			if (OpenedForm == null)
 			{
 				frmDeliveryNote.WindowState = FormWindowState.Normal;
 				frmDeliveryNote.MdiParent = this;
 				frmDeliveryNote.Show();
 				return;
 			}
-			frmDeliveryNote2.MdiParent = this;
-			if (frmDeliveryNote2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmDeliveryNote2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmDeliveryNote2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmDeliveryNote2.Activate();
-				frmDeliveryNote2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void deliveryNoteRegister_Click(object sender, EventArgs e)
 		{
 			frmDeliveryNoteRegister frmDeliveryNoteRegister = new frmDeliveryNoteRegister();
-			frmDeliveryNoteRegister frmDeliveryNoteRegister2 = (Application.OpenForms["frmDeliveryNoteRegister"] as frmDeliveryNoteRegister);
-			if (frmDeliveryNoteRegister2 == null)
+			frmDeliveryNoteRegister OpenedForm = (Application.OpenForms["frmDeliveryNoteRegister"] as frmDeliveryNoteRegister);
+			if (OpenedForm == null)
 			{
 				frmDeliveryNoteRegister.WindowState = FormWindowState.Normal;
 				frmDeliveryNoteRegister.MdiParent = this;
 				frmDeliveryNoteRegister.Show();
 				return;
 			}
-			frmDeliveryNoteRegister2.MdiParent = this;
-			if (frmDeliveryNoteRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmDeliveryNoteRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmDeliveryNoteRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmDeliveryNoteRegister2.Activate();
-				frmDeliveryNoteRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -3774,92 +3774,92 @@ namespace ValtaTra
 		private void deliveryNoteToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
 			rptDeliveryNote rptDeliveryNote = new rptDeliveryNote();
-			rptDeliveryNote rptDeliveryNote2 = (Application.OpenForms["rptDeliveryNote"] as rptDeliveryNote);
-			if (rptDeliveryNote2 == null)
+			rptDeliveryNote OpenedForm = (Application.OpenForms["rptDeliveryNote"] as rptDeliveryNote);
+			if (OpenedForm == null)
 			{
 				rptDeliveryNote.WindowState = FormWindowState.Normal;
 				rptDeliveryNote.MdiParent = this;
 				rptDeliveryNote.Show();
 				return;
 			}
-			rptDeliveryNote2.MdiParent = this;
-			if (rptDeliveryNote2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptDeliveryNote2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptDeliveryNote2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptDeliveryNote2.Activate();
-				rptDeliveryNote2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void PDCpayableRegister_Click(object sender, EventArgs e)
 		{
 			frmPDCPayableRegister frmPDCPayableRegister = new frmPDCPayableRegister();
-			frmPDCPayableRegister frmPDCPayableRegister2 = (Application.OpenForms["frmPDCPayableRegister"] as frmPDCPayableRegister);
-			if (frmPDCPayableRegister2 == null)
+			frmPDCPayableRegister OpenedForm = (Application.OpenForms["frmPDCPayableRegister"] as frmPDCPayableRegister);
+			if (OpenedForm == null)
 			{
 				frmPDCPayableRegister.WindowState = FormWindowState.Normal;
 				frmPDCPayableRegister.MdiParent = this;
 				frmPDCPayableRegister.Show();
 				return;
 			}
-			frmPDCPayableRegister2.MdiParent = this;
-			if (frmPDCPayableRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmPDCPayableRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmPDCPayableRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmPDCPayableRegister2.Activate();
-				frmPDCPayableRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void rejectionInToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			frmRejectionIn frmRejectionIn = new frmRejectionIn();
-			frmRejectionIn frmRejectionIn2 = (Application.OpenForms["frmRejectionIn"] as frmRejectionIn);
-			if (frmRejectionIn2 == null)
+			frmRejectionIn OpenedForm = (Application.OpenForms["frmRejectionIn"] as frmRejectionIn);
+			if (OpenedForm == null)
 			{
 				frmRejectionIn.WindowState = FormWindowState.Normal;
 				frmRejectionIn.MdiParent = this;
 				frmRejectionIn.Show();
 				return;
 			}
-			frmRejectionIn2.MdiParent = this;
-			if (frmRejectionIn2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmRejectionIn2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmRejectionIn2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmRejectionIn2.Activate();
-				frmRejectionIn2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void barcodeToolStripMenuItem_Click_1(object sender, EventArgs e)
 		{
 			frmBarCode frmBarCode = new frmBarCode();
-			frmBarCode frmBarCode2 = (Application.OpenForms["frmBarCode"] as frmBarCode);
-			if (frmBarCode2 == null)
+			frmBarCode OpenedForm = (Application.OpenForms["frmBarCode"] as frmBarCode);
+			if (OpenedForm == null)
 			{
 				frmBarCode.WindowState = FormWindowState.Normal;
 				frmBarCode.MdiParent = this;
 				frmBarCode.Show();
 				return;
 			}
-			frmBarCode2.MdiParent = this;
-			if (frmBarCode2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmBarCode2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmBarCode2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmBarCode2.Activate();
-				frmBarCode2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -3870,7 +3870,7 @@ namespace ValtaTra
 		private void cashBookToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptCashbook rptCashbook = new rptCashbook();
-			bool flag = true;
+			bool isNotOpen = true;
 			for (int i = 0; i < Application.OpenForms.Count; i++)
 			{
 				if (Application.OpenForms[i].Text == "Cash Book")
@@ -3882,11 +3882,11 @@ namespace ValtaTra
 					}
 					Application.OpenForms[i].Activate();
 					Application.OpenForms[i].BringToFront();
-					flag = false;
+					isNotOpen = false;
 					return;
 				}
 			}
-			if (flag)
+			if (isNotOpen)
 			{
 				rptCashbook.WindowState = FormWindowState.Normal;
 				rptCashbook.MdiParent = this;
@@ -3904,7 +3904,7 @@ namespace ValtaTra
 		private void bankBookToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptCashbook rptCashbook = new rptCashbook();
-			bool flag = true;
+			bool isNotOpen = true;
 			for (int i = 0; i < Application.OpenForms.Count; i++)
 			{
 				if (Application.OpenForms[i].Text == "Bank Book")
@@ -3916,11 +3916,11 @@ namespace ValtaTra
 					}
 					Application.OpenForms[i].Activate();
 					Application.OpenForms[i].BringToFront();
-					flag = false;
+					isNotOpen = false;
 					return;
 				}
 			}
-			if (flag)
+			if (isNotOpen)
 			{
 				rptCashbook.WindowState = FormWindowState.Normal;
 				rptCashbook.MdiParent = this;
@@ -3933,253 +3933,253 @@ namespace ValtaTra
 		private void rejectionInRegister_Click(object sender, EventArgs e)
 		{
 			frmRejectionInRegister frmRejectionInRegister = new frmRejectionInRegister();
-			frmRejectionInRegister frmRejectionInRegister2 = (Application.OpenForms["frmRejectionInRegister"] as frmRejectionInRegister);
-			if (frmRejectionInRegister2 == null)
+			frmRejectionInRegister OpenedForm = (Application.OpenForms["frmRejectionInRegister"] as frmRejectionInRegister);
+			if (OpenedForm == null)
 			{
 				frmRejectionInRegister.WindowState = FormWindowState.Normal;
 				frmRejectionInRegister.MdiParent = this;
 				frmRejectionInRegister.Show();
 				return;
 			}
-			frmRejectionInRegister2.MdiParent = this;
-			if (frmRejectionInRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmRejectionInRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmRejectionInRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmRejectionInRegister2.Activate();
-				frmRejectionInRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void rejectionInToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
 			rptRejectionIn rptRejectionIn = new rptRejectionIn();
-			rptRejectionIn rptRejectionIn2 = (Application.OpenForms["rptRejectionIn"] as rptRejectionIn);
-			if (rptRejectionIn2 == null)
+			rptRejectionIn OpenedForm = (Application.OpenForms["rptRejectionIn"] as rptRejectionIn);
+			if (OpenedForm == null)
 			{
 				rptRejectionIn.WindowState = FormWindowState.Normal;
 				rptRejectionIn.MdiParent = this;
 				rptRejectionIn.Show();
 				return;
 			}
-			rptRejectionIn2.MdiParent = this;
-			if (rptRejectionIn2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptRejectionIn2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptRejectionIn2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptRejectionIn2.Activate();
-				rptRejectionIn2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void trialBalanceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptTrialBalance rptTrialBalance = new rptTrialBalance();
-			rptTrialBalance rptTrialBalance2 = (Application.OpenForms["rptTrialBalance"] as rptTrialBalance);
-			if (rptTrialBalance2 == null)
+			rptTrialBalance OpenedForm = (Application.OpenForms["rptTrialBalance"] as rptTrialBalance);
+			if (OpenedForm == null)
 			{
 				rptTrialBalance.WindowState = FormWindowState.Normal;
 				rptTrialBalance.MdiParent = this;
 				rptTrialBalance.Show();
 				return;
 			}
-			rptTrialBalance2.MdiParent = this;
-			if (rptTrialBalance2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptTrialBalance2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptTrialBalance2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptTrialBalance2.Activate();
-				rptTrialBalance2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void rejectionOut_Click(object sender, EventArgs e)
 		{
 			frmRejectionOut frmRejectionOut = new frmRejectionOut();
-			frmRejectionOut frmRejectionOut2 = (Application.OpenForms["frmRejectionOut"] as frmRejectionOut);
-			if (frmRejectionOut2 == null)
+			frmRejectionOut OpenedForm = (Application.OpenForms["frmRejectionOut"] as frmRejectionOut);
+			if (OpenedForm == null)
 			{
 				frmRejectionOut.WindowState = FormWindowState.Normal;
 				frmRejectionOut.MdiParent = this;
 				frmRejectionOut.Show();
 				return;
 			}
-			frmRejectionOut2.MdiParent = this;
-			if (frmRejectionOut2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmRejectionOut2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmRejectionOut2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmRejectionOut2.Activate();
-				frmRejectionOut2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void rejectionOutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptRejectionOut rptRejectionOut = new rptRejectionOut();
-			rptRejectionOut rptRejectionOut2 = (Application.OpenForms["rptRejectionOut"] as rptRejectionOut);
-			if (rptRejectionOut2 == null)
+			rptRejectionOut OpenedForm = (Application.OpenForms["rptRejectionOut"] as rptRejectionOut);
+			if (OpenedForm == null)
 			{
 				rptRejectionOut.WindowState = FormWindowState.Normal;
 				rptRejectionOut.MdiParent = this;
 				rptRejectionOut.Show();
 				return;
 			}
-			rptRejectionOut2.MdiParent = this;
-			if (rptRejectionOut2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptRejectionOut2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptRejectionOut2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptRejectionOut2.Activate();
-				rptRejectionOut2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void rejectionOutRegister_Click(object sender, EventArgs e)
 		{
 			frmRejectionOutRegister frmRejectionOutRegister = new frmRejectionOutRegister();
-			frmRejectionOutRegister frmRejectionOutRegister2 = (Application.OpenForms["frmRejectionOutRegister"] as frmRejectionOutRegister);
-			if (frmRejectionOutRegister2 == null)
+			frmRejectionOutRegister OpenedForm = (Application.OpenForms["frmRejectionOutRegister"] as frmRejectionOutRegister);
+			if (OpenedForm == null)
 			{
 				frmRejectionOutRegister.WindowState = FormWindowState.Normal;
 				frmRejectionOutRegister.MdiParent = this;
 				frmRejectionOutRegister.Show();
 				return;
 			}
-			frmRejectionOutRegister2.MdiParent = this;
-			if (frmRejectionOutRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmRejectionOutRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmRejectionOutRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmRejectionOutRegister2.Activate();
-				frmRejectionOutRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void purchase_Click(object sender, EventArgs e)
 		{
 			frmPurchaseInvoice frmPurchaseInvoice = new frmPurchaseInvoice();
-			frmPurchaseInvoice frmPurchaseInvoice2 = (Application.OpenForms["frmPurchaseInvoice"] as frmPurchaseInvoice);
-			if (frmPurchaseInvoice2 == null)
+			frmPurchaseInvoice OpenedForm = (Application.OpenForms["frmPurchaseInvoice"] as frmPurchaseInvoice);
+			if (OpenedForm == null)
 			{
 				frmPurchaseInvoice.WindowState = FormWindowState.Normal;
 				frmPurchaseInvoice.MdiParent = this;
 				frmPurchaseInvoice.Show();
 				return;
 			}
-			frmPurchaseInvoice2.MdiParent = this;
-			if (frmPurchaseInvoice2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmPurchaseInvoice2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmPurchaseInvoice2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmPurchaseInvoice2.Activate();
-				frmPurchaseInvoice2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void PDCReceivableRegister_Click(object sender, EventArgs e)
 		{
 			frmPDCReceivableRegister frmPDCReceivableRegister = new frmPDCReceivableRegister();
-			frmPDCReceivableRegister frmPDCReceivableRegister2 = (Application.OpenForms["frmPDCReceivableRegister"] as frmPDCReceivableRegister);
-			if (frmPDCReceivableRegister2 == null)
+			frmPDCReceivableRegister OpenedForm = (Application.OpenForms["frmPDCReceivableRegister"] as frmPDCReceivableRegister);
+			if (OpenedForm == null)
 			{
 				frmPDCReceivableRegister.WindowState = FormWindowState.Normal;
 				frmPDCReceivableRegister.MdiParent = this;
 				frmPDCReceivableRegister.Show();
 				return;
 			}
-			frmPDCReceivableRegister2.MdiParent = this;
-			if (frmPDCReceivableRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmPDCReceivableRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmPDCReceivableRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmPDCReceivableRegister2.Activate();
-				frmPDCReceivableRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void dayBookToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptDayBook rptDayBook = new rptDayBook();
-			rptDayBook rptDayBook2 = (Application.OpenForms["rptDayBook"] as rptDayBook);
-			if (rptDayBook2 == null)
+			rptDayBook OpenedForm = (Application.OpenForms["rptDayBook"] as rptDayBook);
+			if (OpenedForm == null)
 			{
 				rptDayBook.WindowState = FormWindowState.Normal;
 				rptDayBook.MdiParent = this;
 				rptDayBook.Show();
 				return;
 			}
-			rptDayBook2.MdiParent = this;
-			if (rptDayBook2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptDayBook2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptDayBook2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptDayBook2.Activate();
-				rptDayBook2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void purchaseInvocieRegister_Click(object sender, EventArgs e)
 		{
 			frmPurchaseInvoiceRegister frmPurchaseInvoiceRegister = new frmPurchaseInvoiceRegister();
-			frmPurchaseInvoiceRegister frmPurchaseInvoiceRegister2 = (Application.OpenForms["frmPurchaseInvoiceRegister"] as frmPurchaseInvoiceRegister);
-			if (frmPurchaseInvoiceRegister2 == null)
+			frmPurchaseInvoiceRegister OpenedForm = (Application.OpenForms["frmPurchaseInvoiceRegister"] as frmPurchaseInvoiceRegister);
+			if (OpenedForm == null)
 			{
 				frmPurchaseInvoiceRegister.WindowState = FormWindowState.Normal;
 				frmPurchaseInvoiceRegister.MdiParent = this;
 				frmPurchaseInvoiceRegister.Show();
 				return;
 			}
-			frmPurchaseInvoiceRegister2.MdiParent = this;
-			if (frmPurchaseInvoiceRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmPurchaseInvoiceRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmPurchaseInvoiceRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmPurchaseInvoiceRegister2.Activate();
-				frmPurchaseInvoiceRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void manufacturignJouiToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			frmManufacturingJournal frmManufacturingJournal = new frmManufacturingJournal();
-			frmManufacturingJournal frmManufacturingJournal2 = (Application.OpenForms["frmManufacturingJournal"] as frmManufacturingJournal);
-			if (frmManufacturingJournal2 == null)
+			frmManufacturingJournal OpenedForm = (Application.OpenForms["frmManufacturingJournal"] as frmManufacturingJournal);
+			if (OpenedForm == null)
 			{
 				frmManufacturingJournal.WindowState = FormWindowState.Normal;
 				frmManufacturingJournal.MdiParent = this;
 				frmManufacturingJournal.Show();
 				return;
 			}
-			frmManufacturingJournal2.MdiParent = this;
-			if (frmManufacturingJournal2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmManufacturingJournal2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmManufacturingJournal2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmManufacturingJournal2.Activate();
-				frmManufacturingJournal2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -4188,69 +4188,69 @@ namespace ValtaTra
 			// The lookup string must match the form's Name, spelling included. A name that differs
 			// from this literal would open a new copy on every click.
 			frmManufacturingJounralRegsiter frmManufacturingJounralRegsiter = new frmManufacturingJounralRegsiter();
-			frmManufacturingJounralRegsiter frmManufacturingJounralRegsiter2 = (Application.OpenForms["frmManufacturingJounralRegsiter"] as frmManufacturingJounralRegsiter);
-			if (frmManufacturingJounralRegsiter2 == null)
+			frmManufacturingJounralRegsiter OpenedForm = (Application.OpenForms["frmManufacturingJounralRegsiter"] as frmManufacturingJounralRegsiter);
+			if (OpenedForm == null)
 			{
 				frmManufacturingJounralRegsiter.WindowState = FormWindowState.Normal;
 				frmManufacturingJounralRegsiter.MdiParent = this;
 				frmManufacturingJounralRegsiter.Show();
 				return;
 			}
-			frmManufacturingJounralRegsiter2.MdiParent = this;
-			if (frmManufacturingJounralRegsiter2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmManufacturingJounralRegsiter2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmManufacturingJounralRegsiter2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmManufacturingJounralRegsiter2.Activate();
-				frmManufacturingJounralRegsiter2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void jounralRegister_Click(object sender, EventArgs e)
 		{
 			frmJournalRegister frmJournalRegister = new frmJournalRegister();
-			frmJournalRegister frmJournalRegister2 = (Application.OpenForms["frmJournalRegister"] as frmJournalRegister);
-			if (frmJournalRegister2 == null)
+			frmJournalRegister OpenedForm = (Application.OpenForms["frmJournalRegister"] as frmJournalRegister);
+			if (OpenedForm == null)
 			{
 				frmJournalRegister.WindowState = FormWindowState.Normal;
 				frmJournalRegister.MdiParent = this;
 				frmJournalRegister.Show();
 				return;
 			}
-			frmJournalRegister2.MdiParent = this;
-			if (frmJournalRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmJournalRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmJournalRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmJournalRegister2.Activate();
-				frmJournalRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void vatJounralRegister_Click(object sender, EventArgs e)
 		{
 			frmVatJournalRegister frmVatJournalRegister = new frmVatJournalRegister();
-			frmVatJournalRegister frmVatJournalRegister2 = (Application.OpenForms["frmVatJournalRegister"] as frmVatJournalRegister);
-			if (frmVatJournalRegister2 == null)
+			frmVatJournalRegister OpenedForm = (Application.OpenForms["frmVatJournalRegister"] as frmVatJournalRegister);
+			if (OpenedForm == null)
 			{
 				frmVatJournalRegister.WindowState = FormWindowState.Normal;
 				frmVatJournalRegister.MdiParent = this;
 				frmVatJournalRegister.Show();
 				return;
 			}
-			frmVatJournalRegister2.MdiParent = this;
-			if (frmVatJournalRegister2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				frmVatJournalRegister2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (frmVatJournalRegister2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				frmVatJournalRegister2.Activate();
-				frmVatJournalRegister2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -4261,115 +4261,115 @@ namespace ValtaTra
 		private void additionalCostToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptAdditionalCost rptAdditionalCost = new rptAdditionalCost();
-			rptAdditionalCost rptAdditionalCost2 = (Application.OpenForms["rptAdditionalCost"] as rptAdditionalCost);
-			if (rptAdditionalCost2 == null)
+			rptAdditionalCost OpenedForm = (Application.OpenForms["rptAdditionalCost"] as rptAdditionalCost);
+			if (OpenedForm == null)
 			{
 				rptAdditionalCost.WindowState = FormWindowState.Normal;
 				rptAdditionalCost.MdiParent = this;
 				rptAdditionalCost.Show();
 				return;
 			}
-			rptAdditionalCost2.MdiParent = this;
-			if (rptAdditionalCost2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptAdditionalCost2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptAdditionalCost2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptAdditionalCost2.Activate();
-				rptAdditionalCost2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void paymentToolStripMenuItem_Click_1(object sender, EventArgs e)
 		{
 			rptPayment rptPayment = new rptPayment();
-			rptPayment rptPayment2 = (Application.OpenForms["rptPayment"] as rptPayment);
-			if (rptPayment2 == null)
+			rptPayment OpenedForm = (Application.OpenForms["rptPayment"] as rptPayment);
+			if (OpenedForm == null)
 			{
 				rptPayment.WindowState = FormWindowState.Normal;
 				rptPayment.MdiParent = this;
 				rptPayment.Show();
 				return;
 			}
-			rptPayment2.MdiParent = this;
-			if (rptPayment2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptPayment2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptPayment2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptPayment2.Activate();
-				rptPayment2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void budgetVarianceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptBudgetVariance rptBudgetVariance = new rptBudgetVariance();
-			rptBudgetVariance rptBudgetVariance2 = (Application.OpenForms["rptBudgetVariance"] as rptBudgetVariance);
-			if (rptBudgetVariance2 == null)
+			rptBudgetVariance OpenedForm = (Application.OpenForms["rptBudgetVariance"] as rptBudgetVariance);
+			if (OpenedForm == null)
 			{
 				rptBudgetVariance.WindowState = FormWindowState.Normal;
 				rptBudgetVariance.MdiParent = this;
 				rptBudgetVariance.Show();
 				return;
 			}
-			rptBudgetVariance2.MdiParent = this;
-			if (rptBudgetVariance2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptBudgetVariance2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptBudgetVariance2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptBudgetVariance2.Activate();
-				rptBudgetVariance2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void receiptToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptReceipt rptReceipt = new rptReceipt();
-			rptReceipt rptReceipt2 = (Application.OpenForms["rptReceipt"] as rptReceipt);
-			if (rptReceipt2 == null)
+			rptReceipt OpenedForm = (Application.OpenForms["rptReceipt"] as rptReceipt);
+			if (OpenedForm == null)
 			{
 				rptReceipt.WindowState = FormWindowState.Normal;
 				rptReceipt.MdiParent = this;
 				rptReceipt.Show();
 				return;
 			}
-			rptReceipt2.MdiParent = this;
-			if (rptReceipt2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptReceipt2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptReceipt2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptReceipt2.Activate();
-				rptReceipt2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
 		private void journalToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptJournal rptJournal = new rptJournal();
-			rptJournal rptJournal2 = (Application.OpenForms["rptJournal"] as rptJournal);
-			if (rptJournal2 == null)
+			rptJournal OpenedForm = (Application.OpenForms["rptJournal"] as rptJournal);
+			if (OpenedForm == null)
 			{
 				rptJournal.WindowState = FormWindowState.Normal;
 				rptJournal.MdiParent = this;
 				rptJournal.Show();
 				return;
 			}
-			rptJournal2.MdiParent = this;
-			if (rptJournal2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptJournal2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptJournal2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptJournal2.Activate();
-				rptJournal2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -4380,23 +4380,23 @@ namespace ValtaTra
 		private void pDCPayableRptToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			rptPdcPayable rptPdcPayable = new rptPdcPayable();
-			rptPdcPayable rptPdcPayable2 = (Application.OpenForms["rptPdcPayable"] as rptPdcPayable);
-			if (rptPdcPayable2 == null)
+			rptPdcPayable OpenedForm = (Application.OpenForms["rptPdcPayable"] as rptPdcPayable);
+			if (OpenedForm == null)
 			{
 				rptPdcPayable.WindowState = FormWindowState.Normal;
 				rptPdcPayable.MdiParent = this;
 				rptPdcPayable.Show();
 				return;
 			}
-			rptPdcPayable2.MdiParent = this;
-			if (rptPdcPayable2.WindowState == FormWindowState.Minimized)
+			OpenedForm.MdiParent = this;
+			if (OpenedForm.WindowState == FormWindowState.Minimized)
 			{
-				rptPdcPayable2.WindowState = FormWindowState.Normal;
+				OpenedForm.WindowState = FormWindowState.Normal;
 			}
-			if (rptPdcPayable2.Enabled)
+			if (OpenedForm.Enabled)
 			{
-				rptPdcPayable2.Activate();
-				rptPdcPayable2.BringToFront();
+				OpenedForm.Activate();
+				OpenedForm.BringToFront();
 			}
 		}
 
@@ -5570,8 +5570,8 @@ namespace ValtaTra
             // Name of rptMarketwiseSales. If it doesn't, the lookup never finds the open window
             // and each click opens another copy. The other single-instance handlers follow the
             // same rule with their own names.
-            rptMarketwiseSales nameExistsOrNot = Application.OpenForms["rptMarketwiseSales"] as rptMarketwiseSales;
-            if (nameExistsOrNot == null)
+            rptMarketwiseSales OpenedForm = Application.OpenForms["rptMarketwiseSales"] as rptMarketwiseSales;
+            if (OpenedForm == null)
             {
                 MarketwiseSales.WindowState = FormWindowState.Normal;
                 MarketwiseSales.MdiParent = this;
@@ -5580,16 +5580,16 @@ namespace ValtaTra
             else
             {
                 // Reassigning MdiParent keeps a reused window inside this container.
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
                 // A disabled window is restored but not activated or brought forward.
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5597,8 +5597,8 @@ namespace ValtaTra
         private void stockAndSalesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             rptStockAndSale StockAndSales = new rptStockAndSale();
-            rptStockAndSale nameExistsOrNot = Application.OpenForms["rptStockAndSale"] as rptStockAndSale;
-            if (nameExistsOrNot == null)
+            rptStockAndSale OpenedForm = Application.OpenForms["rptStockAndSale"] as rptStockAndSale;
+            if (OpenedForm == null)
             {
                 StockAndSales.WindowState = FormWindowState.Normal;
                 StockAndSales.MdiParent = this;
@@ -5606,15 +5606,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5622,8 +5622,8 @@ namespace ValtaTra
         private void salesmanVsSalesOrderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             rptSalesManwiseSalesOrder SalesManVsSalesOrder = new rptSalesManwiseSalesOrder();
-            rptSalesManwiseSalesOrder nameExistsOrNot = Application.OpenForms["rptSalesManwiseSalesOrder"] as rptSalesManwiseSalesOrder;
-            if (nameExistsOrNot == null)
+            rptSalesManwiseSalesOrder OpenedForm = Application.OpenForms["rptSalesManwiseSalesOrder"] as rptSalesManwiseSalesOrder;
+            if (OpenedForm == null)
             {
                 SalesManVsSalesOrder.WindowState = FormWindowState.Normal;
                 SalesManVsSalesOrder.MdiParent = this;
@@ -5631,15 +5631,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5654,7 +5654,7 @@ namespace ValtaTra
             rptBillPayable billsPayable = new rptBillPayable();
             // True means no matching window has been found yet, so a new one must be shown after
             // the loop.
-            bool nameExistsOrNot = true;
+            bool isNotOpen = true;
             int i;
             for (i = 0; i < Application.OpenForms.Count; i++)
             {
@@ -5674,11 +5674,11 @@ namespace ValtaTra
                     billsPayable.FillGrid();
                     Application.OpenForms[i].Activate();
                     Application.OpenForms[i].BringToFront();
-                    nameExistsOrNot = false;
+                    isNotOpen = false;
                     break;
                 }
             }
-            if (nameExistsOrNot)
+            if (isNotOpen)
             {
                 billsPayable.WindowState = FormWindowState.Normal;
                 billsPayable.MdiParent = this;
@@ -5696,7 +5696,7 @@ namespace ValtaTra
         private void partyBillsReceivableToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             rptBillPayable billsReceiveable = new rptBillPayable();
-            bool nameExistsOrNot = true;
+            bool isNotOpen = true;
             int i;
             for (i = 0; i < Application.OpenForms.Count; i++)
             {
@@ -5712,11 +5712,11 @@ namespace ValtaTra
                     billsReceiveable.FillGrid();
                     Application.OpenForms[i].Activate();
                     Application.OpenForms[i].BringToFront();
-                    nameExistsOrNot = false;
+                    isNotOpen = false;
                     break;
                 }
             }
-            if (nameExistsOrNot)
+            if (isNotOpen)
             {
                 billsReceiveable.WindowState = FormWindowState.Normal;
                 billsReceiveable.MdiParent = this;
@@ -5731,7 +5731,7 @@ namespace ValtaTra
         private void partyBalanceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             rptBillPayable PartyBalance = new rptBillPayable();
-            bool nameExistsOrNot = true;
+            bool isNotOpen = true;
             int i;
             for (i = 0; i < Application.OpenForms.Count; i++)
             {
@@ -5747,11 +5747,11 @@ namespace ValtaTra
                     PartyBalance.FillGrid();
                     Application.OpenForms[i].Activate();
                     Application.OpenForms[i].BringToFront();
-                    nameExistsOrNot = false;
+                    isNotOpen = false;
                     break;
                 }
             }
-            if (nameExistsOrNot)
+            if (isNotOpen)
             {
                 PartyBalance.WindowState = FormWindowState.Normal;
                 PartyBalance.MdiParent = this;
@@ -5763,8 +5763,8 @@ namespace ValtaTra
         private void salesmanVsSalesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             rptSalesManwiseSales SalesManVsSales = new rptSalesManwiseSales();
-            rptSalesManwiseSales nameExistsOrNot = Application.OpenForms["rptSalesManwiseSales"] as rptSalesManwiseSales;
-            if (nameExistsOrNot == null)
+            rptSalesManwiseSales OpenedForm = Application.OpenForms["rptSalesManwiseSales"] as rptSalesManwiseSales;
+            if (OpenedForm == null)
             {
                 SalesManVsSales.WindowState = FormWindowState.Normal;
                 SalesManVsSales.MdiParent = this;
@@ -5772,15 +5772,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5788,8 +5788,8 @@ namespace ValtaTra
         private void productVsSalesmanToolStripMenuItem_Click(object sender, EventArgs e)
         {
             rptProductVsSalesMan ProductVsSalesMan = new rptProductVsSalesMan();
-            rptProductVsSalesMan nameExistsOrNot = Application.OpenForms["rptProductVsSalesMan"] as rptProductVsSalesMan;
-            if (nameExistsOrNot == null)
+            rptProductVsSalesMan OpenedForm = Application.OpenForms["rptProductVsSalesMan"] as rptProductVsSalesMan;
+            if (OpenedForm == null)
             {
                 ProductVsSalesMan.WindowState = FormWindowState.Normal;
                 ProductVsSalesMan.MdiParent = this;
@@ -5797,15 +5797,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5813,8 +5813,8 @@ namespace ValtaTra
         private void paySlipToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmSalarySlip frmSalaray = new frmSalarySlip();
-            frmSalarySlip nameExistsOrNot = Application.OpenForms["frmSalarySlip"] as frmSalarySlip;
-            if (nameExistsOrNot == null)
+            frmSalarySlip OpenedForm = Application.OpenForms["frmSalarySlip"] as frmSalarySlip;
+            if (OpenedForm == null)
             {
                 frmSalaray.WindowState = FormWindowState.Normal;
                 frmSalaray.MdiParent = this;
@@ -5822,15 +5822,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5838,8 +5838,8 @@ namespace ValtaTra
         private void invoiceDeclarationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmInvoiceDeclaration frminvoicedeclaration = new frmInvoiceDeclaration();
-            frmInvoiceDeclaration nameExistsOrNot = Application.OpenForms["frmInvoiceDeclaration"] as frmInvoiceDeclaration;
-            if (nameExistsOrNot == null)
+            frmInvoiceDeclaration OpenedForm = Application.OpenForms["frmInvoiceDeclaration"] as frmInvoiceDeclaration;
+            if (OpenedForm == null)
             {
                 frminvoicedeclaration.WindowState = FormWindowState.Normal;
                 frminvoicedeclaration.MdiParent = this;
@@ -5847,15 +5847,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
             }
         }
@@ -5879,8 +5879,8 @@ namespace ValtaTra
                 if ((e.Alt) && (e.Shift) && (e.KeyCode == Keys.Q))
                 {
                     frmQueryLogin loginQuery = new frmQueryLogin();
-                    frmQueryLogin nameExistsOrNot = Application.OpenForms["frmQueryLogin"] as frmQueryLogin;
-                    if (nameExistsOrNot == null)
+                    frmQueryLogin OpenedForm = Application.OpenForms["frmQueryLogin"] as frmQueryLogin;
+                    if (OpenedForm == null)
                     {
                         loginQuery.WindowState = FormWindowState.Normal;
                         loginQuery.MdiParent = this;
@@ -5888,15 +5888,15 @@ namespace ValtaTra
                     }
                     else
                     {
-                        nameExistsOrNot.MdiParent = this;
-                        if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                        OpenedForm.MdiParent = this;
+                        if (OpenedForm.WindowState == FormWindowState.Minimized)
                         {
-                            nameExistsOrNot.WindowState = FormWindowState.Normal;
+                            OpenedForm.WindowState = FormWindowState.Normal;
                         }
-                        if (nameExistsOrNot.Enabled == true)
+                        if (OpenedForm.Enabled == true)
                         {
-                            nameExistsOrNot.Activate();
-                            nameExistsOrNot.BringToFront();
+                            OpenedForm.Activate();
+                            OpenedForm.BringToFront();
                         }
                     }
                     // F10 is sent whether the query login was just created or only reactivated.
@@ -5970,8 +5970,8 @@ namespace ValtaTra
         private void aboutUsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmAboutUs frmAboutUs = new frmAboutUs();
-            frmAboutUs nameExistsOrNot = Application.OpenForms["frmAboutUs"] as frmAboutUs;
-            if (nameExistsOrNot == null)
+            frmAboutUs OpenedForm = Application.OpenForms["frmAboutUs"] as frmAboutUs;
+            if (OpenedForm == null)
             {
                 frmAboutUs.WindowState = FormWindowState.Normal;
                 frmAboutUs.MdiParent = this;
@@ -5979,15 +5979,15 @@ namespace ValtaTra
             }
             else
             {
-                nameExistsOrNot.MdiParent = this;
-                if (nameExistsOrNot.WindowState == FormWindowState.Minimized)
+                OpenedForm.MdiParent = this;
+                if (OpenedForm.WindowState == FormWindowState.Minimized)
                 {
-                    nameExistsOrNot.WindowState = FormWindowState.Normal;
+                    OpenedForm.WindowState = FormWindowState.Normal;
                 }
-                if (nameExistsOrNot.Enabled == true)
+                if (OpenedForm.Enabled == true)
                 {
-                    nameExistsOrNot.Activate();
-                    nameExistsOrNot.BringToFront();
+                    OpenedForm.Activate();
+                    OpenedForm.BringToFront();
                 }
 
             }
