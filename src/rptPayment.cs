@@ -545,15 +545,15 @@ namespace ValtaTra
                             // id means the row cannot be opened.
                             if (dgvReport.CurrentRow.Cells[0].Value != null && dgvReport.CurrentRow.Cells[0].Value.ToString() != "")
                             {
-                                frmPayment rptPayment = new frmPayment();
-                                rptPayment.WindowState = FormWindowState.Normal;
-                                rptPayment.MdiParent = this.MdiParent;
-                                rptPayment.Show();
+                                frmPayment frm = new frmPayment();
+                                frm.WindowState = FormWindowState.Normal;
+                                frm.MdiParent = this.MdiParent;
+                                frm.Show();
                                 // The payment form is shown before CallThisFormFromReport gets
                                 // this report and the id, and this form is then disabled; the
                                 // payment form is handed this instance so it can bring the report
                                 // back.
-                                rptPayment.CallThisFormFromReport(this, dgvReport.CurrentRow.Cells[0].Value.ToString());
+                                frm.CallThisFormFromReport(this, dgvReport.CurrentRow.Cells[0].Value.ToString());
                                 this.Enabled = false;
                             }
                         }
