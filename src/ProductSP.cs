@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace ValtaTra
@@ -384,10 +383,9 @@ namespace ValtaTra
                 oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
                 oParam.Value = branchId;
 
-                // The DateTime goes into a VarChar parameter, so the procedure receives a string
-                // built from the value, in a fixed ISO 8601 form independent of the client culture.
-                oParam = sda.SelectCommand.Parameters.Add("@date", System.Data.SqlDbType.VarChar);
-                oParam.Value = date.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
+                // The DateTime goes as a date value, so the client culture does not change it.
+                oParam = sda.SelectCommand.Parameters.Add("@date", System.Data.SqlDbType.DateTime);
+                oParam.Value = date;
                 sda.Fill(dt);
             }
             catch (Exception ex)
@@ -423,9 +421,9 @@ namespace ValtaTra
                 oParam = sda.SelectCommand.Parameters.Add("@branchId", System.Data.SqlDbType.VarChar);
                 oParam.Value = bracnhId;
 
-                // The DateTime goes through a VarChar parameter, as in ShortExpiryProductGet.
-                oParam = sda.SelectCommand.Parameters.Add("@date", System.Data.SqlDbType.VarChar);
-                oParam.Value = date.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
+                // The DateTime goes as a date value, as in ShortExpiryProductGet.
+                oParam = sda.SelectCommand.Parameters.Add("@date", System.Data.SqlDbType.DateTime);
+                oParam.Value = date;
 
                 oParam = sda.SelectCommand.Parameters.Add("@godownId", System.Data.SqlDbType.VarChar);
                 oParam.Value = godownId;
