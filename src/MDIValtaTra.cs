@@ -999,7 +999,7 @@ namespace ValtaTra
             {
                 if (childform.Text == "Master Creation")
                 {
-                    OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    OpenedForm = childform as frmMasterCreation;
                     OpenedForm.MdiParent = this;
                     if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
@@ -1039,7 +1039,7 @@ namespace ValtaTra
             {
                 if (childform.Text == "Unit")
                 {
-                    OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    OpenedForm = childform as frmMasterCreation;
                     OpenedForm.MdiParent = this;
                     if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
@@ -1080,7 +1080,7 @@ namespace ValtaTra
             {
                 if (childform.Text == "Brand")
                 {
-                    OpenedForm = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    OpenedForm = childform as frmMasterCreation;
                     OpenedForm.MdiParent = this;
                     if (OpenedForm.WindowState == FormWindowState.Minimized)
                     {
@@ -1129,9 +1129,8 @@ namespace ValtaTra
                 // of them is a frmMasterCreation.
                 if (frm.Text == "Go-down")
 	            {
-                    // Application.OpenForms is keyed by Form.Name and yields the first form with
-                    // that name. The as cast gives null when none is open.
-                    chartOfAcc = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    // The matching child itself is raised, not the first open master screen.
+                    chartOfAcc = frm as frmMasterCreation;
                     chartOfAcc.MdiParent = this;
                     // A minimized child is restored first, so it is visible once activated.
                     if (chartOfAcc.WindowState == FormWindowState.Minimized)
@@ -1143,6 +1142,7 @@ namespace ValtaTra
                         chartOfAcc.Activate();
                         chartOfAcc.BringToFront();
                     }
+                    break;
                 }
                 else
                 {
@@ -1173,7 +1173,7 @@ namespace ValtaTra
             {
                 if (frm.Text == "Pricing Level")
                 {
-                    chartOfAcc = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    chartOfAcc = frm as frmMasterCreation;
                     chartOfAcc.MdiParent = this;
                     if (chartOfAcc.WindowState == FormWindowState.Minimized)
                     {
@@ -1184,6 +1184,7 @@ namespace ValtaTra
                         chartOfAcc.Activate();
                         chartOfAcc.BringToFront();
                     }
+                    break;
                 }
                 else
                 {
@@ -1212,7 +1213,7 @@ namespace ValtaTra
             {
                 if (frm.Text == "Area")
                 {
-                    chartOfAcc = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    chartOfAcc = frm as frmMasterCreation;
                     chartOfAcc.MdiParent = this;
                     if (chartOfAcc.WindowState == FormWindowState.Minimized)
                     {
@@ -1223,6 +1224,7 @@ namespace ValtaTra
                         chartOfAcc.Activate();
                         chartOfAcc.BringToFront();
                     }
+                    break;
                 }
                 else
                 {
@@ -1251,7 +1253,7 @@ namespace ValtaTra
             {
                 if (frm.Text == "Product Group")
                 {
-                    chartOfAcc = Application.OpenForms["frmMasterCreation"] as frmMasterCreation;
+                    chartOfAcc = frm as frmMasterCreation;
                     chartOfAcc.MdiParent = this;
                     if (chartOfAcc.WindowState == FormWindowState.Minimized)
                     {
@@ -1262,6 +1264,7 @@ namespace ValtaTra
                         chartOfAcc.Activate();
                         chartOfAcc.BringToFront();
                     }
+                    break;
                 }
                 else
                 {

@@ -548,6 +548,27 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void AMasterMenuItemRaisesItsOpenScreenWhateverOpenedAfterIt()
+        {
+            Session();
+            MDIValtaTra mdi = Start();
+            try
+            {
+                string[] strItems = { "Pricing Level", "Go-down", "Area", "Product Group" };
+                foreach (string strItem in strItems.Concat(strItems))
+                {
+                    Ui.Messages(() => MenuItem(mdi, "Masters", strItem).PerformClick(), DialogResult.OK);
+                    Assert.Same(mdi.MdiChildren.Single(frm => frm.Text == strItem), mdi.ActiveMdiChild);
+                }
+            }
+            finally
+            {
+                Ui.Messages(() => mdi.Dispose(), DialogResult.OK);
+                Session();
+            }
+        }
+
+        [Fact]
         public void StartEnablesTheMenusAndShowsTheWorkingDate()
         {
             Session();
