@@ -1949,10 +1949,11 @@ namespace ValtaTra
                 if (blIsSave && CheckGrid())
                 {
                     // The confirmation appears only when message boxes are on and salary is being
-                    // saved. After CheckGrid turns isSaveWithSalary off, no prompt appears.
+                    // saved or an employee updated. A new employee saved without salary has had
+                    // CheckGrid's question instead.
                     if (SettingsInfo._messageBox)
                     {
-                        if (isSaveWithSalary)
+                        if (isSaveWithSalary || isInEditMode)
                         {
                             if (!isInEditMode)
                             {
@@ -2103,8 +2104,9 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEditSalarySettings(string strEployeeId)
         {
-            // Writes the month's salary setting for the given employee, and does nothing when
-            // isSaveWithSalary is false. With no strSalaryIdForEdit a new master is added.
+            // Writes the month's salary setting for the given employee. When isSaveWithSalary is
+            // false it only deletes the selected month's setting, if one is selected (an employee
+            // updated with an empty grid). With no strSalaryIdForEdit a new master is added.
             // Otherwise the master is edited and all its details are deleted and rewritten from
             // the grid, so the grid replaces them as a whole.
             try
@@ -2196,6 +2198,11 @@ namespace ValtaTra
                         }
 
                     }
+                }
+                else if (strSalaryIdForEdit != "")
+                {
+                    SalarySettingsSP objSalarySettingsSP = new SalarySettingsSP();
+                    objSalarySettingsSP.SalarySettingsDelete(strSalaryIdForEdit);
                 }
             }
             catch (Exception ExceptionEmployeePositionPaySlipSettingsSaveOrEdit)
@@ -2878,8 +2885,7 @@ namespace ValtaTra
         {
             // Checks the header fields in order and stops at the first failure, which shows its
             // message and gets the focus. The salary grid is checked after that. Besides returning
-            // a result, this can set isSaveWithSalary to false, remove "x" rows and, in edit mode,
-            // delete the selected month's salary setting.
+            // a result, this sets isSaveWithSalary (false for an empty grid) and can remove "x" rows.
             bool bIsValid = true;
             try
             {
@@ -2933,6 +2939,8 @@ namespace ValtaTra
                     }
                     if (InItemCount > 0)
                     {
+                        // Rows to save: an earlier empty-grid check that was not saved no longer counts.
+                        isSaveWithSalary = true;
                         // An existing employee may have only one salary setting per month. The
                         // month may already hold one only when it is the setting being edited.
                         if (strIdForEdit != "")
@@ -3069,14 +3077,9 @@ namespace ValtaTra
                         }
                         else
                         {
-                            // Editing with an empty grid deletes the selected month's setting
-                            // right here. Because isSaveWithSalary then becomes false,
-                            // SaveFunction asks no update question afterwards.
-                            if (strSalaryIdForEdit != "")
-                            {
-                                SalarySettingsSP objSalarySettingsSP = new SalarySettingsSP();
-                                objSalarySettingsSP.SalarySettingsDelete(strSalaryIdForEdit);
-                            }
+                            // Editing with an empty grid saves no salary: once the update is
+                            // confirmed and allowed, SaveOrEditSalarySettings deletes the
+                            // selected month's setting instead.
                             bIsValid = true;
                             isSaveWithSalary = false;
                         }

@@ -429,6 +429,37 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void AnUpdateWithAnEmptySalaryGridRefusedForWantOfPrivilegeKeepsTheMonthsSetting()
+        {
+            DateTime dtMonth = NewMonth();
+            PublicVariables._currentDate = dtMonth; PublicVariables._fromDate = dtMonth.AddYears(-1); PublicVariables._toDate = dtMonth.AddYears(1);
+            SettingsInfo._messageBox = true;
+            string strDesignationId;
+            string strEmployeeId = AddEmployee(dtMonth, out strDesignationId);
+            string strSettingsId = new SalarySettingsSP().SalarySettingsIdGetByEmployeeId(strEmployeeId).Rows[0][0].ToString();
+            List<string> texts = Ui.Messages(delegate
+            {
+                frmEmployeeCreation frm = new frmEmployeeCreation();
+                frm.Show();
+                ((ComboBox)frm.Controls.Find("cmbSearch", true)[0]).SelectedValue = strEmployeeId;
+                ((DataGridView)frm.Controls.Find("dgvMaster", true)[0]).Rows.Clear();
+                // A user with no privilege rows.
+                PublicVariables._currentUserId = "0";
+                try
+                {
+                    ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick();
+                }
+                finally
+                {
+                    PublicVariables._currentUserId = "1";
+                }
+                frm.Close();
+            });
+            Assert.Equal(3, new SalarySettingsDetailsSP().SalarySettingsDetailsViewAllByMasterId(strSettingsId).Rows.Count);
+            Assert.Equal(new[] { "Do you want to update?", "You don’t have privilege" }, texts);
+        }
+
+        [Fact]
         public void ASalaryRowWithAnAmountButNoPayHeadGetsOnlyTheFormsQuestion()
         {
             // The row without a pay head stands above the head a "%" row takes its part of.
