@@ -2821,18 +2821,21 @@ namespace ValtaTra
                                                     {
                                                         foreach (DataGridViewRow row2 in dgvMaster.Rows)
                                                         {
-                                                            if (row2.Cells["payheadId"].Value.ToString() == payhead[j])
-                                                            {
-                                                                if (row2.Cells["amtOrPer"].Value.ToString() == "%")
-                                                                {
-                                                                    decPerAmt = (decPerAmt * decimal.Parse(row2.Cells["amount"].Value.ToString())) / 100;
-                                                                    if (row2.Cells["payheadType"].Value.ToString() == "Addition")
-                                                                        decNonBaseTTl += decPerAmt;
-                                                                    else if (row2.Cells["payheadType"].Value.ToString() == "Deduction")
-                                                                        decNonBaseTTl -= decPerAmt;
-                                                                    break;
-                                                                }
-                                                            }
+                                                            if (row2.Cells["check"].Value != null)
+                                                                if (row2.Cells["check"].Value.ToString() != "x")
+                                                                    if (!row2.IsNewRow)
+                                                                        if (row2.Cells["payheadId"].Value.ToString() == payhead[j])
+                                                                        {
+                                                                            if (row2.Cells["amtOrPer"].Value.ToString() == "%")
+                                                                            {
+                                                                                decPerAmt = (decPerAmt * decimal.Parse(row2.Cells["amount"].Value.ToString())) / 100;
+                                                                                if (row2.Cells["payheadType"].Value.ToString() == "Addition")
+                                                                                    decNonBaseTTl += decPerAmt;
+                                                                                else if (row2.Cells["payheadType"].Value.ToString() == "Deduction")
+                                                                                    decNonBaseTTl -= decPerAmt;
+                                                                                break;
+                                                                            }
+                                                                        }
                                                         }
                                                     }
                                                     // When the intermediate heads net to zero or less

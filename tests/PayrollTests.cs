@@ -429,6 +429,41 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void ASalaryRowWithoutPayHeadAboveAChainOfPercentagesLeavesTheChainInTheTotal()
+        {
+            DateTime dtMonth = NewMonth();
+            PublicVariables._currentDate = dtMonth; PublicVariables._fromDate = dtMonth.AddYears(-1); PublicVariables._toDate = dtMonth.AddYears(1);
+            string strTag = Guid.NewGuid().ToString("N").Substring(0, 10);
+            string strBasic = AddPayhead("B" + strTag, "Addition");
+            string strHra = AddPayhead("H" + strTag, "Addition");
+            string strExtra = AddPayhead("X" + strTag, "Addition");
+            string strSalary = null;
+            List<string> texts = Ui.Messages(delegate
+            {
+                frmEmployeeCreation frm = new frmEmployeeCreation();
+                frm.Show();
+                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
+                dgv.Rows.Add(4);
+                dgv.Rows[0].Cells["amount"].Value = "500";
+                dgv.Rows[1].Cells["payheadId"].Value = strBasic;
+                dgv.Rows[1].Cells["amtOrPer"].Value = "Amt";
+                dgv.Rows[1].Cells["amount"].Value = "1000";
+                dgv.Rows[2].Cells["payheadId"].Value = strHra;
+                dgv.Rows[2].Cells["amtOrPer"].Value = "%";
+                dgv.Rows[2].Cells["amount"].Value = "10";
+                dgv.Rows[2].Cells["ofPayHead"].Value = strBasic;
+                dgv.Rows[3].Cells["payheadId"].Value = strExtra;
+                dgv.Rows[3].Cells["amtOrPer"].Value = "%";
+                dgv.Rows[3].Cells["amount"].Value = "10";
+                dgv.Rows[3].Cells["ofPayHead"].Value = strHra;
+                strSalary = frm.Controls.Find("lblSalary", true)[0].Text;
+                frm.Close();
+            });
+            Assert.Empty(texts);
+            Assert.StartsWith("1110", strSalary);
+        }
+
+        [Fact]
         public void AnUpdateWithAnEmptySalaryGridRefusedForWantOfPrivilegeKeepsTheMonthsSetting()
         {
             DateTime dtMonth = NewMonth();
