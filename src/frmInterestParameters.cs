@@ -17,6 +17,7 @@ namespace ValtaTra
         DataTable dtbl = new DataTable();
         frmPurchaseInvoice _frmPI = null;
         frmSalesInvoice _frmSI = null;
+        frmPackageSale _frmPS = null;
         #endregion
 
         #region Constructor
@@ -195,6 +196,23 @@ namespace ValtaTra
                 DravitroMessage.Show("IP24:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
+
+        public void CallThisFormFromPS(frmPackageSale frm, DataTable dtblFill, string strledId, DateTime dtDueDate)
+        {
+            try
+            {
+                _frmPS = frm;
+                strLedgerId = strledId;
+                WindowState = FormWindowState.Normal;
+                FillGrid(dtblFill, dtDueDate);
+                Activate();
+                this.Show();
+            }
+            catch (Exception ex)
+            {
+                DravitroMessage.Show("IP25:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+            }
+        }
       
         public void FillGrid(DataTable dtblFillGrid, DateTime dtDate)
         {
@@ -257,6 +275,10 @@ namespace ValtaTra
                 else if (_frmSI != null)
                 {
                     _frmSI.CallFromInterestParameterForm(dtbl, isSaveClose);
+                }
+                else if (_frmPS != null)
+                {
+                    _frmPS.CallFromInterestParameterForm(dtbl, isSaveClose);
                 }
             }
             catch (Exception ex)

@@ -5057,6 +5057,7 @@ namespace ValtaTra
                         DateTime bDate = DateTime.Parse(txtVoucherDate.Text).AddDays(int.Parse(txtCreditPeriod.Text));
                         frmInterestParameters interestPara = new frmInterestParameters();
                         interestPara.MdiParent = this.MdiParent;
+                        interestPara.CallThisFormFromPS(this, dtblInterestParameter, cmbCashOrParty.SelectedValue.ToString(), bDate);
                         this.Enabled = false;
                     }
                 }

@@ -968,5 +968,40 @@ namespace ValtaTra.Tests
                 Assert.True(grid.IsCurrentCellInEditMode);
             }
         }
+
+        /// <summary>
+        /// With interest calculation on, the package sale's Interest button for a party that carries interest shows the
+        /// interest form from the due date, and closing it gives the sale back (before: nothing showed and the sale stayed
+        /// disabled).
+        /// </summary>
+        [Fact]
+        public void PackageSaleInterestButtonShowsTheInterestForm()
+        {
+            Screens();
+            string strParty = new AccountLedgerSP().AccountLedgerAdd(new AccountLedgerInfo { LedgerName = "I" + Guid.NewGuid().ToString("N").Substring(0, 12), GroupId = "28", CrOrDr = "Dr", CurrencyId = "72", BranchId = "1", Narration = "", Name = "", AccountNo = "", Address = "", PhoneNo = "", FaxNo = "", Email = "", PricingLevelId = "", InterestOrNot = true, Extra1 = "", Extra2 = "", MarketId = "" });
+            bool isInterest = SettingsInfo._interestCalculation;
+            SettingsInfo._interestCalculation = true;
+            try
+            {
+                using (frmPackageSale frm = new frmPackageSale())
+                {
+                    frm.Show();
+                    Ui.Find<ComboBox>(frm, "cmbCashOrParty").SelectedValue = strParty;
+                    Ui.Find<TextBox>(frm, "txtCreditPeriod").Text = "30";
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(frm, "btnInterest").PerformClick()));
+                    using (frmInterestParameters interest = Application.OpenForms.OfType<frmInterestParameters>().Single())
+                    {
+                        Assert.Equal(Day.AddDays(30).ToString("dd-MMM-yyyy"), Ui.Find<DataGridView>(interest, "dgvIntPar").Rows[0].Cells["fromDate"].Value);
+                        interest.Close();
+                    }
+                    Assert.True(frm.Enabled);
+                }
+            }
+            finally
+            {
+                SettingsInfo._interestCalculation = isInterest;
+                new AccountLedgerSP().AccountLedgerDelete(strParty);
+            }
+        }
     }
 }
