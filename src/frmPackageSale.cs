@@ -1381,6 +1381,7 @@ namespace ValtaTra
                 {
                     objProductPopUpCloser.Close();
                 }
+                objProductPopUp.CallFromPackageSale(this);
                 objProductPopUp.Cursor = Cursors.Default;
                 objProductPopUp.MdiParent = MdiParent;
                 // This form stays disabled until the popup hands control back.

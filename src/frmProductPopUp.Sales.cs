@@ -12,6 +12,11 @@ namespace ValtaTra
             CallFromVoucher(frm, frm.FillProductToGrid);
         }
 
+        public void CallFromPackageSale(frmPackageSale frm)
+        {
+            CallFromVoucher(frm, frm.FillProductToGrid);
+        }
+
         public void CallFromPettySale(frmPettySales frm)
         {
             CallFromVoucher(frm, frm.FillProductToGrid);

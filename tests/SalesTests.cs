@@ -1003,5 +1003,34 @@ namespace ValtaTra.Tests
                 new AccountLedgerSP().AccountLedgerDelete(strParty);
             }
         }
+
+        /// <summary>A new active product of branch 1 with no stock, a package (sold as its components) where isPackage.</summary>
+        static string NewActiveProduct(bool isPackage)
+        {
+            string strCode = NewProduct();
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 4, TaxId = "1", TaxType = "NA", Narration = "", AllowComponentSale = isPackage, Active = true, Extra1 = "", Extra2 = "" });
+            return strCode;
+        }
+
+        /// <summary>
+        /// The package sale's product search shows the pop-up, and the product picked there comes to the grid with the
+        /// sale enabled again (before: the pop-up never showed and the sale stayed disabled).
+        /// </summary>
+        [Fact]
+        public void PackageSaleProductSearchFillsTheGrid()
+        {
+            string strCode = NewActiveProduct(false);
+            using (frmPackageSale frm = new frmPackageSale())
+            {
+                frm.Show();
+                frm.SearchProduct();
+                frmProductPopUp popUp = Application.OpenForms.OfType<frmProductPopUp>().Single();
+                Ui.Find<TextBox>(popUp, "txtSearch").Text = strCode;
+                Assert.Empty(Ui.Messages(() => popUp.SelectProducts()));
+                Assert.True(frm.Enabled);
+                Assert.Equal(strCode, Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["productCode"].Value);
+            }
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
     }
 }
