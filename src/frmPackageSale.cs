@@ -4538,12 +4538,11 @@ namespace ValtaTra
                         {
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
-                                // Batch and godown rows for this row's product are dropped and all
-                                // other products' rows are kept. The product is found by the name
-                                // in the row. Single quotes are doubled so the name fits the
-                                // Select filter.
-                                ProductInfo objProducts = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
-                                DataRow[] dr = dtblGdnAndBthDetails.Select("prdCode <>'" + (objProducts.ProductCode == null ? "" : objProducts.ProductCode.ToString().Replace("'", "''")) + "'");
+                                // Batch and godown rows for the product the row held before this
+                                // edit (strPrdToClear) are dropped and all other products' rows are
+                                // kept. Single quotes are doubled so the code fits the Select
+                                // filter.
+                                DataRow[] dr = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (dr.Length > 0)
                                 {
                                     DataSet ds = new DataSet();

@@ -1032,5 +1032,46 @@ namespace ValtaTra.Tests
             }
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
+
+        /// <summary>Picks strCode in line inRow of the package sale as a user does (see PickProduct); returns the messages shown.</summary>
+        static List<string> PickPackageProduct(frmPackageSale frm, int inRow, string strCode)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[inRow].Cells["productCode"];
+            int inColumn = grid.CurrentCell.ColumnIndex;
+            return Ui.Messages(() =>
+            {
+                typeof(frmPackageSale).GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
+                grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
+                typeof(frmPackageSale).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
+            });
+        }
+
+        /// <summary>
+        /// A package sale line whose product gets its godown details and is then replaced by a package drops the old
+        /// product's details (before: the package's were dropped and the old product's kept).
+        /// </summary>
+        [Fact]
+        public void PackageSaleLineGivenAnotherProductDropsTheOldDetails()
+        {
+            string strCode = NewProduct(), strPackage = NewActiveProduct(true);
+            WithGodowns("Ignore", () =>
+            {
+                using (frmPackageSale frm = new frmPackageSale())
+                {
+                    frm.Show();
+                    FillLine(frm, strCode, "0");
+                    frmInvoiceGodownAndBatchPopUp popUp = OpenPopUp<frmInvoiceGodownAndBatchPopUp>(frm);
+                    FillPopUp(popUp, "1", "4");
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                    FieldInfo details = typeof(frmPackageSale).GetField("dtblGdnAndBthDetails", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Assert.Single(((DataTable)details.GetValue(frm)).Select("prdCode = '" + strCode + "'"));
+                    PickPackageProduct(frm, 0, strPackage);
+                    Assert.Empty(((DataTable)details.GetValue(frm)).Select("prdCode = '" + strCode + "'"));
+                }
+            });
+            Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
+        }
     }
 }
