@@ -4658,6 +4658,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
+                isValueChange = true;
                 DravitroMessage.Show("PI45:" + ex.Message, "Akount Suite-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
 
             }

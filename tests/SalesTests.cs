@@ -1073,5 +1073,31 @@ namespace ValtaTra.Tests
             });
             Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
         }
+
+        /// <summary>
+        /// A package picked while the voucher date does not parse shows PI45; the next line's quantity and rate still
+        /// make its amount (before: the grid's recalculation stayed off).
+        /// </summary>
+        [Fact]
+        public void PackageSaleRecalculatesAfterABadDate()
+        {
+            string strPackage = NewActiveProduct(true), strCode = NewProduct();
+            using (frmPackageSale frm = new frmPackageSale())
+            {
+                frm.Show();
+                DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+                grid.Rows.Add();
+                grid.Focus();
+                // Set while the grid has focus: the date box's Leave would put a date back.
+                TextBox txtDate = Ui.Find<TextBox>(frm, "txtVoucherDate");
+                string strDate = txtDate.Text;
+                txtDate.Text = "x";
+                Assert.Contains(PickPackageProduct(frm, 0, strPackage), strMessage => strMessage.StartsWith("PI45:"));
+                txtDate.Text = strDate;
+                FillLine(frm, strCode, "0");
+                Assert.Equal(30m, decimal.Parse(grid.Rows[1].Cells["amount"].Value.ToString()));
+            }
+            Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
+        }
     }
 }
