@@ -51,6 +51,8 @@ namespace ValtaTra
         bool isFromOther = false;
         bool isFormClosing = false;
         bool isFromInvoice = false;
+        // True when the last SaveOrEdit call finished without an error.
+        bool isSaveDone = false;
 
         DataTable dtblInterestParameter = new DataTable();
         decimal dTaxOfPrdTax = 0;
@@ -361,6 +363,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("Sales7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         /// <summary>
@@ -714,6 +717,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 CurrencyInfo currencyInfoObj = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -890,7 +894,7 @@ namespace ValtaTra
                             if (infoSaleReturnMaster.SalesMasterId == "")
                             {
                                 ProductDetailsInfo infoProductDetails = SPProductDetails.ProductDetailsViewByBranch(salesReturnDetails1InfoObj.ProductCode);
-                                infoProductDetails.SalesRate = salesReturnDetails1InfoObj.Rate;
+                                infoProductDetails.SalesRate = decimal.Parse(dgvRow.Cells["rate"].Value.ToString()) * currencyConversionInfoObj.Rate;
                                 SPProductDetails.ProductDetailsEdit(infoProductDetails);
                             }
                             salesReturnDetails1InfoObj.Qty = decimal.Parse(dgvRow.Cells["quantity"].Value.ToString());
@@ -1070,6 +1074,7 @@ namespace ValtaTra
                     }
                 }
                 #endregion
+                isSaveDone = true;
 
                 if (strSalesReturnIdToEdit == "")
                 {
@@ -1098,7 +1103,8 @@ namespace ValtaTra
         /// Posts the return: the party is credited with the grand total, the sales account is
         /// debited with the grand total minus tax, and each non-zero tax row is debited. For a
         /// grand total of 110, tax of 10 and rate 1, this is credit 110 against debits of 100 and
-        /// 10. One posting object is reused, so voucher, date and optional flag carry over.
+        /// 10. One posting object is reused, so voucher, date and optional flag carry over. An error
+        /// is shown and passed on, so the save stops without reporting success.
         /// </summary>
         public void SaveSalesLedgerPosting(string strPrMId, decimal dConRate)
         {
@@ -1147,6 +1153,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("Sales67" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         #endregion
@@ -3630,12 +3637,13 @@ namespace ValtaTra
                                     {
                                         SaveOrEdit();
                                         // When opened from another form, the form closes after
-                                        // saving instead of clearing for the next entry.
-                                        if (isFromOther)
+                                        // saving instead of clearing for the next entry. A failed
+                                        // save leaves the screen as it is.
+                                        if (isSaveDone && isFromOther)
                                         {
                                             Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearSalesReturn();
                                             // dtblGdnAndBthDetails is replaced with an empty table
@@ -3655,11 +3663,11 @@ namespace ValtaTra
                                 if (checkuserprivilege.CheckPrivilage("Sales Return", strSalesReturnIdToEdit == "" ? "Add" : "Edit"))
                                 {
                                     SaveOrEdit();
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearSalesReturn();
                                         dtblGdnAndBthDetails = new DataTable();
@@ -4203,17 +4211,15 @@ namespace ValtaTra
                     // reset only when the product actually changed.
                     if (strPrdToClear != (dgvProduct.Rows[e.RowIndex].Cells["productCode"].Value == null ? "" : dgvProduct.Rows[e.RowIndex].Cells["productCode"].Value.ToString()))
                     {
-                        //Remove godown and batch details of the product
+                        //Remove godown and batch details of the product the row held before
                         if (dtblGdnAndBthDetails != null)
                         {
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
-                                ProductInfo infoProd = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
-
                                 // Quotes are doubled so a code containing an apostrophe does not
                                 // break the Select filter expression. Rows of other products are
                                 // kept, and if none remain the table is emptied.
-                                DataRow[] dr = dtblGdnAndBthDetails.Select("prdCode <>'" + (infoProd.ProductCode ?? "").Replace("'", "''") + "'");
+                                DataRow[] dr = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (dr.Length > 0)
                                 {
                                     DataSet dset = new DataSet();

@@ -1035,6 +1035,31 @@ namespace ValtaTra.Tests
 
         /// <summary>Picks strCode in line inRow of the package sale as a user does (see PickProduct); returns the messages shown.</summary>
         static List<string> PickPackageProduct(frmPackageSale frm, int inRow, string strCode)
+        /// <summary>Removes the return saved with narration strCode: its postings, then the return.</summary>
+        static void DropReturn(string strCode)
+        {
+            string strId = new SalesReturnMasterSP().SalesReturnRegisterFill(Day, Day, false, "", "").Select("narration = '" + strCode + "'").Single()["returnMasterId"].ToString();
+            DropPostings(strId, "Sales Return");
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strId);
+        }
+
+        /// <summary>
+        /// A return with no invoice, 3 at 10 of a product sold at 4, gives the product the rate 10 (0 before: the
+        /// line's rate was read before it was set).
+        /// </summary>
+        [Fact]
+        public void ReturnWithoutInvoiceGivesTheProductTheLinesRate()
+        {
+            string strCode = NewProduct();
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 4, TaxId = "1", TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            SaveOnScreen<frmSalesReturn>(frm => FillLine(frm, strCode, "0"));
+            Assert.Equal(10m, new ProductDetailsSP().ProductDetailsViewByBranch(strCode).SalesRate);
+            DropReturn(strCode);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>Picks strCode (null clears it) in line inRow of a voucher's product cell as a user does; returns the messages.</summary>
+        static List<string> PickLineProduct(Form frm, int inRow, string strCode)
         {
             DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
             grid.Focus();
@@ -1045,6 +1070,13 @@ namespace ValtaTra.Tests
                 typeof(frmPackageSale).GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
                 grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
                 typeof(frmPackageSale).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
+                frm.GetType().GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
+                MultiColumnComboBox cmb = grid.Controls.OfType<MultiColumnComboBox>().Single();
+                if (strCode == null)
+                    cmb.SelectedIndex = -1;
+                else
+                    cmb.SelectedValue = strCode;
+                frm.GetType().GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
             });
         }
 
@@ -1098,6 +1130,34 @@ namespace ValtaTra.Tests
                 Assert.Equal(30m, decimal.Parse(grid.Rows[1].Cells["amount"].Value.ToString()));
             }
             Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
+        /// A return line given its 4 in the Details pop-up and then another product drops the first product's
+        /// go-down rows, and clearing its product shows nothing (before: the new product's rows were dropped,
+        /// the old 4 stayed and clearing gave PI45).
+        /// </summary>
+        [Fact]
+        public void ReturnLineGivenAnotherProductDropsTheOldGodownRows()
+        {
+            string strFirst = NewProduct(), strSecond = NewProduct();
+            foreach (string strCode in new[] { strFirst, strSecond })
+                new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 10, TaxId = "1", TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            WithGodowns("Ignore", () =>
+            {
+                using (frmSalesReturn frm = new frmSalesReturn())
+                {
+                    frm.Show();
+                    Ui.Find<DataGridView>(frm, "dgvProduct").Rows.Add();
+                    Assert.Empty(PickLineProduct(frm, 0, strFirst));
+                    frmInvoiceGodownAndBatchPopUp popUp = OpenPopUp<frmInvoiceGodownAndBatchPopUp>(frm);
+                    FillPopUp(popUp, "1", "4");
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                    Assert.Empty(PickLineProduct(frm, 0, strSecond));
+                    DataTable dtbl = (DataTable)typeof(frmSalesReturn).GetField("dtblGdnAndBthDetails", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                    Assert.Empty(dtbl.Select("prdCode = '" + strFirst + "'"));
+                    Assert.Empty(PickLineProduct(frm, 0, null));
+                }
+            });
+            Assert.True(new ProductSP().ProductDelete(strFirst, true));
+            Assert.True(new ProductSP().ProductDelete(strSecond, true));
         }
     }
 }
