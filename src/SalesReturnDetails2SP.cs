@@ -8,8 +8,8 @@ namespace ValtaTra
     /// <summary>
     /// Every method here shares the inherited sqlcon. Each opens it only when it is closed and
     /// always closes it in finally, so a connection the caller left open is closed on return.
-    /// Exceptions are never rethrown: they are shown in a message box, and the caller gets a
-    /// default or empty result.
+    /// Exceptions are shown in a message box, and the caller gets a default or empty result;
+    /// SalesReturnDetails2Add then passes the exception on, so the return's save stops.
     /// </summary>
     class SalesReturnDetails2SP : DBConnection
     {
@@ -64,14 +64,14 @@ namespace ValtaTra
                 parameter = SalesReturndetails2addComm.Parameters.Add("@branchId", SqlDbType.VarChar);
                 parameter.Value = PublicVariables._branchId;
 
-                // The method returns normally whether or not the insert succeeded. The message box
-                // is the only sign of a failure.
+                // A failed insert is shown and passed on to the caller.
                 SalesReturndetails2addComm.ExecuteNonQuery();
 
             }
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message,"Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

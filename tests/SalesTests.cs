@@ -1035,31 +1035,6 @@ namespace ValtaTra.Tests
 
         /// <summary>Picks strCode in line inRow of the package sale as a user does (see PickProduct); returns the messages shown.</summary>
         static List<string> PickPackageProduct(frmPackageSale frm, int inRow, string strCode)
-        /// <summary>Removes the return saved with narration strCode: its postings, then the return.</summary>
-        static void DropReturn(string strCode)
-        {
-            string strId = new SalesReturnMasterSP().SalesReturnRegisterFill(Day, Day, false, "", "").Select("narration = '" + strCode + "'").Single()["returnMasterId"].ToString();
-            DropPostings(strId, "Sales Return");
-            new SalesReturnMasterSP().SalesReturnMasterDelete(strId);
-        }
-
-        /// <summary>
-        /// A return with no invoice, 3 at 10 of a product sold at 4, gives the product the rate 10 (0 before: the
-        /// line's rate was read before it was set).
-        /// </summary>
-        [Fact]
-        public void ReturnWithoutInvoiceGivesTheProductTheLinesRate()
-        {
-            string strCode = NewProduct();
-            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 4, TaxId = "1", TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
-            SaveOnScreen<frmSalesReturn>(frm => FillLine(frm, strCode, "0"));
-            Assert.Equal(10m, new ProductDetailsSP().ProductDetailsViewByBranch(strCode).SalesRate);
-            DropReturn(strCode);
-            Assert.True(new ProductSP().ProductDelete(strCode, true));
-        }
-
-        /// <summary>Picks strCode (null clears it) in line inRow of a voucher's product cell as a user does; returns the messages.</summary>
-        static List<string> PickLineProduct(Form frm, int inRow, string strCode)
         {
             DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
             grid.Focus();
@@ -1070,13 +1045,6 @@ namespace ValtaTra.Tests
                 typeof(frmPackageSale).GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
                 grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
                 typeof(frmPackageSale).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
-                frm.GetType().GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
-                MultiColumnComboBox cmb = grid.Controls.OfType<MultiColumnComboBox>().Single();
-                if (strCode == null)
-                    cmb.SelectedIndex = -1;
-                else
-                    cmb.SelectedValue = strCode;
-                frm.GetType().GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
             });
         }
 
@@ -1130,6 +1098,74 @@ namespace ValtaTra.Tests
                 Assert.Equal(30m, decimal.Parse(grid.Rows[1].Cells["amount"].Value.ToString()));
             }
             Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
+        }
+
+        /// <summary>Removes the return saved with narration strCode: its postings, then the return.</summary>
+        static void DropReturn(string strCode)
+        {
+            string strId = new SalesReturnMasterSP().SalesReturnRegisterFill(Day, Day, false, "", "").Select("narration = '" + strCode + "'").Single()["returnMasterId"].ToString();
+            DropPostings(strId, "Sales Return");
+            new SalesReturnMasterSP().SalesReturnMasterDelete(strId);
+        }
+
+        /// <summary>
+        /// A return with no invoice, 3 at 10 of a product sold at 4, gives the product the rate 10 (0 before: the
+        /// line's rate was read before it was set).
+        /// </summary>
+        [Fact]
+        public void ReturnWithoutInvoiceGivesTheProductTheLinesRate()
+        {
+            string strCode = NewProduct();
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", SalesRate = 4, TaxId = "1", TaxType = "Exclusive", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            SaveOnScreen<frmSalesReturn>(frm => FillLine(frm, strCode, "0"));
+            Assert.Equal(10m, new ProductDetailsSP().ProductDetailsViewByBranch(strCode).SalesRate);
+            DropReturn(strCode);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>
+        /// A return whose connection is lost before its go-down line is stored is not reported saved, and its
+        /// screen keeps the line (before: "Saved successfully" and a cleared screen, with no stock posting).
+        /// </summary>
+        [Fact]
+        public void ReturnWhoseGodownLineFailsIsNotReportedSaved()
+        {
+            string strCode = NewProduct();
+            using (frmSalesReturn frm = new frmSalesReturn())
+            {
+                frm.Show();
+                FillLine(frm, strCode, "0");
+                SalesReturnDetails2SP spLost = new SalesReturnDetails2SP();
+                typeof(DBConnection).GetField("sqlcon", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(spLost, new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1,1;User ID=valtatra;Password=valtatra;Connect Timeout=5"));
+                typeof(frmSalesReturn).GetField("SPSalesReturnDetails2", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, spLost);
+                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Equal(strCode, Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["productCode"].Value);
+            }
+            DropReturn(strCode);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>Picks strCode (null clears it) in line inRow of a voucher's product cell as a user does; returns the messages.</summary>
+        static List<string> PickLineProduct(Form frm, int inRow, string strCode)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[inRow].Cells["productCode"];
+            int inColumn = grid.CurrentCell.ColumnIndex;
+            return Ui.Messages(() =>
+            {
+                frm.GetType().GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
+                MultiColumnComboBox cmb = grid.Controls.OfType<MultiColumnComboBox>().Single();
+                if (strCode == null)
+                    cmb.SelectedIndex = -1;
+                else
+                    cmb.SelectedValue = strCode;
+                frm.GetType().GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
+            });
+        }
+
+        /// <summary>
         /// A return line given its 4 in the Details pop-up and then another product drops the first product's
         /// go-down rows, and clearing its product shows nothing (before: the new product's rows were dropped,
         /// the old 4 stayed and clearing gave PI45).
