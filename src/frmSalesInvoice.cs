@@ -839,7 +839,7 @@ namespace ValtaTra
         {
             // Posts one invoice line from InfoSalesDetails2, which must already hold that line's
             // details. StrPrd is the product code and strMaster the invoice voucher id. Errors are
-            // shown, not rethrown, so the caller carries on after a failed posting.
+            // shown and passed on, so the save stops after a failed posting.
             try
             {
                 StockPostingInfo InfostockPosting = new StockPostingInfo();
@@ -895,6 +895,7 @@ namespace ValtaTra
             catch(Exception ex)
             {
                 DravitroMessage.Show("PI7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         
@@ -2057,7 +2058,8 @@ namespace ValtaTra
         /// Posts the voucher to the ledgers. The party is debited with the grand total and the
         /// sales account credited with the goods value. Each tax row with a nonzero amount is
         /// credited to its own ledger. One info object is reused, so voucher, date and optional
-        /// flag carry over between postings.
+        /// flag carry over between postings. An error is shown and passed on, so the save stops
+        /// without reporting success.
         /// </summary>
         public void SavePurchaseLedgerPosting(string strPIMId, decimal dConRate)
         {
@@ -2121,6 +2123,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("PI67" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
 
@@ -6105,11 +6108,10 @@ namespace ValtaTra
                         {
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
-                                ProductInfo objprdInfo = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
                                 // Keeps only the godown and batch details whose product code
-                                // differs from the newly chosen product. Quotes are doubled so
-                                // that a quote in the code does not break the filter expression.
-                                DataRow[] drow = dtblGdnAndBthDetails.Select("prdCode <>'" + ("" + objprdInfo.ProductCode).Replace("'", "''") + "'");
+                                // differs from the product the line held before. Quotes are doubled
+                                // so that a quote in the code does not break the filter expression.
+                                DataRow[] drow = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (drow.Length > 0)
                                 {
                                     DataSet ds = new DataSet();
