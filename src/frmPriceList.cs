@@ -862,13 +862,15 @@ namespace ValtaTra
                         dgvPriceList.Rows.Add();
 
                         // The column index positions 3, 5 and 6 depend on the column order of the
-                        // result from PriceListViewByPrdCodeAndDate. The stored unit fills both
-                        // unit columns and the quantity is always 1.
+                        // result from PriceListViewByPrdCodeAndDate. The stored unit fills the
+                        // quantity unit and the quantity is always 1; the stored rate is already in
+                        // the product's base unit, so that unit fills the rate unit and the rate is
+                        // not converted again.
                         dgvPriceList.Rows[i].Cells["cmbPricingLevel"].Value = drow.ItemArray[3].ToString();
                         dgvPriceList.Rows[i].Cells["Quantity"].Value = "1";
                         dgvPriceList.Rows[i].Cells["unitPerQty"].Value = drow.ItemArray[6].ToString();
                         dgvPriceList.Rows[i].Cells["Rate"].Value = drow.ItemArray[5].ToString();
-                        dgvPriceList.Rows[i].Cells["unitPerRate"].Value = drow.ItemArray[6].ToString();
+                        dgvPriceList.Rows[i].Cells["unitPerRate"].Value = InfoProduct.UnitId;
 
                         strpricingLevelId = dgvPriceList.Rows[i].Cells["cmbPricingLevel"].Value.ToString();
                         // The previous rate for each level is looked up using the date the row was

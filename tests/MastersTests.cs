@@ -179,6 +179,53 @@ namespace ValtaTra.Tests
         }
 
         [Fact]
+        public void PriceListEntryInAnotherUnitReopensAndUpdatesWithItsStoredRate()
+        {
+            string code = Unique("Q");
+            string boxName = Unique("Box");
+            string box = new UnitSP().UnitAdd(new UnitInfo { UnitName = boxName, Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            string level = new PricingLevelSP().PricingLevelAdd(new PricingLevelInfo { PricingLevelName = Unique("L"), Narration = "", BranchId = "1", Extra1 = "", Extra2 = "" });
+            var day = PublicVariables._currentDate.Date;
+            object shownRate = null;
+            var shown = Ui.Messages(() =>
+            {
+                var product = new frmProductCreation();
+                product.Show();
+                Ui.Find<TextBox>(product, "txtProductCode").Text = code;
+                Ui.Find<TextBox>(product, "txtProductName").Text = code;
+                Ui.Find<ComboBox>(product, "cmbUnit").SelectedValue = "1";
+                Ui.Find<CheckBox>(product, "cbxMultipleUnit").Checked = true;
+                Ui.Find<DataGridView>(product, "dgvUnit").Rows.Add(boxName, "12");
+                Click(product, "btnSave");
+                product.Close();
+                // Stored as the grid saves it: the rate in the base unit, the unit of the quantity.
+                new PriceListSP().PriceListAdd(new PriceListInfo { ApplicableFrom = day, ProductCode = code, PricingLevelId = level, Quantity = 1, Rate = 60m, UnitId = box, BranchId = "1", Extra1 = "", Extra2 = "" });
+                using (var priceList = new frmPriceList())
+                {
+                    priceList.Show();
+                    Ui.Find<ComboBox>(priceList, "cmbProduct").SelectedValue = code;
+                    DoubleClickRow(Ui.Find<DataGridView>(priceList, "dgvRegister"), r => true, "dgvRegister_CellClick", priceList);
+                    shownRate = Ui.Find<DataGridView>(priceList, "dgvPriceList").Rows[0].Cells["Rate"].Value;
+                    priceList.SavePriceList();
+                }
+            });
+            Assert.Equal(new[] { "Saved successfully", "Updated successfully" }, shown);
+            Assert.Equal(60m, decimal.Parse(shownRate.ToString()));
+
+            Assert.Empty(Ui.Messages(() =>
+            {
+                DataRow row = new PriceListSP().PriceListViewByPrdCodeAndDate(code, day).Rows.Cast<DataRow>().Single();
+                Assert.Equal(60m, (decimal)row["rate"]);
+                Assert.Equal(box, row["unitId"].ToString());
+
+                new PriceListSP().PriceListDelete(code, day);
+                new PricingLevelSP().PricingLevelDelete(level);
+                new ProductSP().ProductDelete(code, true);
+                new UnitSP().UnitDelete(box);
+            }));
+        }
+
+        [Fact]
         public void AccountGroupUnderAnotherTakesItsNatureAndFixedGroupsStay()
         {
             string name = Unique("Local Debtors ");
