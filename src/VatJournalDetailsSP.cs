@@ -11,8 +11,8 @@ namespace ValtaTra
     class VatJournalDetailsSP: DBConnection//to Insert,Edit,Delete,View
     {
         /// <summary>
-        /// Failures are not rethrown; the exception text is shown in a message box and the caller
-        /// gets no signal that the insert did not happen.
+        /// A failure shows the exception text in a message box and is rethrown, so the caller's save
+        /// stops and does not report success.
         /// </summary>
         public void VatJournalDetailsAdd(VatJournalDetailsInfo vatjournaldetailsinfo)
         {
@@ -44,6 +44,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);               
+                throw;
             }
             finally
             { sqlcon.Close(); }
@@ -82,6 +83,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             { 

@@ -665,5 +665,20 @@ namespace ValtaTra.Tests
                 new AccountLedgerSP().AccountLedgerDelete(strFee);
             }
         }
+
+        /// <summary>
+        /// A VAT journal line the database refuses (an amount beyond its column) is shown and reaches
+        /// the save, which then reports no success.
+        /// </summary>
+        [Fact]
+        public void VatJournalLineThatIsNotStoredStopsTheSave()
+        {
+            VatJournalDetailsInfo info = new VatJournalDetailsInfo { VatJournalMasterId = "0", LedgerId = "1", Credit = 100000000000000m, Debit = 0, Extra1 = "", Extra2 = "" };
+            List<string> shown = Ui.Messages(delegate
+            {
+                Assert.ThrowsAny<Exception>(() => new VatJournalDetailsSP().VatJournalDetailsAdd(info));
+            });
+            Assert.Single(shown);
+        }
     }
 }
