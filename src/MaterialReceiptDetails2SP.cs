@@ -12,8 +12,8 @@ namespace ValtaTra
     {
         #region Method
         /// <summary>
-        /// Inserts one receipt line. Any database error is shown to the user and swallowed, so the
-        /// caller gets no signal that the insert failed.
+        /// Inserts one receipt line. Any database error is shown to the user and then rethrown, so
+        /// the caller's save stops.
         /// </summary>
         public void MaterialReceiptDetails2Add(MaterialReceiptDetails2Info materialreceiptdetails2info)
         {
@@ -78,6 +78,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -160,6 +161,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
