@@ -196,6 +196,10 @@ namespace ValtaTra
         /// While cleared, CellValueChanged does nothing.
         /// </summary>
         bool isValueChange = true;
+        /// <summary>
+        /// Set when the last SaveOrEdit completed.
+        /// </summary>
+        bool isSaved = false;
 
         #endregion
 
@@ -1580,6 +1584,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaved = false;
             try
             {
                 CurrencyInfo objCurrencyInfo = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -1856,6 +1861,7 @@ namespace ValtaTra
                 {
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
+                isSaved = true;
             }
             catch (Exception ex)
             {
@@ -4148,14 +4154,14 @@ namespace ValtaTra
                                         {
                                         }
                                         //clear all controllers if not called from other forms
-                                        if (isFromOther)
+                                        if (isSaved && isFromOther)
                                         {
                                             // When opened from another window, the form closes
                                             // after saving. Otherwise it resets for the next
                                             // receipt and drops the godown and batch rows.
                                             Close();
                                         }
-                                        else
+                                        else if (isSaved)
                                         {
                                             ClearMaterialReceipt();
                                             dtblGdnAndBthDetails = new DataTable();
@@ -4177,11 +4183,11 @@ namespace ValtaTra
                                     {
                                     }
                                     //clear all controllers if not called from other forms
-                                    if (isFromOther)
+                                    if (isSaved && isFromOther)
                                     {
                                         Close();
                                     }
-                                    else
+                                    else if (isSaved)
                                     {
                                         ClearMaterialReceipt();
                                         dtblGdnAndBthDetails = new DataTable();
