@@ -8,9 +8,10 @@ namespace ValtaTra
 {
     /// <summary>
     /// This class follows the same pattern as ReminderSP. The inherited connection is opened when
-    /// closed and always closed in finally. Any exception is shown in a message box. The edit and
-    /// delete methods then rethrow it; the others return a default value (an empty table, an empty
-    /// object or 0) rather than a failure, so their callers cannot tell an error from an empty result.
+    /// closed and always closed in finally. Any exception is shown in a message box. The add, edit
+    /// and delete methods then rethrow it; the others return a default value (an empty table, an
+    /// empty object or 0) rather than a failure, so their callers cannot tell an error from an empty
+    /// result.
     /// </summary>
     class RejectionOutMasterSP : DBConnection
     {
@@ -31,7 +32,7 @@ namespace ValtaTra
                 }
                 // This runs through a data adapter rather than ExecuteNonQuery, so any rows the
                 // procedure selects come back to the caller as a table. If the call fails, the
-                // table is empty.
+                // error is rethrown after its message.
                 SqlDataAdapter sqladapterdataadapter = new SqlDataAdapter("RejectionOutMasterAdd", sqlcon);
                 sqladapterdataadapter.SelectCommand.CommandType = CommandType.StoredProcedure;
                 SqlParameter prmparam = new SqlParameter();
@@ -78,6 +79,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

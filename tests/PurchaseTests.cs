@@ -533,6 +533,25 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A rejection out that cannot be stored (its narration is longer than the 500 characters kept) tells its caller
+        /// so after its message, in place of handing back an empty table.
+        /// </summary>
+        [Fact]
+        public void RejectionOutThatFailsToSaveTellsItsCaller()
+        {
+            RejectionOutMasterInfo master = new RejectionOutMasterInfo();
+            master.RejectionOutNo = master.ReceiptMasterId = master.LrNo = master.TransportCompany = master.Extra1 = master.Extra2 = "";
+            master.Narration = new string('n', 501);
+            master.Date = Day;
+            master.LedgerId = "1";
+            master.CurrecyConversionId = "1";
+            master.UserId = "1";
+            List<string> shown = Ui.Messages(() =>
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => new RejectionOutMasterSP().RejectionOutMasterAdd(master)));
+            Assert.Contains("Data too long", Assert.Single(shown));
+        }
+
+        /// <summary>
         /// A rejection out with free goods, opened from its register and updated while the free quantity setting is
         /// off: the form shows the Free column and keeps the 2 free on update.
         /// </summary>
