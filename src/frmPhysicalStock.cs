@@ -446,6 +446,7 @@ namespace ValtaTra
             // strPhysicalStockMAsterId is set. Order of steps: master, then deletion of detail
             // rows the user dropped, then deletion of old stock postings, then each grid row's
             // Details1, its Details2 rows and a fresh stock posting for each.
+            isSaveDone = false;
             try
             {
 
@@ -696,6 +697,7 @@ namespace ValtaTra
                 }
 
 
+                isSaveDone = true;
                 //To Show Message If any Changes Occur during back ground saving
                 if (strPhysicalStockMAsterId == "")
                 {
@@ -1361,6 +1363,10 @@ namespace ValtaTra
         int inCurrentRowIndex = 0;
         bool isFromOther = false;
         /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        bool isSaveDone = false;
+        /// <summary>
         /// Holds Details1 ids of invalid rows EverythingOk removed. SaveOrEdit deletes them on
         /// update.
         /// </summary>
@@ -1849,18 +1855,18 @@ namespace ValtaTra
                                     // voucher and "Edit" for an opened one.
                                     if (checkuserprivilege.CheckPrivilage("Physical Stock", (strPhysicalStockMAsterId == "" ? "Add" : "Edit")))
                                     {
-                                        // SaveOrEdit shows its own errors and returns normally, so
-                                        // the form is closed or cleared afterwards either way.
+                                        // SaveOrEdit shows its own errors and returns normally; the
+                                        // form keeps the user's entries unless the save went through.
                                         SaveOrEdit();
 
                                         // A voucher opened from another screen closes after saving
                                         // so FormClosing can refresh that screen. Otherwise the
                                         // form is reset for the next entry.
-                                        if (isFromOther)
+                                        if (isSaveDone && isFromOther)
                                         {
                                             Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearPhysicalStock();
                                         }
@@ -1876,11 +1882,11 @@ namespace ValtaTra
                                 if (checkuserprivilege.CheckPrivilage("Physical Stock", (strPhysicalStockMAsterId == "" ? "Add" : "Edit")))
                                 {
                                     SaveOrEdit();
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearPhysicalStock();
                                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -334,6 +335,36 @@ namespace ValtaTra.Tests
                         Ui.Find<DataGridView>(popUp, "dgvDetails").Rows[0].Cells["godown"].FormattedValue);
             }
             Assert.True(new ProductSP().ProductDelete(strMaterial, true));
+        }
+
+        /// <summary>
+        /// A physical-stock save that the database refuses part way (here a narration longer than the 500 characters a
+        /// voucher keeps) leaves the form open with the user's entries, to be put right and saved again.
+        /// </summary>
+        [Fact]
+        public void PhysicalStockKeepsItsEntriesWhenTheSaveFails()
+        {
+            string strProductCode = NewProduct();
+            SettingsInfo._maintainGodown = false; SettingsInfo._messageBox = false;
+            PublicVariables._currentUserId = "1"; PublicVariables._closed = false;
+            PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strProductCode, ProductName = strProductCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            using (frmPhysicalStock frm = new frmPhysicalStock())
+            {
+                frm.Show();
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
+                row.Cells["productCode"].Value = strProductCode;
+                row.Cells["quantity"].Value = "3";
+                row.Cells["rate"].Value = "10";
+                TextBox txtNarration = Ui.Find<TextBox>(frm, "txtNarration");
+                txtNarration.Text = new string('n', 501);
+                List<string> messages = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick());
+                Assert.DoesNotContain("Saved successfully", messages);
+                Assert.Equal(strProductCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
+                Assert.Equal(501, txtNarration.Text.Length);
+            }
+            Assert.True(new ProductSP().ProductDelete(strProductCode, true));
         }
     }
 }
