@@ -24,6 +24,10 @@ namespace ValtaTra
         int inArrOfRemoveIndex = 0;
         int inCurrentRowIndex = 0;
         bool isFromOther = false;
+        /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        bool isSaveDone = false;
         bool isFormClosing = false;
         string[] strArrOfRemove = new string[100];
         DataGridViewTextBoxEditingControl TextBoxControl;
@@ -134,7 +138,9 @@ namespace ValtaTra
             }
             catch (Exception Ex)
             {
+                // Shown and passed on, so SaveOrEdit stops and does not report success.
                 DravitroMessage.Show("DS7:" + Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         /// <summary>
@@ -348,6 +354,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 //Master
@@ -562,6 +569,7 @@ namespace ValtaTra
                             }
                         }
                 }
+                isSaveDone = true;
                 //Successfully save message
                 if (strDamageStockMAsterId == "")
                 {
@@ -1593,12 +1601,12 @@ namespace ValtaTra
                                         }
                                         // A voucher opened from another form closes after saving
                                         // so that form regains control. A new voucher clears the
-                                        // form for the next entry.
-                                        if (isFromOther)
+                                        // form for the next entry. A failed save keeps the entries.
+                                        if (isSaveDone && isFromOther)
                                         {
                                             this.Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearDamageStock();
                                         }
@@ -1619,11 +1627,11 @@ namespace ValtaTra
                                     {
 
                                     }
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         this.Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearDamageStock();
                                     }

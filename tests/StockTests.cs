@@ -366,5 +366,31 @@ namespace ValtaTra.Tests
             }
             Assert.True(new ProductSP().ProductDelete(strProductCode, true));
         }
+
+        /// <summary>
+        /// A damage-stock save that the database refuses (a narration over 500 characters) also keeps the form's entries.
+        /// </summary>
+        [Fact]
+        public void DamageStockKeepsItsEntriesWhenTheSaveFails()
+        {
+            string strProductCode = NewProduct();
+            SettingsInfo._maintainGodown = false; SettingsInfo._messageBox = false;
+            PublicVariables._currentUserId = "1"; PublicVariables._closed = false;
+            PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strProductCode, ProductName = strProductCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            using (frmDamageStock frm = new frmDamageStock())
+            {
+                frm.Show();
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
+                row.Cells["productCode"].Value = strProductCode;
+                row.Cells["quantity"].Value = "3";
+                row.Cells["rate"].Value = "10";
+                Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
+                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Equal(strProductCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
+            }
+            Assert.True(new ProductSP().ProductDelete(strProductCode, true));
+        }
     }
 }
