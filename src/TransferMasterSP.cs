@@ -9,8 +9,8 @@ namespace ValtaTra
     /// <summary>
     /// Data access for stock transfers. Every call runs one stored procedure on the inherited
     /// sqlcon. It opens the connection only when it is closed and always closes it in finally.
-    /// Errors are shown to the user and never rethrown, so callers get an empty table, a default
-    /// object or 0 on failure.
+    /// Errors are shown to the user and not rethrown, so callers get an empty table, a default
+    /// object or 0 on failure; StockTransferDeleteDetails alone passes its error on.
     /// </summary>
     public class TransferMasterSP : DBConnection
     {
@@ -315,8 +315,10 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // Unlike the calls above, this shows only the message, with an information icon.
+                // Unlike the calls above, this shows only the message, with an information icon,
+                // and then passes the error on, so an edit stops before it adds the new rows.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
