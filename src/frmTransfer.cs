@@ -21,6 +21,10 @@ namespace ValtaTra
         BatchSP SPBatch = new BatchSP();
         bool isBranch = true;
         bool isValueChange = true;
+        /// <summary>
+        /// Set when the last SaveOrEdit completed.
+        /// </summary>
+        bool isSaveDone = false;
         string strTransferMasterId = "";
         string strDefaultGodownId = "";
         DataTable dtblAdditionalCost = new DataTable();
@@ -218,6 +222,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 TransferMasterInfo infoMaster = new TransferMasterInfo();
@@ -284,6 +289,7 @@ namespace ValtaTra
                 {
                     DravitroMessage.Show("Updated successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
                 }
+                isSaveDone = true;
             }
             catch (Exception ex)
             {
@@ -636,12 +642,15 @@ namespace ValtaTra
                     {
                         bool isEdit = strTransferMasterId != "";
                         SaveOrEdit();
-                        if (isEdit && objfrmRegister != null)
+                        if (isSaveDone && isEdit && objfrmRegister != null)
                         {
                             this.Close();
                             return;
                         }
-                        ClearFunction();
+                        if (isSaveDone)
+                        {
+                            ClearFunction();
+                        }
                     }
                 }
             }

@@ -392,5 +392,32 @@ namespace ValtaTra.Tests
             }
             Assert.True(new ProductSP().ProductDelete(strProductCode, true));
         }
+
+        /// <summary>
+        /// A go-down transfer that the database refuses (a narration over 500 characters) keeps the form's entries.
+        /// </summary>
+        [Fact]
+        public void GodownTransferKeepsItsEntriesWhenTheSaveFails()
+        {
+            string strProductCode = NewProduct();
+            PublicVariables._currentUserId = "1"; PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
+            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strProductCode, ProductName = strProductCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
+            using (frmTransfer frm = new frmTransfer())
+            {
+                frm.callfromMDI(false);
+                frm.Show();
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
+                row.Cells["productCode"].Value = strProductCode;
+                row.Cells["quantity"].Value = "3";
+                row.Cells["unitPerQty"].Value = "1";
+                row.Cells["godownFrom"].Value = "1";
+                row.Cells["godownTo"].Value = "2";
+                Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
+                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Equal(strProductCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
+            }
+            Assert.True(new ProductSP().ProductDelete(strProductCode, true));
+        }
     }
 }
