@@ -5383,11 +5383,10 @@ namespace ValtaTra
             {
               if (dtblGdnAndBthDetails.Rows.Count > 0)
               {
-                ProductInfo proInfo = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
                 // Keeps only the godown/batch detail rows whose prdCode differs from the product
-                // named on the row. Single quotes are doubled so the name cannot break the filter
-                // expression.
-                System.Data.DataRow[] dRow = dtblGdnAndBthDetails.Select("prdCode <>'" + (proInfo.ProductCode ?? "").Replace("'", "''") + "'");
+                // the row held before this edit (strPrdToClear). Single quotes are doubled so the
+                // code cannot break the filter expression.
+                System.Data.DataRow[] dRow = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                 if (dRow.Length > 0)
                 {
                   // Merge copies the matching rows into a new table with the same columns.

@@ -607,5 +607,34 @@ namespace ValtaTra.Tests
                 new ProductSP().ProductDelete(strCode, true);
             }
         }
+
+        /// <summary>
+        /// A purchase invoice line given its 4 in the Details pop-up and then another product drops the first
+        /// product's go-down rows (before: the new product's rows were dropped and the old 4 stayed).
+        /// </summary>
+        [Fact]
+        public void InvoiceLineGivenAnotherProductDropsTheOldGodownRows()
+        {
+            string strFirst = SalesTests.NewProduct(), strSecond = SalesTests.NewProduct();
+            foreach (string strCode in new[] { strFirst, strSecond })
+                new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", PurchaseRate = 10, TaxId = "1", TaxType = "NA", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            SalesTests.WithGodowns("Ignore", () =>
+            {
+                using (frmPurchaseInvoice frm = new frmPurchaseInvoice())
+                {
+                    frm.Show();
+                    Ui.Find<DataGridView>(frm, "dgvProduct").Rows.Add();
+                    Assert.Empty(SalesTests.PickLineProduct(frm, 0, strFirst));
+                    frmInvoiceGodownAndBatchPopUp popUp = SalesTests.OpenPopUp<frmInvoiceGodownAndBatchPopUp>(frm);
+                    SalesTests.FillPopUp(popUp, "1", "4");
+                    Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
+                    Assert.Empty(SalesTests.PickLineProduct(frm, 0, strSecond));
+                    DataTable dtbl = (DataTable)typeof(frmPurchaseInvoice).GetField("dtblGdnAndBthDetails", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                    Assert.Empty(dtbl.Select("prdCode = '" + strFirst + "'"));
+                }
+            });
+            Assert.True(new ProductSP().ProductDelete(strFirst, true));
+            Assert.True(new ProductSP().ProductDelete(strSecond, true));
+        }
     }
 }

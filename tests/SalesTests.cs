@@ -243,7 +243,7 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>A new product with no stock.</summary>
-        static string NewProduct()
+        internal static string NewProduct()
         {
             Screens();
             string strCode = "ST" + Guid.NewGuid().ToString("N").Substring(0, 10);
@@ -455,7 +455,7 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>Runs body with godowns kept and negative stock set to strNegative.</summary>
-        static void WithGodowns(string strNegative, Action body)
+        internal static void WithGodowns(string strNegative, Action body)
         {
             bool isGodown = SettingsInfo._maintainGodown;
             string strOld = SettingsInfo._negativeStockStatus;
@@ -473,7 +473,7 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>Opens the Details pop-up of the screen's line inRow (the first by default), as a click on its godownOrBatch cell does.</summary>
-        static TPopUp OpenPopUp<TPopUp>(Form frm, int inRow = 0) where TPopUp : Form
+        internal static TPopUp OpenPopUp<TPopUp>(Form frm, int inRow = 0) where TPopUp : Form
         {
             DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
             Assert.Empty(Ui.Messages(() => frm.GetType().GetMethod("dgvProduct_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -482,7 +482,7 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>Types strQty at 10 from godown strGodown into the pop-up's first row.</summary>
-        static DataGridViewRow FillPopUp(Form popUp, string strGodown, string strQty)
+        internal static DataGridViewRow FillPopUp(Form popUp, string strGodown, string strQty)
         {
             DataGridView dgvDetails = Ui.Find<DataGridView>(popUp, "dgvDetails");
             dgvDetails.Rows.Add();
@@ -1147,7 +1147,7 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>Picks strCode (null clears it) in line inRow of a voucher's product cell as a user does; returns the messages.</summary>
-        static List<string> PickLineProduct(Form frm, int inRow, string strCode)
+        internal static List<string> PickLineProduct(Form frm, int inRow, string strCode)
         {
             DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
             grid.Focus();
