@@ -3180,8 +3180,8 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
             {
                 if (dgvProduct.Columns[e.ColumnIndex].Name == "productCode")
                 {
-                    // Writing the code raises CellValueChanged, which fills productName. The name
-                    // lookup below therefore sees the newly chosen product.
+                    // Writing the code raises CellValueChanged, which fills productName with the
+                    // newly chosen product, so the old product is known only from strPrdToClear.
                     dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = mcmbObj.SelectedValue;
 
                     DataTable dtb = (DataTable)mcmbObj.DataSource;
@@ -3197,11 +3197,10 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
                         {
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
-                                ProductInfo proInfo = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
-                                // Keeps only the godown and batch rows for other products.
-                                // Doubling quotes keeps a code that contains a quote from breaking
-                                // the filter.
-                                System.Data.DataRow[] drow = dtblGdnAndBthDetails.Select("prdCode <>'" + (proInfo.ProductCode ?? "").Replace("'", "''") + "'");
+                                // Keeps only the godown and batch rows for products other than
+                                // the one the row held before this edit. Doubling quotes keeps a
+                                // code that contains a quote from breaking the filter.
+                                System.Data.DataRow[] drow = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (drow.Length > 0)
                                 {
                                     DataSet myDataSet = new DataSet();
