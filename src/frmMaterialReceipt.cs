@@ -4735,9 +4735,9 @@ namespace ValtaTra
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
                                 // Godown and batch rows are kept only for products other than the
-                                // one found by the row's current name.
-                                ProductInfo InfoBak = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
-                                DataRow[] dr = dtblGdnAndBthDetails.Select("prdCode <>'" + InfoBak.ProductCode + "'");
+                                // one the row held before this edit. Quotes are doubled so the code
+                                // fits the Select filter.
+                                DataRow[] dr = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (dr.Length > 0)
                                 {
                                     DataSet DS = new DataSet();
