@@ -2545,8 +2545,9 @@ namespace ValtaTra
                         {
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
-                                ProductInfo Info = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
-                                DataRow[] Dr = dtblGdnAndBthDetails.Select("prdCode <>'" + Info.ProductCode + "'");
+                                // Rows of the product the line held before this edit are dropped.
+                                // Quotes are doubled so the code fits the Select filter.
+                                DataRow[] Dr = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (Dr.Length > 0)
                                 {
                                     DataSet Ds = new DataSet();
