@@ -3384,8 +3384,9 @@ namespace ValtaTra
                         {
                             if (dtblGdnAndBthDetails.Rows.Count > 0)
                             {
-                                ProductInfo infoPrdct = SPProduct.ProductViewByName(dgvProduct.Rows[e.RowIndex].Cells["productName"].Value.ToString());
-                                DataRow[] rows = dtblGdnAndBthDetails.Select("prdCode <>'" + infoPrdct.ProductCode + "'");
+                                // Rows of the product the line held before this edit are dropped.
+                                // Quotes are doubled so the code fits the Select filter.
+                                DataRow[] rows = dtblGdnAndBthDetails.Select("prdCode <>'" + strPrdToClear.Replace("'", "''") + "'");
                                 if (rows.Length > 0)
                                 {
                                     DataSet ds = new DataSet();
