@@ -6225,6 +6225,7 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
+                isValueChange = true;
                 DravitroMessage.Show("PI45:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }

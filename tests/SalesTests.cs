@@ -1195,5 +1195,31 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strFirst, true));
             Assert.True(new ProductSP().ProductDelete(strSecond, true));
         }
+
+        /// <summary>
+        /// A sales invoice line whose product is picked while the voucher date does not parse shows PI45; the next
+        /// line's quantity and rate still make its amount (before: the grid's recalculation stayed off).
+        /// </summary>
+        [Fact]
+        public void InvoiceRecalculatesAfterABadDate()
+        {
+            string strCode = NewActiveProduct(false);
+            using (frmSalesInvoice frm = new frmSalesInvoice())
+            {
+                frm.Show();
+                DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
+                grid.Rows.Add();
+                grid.Focus();
+                // Set while the grid has focus: the date box's Leave would put a date back.
+                TextBox txtDate = Ui.Find<TextBox>(frm, "txtVoucherDate");
+                string strDate = txtDate.Text;
+                txtDate.Text = "x";
+                Assert.Contains(PickLineProduct(frm, 0, strCode), strMessage => strMessage.StartsWith("PI45:"));
+                txtDate.Text = strDate;
+                FillLine(frm, strCode, "0");
+                Assert.Equal(30m, decimal.Parse(grid.Rows[1].Cells["amount"].Value.ToString()));
+            }
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
     }
 }
