@@ -4330,6 +4330,7 @@ namespace ValtaTra
             }
             catch (Exception ett)
             {
+                isValueChange = true;
                 DravitroMessage.Show("PI45:" + ett.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
             }
         }
