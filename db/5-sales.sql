@@ -367,6 +367,15 @@ CREATE TABLE IF NOT EXISTS tbl_PackageSale (
   extra2 VARCHAR(250) NULL,
   KEY ix_packagesale (salesMasterId)
 );
+
+-- Components of a package product (ComponentsSettingsSP): one row a component (rowMaterial, a product code)
+-- of the product details row productDetailsId; Package Sales adds a line for each.
+CREATE TABLE IF NOT EXISTS tbl_ComponentsSettings (
+  componentId INT AUTO_INCREMENT PRIMARY KEY,
+  productDetailsId VARCHAR(50) NOT NULL,
+  rowMaterial VARCHAR(50) NOT NULL,
+  KEY ix_componentssettings (productDetailsId)
+);
 DELIMITER $$
 
 DROP PROCEDURE IF EXISTS SalesOrderMasterAdd$$
@@ -1229,6 +1238,13 @@ DROP PROCEDURE IF EXISTS PackageSaleDelete$$
 CREATE PROCEDURE PackageSaleDelete(IN p_packageSaleId VARCHAR(500))
 BEGIN
   DELETE FROM tbl_PackageSale WHERE packageSaleId = p_packageSaleId;
+END$$
+
+DROP PROCEDURE IF EXISTS ComponentViewByProductDetailsId$$
+CREATE PROCEDURE ComponentViewByProductDetailsId(IN p_productDetailsId VARCHAR(500))
+BEGIN
+  SELECT componentId, productDetailsId, rowMaterial FROM tbl_ComponentsSettings
+  WHERE productDetailsId = p_productDetailsId ORDER BY componentId;
 END$$
 
 DELIMITER ;

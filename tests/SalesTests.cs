@@ -1067,7 +1067,7 @@ namespace ValtaTra.Tests
                     Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
                     FieldInfo details = typeof(frmPackageSale).GetField("dtblGdnAndBthDetails", BindingFlags.NonPublic | BindingFlags.Instance);
                     Assert.Single(((DataTable)details.GetValue(frm)).Select("prdCode = '" + strCode + "'"));
-                    PickPackageProduct(frm, 0, strPackage);
+                    Assert.Empty(PickPackageProduct(frm, 0, strPackage));
                     Assert.Empty(((DataTable)details.GetValue(frm)).Select("prdCode = '" + strCode + "'"));
                 }
             });
