@@ -7,9 +7,9 @@ namespace ValtaTra
     /// <summary>
     /// Data access for sales returns. Each method opens the inherited shared connection only if it
     /// is closed, and always closes it in finally, so the connection is closed after every call,
-    /// even one a caller had opened. Errors are never rethrown. They are shown in a message box and
-    /// the method returns its default (an empty table, a blank info object, or 0), so callers
-    /// cannot tell a failure from an empty result.
+    /// even one a caller had opened. Errors are shown in a message box and the method returns its
+    /// default (an empty table, a blank info object, or 0), so callers cannot tell a failure from an
+    /// empty result; the return's add, edit and lines delete then pass the error on, so its save stops.
     /// </summary>
     internal class SalesReturnMasterSP : DBConnection
     {
@@ -20,7 +20,6 @@ namespace ValtaTra
         /// <returns>Returns inserted row</returns>
         public DataTable SalesReturnMasterAdd(SalesReturnMasterInfo salesreturnmasterinfo)
         {
-            // Created before the try so that a failed call still returns a table rather than null.
             DataTable dt = new DataTable();
             try
             {
@@ -95,8 +94,9 @@ namespace ValtaTra
             }
             catch (Exception e)
             {
-                // After this the caller gets dt back with no rows.
+                // Passed on, so the return's save stops.
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -180,6 +180,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -467,6 +468,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
