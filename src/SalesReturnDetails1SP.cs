@@ -13,8 +13,7 @@ namespace  ValtaTra
     {
         /// <summary>
         /// Inserts one return detail line and returns the value the stored procedure selects back,
-        /// as a string. On any error the result is an empty string, so callers must treat "" as
-        /// "not saved".
+        /// as a string. An error is shown and passed on, so the return's save stops.
         /// </summary>
         public string SalesReturnDetails1Add(SalesReturnDetails1Info salesreturndetails1info)
         {
@@ -90,14 +89,13 @@ namespace  ValtaTra
                 param.Value = salesreturndetails1info.Extra2;
 
                 // If the procedure selects no row, ExecuteScalar yields null and ToString throws.
-                // That lands in the catch, so the method returns "".
+                // That lands in the catch, so the error is passed on.
                 strReturnDetails1Id = cmd.ExecuteScalar().ToString();
             }
             catch(Exception ex)
             {
-                // The exception text is the only signal of failure. Callers cannot tell a failed
-                // insert apart except by the empty return value.
                 DravitroMessage.Show( ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {                
