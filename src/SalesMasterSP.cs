@@ -7,9 +7,9 @@ namespace ValtaTra
     /// Sales invoice data access through stored procedures on the inherited sqlcon connection.
     /// Every method follows one pattern: open sqlcon only if it is Closed, run one procedure, close
     /// it in finally. Because of that finally, sqlcon is always closed after a call, even one the
-    /// caller opened first. Exceptions never reach the caller: each method shows ex.Message in a
-    /// DravitroMessage box and returns the value it started with, an empty DataTable, false, 0 or a
-    /// new SalesMasterInfo.
+    /// caller opened first. Each method shows ex.Message in a DravitroMessage box and returns the
+    /// value it started with, an empty DataTable, false, 0 or a new SalesMasterInfo; SalesMasterAdd
+    /// and SalesMasterEdit then pass the exception on, so the invoice's save stops.
     /// </summary>
     class SalesMasterSP : DBConnection
     {
@@ -110,10 +110,9 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // On any failure the message is shown and dt is returned as it stands, empty or
-                // partly filled, so a caller can't tell a failed insert from a procedure that
-                // returned no rows without the message box.
+                // On any failure the message is shown and the exception passed on.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally { sqlcon.Close(); }
             return dt;
@@ -131,9 +130,8 @@ namespace ValtaTra
                 {
                     sqlcon.Open();
                 }
-                // Run as a non-query: nothing the procedure returns reaches the caller, and the
-                // method returns nothing even on failure, so the message box is the only sign of
-                // an error.
+                // Run as a non-query: nothing the procedure returns reaches the caller. A failure
+                // is shown and passed on.
                 SqlCommand cmd = new SqlCommand("SalesMasterEdit", sqlcon);
                 cmd.CommandType = CommandType.StoredProcedure;
                 SqlParameter param = new SqlParameter();
@@ -204,6 +202,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally { sqlcon.Close(); }
         }
