@@ -14,8 +14,8 @@ namespace ValtaTra
         #region Methods
         /// <summary>
         /// Returns the first column of the first row the procedure yields, as text. On any error
-        /// the message is shown and "" is returned, so callers can check for an empty result to
-        /// detect failure. ExtraDate is never sent.
+        /// the message is shown and the exception passed on, so the invoice's save stops. ExtraDate
+        /// is never sent.
         /// </summary>
         public string SalesDetails1Add(SalesDetails1Info salesdetails1info)
         {
@@ -70,12 +70,13 @@ namespace ValtaTra
                 sqlparam = sqlcmd.Parameters.Add("@extra2", SqlDbType.VarChar);
                 sqlparam.Value = salesdetails1info.Extra2;
                 // ExecuteScalar returns null when the procedure yields no rows; ToString then
-                // throws, the catch shows it, and "" is returned.
+                // throws, and the catch shows it and passes it on.
                 result = sqlcmd.ExecuteScalar().ToString();
             }
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -85,8 +86,7 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Errors are only shown in a message box; the method returns normally either way, so the
-        /// caller cannot tell whether the row was updated.
+        /// Errors are shown in a message box and passed on, so the invoice's save stops.
         /// </summary>
         public void SalesDetails1Edit(SalesDetails1Info salesdetails1info)
         {
@@ -140,6 +140,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -245,7 +246,7 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// No result is reported; a failed delete only shows the message box.
+        /// No result is reported; a failed delete shows the message box and is passed on.
         /// </summary>
         public void SalesDetails1Delete(string SalesDetails1Id)
         {
@@ -265,6 +266,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
