@@ -9,8 +9,8 @@ namespace ValtaTra
     /// <summary>
     /// Data access for sales invoice line details. Every method opens the inherited connection only
     /// when it is closed and closes it in finally, so each call leaves the shared connection
-    /// closed. Errors never propagate: they are shown in a message box and the method returns its
-    /// default result.
+    /// closed. Errors are shown in a message box and the method returns its default result; the
+    /// add, edit and delete of a line then pass the error on, so the invoice's save stops.
     /// </summary>
     class SalesDetails2SP : DBConnection
     {
@@ -76,8 +76,7 @@ namespace ValtaTra
                 para = sqlcmd1.Parameters.Add("@branchId", SqlDbType.VarChar);
                 para.Value = PublicVariables._branchId;
 
-                // A failure here is reported to the user and swallowed. The caller gets no signal
-                // that the row was not added.
+                // A failure here is reported to the user and passed on.
                 sqlcmd1.ExecuteNonQuery();
 
             }
@@ -85,11 +84,13 @@ namespace ValtaTra
             {
                 string strErrorMessage = sqle.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             catch (Exception ex)
             {
                 string strErrorMessage = ex.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
 
             }
             finally
@@ -167,11 +168,13 @@ namespace ValtaTra
             {
                 string strErrorMessage = sqle.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             catch (Exception ex)
             {
                 string strErrorMessage = ex.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
 
             }
             finally
@@ -323,11 +326,13 @@ namespace ValtaTra
             {
                 string strErrorMessage = sqle.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             catch (Exception ex)
             {
                 string strErrorMessage = ex.Message;
                 DravitroMessage.Show(strErrorMessage, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
 
             }
             finally
