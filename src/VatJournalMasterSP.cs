@@ -8,8 +8,9 @@ namespace ValtaTra
     /// <summary>
     /// Data access for VAT journal entries through stored procedures on the inherited sqlcon
     /// connection. Every method opens the connection only if it is closed and always closes it in
-    /// finally, so a caller cannot keep one connection open across two calls. Errors never
-    /// propagate: each method shows the message in a box and returns its default value.
+    /// finally, so a caller cannot keep one connection open across two calls. Each method shows an
+    /// error's message in a box and returns its default value; the add and the edit then pass the
+    /// error on, so the VAT journal's save stops.
     /// </summary>
     class VatJournalMasterSP:DBConnection
     {
@@ -68,9 +69,9 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // Every failure is swallowed here, so the caller cannot tell an empty result from
-                // an error except by the message the user already saw.
+                // A failure is shown and passed on, so the VAT journal's save stops.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -130,6 +131,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

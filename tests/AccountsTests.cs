@@ -680,5 +680,20 @@ namespace ValtaTra.Tests
             });
             Assert.Single(shown);
         }
+
+        /// <summary>
+        /// A VAT journal update whose narration is longer than its column (the form sets no limit) is
+        /// shown and reaches the save, which then reports no success (before: "Updated successfully").
+        /// </summary>
+        [Fact]
+        public void VatJournalUpdateThatIsNotStoredStopsTheSave()
+        {
+            VatJournalMasterInfo info = new VatJournalMasterInfo { VatJournalMasterId = "0", VatJournalNo = "1", Date = DateTime.Today, FromDate = DateTime.Today, ToDate = DateTime.Today, Narration = new string('n', 501), UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" };
+            List<string> shown = Ui.Messages(delegate
+            {
+                Assert.ThrowsAny<Exception>(() => new VatJournalMasterSP().VatJournalMasterEdit(info));
+            });
+            Assert.Single(shown);
+        }
     }
 }
