@@ -5,8 +5,9 @@ namespace ValtaTra
 {
     /// <summary>
     /// Each method opens the inherited connection only when it is closed, runs one stored procedure
-    /// and closes the connection in finally. Exceptions are shown in a message box and are not
-    /// rethrown, so the caller receives an empty table, a blank info object or 0 instead.
+    /// and closes the connection in finally. Exceptions are shown in a message box; the add and
+    /// edit methods then rethrow them, so a save stops, and the others return an empty table, a
+    /// blank info object or 0 instead.
     /// </summary>
     class PhysicalStockMasterSP :DBConnection
     {
@@ -25,7 +26,7 @@ namespace ValtaTra
                     sqlcon.Open();
                 }
                 // Running the insert through Fill returns whatever rows the procedure selects. If
-                // it selects none, or the call fails, the table comes back empty.
+                // it selects none, the table comes back empty; a failed call is rethrown.
                 SqlDataAdapter sqldap = new SqlDataAdapter("PhysicalStockMasterAdd", sqlcon);
 
                 sqldap.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -69,6 +70,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -133,6 +135,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

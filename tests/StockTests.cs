@@ -368,6 +368,20 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A physical stock update that the database refuses (a narration over 500 characters) tells its caller so after
+        /// its message, so the form's save stops in place of going on to "Updated successfully".
+        /// </summary>
+        [Fact]
+        public void PhysicalStockUpdateThatFailsTellsItsCaller()
+        {
+            NewProduct();
+            PhysicalStockMasterInfo infoMaster = new PhysicalStockMasterInfo { PhysicalStockMasterId = "0", PhysicalStockNo = "", Date = Day, Narration = new string('n', 501), UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" };
+            List<string> shown = Ui.Messages(() =>
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => new PhysicalStockMasterSP().PhysicalStockMasterEdit(infoMaster)));
+            Assert.Contains("Data too long", Assert.Single(shown));
+        }
+
+        /// <summary>
         /// A damage-stock save that the database refuses (a narration over 500 characters) also keeps the form's entries.
         /// </summary>
         [Fact]
