@@ -5,14 +5,13 @@ namespace ValtaTra
 {
     /// <summary>
     /// Data access for physical stock count detail lines, one stored procedure per operation on the
-    /// shared sqlcon from DBConnection. No method rethrows. Errors appear only as a message box,
-    /// and the caller gets a default value.
+    /// shared sqlcon from DBConnection. Errors appear as a message box; the add, edit and delete
+    /// methods then rethrow them, so a save stops, and the others give the caller a default value.
     /// </summary>
     class PhysicalStockDetails1SP:DBConnection
     {
         /// <summary>
-        /// Returns the ID produced by the procedure as text, or "" if anything fails. Callers must
-        /// treat "" as a failed insert.
+        /// Returns the ID produced by the procedure as text. A failure is shown and then rethrown.
         /// </summary>
         public string PhysicalStockDetails1Add(PhysicalStockDetails1Info physicalstockdetails1info)
         {
@@ -59,15 +58,16 @@ namespace ValtaTra
                 objparam.Value = physicalstockdetails1info.Extra2;
 
                 // If the procedure returns no row, ExecuteScalar gives null and ToString throws.
-                // The catch then leaves the result as "".
+                // The catch then shows and rethrows it.
                 mstrGeneratedId = objcmd.ExecuteScalar().ToString();
 
 
             }
             catch (Exception ex)
             {
-                // The exception is swallowed here, so execution always continues to the return.
+                // The exception is shown and then passed on, so the caller's save stops.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -77,7 +77,7 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// Returns nothing. A failed update is visible only through the message box.
+        /// Returns nothing. A failed update shows a message box and is then rethrown.
         /// </summary>
         public void PhysicalStockDetails1Edit(PhysicalStockDetails1Info physicalstockdetails1info)
         {
@@ -125,6 +125,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -222,7 +223,7 @@ namespace ValtaTra
         }
 
         /// <summary>
-        /// A failed delete only shows a message; the caller cannot tell it apart from success.
+        /// A failed delete shows a message and is then rethrown to the caller.
         /// </summary>
         public void PhysicalStockDetails1Delete(string PhysicalStockDetails1Id)
         {
@@ -246,6 +247,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
