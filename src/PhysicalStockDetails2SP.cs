@@ -255,6 +255,7 @@ namespace ValtaTra
       catch (System.Exception err)
       {
         DravitroMessage.Show(err.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+        throw;
 
       }
       finally
