@@ -6,8 +6,9 @@ namespace ValtaTra
     /// <summary>
     /// Data access for damaged-stock masters and their details through stored procedures. It
     /// follows the same pattern: the shared sqlcon is opened when Closed and always closed in
-    /// finally, and errors are shown and swallowed. Callers then get an empty table, a default
-    /// object, 0 or nothing.
+    /// finally, and errors are shown. The add and edit methods then rethrow them, so a save
+    /// stops; the others swallow them, and callers get an empty table, a default object, 0 or
+    /// nothing.
     /// </summary>
     class DamagelStockMasterSP : DBConnection
     {
@@ -20,8 +21,8 @@ namespace ValtaTra
         public DataTable DamagelStockMasterAdd(DamagelStockMasterInfo damagelstockmasterinfo)
         {
             // An adapter is used so that any rows the procedure selects after the insert come back
-            // to the caller. The table is empty when the call fails and also when the procedure
-            // selects nothing.
+            // to the caller. The table is empty when the procedure selects nothing; a failed call
+            // is rethrown after its message.
             DataTable dt = new DataTable();
             try
             {
@@ -86,6 +87,7 @@ namespace ValtaTra
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo",
                                         DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -140,6 +142,7 @@ namespace ValtaTra
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo",
                                         DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
 
             finally
