@@ -6,16 +6,16 @@ namespace ValtaTra
 {
     /// <summary>
     /// Wraps the damaged-stock detail procedures with the same open-if-closed, close-in-finally
-    /// pattern. On error it shows the message and returns a default value. Calls on one instance
-    /// must not overlap, for the same shared-connection reason.
+    /// pattern. On error it shows the message; the add, edit and delete methods then rethrow it,
+    /// and the others return a default value. Calls on one instance must not overlap, for the
+    /// same shared-connection reason.
     /// </summary>
     class DamageStockDetails1SP : DBConnection
     {
         /// <summary>
         /// Returns the first value the procedure selects, as text. If ExecuteScalar yields null,
-        /// ToString throws, and the error is shown with an empty string returned. A NULL value
-        /// converts to an empty string with no message. Callers therefore cannot tell these cases
-        /// apart by the return alone.
+        /// ToString throws, and the error is shown and rethrown. A NULL value converts to an
+        /// empty string with no message.
         /// </summary>
         public string DamageStockDetails1Add(DamageStockDetails1Info damagestockdetails1info)
         {
@@ -55,6 +55,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message,"Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -65,8 +66,7 @@ namespace ValtaTra
             return strRetValue;
         }
         /// <summary>
-        /// No return value; errors are shown and swallowed, so the caller cannot learn whether a
-        /// row changed.
+        /// No return value; errors are shown and then rethrown, so the caller's save stops.
         /// </summary>
         public void DamageStockDetails1Edit(DamageStockDetails1Info damagestockdetails1info)
         {
@@ -108,6 +108,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -193,7 +194,7 @@ namespace ValtaTra
         }
         /// <summary>
         /// Deletes by detail id with no return value, so a missing id and a successful delete look
-        /// the same to the caller.
+        /// the same to the caller; an error is shown and then rethrown.
         /// </summary>
         public void DamageStockDetails1Delete(string DamageStockDetails1Id)
         {
@@ -214,6 +215,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
