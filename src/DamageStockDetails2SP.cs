@@ -6,7 +6,8 @@ namespace ValtaTra
 {
     /// <summary>
     /// Go-down and batch lines of damage stock details, as PhysicalStockDetails2SP does for physical
-    /// stock. Each method runs one stored procedure and shows any error.
+    /// stock. Each method runs one stored procedure and shows any error; add, edit and delete then
+    /// pass it on, so a failed save is not taken for a successful one.
     /// </summary>
     class DamageStockDetails2SP : DBConnection
     {
@@ -66,6 +67,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -133,6 +135,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -160,6 +163,7 @@ namespace ValtaTra
             catch (Exception e)
             {
                 DravitroMessage.Show(e.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
