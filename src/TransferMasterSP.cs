@@ -10,7 +10,8 @@ namespace ValtaTra
     /// Data access for stock transfers. Every call runs one stored procedure on the inherited
     /// sqlcon. It opens the connection only when it is closed and always closes it in finally.
     /// Errors are shown to the user and not rethrown, so callers get an empty table, a default
-    /// object or 0 on failure; StockTransferDeleteDetails alone passes its error on.
+    /// object or 0 on failure; the add, the edit and StockTransferDeleteDetails pass their error
+    /// on.
     /// </summary>
     public class TransferMasterSP : DBConnection
     {
@@ -20,8 +21,7 @@ namespace ValtaTra
 
         public DataTable TransferMasterAdd(TransferMasterInfo transfermasterinfo)
         {
-            // Returned empty, with no columns, when the procedure fails, so callers cannot tell a
-            // failure from a save that returned nothing.
+            // A failure of the procedure is shown and then rethrown, so a save stops.
             DataTable dt = new DataTable();
             try
             {
@@ -80,6 +80,7 @@ namespace ValtaTra
             {
                 // Shows the full exception text, stack trace included, not just the message.
                 DravitroMessage.Show(ex.ToString());
+                throw;
             }
             finally
             {
@@ -141,6 +142,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.ToString());
+                throw;
             }
             finally
             {
