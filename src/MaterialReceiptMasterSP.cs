@@ -6,14 +6,14 @@ namespace ValtaTra
 {
     /// <summary>
     /// Data access for material receipt masters through stored procedures on the inherited sqlcon
-    /// connection. Every method opens the connection if needed, closes it on exit, and shows errors
-    /// instead of throwing them.
+    /// connection. Every method opens the connection if needed, closes it on exit, and shows errors;
+    /// the add and edit then rethrow them, the others do not.
     /// </summary>
     class MaterialReceiptMasterSP : DBConnection
     {   
         /// <summary>
         /// Saves a new receipt master and returns the procedure's result set. An error shows a
-        /// message and returns an empty table.
+        /// message and is then rethrown.
         /// </summary>
         public DataTable MaterialReceiptMasterAdd(ValtaTra.MaterialReceiptMasterInfo materialreceiptmasterinfo)
         {
@@ -79,9 +79,9 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // The exception is shown and swallowed. The caller gets the empty table created
-                // above and must check its rows to detect failure.
+                // The exception is shown and then rethrown, so the caller's save stops.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {// close connections in all cases
@@ -148,6 +148,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {// close connections in all cases
