@@ -8,9 +8,9 @@ namespace ValtaTra
     /// <summary>
     /// Every method opens the shared sqlcon from DBConnection only if it is closed, and always
     /// closes it in finally. The connection is therefore closed after each call, even if it was
-    /// open before the call. Errors never reach the caller: they are shown in a message box, and
-    /// the method returns its starting value (an empty string, an empty or partly filled table, a
-    /// default object, 0 or false).
+    /// open before the call. Errors are shown in a message box; the add, edit and delete then
+    /// rethrow them, and the other methods return their starting value (an empty or partly filled
+    /// table, a default object, 0 or false).
     /// </summary>
     class MaterialReceiptDetails1SP : DBConnection
     {
@@ -71,13 +71,14 @@ namespace ValtaTra
                 // ExecuteScalar returns the first column of the first row the procedure sends
                 // back, and this is taken as the new line's id. A database NULL becomes an empty
                 // string. If no row comes back, the result is null and ToString throws, so the
-                // catch runs and the method returns the initial empty string.
+                // catch shows and rethrows it.
                 strReceiptDetails1Id = ObjCmd.ExecuteScalar().ToString();
             }
             catch (Exception Ex)
             {
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo",
                                              DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -144,6 +145,7 @@ namespace ValtaTra
             {
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo",
                                              DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -273,6 +275,7 @@ namespace ValtaTra
             {
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo",
                                              DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
