@@ -13,8 +13,8 @@ namespace ValtaTra
     /// <summary>
     /// Data access for the product lines of outgoing rejections. Each method opens the shared
     /// connection from DBConnection, runs one stored procedure and closes the connection again. A
-    /// failure is shown in a message box instead of being thrown, so callers always get a default
-    /// value back.
+    /// failure is shown in a message box; the add then rethrows it, and the other methods give
+    /// callers a default value back.
     /// </summary>
     class RejectionOutDetails1SP : DBConnection
     {
@@ -22,7 +22,7 @@ namespace ValtaTra
 
         /// <summary>
         /// Inserts one line and returns as text the first column of the first row the procedure
-        /// sends back. Returns "" when the call fails or that column is NULL.
+        /// sends back. Returns "" when that column is NULL; a failed call is shown and rethrown.
         /// </summary>
         public string RejectionOutDetails1Add(RejectionOutDetails1Info rejectionoutdetails1info)
         {
@@ -75,13 +75,14 @@ namespace ValtaTra
                 sqlpara.Value = rejectionoutdetails1info.Extra2;
 
                 // If the procedure returns no rows, ExecuteScalar gives null and ToString throws.
-                // The catch then shows the error and the method returns "". A NULL value becomes
-                // "" with no message.
+                // The catch then shows the error and rethrows it. A NULL value becomes "" with no
+                // message.
                 strIdentity = sqlcmd.ExecuteScalar().ToString();
             }
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
