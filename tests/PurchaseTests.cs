@@ -451,53 +451,29 @@ namespace ValtaTra.Tests
         [Fact]
         public void ReceiptThatFailsToSaveStaysOnScreen()
         {
-            string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            bool isGodown = SettingsInfo._maintainGodown;
-            SettingsInfo._maintainGodown = false;
             SettingsInfo._messageBox = true;
             PublicVariables._closed = false;
-            PublicVariables._fromDate = new DateTime(2026, 4, 1);
-            PublicVariables._toDate = new DateTime(2027, 3, 31);
-            PublicVariables._currentDate = new DateTime(2026, 4, 5);
-            PublicVariables._currencyId = "72";
-            try
+            List<string> shown = OnNewReceiptLine(false, (frm, dgv) =>
             {
-                List<string> shown = Ui.Messages(() =>
-                {
-                    using (Form mdi = new Form { IsMdiContainer = true })
-                    {
-                        mdi.Show();
-                        frmMaterialReceipt frm = new frmMaterialReceipt { MdiParent = mdi };
-                        frm.Show();
-                        DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-                        dgv.Rows.Add();
-                        dgv.Rows[0].Cells["productCode"].Value = strCode;
-                        typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["productCode"].Index, 0) });
-                        dgv.Rows[0].Cells["quantity"].Value = "2";
-                        dgv.Rows[0].Cells["rate"].Value = "5";
-                        Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
-                        Ui.Find<Button>(frm, "btnSave").PerformClick();
-                        Assert.Equal(501, Ui.Find<TextBox>(frm, "txtNarration").Text.Length);
-                        Assert.Equal(strCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
-                        frm.Close();
-                    }
-                });
-                Assert.Contains(shown, strText => strText.StartsWith("MR9:"));
-            }
-            finally
-            {
-                SettingsInfo._maintainGodown = isGodown;
-                new ProductSP().ProductDelete(strCode, true);
-            }
+                typeof(frmMaterialReceipt).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { dgv, new DataGridViewCellEventArgs(dgv.Columns["productCode"].Index, 0) });
+                string strCode = dgv.Rows[0].Cells["productCode"].Value.ToString();
+                dgv.Rows[0].Cells["quantity"].Value = "2";
+                dgv.Rows[0].Cells["rate"].Value = "5";
+                Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
+                Ui.Find<Button>(frm, "btnSave").PerformClick();
+                Assert.Equal(501, Ui.Find<TextBox>(frm, "txtNarration").Text.Length);
+                Assert.Equal(strCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
+            }, true);
+            Assert.Contains(shown, strText => strText.StartsWith("MR9:"));
         }
 
         /// <summary>
         /// A new product's code typed on the first line of a receipt opened as an MDI child, as from the menu, with
-        /// go-downs kept or not; no message may show, and the product goes afterwards.
+        /// go-downs kept or not; no message may show unless isMessageExpected, and the product goes afterwards. Returns
+        /// the messages shown.
         /// </summary>
-        static void OnNewReceiptLine(bool isGodownKept, Action<frmMaterialReceipt, DataGridView> act)
+        static List<string> OnNewReceiptLine(bool isGodownKept, Action<frmMaterialReceipt, DataGridView> act, bool isMessageExpected = false)
         {
             string strCode = "PT" + Guid.NewGuid().ToString("N").Substring(0, 12);
             new ProductSP().ProductAdd(new ProductInfo { ProductCode = strCode, ProductName = strCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
@@ -523,7 +499,9 @@ namespace ValtaTra.Tests
                         frm.Close();
                     }
                 });
-                Assert.Empty(shown);
+                if (!isMessageExpected)
+                    Assert.Empty(shown);
+                return shown;
             }
             finally
             {

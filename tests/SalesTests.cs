@@ -1075,14 +1075,12 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
-        /// A package picked while the voucher date does not parse shows PI45; the next line's quantity and rate still
-        /// make its amount (before: the grid's recalculation stayed off).
+        /// A line whose product is picked by pick while the voucher date of frm does not parse shows PI45; the next line's
+        /// quantity and rate (strCode) still make its amount (before: the grid's recalculation stayed off).
         /// </summary>
-        [Fact]
-        public void PackageSaleRecalculatesAfterABadDate()
+        static void RecalculatesAfterABadDate(Form frm, string strCode, Func<List<string>> pick)
         {
-            string strPackage = NewActiveProduct(true), strCode = NewProduct();
-            using (frmPackageSale frm = new frmPackageSale())
+            using (frm)
             {
                 frm.Show();
                 DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
@@ -1092,11 +1090,19 @@ namespace ValtaTra.Tests
                 TextBox txtDate = Ui.Find<TextBox>(frm, "txtVoucherDate");
                 string strDate = txtDate.Text;
                 txtDate.Text = "x";
-                Assert.Contains(PickPackageProduct(frm, 0, strPackage), strMessage => strMessage.StartsWith("PI45:"));
+                Assert.Contains(pick(), strMessage => strMessage.StartsWith("PI45:"));
                 txtDate.Text = strDate;
                 FillLine(frm, strCode, "0");
                 Assert.Equal(30m, decimal.Parse(grid.Rows[1].Cells["amount"].Value.ToString()));
             }
+        }
+
+        [Fact]
+        public void PackageSaleRecalculatesAfterABadDate()
+        {
+            string strPackage = NewActiveProduct(true), strCode = NewProduct();
+            frmPackageSale frm = new frmPackageSale();
+            RecalculatesAfterABadDate(frm, strCode, () => PickPackageProduct(frm, 0, strPackage));
             Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
         }
 
@@ -1196,29 +1202,12 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strSecond, true));
         }
 
-        /// <summary>
-        /// A sales invoice line whose product is picked while the voucher date does not parse shows PI45; the next
-        /// line's quantity and rate still make its amount (before: the grid's recalculation stayed off).
-        /// </summary>
         [Fact]
         public void InvoiceRecalculatesAfterABadDate()
         {
             string strCode = NewActiveProduct(false);
-            using (frmSalesInvoice frm = new frmSalesInvoice())
-            {
-                frm.Show();
-                DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
-                grid.Rows.Add();
-                grid.Focus();
-                // Set while the grid has focus: the date box's Leave would put a date back.
-                TextBox txtDate = Ui.Find<TextBox>(frm, "txtVoucherDate");
-                string strDate = txtDate.Text;
-                txtDate.Text = "x";
-                Assert.Contains(PickLineProduct(frm, 0, strCode), strMessage => strMessage.StartsWith("PI45:"));
-                txtDate.Text = strDate;
-                FillLine(frm, strCode, "0");
-                Assert.Equal(30m, decimal.Parse(grid.Rows[1].Cells["amount"].Value.ToString()));
-            }
+            frmSalesInvoice frm = new frmSalesInvoice();
+            RecalculatesAfterABadDate(frm, strCode, () => PickLineProduct(frm, 0, strCode));
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
     }

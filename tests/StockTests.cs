@@ -338,33 +338,38 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
-        /// A physical-stock save that the database refuses part way (here a narration longer than the 500 characters a
-        /// voucher keeps) leaves the form open with the user's entries, to be put right and saved again.
+        /// Puts a new product on line 1 of the voucher form made by newForm, with the other cells given as name, value
+        /// pairs, and a narration longer than the 500 characters a voucher keeps, then saves: the database refuses it
+        /// part way, and the form stays open with the user's entries, to be put right and saved again.
         /// </summary>
-        [Fact]
-        public void PhysicalStockKeepsItsEntriesWhenTheSaveFails()
+        static void KeepsItsEntriesWhenTheSaveFails(Func<Form> newForm, params string[] strCells)
         {
             string strProductCode = NewProduct();
             SettingsInfo._maintainGodown = false; SettingsInfo._messageBox = false;
             PublicVariables._currentUserId = "1"; PublicVariables._closed = false;
             PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
             new ProductSP().ProductAdd(new ProductInfo { ProductCode = strProductCode, ProductName = strProductCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            using (frmPhysicalStock frm = new frmPhysicalStock())
+            using (Form frm = newForm())
             {
                 frm.Show();
                 DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
                 DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
                 row.Cells["productCode"].Value = strProductCode;
-                row.Cells["quantity"].Value = "3";
-                row.Cells["rate"].Value = "10";
+                for (int i = 0; i < strCells.Length; i += 2)
+                    row.Cells[strCells[i]].Value = strCells[i + 1];
                 TextBox txtNarration = Ui.Find<TextBox>(frm, "txtNarration");
                 txtNarration.Text = new string('n', 501);
-                List<string> messages = Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick());
-                Assert.DoesNotContain("Saved successfully", messages);
+                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
                 Assert.Equal(strProductCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
                 Assert.Equal(501, txtNarration.Text.Length);
             }
             Assert.True(new ProductSP().ProductDelete(strProductCode, true));
+        }
+
+        [Fact]
+        public void PhysicalStockKeepsItsEntriesWhenTheSaveFails()
+        {
+            KeepsItsEntriesWhenTheSaveFails(() => new frmPhysicalStock(), "quantity", "3", "rate", "10");
         }
 
         /// <summary>
@@ -381,57 +386,21 @@ namespace ValtaTra.Tests
             Assert.Contains("Data too long", Assert.Single(shown));
         }
 
-        /// <summary>
-        /// A damage-stock save that the database refuses (a narration over 500 characters) also keeps the form's entries.
-        /// </summary>
         [Fact]
         public void DamageStockKeepsItsEntriesWhenTheSaveFails()
         {
-            string strProductCode = NewProduct();
-            SettingsInfo._maintainGodown = false; SettingsInfo._messageBox = false;
-            PublicVariables._currentUserId = "1"; PublicVariables._closed = false;
-            PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
-            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strProductCode, ProductName = strProductCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            using (frmDamageStock frm = new frmDamageStock())
-            {
-                frm.Show();
-                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-                DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
-                row.Cells["productCode"].Value = strProductCode;
-                row.Cells["quantity"].Value = "3";
-                row.Cells["rate"].Value = "10";
-                Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
-                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
-                Assert.Equal(strProductCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
-            }
-            Assert.True(new ProductSP().ProductDelete(strProductCode, true));
+            KeepsItsEntriesWhenTheSaveFails(() => new frmDamageStock(), "quantity", "3", "rate", "10");
         }
 
-        /// <summary>
-        /// A go-down transfer that the database refuses (a narration over 500 characters) keeps the form's entries.
-        /// </summary>
         [Fact]
         public void GodownTransferKeepsItsEntriesWhenTheSaveFails()
         {
-            string strProductCode = NewProduct();
-            PublicVariables._currentUserId = "1"; PublicVariables._fromDate = Day.AddYears(-1); PublicVariables._toDate = Day.AddYears(1); PublicVariables._currentDate = Day;
-            new ProductSP().ProductAdd(new ProductInfo { ProductCode = strProductCode, ProductName = strProductCode, GroupId = "1", BrandId = "1", UnitId = "1", BranchId = "1", Extra1 = "", Extra2 = "" });
-            using (frmTransfer frm = new frmTransfer())
+            KeepsItsEntriesWhenTheSaveFails(() =>
             {
+                frmTransfer frm = new frmTransfer();
                 frm.callfromMDI(false);
-                frm.Show();
-                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
-                DataGridViewRow row = dgv.Rows[dgv.Rows.Add()];
-                row.Cells["productCode"].Value = strProductCode;
-                row.Cells["quantity"].Value = "3";
-                row.Cells["unitPerQty"].Value = "1";
-                row.Cells["godownFrom"].Value = "1";
-                row.Cells["godownTo"].Value = "2";
-                Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
-                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
-                Assert.Equal(strProductCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
-            }
-            Assert.True(new ProductSP().ProductDelete(strProductCode, true));
+                return frm;
+            }, "quantity", "3", "unitPerQty", "1", "godownFrom", "1", "godownTo", "2");
         }
     }
 }
