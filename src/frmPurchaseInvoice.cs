@@ -60,6 +60,10 @@ namespace ValtaTra
         rptBillPayable objrptBillPayable;
         rptDayBook objrptDayBook;
         bool isFromOther = false;
+        /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        bool isSaveDone = false;
         bool isFormClosing = false;
         bool isFromOrder = false;
         DataTable dtblInterestParameter = new DataTable();
@@ -555,6 +559,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("PI7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
 
@@ -2154,6 +2159,7 @@ namespace ValtaTra
             catch (Exception exception)
             {
                 DravitroMessage.Show(exception.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         /// <summary>
@@ -2217,6 +2223,7 @@ namespace ValtaTra
         }
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 //Currency convrtn
@@ -2604,6 +2611,7 @@ namespace ValtaTra
                     pbInfo.VoucherType = "Purchase Invoice";
                     SPPartyBalance.PartyBalanceAdd(pbInfo);
                 }
+                isSaveDone = true;
                 if (this.strPurchaseInvoiceIdToEdit == "")
                 {
                     // The stored voucher number can differ from the one typed. The user is told
@@ -2669,6 +2677,7 @@ namespace ValtaTra
             catch (Exception exception)
             {
                 DravitroMessage.Show("PI67" + exception.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
 
@@ -4791,7 +4800,7 @@ namespace ValtaTra
     #region Save....
 
     /// <summary>
-    /// save purchase invoice. if isFromOther-App closed else values are cleared.
+    /// save purchase invoice. if saved and isFromOther-App closed, else if saved values are cleared.
     /// </summary>
     private void btnSave_Click(object sender, EventArgs e)
     {
@@ -4846,10 +4855,10 @@ namespace ValtaTra
                     }
                     // When opened from another screen, the form closes after saving. Otherwise it
                     // is cleared, and the godown/batch details are reset so they do not carry into
-                    // the next invoice.
-                    if (isFromOther)
+                    // the next invoice. A failed save keeps the entries.
+                    if (isSaveDone && isFromOther)
                       Close();
-                    else
+                    else if (isSaveDone)
                     {
                       ClearPurchaseInvoice();
                       dtblGdnAndBthDetails = new System.Data.DataTable();
@@ -4870,9 +4879,9 @@ namespace ValtaTra
                   if (this.cbxPrint.Checked)
                   {
                   }
-                  if (isFromOther)
+                  if (isSaveDone && isFromOther)
                     Close();
-                  else
+                  else if (isSaveDone)
                   {
                     ClearPurchaseInvoice();
                     dtblGdnAndBthDetails = new System.Data.DataTable();

@@ -469,6 +469,32 @@ namespace ValtaTra.Tests
         }
 
         /// <summary>
+        /// A purchase invoice whose save fails (its narration is longer than the 500 characters kept) keeps its line and
+        /// narration (before: the screen was cleared as if saved).
+        /// </summary>
+        [Fact]
+        public void InvoiceThatFailsToSaveStaysOnScreen()
+        {
+            string strCode = SalesTests.NewProduct();
+            new ProductDetailsSP().ProductDetailsAdd(new ProductDetailsInfo { ProductCode = strCode, BranchId = "1", PurchaseRate = 5, TaxId = "1", TaxType = "NA", Narration = "", Active = true, Extra1 = "", Extra2 = "" });
+            PublicVariables._closed = false;
+            using (frmPurchaseInvoice frm = new frmPurchaseInvoice())
+            {
+                frm.Show();
+                DataGridView dgv = Ui.Find<DataGridView>(frm, "dgvProduct");
+                dgv.Rows.Add();
+                Assert.Empty(SalesTests.PickLineProduct(frm, 0, strCode));
+                dgv.Rows[0].Cells["quantity"].Value = "2";
+                Ui.Find<TextBox>(frm, "txtInvoiceNo").Text = "PT1";
+                Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
+                Assert.Contains(Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()), strText => strText.StartsWith("PI9:"));
+                Assert.Equal(501, Ui.Find<TextBox>(frm, "txtNarration").Text.Length);
+                Assert.Equal(strCode, dgv.Rows[0].Cells["productCode"].Value.ToString());
+            }
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>
         /// A new product's code typed on the first line of a receipt opened as an MDI child, as from the menu, with
         /// go-downs kept or not; no message may show unless isMessageExpected, and the product goes afterwards. Returns
         /// the messages shown.
