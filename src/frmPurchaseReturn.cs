@@ -55,6 +55,10 @@ namespace ValtaTra
         int inArrOfRemoveIndex = 0;
         int inCurrentRowIndex = 0;
         bool isFromOther = false;
+        /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        bool isSaveDone = false;
         bool isFormClosing = false;
         bool isFromInvoice = false;
         DataTable dtblInterestParameter = new DataTable();
@@ -311,6 +315,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("PR7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         //function to check everything ok or not
@@ -2502,12 +2507,13 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
                                         {
                                         }
                                         // When opened with isFromOther, the form closes after
-                                        // saving. Otherwise it is reset for a new entry.
-                                        if (isFromOther)
+                                        // saving. Otherwise it is reset for a new entry. A failed
+                                        // save keeps the entries.
+                                        if (isSaveDone && isFromOther)
                                         {
                                             Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearPurchaseReturn();
                                             // The stored invoice detail table is replaced with an
@@ -2532,11 +2538,11 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
                                     if (cbxPrint.Checked)
                                     {
                                     }
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearPurchaseReturn();
                                         dtblGdnAndBthDetails = new DataTable();
@@ -3732,6 +3738,7 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 CurrencyInfo objInfoCurrency = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -4154,6 +4161,7 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
                         SPPartyBalance.PartyBalanceAdd(InfoPB);
                     }
                 }
+                isSaveDone = true;
                 if (strPurchaseReturnIdToEdit == "")
                 {
                     // The stored return number can differ from the one typed in, so the user is
@@ -4232,6 +4240,7 @@ DravitroMessage.Show("PI39:" + ex.Message, "Account Suit-Demo", DravitroMessage.
             catch (Exception ex)
             {
                 DravitroMessage.Show("PR67" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
 
