@@ -48,6 +48,10 @@ namespace ValtaTra
         /// </summary>
         private Boolean isFromOther = false, isFormClosing = false, isFromOrder = false;
         /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        private Boolean isSaveDone = false;
+        /// <summary>
         /// Ids of saved details1 rows removed in the form, deleted on the next save. It has 100
         /// slots, filled from 0 and read until the first null.
         /// </summary>
@@ -295,6 +299,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("DN7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
 
             }
         
@@ -545,10 +550,12 @@ namespace ValtaTra
         /// one details1 row, one or more details2 (godown/batch) rows, and one stock posting per
         /// details2 row. Grid rates and amounts are in the note's currency; they are stored
         /// multiplied by the conversion rate in force on the note date. Exceptions are caught here
-        /// and shown as DN9, and btnSave_Click then goes on to clear or close the form either way.
+        /// and shown as DN9, and btnSave_Click then keeps the form's entries; it clears or closes the
+        /// form only when isSaveDone says the save went through.
         /// </summary>
         public void SaveOrEdit() // To save  or update 
         {
+            isSaveDone = false;
             try
             {
                 CurrencyInfo currency = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -828,6 +835,7 @@ namespace ValtaTra
                         }
                 }
 
+                isSaveDone = true;
                 if (strDeliveryNoteIdToEdit == "")
                 {
                     // Column 1 of the Add result is the number the note was stored under. When it
@@ -2906,12 +2914,13 @@ namespace ValtaTra
 
                                         }
                                         // Opened from another form, the form closes after saving;
-                                        // otherwise it resets for the next note.
-                                        if (isFromOther)
+                                        // otherwise it resets for the next note. A failed save
+                                        // keeps the entries.
+                                        if (isSaveDone && isFromOther)
                                         {
                                             this.Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearDeliveryNote();
                                             dtblGdnAndBthDetails = new DataTable();
@@ -2932,11 +2941,11 @@ namespace ValtaTra
                                     {
 
                                     }
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         this.Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearDeliveryNote();
                                         dtblGdnAndBthDetails = new DataTable();
