@@ -118,6 +118,10 @@ namespace ValtaTra
         /// </summary>
         private bool isFromOther = false;
         /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        private bool isSaveDone = false;
+        /// <summary>
         /// Bool to check that is form closing
         /// </summary>
         private bool isFormClosing = false;
@@ -367,6 +371,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show("RI7:" + ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
         }
         /// <summary>
@@ -589,6 +594,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 CurrencyInfo cInfo = SPCurrency.CurrencyView(cmbCurrency.SelectedValue.ToString());
@@ -772,6 +778,7 @@ namespace ValtaTra
                             }
                         }
                 }
+                isSaveDone = true;
                 if (strRejectionInIdToEdit == "")
                 {
                     // The number stored can differ from the one generated when the form was
@@ -2159,12 +2166,13 @@ namespace ValtaTra
                                     {
                                         SaveOrEdit();
                                         // A voucher opened from another form closes after saving.
-                                        // Otherwise the form is reset for the next entry.
-                                        if (isFromOther)
+                                        // Otherwise the form is reset for the next entry. A failed
+                                        // save keeps the entries.
+                                        if (isSaveDone && isFromOther)
                                         {
                                             this.Close();
                                         }
-                                        else
+                                        else if (isSaveDone)
                                         {
                                             ClearRejectionIn();
                                             dtblGdnAndBthDetails = new System.Data.DataTable();
@@ -2181,11 +2189,11 @@ namespace ValtaTra
                                 if (checkuserprivilege.CheckPrivilage("Rejection In", strRejectionInIdToEdit == "" ? "Add" : "Edit"))
                                 {
                                     SaveOrEdit();
-                                    if (isFromOther)
+                                    if (isSaveDone && isFromOther)
                                     {
                                         this.Close();
                                     }
-                                    else
+                                    else if (isSaveDone)
                                     {
                                         ClearRejectionIn();
                                         dtblGdnAndBthDetails = new System.Data.DataTable();
