@@ -23,6 +23,10 @@ namespace ValtaTra
         BatchSP SPBatch = new BatchSP();
         bool isValueChange = true;
         string strJournalMasterId = "";
+        /// <summary>
+        /// True when the last SaveOrEdit call finished without an error.
+        /// </summary>
+        bool isSaveDone = false;
         DataTable dtblGdnAndBthDetails;
         DataTable dtblAdditionalCost = new DataTable();
         frmManufacturingJounralRegsiter objfrmRegister = null;
@@ -223,6 +227,7 @@ namespace ValtaTra
         /// </summary>
         public void SaveOrEdit()
         {
+            isSaveDone = false;
             try
             {
                 ManufacturingJournalMasterInfo infoMaster = new ManufacturingJournalMasterInfo();
@@ -308,6 +313,7 @@ namespace ValtaTra
                 decimal decRate = (decTotal + AdditionalCostTotal()) / infoMaster.Quantity;
                 AddToStockPosting(infoMaster.ProductCode, infoMaster.GodownId, infoMaster.BatchId, infoMaster.UnitId, infoMaster.Quantity, 0, decRate);
                 SaveAdditionalCost(infoMaster);
+                isSaveDone = true;
                 if (isNew)
                 {
                     DravitroMessage.Show("Saved successfully", "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
@@ -768,12 +774,14 @@ namespace ValtaTra
                     {
                         bool isEdit = strJournalMasterId != "";
                         SaveOrEdit();
-                        if (isEdit && objfrmRegister != null)
+                        // A failed save keeps the entries.
+                        if (isSaveDone && isEdit && objfrmRegister != null)
                         {
                             this.Close();
                             return;
                         }
-                        ClearFunction();
+                        if (isSaveDone)
+                            ClearFunction();
                     }
                 }
             }
