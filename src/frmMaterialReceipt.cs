@@ -197,7 +197,7 @@ namespace ValtaTra
         /// </summary>
         bool isValueChange = true;
         /// <summary>
-        /// Set when the last SaveOrEdit completed.
+        /// True when the last SaveOrEdit call finished without an error.
         /// </summary>
         bool isSaved = false;
 

@@ -22,7 +22,7 @@ namespace ValtaTra
         bool isBranch = true;
         bool isValueChange = true;
         /// <summary>
-        /// Set when the last SaveOrEdit completed.
+        /// True when the last SaveOrEdit call finished without an error.
         /// </summary>
         bool isSaveDone = false;
         string strTransferMasterId = "";
@@ -642,15 +642,14 @@ namespace ValtaTra
                     {
                         bool isEdit = strTransferMasterId != "";
                         SaveOrEdit();
+                        // A failed save keeps the entries.
                         if (isSaveDone && isEdit && objfrmRegister != null)
                         {
                             this.Close();
                             return;
                         }
                         if (isSaveDone)
-                        {
                             ClearFunction();
-                        }
                     }
                 }
             }

@@ -377,11 +377,6 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
-        static MethodInfo Handler(string strName)
-        {
-            return typeof(frmSalesInvoice).GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance);
-        }
-
         /// <summary>
         /// Picks the product in a new invoice's first line as a user does: the cell's CellBeginEdit lays the
         /// product combo over it, the product is picked there and CellEndEdit takes it; returns the line's rate.
@@ -390,15 +385,7 @@ namespace ValtaTra.Tests
         {
             DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
             grid.Rows.Add();
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[0].Cells["productCode"];
-            int inColumn = grid.CurrentCell.ColumnIndex;
-            Assert.Empty(Ui.Messages(() =>
-            {
-                Handler("dgvProduct_CellBeginEdit").Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, 0) });
-                grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
-                Handler("dgvProduct_CellEndEdit").Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, 0) });
-            }));
+            Assert.Empty(PickLineProduct(frm, 0, strCode));
             return grid.Rows[0].Cells["rate"].Value.ToString();
         }
 
@@ -1033,21 +1020,6 @@ namespace ValtaTra.Tests
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
-        /// <summary>Picks strCode in line inRow of the package sale as a user does (see PickProduct); returns the messages shown.</summary>
-        static List<string> PickPackageProduct(frmPackageSale frm, int inRow, string strCode)
-        {
-            DataGridView grid = Ui.Find<DataGridView>(frm, "dgvProduct");
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[inRow].Cells["productCode"];
-            int inColumn = grid.CurrentCell.ColumnIndex;
-            return Ui.Messages(() =>
-            {
-                typeof(frmPackageSale).GetMethod("dgvProduct_CellBeginEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(inColumn, inRow) });
-                grid.Controls.OfType<MultiColumnComboBox>().Single().SelectedValue = strCode;
-                typeof(frmPackageSale).GetMethod("dgvProduct_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(inColumn, inRow) });
-            });
-        }
-
         /// <summary>
         /// A package sale line whose product gets its godown details and is then replaced by a package drops the old
         /// product's details (before: the package's were dropped and the old product's kept).
@@ -1067,7 +1039,7 @@ namespace ValtaTra.Tests
                     Assert.Empty(Ui.Messages(() => Ui.Find<Button>(popUp, "btnSave").PerformClick()));
                     FieldInfo details = typeof(frmPackageSale).GetField("dtblGdnAndBthDetails", BindingFlags.NonPublic | BindingFlags.Instance);
                     Assert.Single(((DataTable)details.GetValue(frm)).Select("prdCode = '" + strCode + "'"));
-                    Assert.Empty(PickPackageProduct(frm, 0, strPackage));
+                    Assert.Empty(PickLineProduct(frm, 0, strPackage));
                     Assert.Empty(((DataTable)details.GetValue(frm)).Select("prdCode = '" + strCode + "'"));
                 }
             });
@@ -1102,7 +1074,7 @@ namespace ValtaTra.Tests
         {
             string strPackage = NewActiveProduct(true), strCode = NewProduct();
             frmPackageSale frm = new frmPackageSale();
-            RecalculatesAfterABadDate(frm, strCode, () => PickPackageProduct(frm, 0, strPackage));
+            RecalculatesAfterABadDate(frm, strCode, () => PickLineProduct(frm, 0, strPackage));
             Array.ForEach(new[] { strPackage, strCode }, strCode1 => Assert.True(new ProductSP().ProductDelete(strCode1, true)));
         }
 
