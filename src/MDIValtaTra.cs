@@ -779,7 +779,8 @@ namespace ValtaTra
             if (isvalidLogout)
             {
                 // Closes every form except this window and the quick-launch panel. Closing a form
-                // removes it from OpenForms, so i-- keeps the index on the next form. The panel is
+                // removes it from OpenForms, so i-- keeps the index on the next form; a form that
+                // stays open, e.g. one that cancels its closing, is stepped past. The panel is
                 // matched here by its Text, while other lookups use its Name.
                 if (Application.OpenForms.Count > 0)
                 {
@@ -787,8 +788,10 @@ namespace ValtaTra
                     {
                         if (Application.OpenForms[i] != this && Application.OpenForms[i].Text != "MDIForm")
                         {
+                            int inOpenForms = Application.OpenForms.Count;
                             Application.OpenForms[i].Close();
-                            i--;
+                            if (Application.OpenForms.Count < inOpenForms)
+                                i--;
                         }
                     }
                 }

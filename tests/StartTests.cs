@@ -630,5 +630,39 @@ namespace ValtaTra.Tests
                 Session();
             }
         }
+
+        /// <summary>A screen that cancels its closing, as Party Balance does while its interest window is open; it gives in at the third try.</summary>
+        private class RefusesToClose : Form
+        {
+            public int inTries;
+            protected override void OnFormClosing(FormClosingEventArgs e)
+            {
+                e.Cancel = ++inTries < 3;
+                base.OnFormClosing(e);
+            }
+        }
+
+        [Fact]
+        public void LogoutStepsPastAScreenThatWillNotCloseAndClosesTheOthers()
+        {
+            Session();
+            MDIValtaTra mdi = Start();
+            try
+            {
+                RefusesToClose refusing = new RefusesToClose { MdiParent = mdi };
+                refusing.Show();
+                Ui.Messages(() => MenuItem(mdi, "Masters", "Unit").PerformClick(), DialogResult.OK);
+                Ui.Messages(() => MenuItem(mdi, "Company", "Logout").PerformClick());
+                Assert.Equal(1, refusing.inTries);
+                Assert.Contains(refusing, mdi.MdiChildren);
+                Assert.DoesNotContain(mdi.MdiChildren, frm => frm.Text == "Unit");
+                Assert.Single(mdi.MdiChildren.OfType<frmUserLogin>());
+            }
+            finally
+            {
+                Ui.Messages(() => mdi.Dispose(), DialogResult.OK);
+                Session();
+            }
+        }
     }
 }
