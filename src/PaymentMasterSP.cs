@@ -12,7 +12,7 @@ namespace ValtaTra
     {
         /// <summary>
         /// Runs PaymentMasterAdd and returns whatever rows the procedure selects; on any error the
-        /// message is shown and an empty table is returned instead of throwing.
+        /// message is shown and the error is rethrown.
         /// </summary>
         public DataTable PaymentMasterAdd(PaymentMasterInfo paymentmasterinfo)
         {
@@ -56,6 +56,7 @@ namespace ValtaTra
             catch (Exception es)
             {
                 DravitroMessage.Show(es.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

@@ -695,5 +695,20 @@ namespace ValtaTra.Tests
             });
             Assert.Single(shown);
         }
+
+        /// <summary>
+        /// A payment whose master the database refuses (a narration longer than its 500 characters)
+        /// is shown and tells its caller, in place of handing back an empty table.
+        /// </summary>
+        [Fact]
+        public void PaymentThatFailsToSaveTellsItsCaller()
+        {
+            PaymentMasterInfo info = new PaymentMasterInfo { PaymentNo = "", Date = DateTime.Today, LedgerId = "1", Narration = new string('n', 501), UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" };
+            List<string> shown = Ui.Messages(delegate
+            {
+                Assert.ThrowsAny<Exception>(() => new PaymentMasterSP().PaymentMasterAdd(info));
+            });
+            Assert.Contains("Data too long", Assert.Single(shown));
+        }
     }
 }
