@@ -66,7 +66,7 @@ namespace ValtaTra
         }
         /// <summary>
         /// Edit sends the same fields as Add plus the master id, but no year id; errors are shown
-        /// and swallowed, so the caller cannot tell whether the update ran.
+        /// and rethrown.
         /// </summary>
         public void PaymentMasterEdit(PaymentMasterInfo paymentmasterinfo)
         {
@@ -104,6 +104,7 @@ namespace ValtaTra
             catch (Exception es)
             {
                 DravitroMessage.Show(es.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

@@ -710,5 +710,41 @@ namespace ValtaTra.Tests
             });
             Assert.Contains("Data too long", Assert.Single(shown));
         }
+
+        /// <summary>
+        /// A payment updated with a narration longer than its column keeps its lines and reports no
+        /// success (before: "Updated successfully" with the lines changed and the master not).
+        /// </summary>
+        [Fact]
+        public void PaymentUpdateThatIsNotStoredStopsTheSave()
+        {
+            VoucherDay();
+            SettingsInfo._billByBill = false; SettingsInfo._messageBox = true; SettingsInfo._multiCurrency = false;
+            string strRent = AddLedger(NewLedgerId(), "16", "Dr", false);
+            string strPayment = new PaymentMasterSP().PaymentMasterAdd(new PaymentMasterInfo { PaymentNo = "", Date = PublicVariables._currentDate, LedgerId = "1", Narration = "", UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" }).Rows[0][0].ToString();
+            new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strRent, Amount = 60, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
+            try
+            {
+                List<string> shown = Ui.Messages(delegate
+                {
+                    using (frmPaymentRegister register = new frmPaymentRegister())
+                    using (frmPayment frm = new frmPayment())
+                    {
+                        register.Show(); frm.Show();
+                        frm.CallThisFormFromRegister(register, strPayment);
+                        Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["amount"].Value = "50";
+                        Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
+                        Ui.Find<Button>(frm, "btnSave").PerformClick();
+                    }
+                });
+                Assert.DoesNotContain("Updated successfully", shown);
+                Assert.Equal(60m, decimal.Parse(new PaymentDetailsSP().PaymentDetailsViewAll(strPayment).Rows[0]["amount"].ToString()));
+            }
+            finally
+            {
+                new PaymentMasterSP().PaymentVoucherDeleteDetails(strPayment);
+                new AccountLedgerSP().AccountLedgerDelete(strRent);
+            }
+        }
     }
 }
