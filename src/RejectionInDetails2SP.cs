@@ -195,7 +195,7 @@ namespace ValtaTra
                     rejectionindetails2info.BatchId = dtrDBOperation[3].ToString();
                     rejectionindetails2info.GodownId = dtrDBOperation[4].ToString();
                     // A NULL column becomes an empty string and decimal.Parse throws. The error is
-                    // shown, and the object is returned with only the fields read before it.
+                    // shown and rethrown, so no partly filled object is returned.
                     // Parsing follows the current culture.
                     rejectionindetails2info.Qty = decimal.Parse(dtrDBOperation[5].ToString());
                     rejectionindetails2info.FreeQty = decimal.Parse(dtrDBOperation[6].ToString());
@@ -213,6 +213,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
