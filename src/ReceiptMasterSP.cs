@@ -5,6 +5,7 @@ namespace ValtaTra
     /// when it is closed, and closes it again in finally. Any exception is caught and shown to the
     /// user in a message box, so callers never see it. They get a default result instead: an empty
     /// table, a blank info object, 0 or false. A failure can't be told apart from "no data".
+    /// ReceiptMasterEdit alone passes the error on after its message, so the save stops.
     /// </summary>
     internal class ReceiptMasterSP : DBConnection
     {
@@ -102,6 +103,7 @@ namespace ValtaTra
             catch (System.Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

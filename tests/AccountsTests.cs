@@ -746,5 +746,20 @@ namespace ValtaTra.Tests
                 new AccountLedgerSP().AccountLedgerDelete(strRent);
             }
         }
+
+        /// <summary>
+        /// A receipt update whose narration is longer than its column (the form sets no limit) is
+        /// shown and reaches the save, which then reports no success (before: "Updated successfully").
+        /// </summary>
+        [Fact]
+        public void ReceiptUpdateThatIsNotStoredStopsTheSave()
+        {
+            ReceiptMasterInfo info = new ReceiptMasterInfo { ReceiptMasterId = "0", ReceiptNo = "1", Date = DateTime.Today, LedgerId = "1", Narration = new string('n', 501), UserId = "1", BranchId = "1", Extra1 = "", Extra2 = "" };
+            List<string> shown = Ui.Messages(delegate
+            {
+                Assert.ThrowsAny<Exception>(() => new ReceiptMasterSP().ReceiptMasterEdit(info));
+            });
+            Assert.Single(shown);
+        }
     }
 }
