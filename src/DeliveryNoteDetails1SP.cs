@@ -7,8 +7,8 @@ namespace ValtaTra
     /// <summary>
     /// Stored procedure calls for delivery note item lines, with the same connection handling as
     /// IntrestPayableDetailsSP. sqlcon is opened only when closed and closed in finally even if the
-    /// caller had opened it. Every error is shown in a message box and turned into a default return
-    /// value.
+    /// caller had opened it. Every error is shown in a message box; Add, Edit and Delete then pass
+    /// it on, so the note's save stops, and the other methods turn it into a default return value.
     /// </summary>
     class DeliveryNoteDetails1SP : DBConnection
     {
@@ -49,14 +49,15 @@ namespace ValtaTra
                 paramParameter.Value = deliverynotedetails1info.Extra1;
                 paramParameter = ObjectCommand.Parameters.Add("@extra2", SqlDbType.VarChar);
                 paramParameter.Value = deliverynotedetails1info.Extra2;
-                // A null scalar (no row returned) throws on ToString and lands in the catch. The
-                // method then returns the initial value of strMaxId, as it does for any other
-                // error. A DBNull result converts to empty text instead of throwing.
+                // A null scalar (no row returned) throws on ToString and lands in the catch, which
+                // shows it and passes it on, as it does any other error. A DBNull result converts
+                // to empty text instead of throwing.
                 strMaxId = ObjectCommand.ExecuteScalar().ToString();
             }
             catch (System.Exception Ex)
             {
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -102,6 +103,7 @@ namespace ValtaTra
             catch (System.Exception Ex)
             {
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -241,8 +243,7 @@ namespace ValtaTra
             return deliverynotedetails1info;
         }
         /// <summary>
-        /// Deletes one line by id. A failure is shown and swallowed, so the caller cannot tell
-        /// whether the row was removed.
+        /// Deletes one line by id. A failure is shown and passed on, so the note's save stops.
         /// </summary>
         public void DeliveryNoteDetails1Delete(string DeliveryNoteDetails1Id)
         {
@@ -262,6 +263,7 @@ namespace ValtaTra
             catch (System.Exception Ex)
             {
                 DravitroMessage.Show(Ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

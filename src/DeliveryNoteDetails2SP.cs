@@ -11,9 +11,9 @@ namespace ValtaTra
     /// <summary>
     /// Data access for second-level delivery note lines through stored procedures on the shared
     /// connection sqlcon. Every method opens sqlcon only when it is closed and always closes it in
-    /// finally, so no call leaves it open for the next one. Errors are shown in a message box and
-    /// never rethrown. Callers therefore get a default result on failure: an empty table, an
-    /// unfilled info object, 0 or false.
+    /// finally, so no call leaves it open for the next one. Errors are shown in a message box. Add,
+    /// Edit and Delete then pass them on, so the note's save stops; the other methods give a default
+    /// result on failure: an empty table, an unfilled info object, 0 or false.
     /// </summary>
     class DeliveryNoteDetails2SP : DBConnection
     {
@@ -24,7 +24,7 @@ namespace ValtaTra
         {
             // Any exception, whether from opening the connection, a missing procedure or a
             // constraint failure, ends in the catch below. The row is then not written, and the
-            // caller is not told.
+            // exception is passed on to the caller.
             try
             {
                 // The check keeps Open from throwing when the connection is already open. A
@@ -74,9 +74,9 @@ namespace ValtaTra
             }
             catch (Exception ex)
             {
-                // The exception is swallowed here. The caller carries on as though the add had
-                // succeeded.
+                // The exception is shown and passed on, so the caller's save stops.
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK , DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -133,6 +133,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK , DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -251,6 +252,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK , DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

@@ -14,8 +14,8 @@ namespace ValtaTra
     {
         /// <summary>
         /// Runs DeliveryNoteMasterAdd and returns whatever result set the procedure selects. On any
-        /// error the message is shown to the user and an empty table comes back, so callers cannot
-        /// tell a failure from a procedure that returned no rows.
+        /// error the message is shown to the user and the exception passed on, so the note's save
+        /// stops.
         /// </summary>
         public DataTable DeliveryNoteMasterAdd(DeliveryNoteMasterInfo deliverynotemasterinfo)
         {
@@ -82,6 +82,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {
@@ -93,8 +94,8 @@ namespace ValtaTra
             return dTable;
         }
         /// <summary>
-        /// Updates the note identified by DeliveryNoteMasterId. Errors are shown and swallowed, and
-        /// there is no return value, so callers cannot learn whether a row changed.
+        /// Updates the note identified by DeliveryNoteMasterId. Errors are shown and passed on, so
+        /// the note's save stops.
         /// </summary>
         public void DeliveryNoteMasterEdit(DeliveryNoteMasterInfo deliverynotemasterinfo)
         {
@@ -152,6 +153,7 @@ namespace ValtaTra
             catch (Exception ex)
             {
                 DravitroMessage.Show(ex.Message, "Account Suit-Demo", DravitroMessage.Buttons.OK, DravitroMessage.Icons.Information);
+                throw;
             }
             finally
             {

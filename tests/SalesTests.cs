@@ -1182,5 +1182,30 @@ namespace ValtaTra.Tests
             RecalculatesAfterABadDate(frm, strCode, () => PickLineProduct(frm, 0, strCode));
             Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
+
+        /// <summary>
+        /// A delivery note whose connection is lost before its go-down line is stored is not reported saved, and its
+        /// screen keeps the line (before: "Saved successfully" and a cleared screen, the line stored without its go-down row).
+        /// </summary>
+        [Fact]
+        public void DeliveryNoteWhoseGodownLineFailsIsNotReportedSaved()
+        {
+            string strCode = NewProduct();
+            using (frmDeliveryNote frm = new frmDeliveryNote())
+            {
+                frm.Show();
+                FillLine(frm, strCode, "0");
+                DeliveryNoteDetails2SP spLost = new DeliveryNoteDetails2SP();
+                typeof(DBConnection).GetField("sqlcon", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(spLost, new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1,1;User ID=valtatra;Password=valtatra;Connect Timeout=5"));
+                typeof(frmDeliveryNote).GetField("SPDeliveryNoteDetails2", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, spLost);
+                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
+                Assert.Equal(strCode, Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["productCode"].Value);
+            }
+            string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
+            DropPostings(strDnId, "Delivery Note");
+            Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
     }
 }
