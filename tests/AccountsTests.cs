@@ -644,17 +644,7 @@ namespace ValtaTra.Tests
             new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strFee, Amount = 40, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
             try
             {
-                List<string> shown = Ui.Messages(delegate
-                {
-                    using (frmPaymentRegister register = new frmPaymentRegister())
-                    using (frmPayment frm = new frmPayment())
-                    {
-                        register.Show(); frm.Show();
-                        frm.CallThisFormFromRegister(register, strPayment);
-                        Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[1].Cells["amount"].Value = "";
-                        Ui.Find<Button>(frm, "btnSave").PerformClick();
-                    }
-                });
+                List<string> shown = UpdatePaymentOnScreen(strPayment, frm => Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[1].Cells["amount"].Value = "");
                 Assert.Contains("Updated successfully", shown);
                 Assert.Equal(new[] { strRent }, new PaymentDetailsSP().PaymentDetailsViewAll(strPayment).Rows.Cast<DataRow>().Select(r => r["ledgerId"].ToString()));
             }
@@ -664,6 +654,25 @@ namespace ValtaTra.Tests
                 new AccountLedgerSP().AccountLedgerDelete(strRent);
                 new AccountLedgerSP().AccountLedgerDelete(strFee);
             }
+        }
+
+        /// <summary>
+        /// Opens the stored payment strPayment from its register, lets edit change the screen, presses Update and
+        /// returns the messages shown.
+        /// </summary>
+        static List<string> UpdatePaymentOnScreen(string strPayment, Action<frmPayment> edit)
+        {
+            return Ui.Messages(delegate
+            {
+                using (frmPaymentRegister register = new frmPaymentRegister())
+                using (frmPayment frm = new frmPayment())
+                {
+                    register.Show(); frm.Show();
+                    frm.CallThisFormFromRegister(register, strPayment);
+                    edit(frm);
+                    Ui.Find<Button>(frm, "btnSave").PerformClick();
+                }
+            });
         }
 
         /// <summary>
@@ -725,17 +734,10 @@ namespace ValtaTra.Tests
             new PaymentDetailsSP().PaymentDetailsAdd(new PaymentDetailsInfo { PaymentMasterId = strPayment, LedgerId = strRent, Amount = 60, CurrencyConversionId = "1", Extra1 = "", Extra2 = "" });
             try
             {
-                List<string> shown = Ui.Messages(delegate
+                List<string> shown = UpdatePaymentOnScreen(strPayment, delegate (frmPayment frm)
                 {
-                    using (frmPaymentRegister register = new frmPaymentRegister())
-                    using (frmPayment frm = new frmPayment())
-                    {
-                        register.Show(); frm.Show();
-                        frm.CallThisFormFromRegister(register, strPayment);
-                        Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["amount"].Value = "50";
-                        Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
-                        Ui.Find<Button>(frm, "btnSave").PerformClick();
-                    }
+                    Ui.Find<DataGridView>(frm, "dgvVoucher").Rows[0].Cells["amount"].Value = "50";
+                    Ui.Find<TextBox>(frm, "txtNarration").Text = new string('n', 501);
                 });
                 Assert.DoesNotContain("Updated successfully", shown);
                 Assert.Equal(60m, decimal.Parse(new PaymentDetailsSP().PaymentDetailsViewAll(strPayment).Rows[0]["amount"].ToString()));

@@ -1109,19 +1109,27 @@ namespace ValtaTra.Tests
         public void ReturnWhoseGodownLineFailsIsNotReportedSaved()
         {
             string strCode = NewProduct();
-            using (frmSalesReturn frm = new frmSalesReturn())
+            GodownLineFailsIsNotReportedSaved<frmSalesReturn>(strCode, new SalesReturnDetails2SP(), "SPSalesReturnDetails2");
+            DropReturn(strCode);
+            Assert.True(new ProductSP().ProductDelete(strCode, true));
+        }
+
+        /// <summary>
+        /// Fills one line on a new TScreen, gives its go-down rows' data class (the form's field strField) a
+        /// connection that can't be made, saves, and asserts no success is reported and the line stays.
+        /// </summary>
+        static void GodownLineFailsIsNotReportedSaved<TScreen>(string strCode, DBConnection spLost, string strField) where TScreen : Form, new()
+        {
+            using (TScreen frm = new TScreen())
             {
                 frm.Show();
                 FillLine(frm, strCode, "0");
-                SalesReturnDetails2SP spLost = new SalesReturnDetails2SP();
                 typeof(DBConnection).GetField("sqlcon", BindingFlags.NonPublic | BindingFlags.Instance)
                     .SetValue(spLost, new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1,1;User ID=valtatra;Password=valtatra;Connect Timeout=5"));
-                typeof(frmSalesReturn).GetField("SPSalesReturnDetails2", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, spLost);
+                typeof(TScreen).GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, spLost);
                 Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
                 Assert.Equal(strCode, Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["productCode"].Value);
             }
-            DropReturn(strCode);
-            Assert.True(new ProductSP().ProductDelete(strCode, true));
         }
 
         /// <summary>Picks strCode (null clears it) in line inRow of a voucher's product cell as a user does; returns the messages.</summary>
@@ -1191,17 +1199,7 @@ namespace ValtaTra.Tests
         public void DeliveryNoteWhoseGodownLineFailsIsNotReportedSaved()
         {
             string strCode = NewProduct();
-            using (frmDeliveryNote frm = new frmDeliveryNote())
-            {
-                frm.Show();
-                FillLine(frm, strCode, "0");
-                DeliveryNoteDetails2SP spLost = new DeliveryNoteDetails2SP();
-                typeof(DBConnection).GetField("sqlcon", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(spLost, new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1,1;User ID=valtatra;Password=valtatra;Connect Timeout=5"));
-                typeof(frmDeliveryNote).GetField("SPDeliveryNoteDetails2", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, spLost);
-                Assert.DoesNotContain("Saved successfully", Ui.Messages(() => Ui.Find<Button>(frm, "btnSave").PerformClick()));
-                Assert.Equal(strCode, Ui.Find<DataGridView>(frm, "dgvProduct").Rows[0].Cells["productCode"].Value);
-            }
+            GodownLineFailsIsNotReportedSaved<frmDeliveryNote>(strCode, new DeliveryNoteDetails2SP(), "SPDeliveryNoteDetails2");
             string strDnId = new DeliveryNoteMasterSP().DeliveryNoteRegisterFill(Day, Day, false, "").Select("narration = '" + strCode + "'").Single()["deliveryNoteMasterId"].ToString();
             DropPostings(strDnId, "Delivery Note");
             Assert.True(new DeliveryNoteMasterSP().DeliveryNoteMasterDelete(strDnId));
