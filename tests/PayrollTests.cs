@@ -428,6 +428,25 @@ namespace ValtaTra.Tests
             Assert.Empty(new HolidaySP().HolidayViewAll().Rows);
         }
 
+        /// <summary>
+        /// Gives the employee screen's salary grid inRows rows: 500 without a pay head, strBasic at 1000 and
+        /// strHra at 10% of strBasic; the rows after them stay empty.
+        /// </summary>
+        static DataGridView FillSalaryRows(Form frm, int inRows, string strBasic, string strHra)
+        {
+            DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
+            dgv.Rows.Add(inRows);
+            dgv.Rows[0].Cells["amount"].Value = "500";
+            dgv.Rows[1].Cells["payheadId"].Value = strBasic;
+            dgv.Rows[1].Cells["amtOrPer"].Value = "Amt";
+            dgv.Rows[1].Cells["amount"].Value = "1000";
+            dgv.Rows[2].Cells["payheadId"].Value = strHra;
+            dgv.Rows[2].Cells["amtOrPer"].Value = "%";
+            dgv.Rows[2].Cells["amount"].Value = "10";
+            dgv.Rows[2].Cells["ofPayHead"].Value = strBasic;
+            return dgv;
+        }
+
         [Fact]
         public void ASalaryRowWithoutPayHeadAboveAChainOfPercentagesLeavesTheChainInTheTotal()
         {
@@ -442,16 +461,7 @@ namespace ValtaTra.Tests
             {
                 frmEmployeeCreation frm = new frmEmployeeCreation();
                 frm.Show();
-                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
-                dgv.Rows.Add(4);
-                dgv.Rows[0].Cells["amount"].Value = "500";
-                dgv.Rows[1].Cells["payheadId"].Value = strBasic;
-                dgv.Rows[1].Cells["amtOrPer"].Value = "Amt";
-                dgv.Rows[1].Cells["amount"].Value = "1000";
-                dgv.Rows[2].Cells["payheadId"].Value = strHra;
-                dgv.Rows[2].Cells["amtOrPer"].Value = "%";
-                dgv.Rows[2].Cells["amount"].Value = "10";
-                dgv.Rows[2].Cells["ofPayHead"].Value = strBasic;
+                DataGridView dgv = FillSalaryRows(frm, 4, strBasic, strHra);
                 dgv.Rows[3].Cells["payheadId"].Value = strExtra;
                 dgv.Rows[3].Cells["amtOrPer"].Value = "%";
                 dgv.Rows[3].Cells["amount"].Value = "10";
@@ -512,16 +522,7 @@ namespace ValtaTra.Tests
                 frm.Controls.Find("txtEmployeeCode", true)[0].Text = strTag;
                 frm.Controls.Find("txtEmployeeName", true)[0].Text = strTag;
                 ((ComboBox)frm.Controls.Find("cmbDesignation", true)[0]).SelectedIndex = 0;
-                DataGridView dgv = (DataGridView)frm.Controls.Find("dgvMaster", true)[0];
-                dgv.Rows.Add(3);
-                dgv.Rows[0].Cells["amount"].Value = "500";
-                dgv.Rows[1].Cells["payheadId"].Value = strBasic;
-                dgv.Rows[1].Cells["amtOrPer"].Value = "Amt";
-                dgv.Rows[1].Cells["amount"].Value = "1000";
-                dgv.Rows[2].Cells["payheadId"].Value = strHra;
-                dgv.Rows[2].Cells["amtOrPer"].Value = "%";
-                dgv.Rows[2].Cells["amount"].Value = "10";
-                dgv.Rows[2].Cells["ofPayHead"].Value = strBasic;
+                FillSalaryRows(frm, 3, strBasic, strHra);
                 strSalary = frm.Controls.Find("lblSalary", true)[0].Text;
                 ((Button)frm.Controls.Find("btnSave", true)[0]).PerformClick();
                 frm.Close();
